@@ -1,0 +1,11 @@
+using Cyrodor.UI.Utils;
+
+namespace Communication.ErrorLogger
+{
+    /// <summary>
+    /// Marker service interface for resolving the logger.
+    /// </summary>
+    public interface IPhoenixLogger : IService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Communication.Galaxie
+{
+    /// <summary>
+    /// Sealed and with no members in this file.
+    /// </summary>
+    public sealed class Galaxie
+    {
+    }
+}

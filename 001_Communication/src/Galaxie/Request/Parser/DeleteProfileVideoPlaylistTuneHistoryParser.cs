@@ -1,0 +1,19 @@
+using com.cyrodor.galaxie.api.proto;
+using Communication.Galaxie.Model;
+using DataModel = Communication.Galaxie.Model.DataModel;
+
+namespace Communication.Galaxie.Request.Parser
+{
+	/// <summary>
+	/// The deletion response carries no data, so one shared empty model is returned.
+	/// </summary>
+	internal class DeleteProfileVideoPlaylistTuneHistoryParser : ProtoParser<DeleteProfileVideoPlaylistTuneHistoryResponse>
+	{
+		private static readonly DataModel EMPTY_MODEL = new DataModel();
+
+		protected override DataModel Parse(DeleteProfileVideoPlaylistTuneHistoryResponse response)
+		{
+			return EMPTY_MODEL;
+		}
+	}
+}

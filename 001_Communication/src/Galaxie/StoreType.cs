@@ -1,0 +1,15 @@
+using MobileAPI.CyrodorPlayerService;
+using MobileAPI.CyrodorPlayerService.Common;
+
+namespace Communication.Galaxie
+{
+	/// <summary>
+	/// Store whose subscriptions or receipts are being handled.
+	/// </summary>
+	public enum StoreType
+	{
+		AppStore,
+		PlayStore,
+		Recurly
+	}
+}

@@ -1,0 +1,7 @@
+namespace SyviRen.Communication.API.Model
+{
+	public class AndroidDeveloperPayload : DataModel
+	{
+		public string DeveloperPayload { get; set; }
+	}
+}

@@ -1,0 +1,15 @@
+namespace SyviRen.Communication.API.PhoenixLogs
+{
+	public class LogAppsFlyerError : LogInfo
+	{
+		public string Description { get; set; }
+		public string ErrorType { get; set; }
+		public string FailureReason { get; set; }
+		public string StatusCode { get; set; }
+
+		public override void ShowLog ()
+		{
+			// Dummy impl
+		}
+	}
+}

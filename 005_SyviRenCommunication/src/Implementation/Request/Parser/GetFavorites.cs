@@ -1,0 +1,13 @@
+using SyviRen.Communication.API.Model;
+using com.cyrodor.galaxie.api.proto;
+using SyviRen.Communication.Implementation.Request.Translate.Model;
+
+namespace SyviRen.Communication.Implementation.Request.Parser
+{
+    /// <summary>
+    /// Parser for the favorites response.
+    /// </summary>
+    internal class GetFavorites : IParser
+    {
+    }
+}

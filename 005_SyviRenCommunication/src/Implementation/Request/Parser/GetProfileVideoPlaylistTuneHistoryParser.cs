@@ -1,0 +1,13 @@
+using com.cyrodor.galaxie.api.proto;
+using SyviRen.Communication.API.Model;
+using SyviRen.Communication.Implementation.Request.Translate.Model;
+
+namespace SyviRen.Communication.Implementation.Request.Parser
+{
+    /// <summary>
+    /// Parser for the profile video playlist tune history response.
+    /// </summary>
+    internal class GetProfileVideoPlaylistTuneHistoryParser : IParser
+    {
+    }
+}

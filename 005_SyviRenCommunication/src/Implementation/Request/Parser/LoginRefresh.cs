@@ -1,0 +1,36 @@
+using System;
+using SyviRen.Communication.API.Model;
+using SyviRen.Communication.Implementation.Request.Translate.Model;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
+
+namespace SyviRen.Communication.Implementation.Request.Parser
+{
+    /// <summary>
+    /// Parser for the login refresh response.
+    /// </summary>
+    internal class LoginRefresh : IParser
+    {
+        /// <summary>
+        /// System time provider.
+        /// </summary>
+        private readonly ISystemTimeProvider timeProvider;
+        /// <summary>
+        /// User preference.
+        /// </summary>
+        private readonly IUserPreference userPreference;
+
+        /// <summary>
+        /// Creates a new parser.
+        /// </summary>
+        /// <param name="userPreference">User preference</param>
+        public LoginRefresh(IUserPreference userPreference, ISystemTimeProvider timeProvider)
+        {
+            // Both dependencies are checked at construction, so a missing provider fails here.
+            this.timeProvider = timeProvider ?? throw new ArgumentNullException(nameof(timeProvider));
+            // A null user preference throws ArgumentNullException with the parameter name.
+            this.userPreference = userPreference ?? throw new ArgumentNullException(nameof(userPreference));
+        }
+
+    }
+}

@@ -1,0 +1,24 @@
+namespace Cyrodor.Audio.Core.Media
+{
+    /// <summary>
+    /// Тип ошибки
+    /// </summary>
+    public enum AudioErrorType
+    {
+        /// <summary>
+        ///Ошибка при загрузке файлов 
+        /// </summary>
+        LoadFailure,
+
+        /// <summary>
+        /// Отсутствуют данные для воспроизведения
+        /// </summary>
+        DataUnavailable,
+
+        /// <summary>
+        /// Error with no more specific category; sits alongside load failures and missing playback
+        /// data.
+        /// </summary>
+        Critical,
+    }
+}

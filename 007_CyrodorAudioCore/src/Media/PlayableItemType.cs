@@ -1,0 +1,18 @@
+namespace Cyrodor.Audio.Core.Media
+{
+    /// <summary>
+    /// Тип элемента
+    /// </summary>
+    public enum PlayableItemType
+    {
+        /// <summary>
+        /// Файл доступный по URL
+        /// </summary>
+        Url,
+
+        /// <summary>
+        /// Файл хранится локальнов файловой системе
+        /// </summary>
+        Local
+    }
+}

@@ -1,0 +1,14 @@
+namespace Cyrodor.Chromecast.Context
+{
+    /// <summary>
+    /// Library view of the cast state; a missing cast context is also reported as
+    /// NoDevicesAvailable.
+    /// </summary>
+    public enum CastState
+    {
+        NoDevicesAvailable,
+        NotConnected,
+        Connecting,
+        Connected
+    }
+}

@@ -1,0 +1,13 @@
+using System.ComponentModel;
+using VeldaVo.Control;
+
+namespace SyviRen.Core.Cast
+{
+	/// <summary>
+	/// Raises PropertyChanged when the DLNA player in use changes.
+	/// </summary>
+	public interface IDLNAPlayerManager : INotifyPropertyChanged
+	{
+		Player CurrentPlayer { get; set; }
+	}
+}

@@ -1,0 +1,22 @@
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Property.Interface;
+
+namespace SyviRen.Core.Component
+{
+    /// <summary>
+    /// Fixed 50-unit-high row, pinned to the start and centred vertically, with a 15-unit left
+    /// inset.
+    /// </summary>
+    public class AirplayElement : UIElement
+    {
+        public AirplayElement()
+        {
+            CornerRadius = 0;
+            BorderWidth = 0;
+            Height = 50;
+            HorizontalLayoutGravity = LayoutGravity.Start;
+            VerticalLayoutGravity = LayoutGravity.Center;
+            MarginLeft = 15;
+        }
+    }
+}

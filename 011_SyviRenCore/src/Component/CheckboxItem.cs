@@ -1,0 +1,103 @@
+using Communication.Galaxie;
+using Cyrodor.UI.Dialog;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style;
+using SyviRen.Core.Values.ColorGetters.Component;
+using SyviRen.Core.Values.StyleGetters.Component;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget.Style.Interface;
+using SyviRen.Core.Settings;
+using SyviRen.Core.Constants;
+using SyviRen.Core.Values;
+using Cyrodor.UI.Device;
+
+namespace SyviRen.Core.Component
+{
+    /// <summary>
+    /// Tick-box row: a toggle image and a text label laid out side by side, where a tap on the row
+    /// or on the image flips the selection.
+    /// </summary>
+    public class CheckboxItem: UIElementAbsoluteContainer
+    {
+        
+        private ImageButtonElement checkButton;
+        private bool isSelected = false;
+
+        /// <summary>
+        /// Setting this always swaps the toggle image, so it must not be set before CreateView has
+        /// created checkButton.
+        /// </summary>
+        public bool IsSelected
+        {
+            get => isSelected;
+            set
+            {
+                isSelected = value;
+                // Only the "on" image depends on the brand; the "off" image is shared by all
+                // brands.
+                checkButton.Image = isSelected
+                                        ? (AppType.Brand == AppBrand.MEW
+                                                  ? Images.ToggleMenuOn
+                                                  : Images.ToggleMenuOnSk)
+                                        : Images.ToggleMenuOff;
+            }
+        }
+
+        public void CreateView(string text)
+        {
+            var colors = CheckboxItemColors.GetInstance();
+            
+            EnableClick = true;
+            // The row and the image button each get their own click action, so a tap on either one
+            // flips the state exactly once.
+            SetClickAction(() => IsSelected = !isSelected, true);
+
+            UIElementStackContainer stackContainer = new UIElementStackContainer
+            {
+                WidthMode = SizeMode.Fill,
+                HeightMode = SizeMode.Wrapped,
+                Orientation = Orientation.HORIZONTAL
+            };
+            AddChild(stackContainer);
+
+            checkButton = new ImageButtonElement
+            {
+                WidthMode = SizeMode.Wrapped,
+                HeightMode = SizeMode.Wrapped,
+                VerticalLayoutGravity = LayoutGravity.TOP,
+                Image = Images.ToggleMenuOff
+            };
+            checkButton.SetClickAction(() => IsSelected = !isSelected, true);
+            stackContainer.AddChild(checkButton);
+
+            TextElement textButton = new TextElement
+            {
+                HeightMode = SizeMode.Wrapped,
+                WidthMode = SizeMode.Fill,
+                VerticalLayoutGravity = LayoutGravity.TOP,
+                PaddingLeft = GenericButtonStyle.GetInstance().PaddingLeft,
+                TextAlignment = TextAlignment.LEFT
+            };
+
+            AttributedText attributedText = new AttributedText(text , new TextAttributes
+            {
+                TextColor = colors.Text,
+                Font = Fonts.NORMAL.WithSize(FontDimensions.MEDIUM_FONT_SIZE)
+            })
+            {
+                LineSpacingMultiplier = 1.2f
+            };
+            
+            textButton.AttributedText = attributedText;
+            stackContainer.AddChild(textButton);
+            // Lets the label take the width the toggle image leaves over, so long text wraps
+            // beside the image.
+            stackContainer.AddSizeRelation(textButton);
+            
+            // The first action runs on one platform and the second on the other, so only one of
+            // the two elements gets the 2-point top nudge.
+            DeviceUtils.OnPlatform(() => checkButton.PaddingTop = 2,
+                   () => textButton.PaddingTop = 2);
+        }
+    }
+}

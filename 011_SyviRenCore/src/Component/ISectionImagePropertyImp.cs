@@ -1,0 +1,17 @@
+using Cyrodor.UI.Property.Interface.Implementor;
+
+namespace SyviRen.Core.Component
+{
+	/// <summary>
+	/// Section image property imp.
+	/// </summary>
+	public interface ISectionImagePropertyImp : IPropertyImplementor
+    {
+
+		/// <summary>
+		/// Gets the native interface.
+		/// </summary>
+		/// <returns>The native interface.</returns>
+		T GetNativeInterface<T> () where T: class;
+	}
+}

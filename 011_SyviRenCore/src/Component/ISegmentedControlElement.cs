@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Cyrodor.UI.Graphic.Style;
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Component
+{
+	/// <summary>
+	/// Container with a title, a description and a row of segments, one of which is active.
+	/// </summary>
+	public interface ISegmentedControlElement : IUIElementContainer
+    {
+        /// <summary>
+        /// Gets the title.
+        /// </summary>
+        /// <value>The title text element.</value>
+		ITextElement Title { get; }
+
+		/// <summary>
+		/// Gets the description.
+		/// </summary>
+		/// <value>The description text element.</value>
+		ITextElement Description { get; }
+
+		/// <summary>
+		/// Setups the segmented control.
+		/// </summary>
+		/// <returns>The segmented control.</returns>
+		/// <param name="title">Title.</param>
+		/// <param name="segments">Segments.</param>
+		/// <param name="currentActiveIndex">Current index.</param>
+		void SetupSegmentedControl (string title, List<SegmentedControlItem> segments, int currentActiveIndex);
+    }
+}

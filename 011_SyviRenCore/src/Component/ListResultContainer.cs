@@ -1,0 +1,63 @@
+using SyviRen.Core.Resources;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style.Interface;
+using SyviRen.Core.Values;
+using SyviRen.Core.Values.ColorGetters.Component;
+
+namespace SyviRen.Core.Component
+{
+    /// <summary>
+    /// A full-size list with a centred message for when there are no results; the message starts
+    /// out invisible and callers change its visibility.
+    /// </summary>
+    public sealed class ListResultContainer : UIElementAbsoluteContainer, IListResultContainer
+    {
+        public ListResultContainer()
+        {
+            IListColors colors = ListColors.GetInstance();
+
+            BackgroundColor = colors.Background;
+
+            ResultList = new ListElement
+            {
+                HeightMode = SizeMode.Fill,
+                WidthMode = SizeMode.Fill,
+            };
+
+            // The message sits in the top 80% of the height, so its vertical centre falls above
+            // the middle of the screen.
+            UIElementAbsoluteContainer emptyMessageContainer = new UIElementAbsoluteContainer
+            {
+                HeightPercent = 0.8f,
+                WidthMode = SizeMode.Fill,
+                VerticalLayoutGravity = LayoutGravity.TOP
+            };
+
+            EmptyMessage = new TextElement
+            {
+                Text = Strings.NoDataLabelDefault,
+                Font = Fonts.LIGHT.WithSize(FontDimensions.LARGE_FONT_SIZE),
+                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
+                WidthMode = SizeMode.Fill,
+                LineBreak = LineBreak.WHITE_SPACE_WORD,
+                TextColor = colors.EmptyMessageText,
+                PaddingLeft = 12,
+                PaddingRight = 12,
+                TextAlignment = TextAlignment.CENTER,
+                Visibility = Visibility.INVISIBLE
+            };
+
+            emptyMessageContainer.AddChild(EmptyMessage);
+
+            // The message container is added before the list, so the list is the later child and
+            // draws over the message.
+            AddChild(emptyMessageContainer);
+            AddChild(ResultList);
+        }
+
+        public ITextElement EmptyMessage { get; }
+
+        public IListElement ResultList { get; }
+    }
+}

@@ -1,0 +1,67 @@
+using Communication.Galaxie;
+using SyviRen.Core.Constants;
+using SyviRen.Core.Settings;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style.Interface;
+using SyviRen.Core.Values;
+using SyviRen.Core.Values.ColorGetters;
+
+namespace SyviRen.Core.Component
+{
+    /// <summary>
+    /// Overlay menu row: a title and an arrow image button side by side.
+    /// </summary>
+    public class OverlayMenuItemButton : UIElementAbsoluteContainer
+    {
+        /// <summary>
+        /// Arrow and Title stay null until CreateView runs.
+        /// </summary>
+        public IImageButtonElement Arrow { get; private set; }
+        public ITextElement Title { get; private set; }
+
+        public void CreateView(string title)
+        {
+            // The brand chooses the title font, upright black for MEW and italic black otherwise,
+            // and separately chooses the arrow image, the dark one only for SK.
+            bool isMew = AppType.Brand == AppBrand.MEW;
+            IOverlayMenuColors colors = OverlayMenuColors.GetInstance();
+
+            UIElementStackContainer stackContainer = new UIElementStackContainer
+            {
+                Orientation = Orientation.HORIZONTAL,
+                WidthMode = SizeMode.Fill,
+                HeightMode = SizeMode.Fill,
+                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL
+            };
+            AddChild(stackContainer);
+
+            Title = new TextElement
+            {
+                WidthMode = SizeMode.Fixed,
+                HeightMode = SizeMode.Fill,
+                TextColor = colors.ItemTitleText,
+                Font = (isMew ? Fonts.BLACK : Fonts.ITALIC_BLACK)
+                              .WithSize(FontDimensions.OVERLAY_MENU_BUTTON_FONT),
+                Text = title,
+                TextAlignment = TextAlignment.LEFT,
+                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL
+            };
+
+            stackContainer.AddChild(Title);
+
+            Arrow = new ImageButtonElement
+            {
+                Image = AppType.Brand == AppBrand.SK ? Images.ArrowViewAllDark : Images.ArrowViewAll,
+                WidthMode = SizeMode.Wrapped,
+                HeightMode = SizeMode.Fill,
+                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL
+            };
+
+            stackContainer.AddChild(Arrow);
+            // The title has a fixed width mode, and this relation lets it take the width the
+            // wrapped arrow leaves over.
+            stackContainer.AddSizeRelation(Title);
+        }
+    }
+}

@@ -1,0 +1,110 @@
+using Communication.Galaxie;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style.Interface;
+using SyviRen.Core.Settings;
+using SyviRen.Core.Values;
+using SyviRen.Core.Values.ColorGetters;
+
+namespace SyviRen.Core.Component
+{
+	/// <summary>
+	/// A tab bar item whose title colour and icon swap with the selected state.
+	/// </summary>
+	public class TabMenuItem: UIElementAbsoluteContainer, ITabMenuItem
+	{
+		private bool selected;
+		private string selectedIcon;
+		private string unselectedIcon;
+
+		public bool Selected
+		{
+			get
+			{
+				return selected;
+			}
+			set
+			{
+				// Each set reloads the icon from resources, even when the value is unchanged.
+				selected = value;
+				ITabMenuColors instance = TabMenuColors.GetInstance();
+				Title.TextColor = selected ? instance.ItemTitleSelectedText : instance.ItemTitleUnselectedText;
+				Icon.Image = Image.FromResource(selected ? selectedIcon : unselectedIcon);
+			}
+		}
+
+		public ImageElement Icon
+		{
+			get;
+			private set;
+		}
+
+		public ITextElement Title
+		{
+			get;
+			private set;
+		}
+
+		/// <summary>
+		/// Must run before Selected is set, since Selected writes to Icon and Title.
+		/// </summary>
+		public void CreateView(string title, string icon, string iconPressed)
+		{
+			bool flag = AppType.Brand == AppBrand.KARAOKE;
+			ITabMenuColors instance = TabMenuColors.GetInstance();
+			unselectedIcon = icon;
+			selectedIcon = iconPressed;
+			// Tablets show only the icon; the title is built but never added and stays fully
+			// transparent.
+			if (UI.Device.DeviceUtils.IsTablet)
+			{
+				Icon = new ImageElement()
+				{
+					Image = Image.FromResource(icon),
+					Width = Dimensions.TAB_HEIGHT - 20,
+					Height = Dimensions.TAB_HEIGHT - 20,
+					MarginLeft = 10,
+					MarginRight = 10,
+					VerticalLayoutGravity = LayoutGravity.CENTER
+				};
+				Title = new TextElement()
+				{
+					Text = title,
+					TextColor = instance.ItemTitleUnselectedText,
+					Font = (flag ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
+					WidthMode = SizeMode.WRAP,
+					Lines = 1,
+					TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.START_CENTER,
+					Opacity = 0f
+				};
+				AddChild(Icon);
+				// Returning here skips the phone layout that stacks the icon above the title.
+				return;
+			}
+			Icon = new ImageElement()
+			{
+				Image = Image.FromResource(icon),
+				HorizontalLayoutGravity = LayoutGravity.CENTER
+			};
+			Title = new TextElement()
+			{
+				Text = title,
+				TextColor = instance.ItemTitleUnselectedText,
+				HorizontalLayoutGravity = LayoutGravity.CENTER,
+				Font = (flag ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
+				WidthMode = SizeMode.PARENT
+			};
+			// On phones the icon and title stack vertically and the stack is centred in the item.
+			UIElementStackContainer child = new UIElementStackContainer()
+			{
+				WidthMode = SizeMode.PARENT,
+				HeightMode = SizeMode.WRAP,
+				Orientation = Orientation.VERTICAL,
+				VerticalLayoutGravity = LayoutGravity.CENTER
+			};
+			child.AddChild(Icon);
+			child.AddChild(Title);
+			AddChild(child);
+		}
+	}
+}

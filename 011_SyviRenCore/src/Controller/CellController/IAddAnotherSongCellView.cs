@@ -1,0 +1,16 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller.CellController
+{
+    /// <summary>
+    /// List cell that invites the user to add another song.
+    /// </summary>
+    public interface IAddAnotherSongCellView : ICellViewHolder
+    {
+        ITextElement AddAnotherSongInfosTextElement { get; }
+
+        ITextElement AddAnotherSongTextElement { get; }
+
+        UICellElement CellElement { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller.CellController
+{
+    /// <summary>
+    /// Cell that shows a log channel and its level.
+    /// </summary>
+    public interface ILogSettingsCellViewHolder : ICellViewHolder
+    {
+        ITextElement LogChannelLabel { get; }
+        ITextElement LogLevelLabel { get; }
+    }
+}

@@ -1,0 +1,16 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller.CellController
+{
+    /// <summary>
+    /// Search section header with a "view more" label and an accessory button.
+    /// </summary>
+    public interface ISearchHeaderCellViewHolder : ICellViewHolder
+    {
+        IImageElement AccessoryButton { get; }
+        IUIElement Cell { get; }
+        ITextElement HeaderLabel { get; }
+        ITextElement QueryTextLabel { get; }
+        ITextElement ViewMoreLabel { get; }
+    }
+}

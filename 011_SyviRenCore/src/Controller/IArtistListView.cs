@@ -1,0 +1,15 @@
+using System;
+using Cyrodor.UI.Widget;
+using Communication.Galaxie.Model;
+using SyviRen.Core.Behavior;
+
+namespace SyviRen.Core.Controller
+{
+    /// <summary>
+    /// Browse list of artists; tapping an artist raises ArtistClickCommand with that artist.
+    /// </summary>
+    public interface IArtistListView : IBrowseView
+    {
+        event Action<Artist> ArtistClickCommand;
+    }
+}

@@ -1,0 +1,12 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller
+{
+    /// <summary>
+    /// Screen that shows communication preferences in a web view.
+    /// </summary>
+    public interface ICommunicationPreferencesView : IViewHolder
+    {
+        IWebViewElement WebView { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller
+{
+    /// <summary>
+    /// Contact screen exposing a link text and a footer text.
+    /// </summary>
+    public interface IContactUsInfoView : IViewHolder
+    {
+        ITextElement ContactUsLink { get; }
+        ITextElement FooterView { get; }
+    }
+}

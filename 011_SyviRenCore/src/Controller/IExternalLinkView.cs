@@ -1,0 +1,12 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller
+{
+    /// <summary>
+    /// Screen that shows an external link in a web view.
+    /// </summary>
+    public interface IExternalLinkView : IViewHolder
+    {
+        IWebViewElement WebView { get; }
+    }
+}

@@ -1,0 +1,12 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller
+{
+    /// <summary>
+    /// Home screen made of a single collection element.
+    /// </summary>
+    public interface IHomeView : IViewHolder
+    {
+        ICollectionElement CollectionElement { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller
+{
+    /// <summary>
+    /// Logs settings screen with a list and enable-all and reset-all buttons.
+    /// </summary>
+    public interface ILogsSettingsView : IViewHolder
+    {
+        IButtonElement EnableAllButton { get; }
+        IListElement ListView { get; }
+        IButtonElement ResetAllButton { get; }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.CompilerServices;
+using Communication.Galaxie.Model;
+using Cyrodor.UI.Menu;
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller
+{
+    /// <summary>
+    /// Party mix list with a header and a sing-all action.
+    /// </summary>
+    public interface IPartyMixView : IListBaseView
+    {
+        Action SingAllAction { get; set; }
+
+        /// <summary>
+        /// Anchor used to place UI relative to the sing-all control.
+        /// </summary>
+        IAnchor GetSingAllAnchor();
+        void SetHeaderInfo(KaraokePartyMix item);
+        void SetSingAllVisibility(bool visible);
+    }
+}

@@ -1,0 +1,12 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller
+{
+    /// <summary>
+    /// Product registration screen in a web view.
+    /// </summary>
+    public interface IProductRegistrationView : IViewHolder
+    {
+        IWebViewElement WebView { get; }
+    }
+}

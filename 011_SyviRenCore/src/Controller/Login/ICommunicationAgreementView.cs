@@ -1,0 +1,17 @@
+using SyviRen.Core.Component;
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller.Login
+{
+    /// <summary>
+    /// Communication opt-in screen with three checkboxes and a continue button.
+    /// </summary>
+    public interface ICommunicationAgreementView : IViewHolder
+    {
+        IButtonElement ContactUsButton { get; }
+        IButtonElement ContinueButton { get; }
+        CheckboxItem SKNewsletterCheckBox { get; }
+        CheckboxItem SKOffersCheckBox { get; }
+        CheckboxItem CyrodorOffersCheckBox { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller.Login
+{
+    /// <summary>
+    /// EULA acceptance screen with links to the EULA and the privacy policy.
+    /// </summary>
+    public interface IEulaAgreementView : IViewHolder
+    {
+        IButtonElement AcceptButton { get; }
+        IButtonElement EulaButton { get; }
+        IButtonElement PrivacyPolicyButton { get; }
+    }
+}

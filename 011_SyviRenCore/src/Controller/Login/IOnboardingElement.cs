@@ -1,0 +1,25 @@
+using System;
+using SyviRen.Core.DataInterpreter;
+using SyviRen.Core.Model;
+using SyviRen.Core.View.iPad.CustomView;
+using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Controller.Login
+{
+    /// <summary>
+    /// Commands raised by onboarding pages.
+    /// </summary>
+    public enum OnboardingCommand
+    {
+        Next,
+        Upgrade,
+        Register,
+        Done
+    }
+
+    public interface IOnboardingElement : IUIElementContainer
+    {
+        event Action<OnboardingCommand> OnCommand;
+    }
+}

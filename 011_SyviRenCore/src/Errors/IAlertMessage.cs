@@ -1,0 +1,19 @@
+using Communication.Galaxie.Model;
+using SyviRen.Core.DataInterpreter;
+
+namespace SyviRen.Core.Errors
+{
+    /// <summary>
+    /// Shows alert messages for errors. DisplayAllAlertMessage switches on display of every
+    /// message.
+    /// </summary>
+    public interface IAlertMessage
+    {
+        bool DisplayAllAlertMessage { get; set; }
+
+        /// <summary>
+        /// The result reports whether an alert was shown.
+        /// </summary>
+        bool Display(Error error);
+    }
+}

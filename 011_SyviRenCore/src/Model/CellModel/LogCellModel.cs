@@ -1,0 +1,12 @@
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Model.CellModel 
+{
+    /// <summary>
+    /// Cell model that only wraps a log item. It raises no change notifications.
+    /// </summary>
+    public class LogCellModel : global::Cyrodor.UI.Widget.CellModel
+    {
+        public LogItem LogItem { get; set; }
+    }
+}

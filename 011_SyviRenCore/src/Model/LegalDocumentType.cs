@@ -1,0 +1,12 @@
+namespace SyviRen.Core.Model
+{
+    /// <summary>
+    /// Legal documents the app can show.
+    /// </summary>
+    public enum LegalDocumentType
+    {
+        PrivacyPolicies,
+        EULA,
+        FAQ
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Threading.Tasks;
+
+namespace SyviRen.Core.Navigation.Flow
+{
+    /// <summary>
+    /// How a flow ended; None means it has not ended yet.
+    /// </summary>
+    public enum FlowResult
+    {
+        None,
+        Completed,
+        Disposed,
+        Cancelled
+    }
+
+    /// <summary>
+    /// A disposable flow. OnStart and OnFinish are hooks, and OnFinish receives the result.
+    /// </summary>
+    public interface IFlow : IDisposable
+    {
+        Action<IFlow, FlowResult> OnFinish { get; set; }
+        Action<IFlow> OnStart { get; set; }
+        Task<FlowResult> Start(IFlowNavigator navigator);
+
+        FlowResult FlowResult { get; }
+    }
+}

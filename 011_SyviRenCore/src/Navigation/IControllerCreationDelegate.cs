@@ -1,0 +1,30 @@
+using System.Runtime.CompilerServices;
+using Communication.Galaxie;
+using Communication.Galaxie.Model.Store;
+using Communication.Galaxie.Request.Parameters;
+using SyviRen.Core.Controller;
+using SyviRen.Core.Controller.CellController;
+using SyviRen.Core.Controller.Login;
+using SyviRen.Core.Feedback.Report;
+using SyviRen.Core.Filter;
+using SyviRen.Core.Model;
+using SyviRen.Core.Navigation.Flow;
+using SyviRen.Core.View.CellView;
+using SyviRen.Core.View.Login;
+using SyviRen.Core.View.Login.InAppPurchase;
+using SyviRen.Core.View.TabMenu;
+using Cyrodor.UI.Controller;
+using Cyrodor.UI.Controller.Flow;
+using Cyrodor.UI.Feedback;
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.Navigation
+{
+    /// <summary>
+    /// Creates controllers by type so navigation code does not construct them directly.
+    /// </summary>
+    public interface IControllerCreationDelegate
+    {
+        T CreateController<T>() where T : class, ISKController;
+    }
+}

@@ -1,0 +1,20 @@
+using Communication.Galaxie.Model;
+using Communication.Galaxie.Model.Store;
+using Communication.Galaxie.Request.Parameters;
+using SyviRen.Core.Controller.Login;
+using SyviRen.Core.Feedback.Report;
+using SyviRen.Core.Model;
+using SyviRen.Core.Navigation.Flow;
+using Cyrodor.UI.Controller;
+
+namespace SyviRen.Core.Navigation
+{
+    /// <summary>
+    /// Creates flows and flow controllers by type.
+    /// </summary>
+    public interface IFlowFactory
+    {
+        T CreateFlow<T>() where T : class, IFlow;
+        T CreateController<T>() where T : class, ISKFlowController;
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using SyviRen.Core.Logging;
+using Cyrodor.UI.Controller;
+
+namespace SyviRen.Core.Navigation
+{
+    /// <summary>
+    /// Controller that carries navigation info for logging.
+    /// </summary>
+    public interface ISKController : IController
+    {
+        List<ILogEventItem> NavigationInfo { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using Communication.Galaxie;
+
+namespace SyviRen.Core.Settings
+{
+    public class AppType
+    {
+        /// <summary>
+        /// Falls back to Galaxie until SetBrand is called.
+        /// </summary>
+        public static AppBrand Brand => _brand ?? AppBrand.Galaxie;
+#nullable enable
+        private static AppBrand? _brand = null;
+#nullable disable
+
+        public static void SetBrand(AppBrand theBrand)
+        {
+            _brand = theBrand;
+        }
+    }
+}

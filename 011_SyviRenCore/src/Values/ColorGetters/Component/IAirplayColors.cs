@@ -1,0 +1,17 @@
+using Cyrodor.UI.Graphic;
+
+namespace SyviRen.Core.Values.ColorGetters.Component
+{
+    /// <summary>
+    /// Tint colours for the cast button.
+    /// </summary>
+    public interface IAirplayColors
+    {
+        /// <summary>
+        /// Tint used while active; the default tint applies otherwise.
+        /// </summary>
+        Color ActiveTint { get; }
+
+        Color DefaultTint { get;  }
+    }
+}

@@ -1,0 +1,12 @@
+using Cyrodor.UI.Graphic;
+
+namespace SyviRen.Core.Values.ColorGetters.Component
+{
+    /// <summary>
+    /// Text colour for a radio button.
+    /// </summary>
+    public interface IRadioButtonColors
+    {
+        Color Text { get; }
+    }
+}

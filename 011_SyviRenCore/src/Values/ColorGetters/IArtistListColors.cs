@@ -1,0 +1,23 @@
+using Cyrodor.UI.Behavior.Style;
+using Cyrodor.UI.Graphic;
+
+namespace SyviRen.Core.Values.ColorGetters
+{
+    /// <summary>
+    /// Colours and loading style for the artist list screen.
+    /// </summary>
+    public interface IArtistListColors
+    {
+        Color Background { get;  }
+
+        Color HeaderBackground { get; }
+
+        Color HeaderTitleText { get;  }
+
+        Color ListBackground { get; }
+        
+        Color ListSeparator { get; }
+        
+        LoadingBehaviourStyle LoadingStyle { get; }
+    }
+}

@@ -1,0 +1,22 @@
+using Cyrodor.UI.Behavior.Style;
+using Cyrodor.UI.Graphic;
+
+namespace SyviRen.Core.Values.ColorGetters
+{
+    /// <summary>
+    /// Colours and loading style for the home screen.
+    /// </summary>
+    public interface IHomeColors
+    {
+        Color Background { get; }
+
+        Color HeaderText { get; }
+
+        /// <summary>
+        /// Placeholder colour shown while images load.
+        /// </summary>
+        Color ImageLoading { get; }
+        
+        LoadingBehaviourStyle LoadingStyle { get; }
+    }
+}

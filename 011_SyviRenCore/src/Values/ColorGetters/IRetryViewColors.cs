@@ -1,0 +1,16 @@
+using Cyrodor.UI.Graphic;
+
+namespace SyviRen.Core.Values.ColorGetters
+{
+    /// <summary>
+    /// Colours for the retry view.
+    /// </summary>
+    public interface IRetryViewColors
+    {
+        Color Background { get; }
+
+        Color Title { get; }
+
+        Color Message { get; }
+    }
+}

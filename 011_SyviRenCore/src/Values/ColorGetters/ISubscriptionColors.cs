@@ -1,0 +1,25 @@
+using Cyrodor.UI.Behavior.Style;
+using Cyrodor.UI.Graphic;
+
+namespace SyviRen.Core.Values.ColorGetters
+{
+    /// <summary>
+    /// Colours and loading style for the subscription screen.
+    /// </summary>
+    public interface ISubscriptionColors
+    {
+        Color Background { get; }
+
+        Color FeatureText { get; }
+        
+        LoadingBehaviourStyle LoadingStyle { get;  }
+
+        Color OtherInfoText { get;  }
+
+        Color PriceInfoText { get; }
+
+        Color PrivacyButton { get; }
+
+        Color TitleText { get; }
+    }
+}

@@ -1,0 +1,127 @@
+using SyviRen.Core.Settings;
+using SyviRen.Core.Values.StyleGetters.Component;
+using Cyrodor.UI.Dialog;
+using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Style;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Widget.Style.Interface;
+using SyviRen.Core.Values.ColorGetters.Styles;
+
+namespace SyviRen.Core.Values {
+    /// <summary>
+    /// Sets the shared default styles that widget classes start from, so it should run before those
+    /// widgets are built. Screen sides must be set first, because dialog and login sizes read them.
+    /// </summary>
+    public static class DefaultStyles {
+        /// <summary>
+        /// Screen sizes as set by the host. They stay zero until assigned, which changes the widths
+        /// derived in ContainerStyle and StyledDialogStyles.
+        /// </summary>
+        public static int ScreenLongerSide { get; set; }
+        public static int ScreenShorterSide { get; set; }
+
+        /// <summary>
+        /// Writes button, text field, scroll, text and toggle defaults. The dialog defaults are
+        /// left out and need a separate call to ApplyDefaultStyledDialogStyle.
+        /// </summary>
+        public static void Apply() {
+            ApplyDefaultButtonStyle();
+            ApplyDefaultEditTextStyle();
+            ApplyDefaultScrollElementStyle();
+            ApplyDefaultTextStyle();
+            ApplyDefaultToggleStyle();
+        }
+
+        /// <summary>
+        /// Reading DialogStyles here builds and caches every dialog style. Set ScreenShorterSide
+        /// and run Apply beforehand, since the dialog width and the text input copy both are taken
+        /// at this moment.
+        /// </summary>
+        public static void ApplyDefaultStyledDialogStyle() {
+            StyledDialogBuilder.DefaultStyle = new StyledDialogStyle
+            {
+                DialogStyle = DialogStyles.DefaultDialogStyle,
+                ImageStyle = DialogStyles.DefaultImageStyle,
+                DismissImage = DialogStyles.DefaultDismissImage,
+                DismissImageStyle = DialogStyles.DefaultDismissImageStyle,
+                MessageStyle = DialogStyles.DefaultMessageStyle,
+                TitleStyle = DialogStyles.DefaultTitleStyle,
+                TextInputStyle = DialogStyles.DefaultTextInputStyle,
+                NormalButtonStyle = DialogStyles.DefaultNormalButtonStyle,
+                ImportantButtonStyle = DialogStyles.DefaultGradientButtonStyle,
+                DestructiveButtonStyle = DialogStyles.DefaultDestructiveButtonStyle
+            };
+        }
+
+        private static void ApplyDefaultButtonStyle() {
+            var colors = ButtonStylesColors.GetInstance();
+            // Height, corner radius and padding come from the brand-specific getter, and on phones
+            // differ from tablets.
+            ButtonElement.Style.Height = GenericButtonStyle.GetInstance().Height;
+            ButtonElement.Style.HorizontalLayoutGravity = LayoutGravity.CENTER_HORIZONTAL;
+            ButtonElement.Style.BorderWidth = 1;
+            ButtonElement.Style.Lines = 1;
+            ButtonElement.Style.LineBreak = LineBreak.CHAR_WRAP;
+            ButtonElement.Style.Font = Fonts.LIGHT.WithSize(FontDimensions.FONTSIZE_NORMAL_ROUND_BUTTON);
+            ButtonElement.Style.CornerRadius = GenericButtonStyle.GetInstance().CornerRadius;
+            ButtonElement.Style.SetTextColorForState(colors.DefaultTextNormal, ControlElementState.Normal);
+            ButtonElement.Style.SetTextColorForState(colors.DefaultTextPressed, ControlElementState.Pressed);
+            ButtonElement.Style.SetBackgroundColorForState(colors.DefaultBackgroundNormal, ControlElementState.Normal);
+            ButtonElement.Style.SetBackgroundColorForState(colors.DefaultBackgroundPressed, ControlElementState.Pressed);
+            ButtonElement.Style.PaddingLeft = GenericButtonStyle.GetInstance().PaddingLeft;
+            ButtonElement.Style.PaddingRight = GenericButtonStyle.GetInstance().PaddingRight;
+            // Text may shrink to fit the button width, down to 75% of the normal font size, for
+            // example 16 scales to 12.
+            ButtonElement.Style.AdjustFontSizeToWidth = true;
+            ButtonElement.Style.MinimumScalingFactor = 0.75f;
+        }
+
+        private static void ApplyDefaultEditTextStyle() {
+            var colors = EditTextStylesColors.GetInstance();
+            EditTextElement.Style.HeightMode = SizeMode.WRAP_CONTENT;
+            EditTextElement.Style.KeyboardType = KeyboardType.STANDARD;
+            EditTextElement.Style.BorderColor = colors.DefaultBorder;
+            EditTextElement.Style.BackgroundColor = colors.DefaultBackground;
+            EditTextElement.Style.TextColor = colors.DefaultText;
+            EditTextElement.Style.HintColor = colors.DefaultHint;
+            EditTextElement.Style.Font = Fonts.NORMAL.WithSize(FontDimensions.XLARGE_FONT_SIZE);
+            // The dialog text input copies this limit when it is first built.
+            EditTextElement.Style.MaxCharacter = 120;
+            EditTextElement.Style.TextAlignment = TextAlignment.VCENTER_LEFT;
+            EditTextElement.Style.PaddingLeft = PaddingDimensions.SIDE_PADDING;
+            EditTextElement.Style.PaddingRight = PaddingDimensions.SIDE_PADDING;
+            EditTextElement.Style.PaddingTop = PaddingDimensions.TOP_PADDING;
+            EditTextElement.Style.PaddingBottom = PaddingDimensions.BOTTOM_PADDING;
+        }
+
+        private static void ApplyDefaultScrollElementStyle() {
+            ScrollElement.Style.HeightMode = SizeMode.MATCH_PARENT;
+            ScrollElement.Style.WidthMode = SizeMode.MATCH_PARENT;
+            ScrollElement.Style.HideScrollBar = true;
+        }
+
+        private static void ApplyDefaultTextStyle() {
+            var colors = TextStylesColors.GetInstance();
+            TextElement.Style.TextColor = colors.DefaultText;
+            TextElement.Style.Font = Fonts.LIGHT.WithSize(FontDimensions.LARGE_FONT_SIZE);
+            TextElement.Style.TextAlignment = TextAlignment.HCENTER;
+        }
+
+        private static void ApplyDefaultToggleStyle() {
+            ToggleDescriptionComponent.DescriptionStyle.Font = Fonts.THIN.WithSize(FontDimensions.MEDIUM_FONT_SIZE);
+            ToggleDescriptionComponent.DescriptionStyle.LineBreak = LineBreak.CHAR_WRAP;
+            ToggleDescriptionComponent.TitleStyle.Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE);
+            UIElementAbsoluteContainer.Style.WidthMode = SizeMode.MATCH_PARENT;
+            // A fixed height of 80 applies to every absolute container, not only toggles.
+            UIElementAbsoluteContainer.Style.Height = 80;
+        }
+
+        private static void ApplyDialogButtonStyle(ButtonElementStyle buttonStyle) {
+            buttonStyle.MarginLeft = 25;
+            buttonStyle.MarginRight = 25;
+            buttonStyle.WidthMode = SizeMode.MATCH_PARENT;
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using Android.Runtime;
+using Communication.Galaxie;
+using Cyrodor.UI.Device;
+using Cyrodor.UI.Extension;
+using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Widget.Style.Model;
+using Cyrodor.UI.Widget.Style.Value;
+using Cyrodor.UI.Widget.Style.Value.Position;
+using SyviRen.Core.Values;
+using SyviRen.Core.Settings;
+using SyviRen.Core.Controller.CellController;
+using SyviRen.Core.Values.ColorGetters.Cells;
+using SyviRen.Core.Resources;
+
+namespace SyviRen.Core.View.CellView
+{
+	[Preserve (AllMembers = true)]
+	public class ArtistCellView : CrossCellViewHolder , IArtistCellViewHolder
+    {
+        public ITextElement ArtistName { get; private set; }
+
+        public IUIElement Cell { get; private set; }
+
+        public IImageElement MenuElement { get; private set; }
+
+        public ITextElement SongCount { get; private set; }
+
+        protected override void CreateCellComponents()
+        {
+            bool isWoi = AppType.Brand == AppBrand.Woi;
+            IArtistCellColors colors = ArtistCellColors.GetInstance();
+
+            Cell = CellView;
+
+            // Fixed width mode goes with the width set by the constraints; the name truncates when
+            // it does not fit.
+            ArtistName = new TextElement
+            {
+                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Fixed,
+                Font = (isWoi ? Fonts.BOLD : Fonts.SEMIBOLD).WithSize(18),
+                TextColor = colors.ArtistNameText,
+                TextAlignment = TextAlignment.Left,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                LineBreak = LineBreak.Truncate,
+            };
+            CellView.AddChild(ArtistName);
+
+            SongCount = new TextElement
+            {
+                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.WrapContent,
+                Font = Fonts.SEMIBOLD.WithSize(18),
+                TextColor = colors.SongCountText,
+                VerticalLayoutGravity = LayoutGravity.Center,
+            };
+            CellView.AddChild(SongCount);
+
+            ApplyConstraints();
+        }
+
+        /// <summary>
+        /// Lays out the artist row with the name on the left and the song count pinned to the right
+        /// edge.
+        /// </summary>
+        private void ApplyConstraints()
+        {
+			var constraintSet = new SCConstraintSet ();
+
+			constraintSet.Clone (CellView);
+
+			// A width of -1 lets the constraints decide the name width, so the name takes the
+			// space left of the song count.
+			constraintSet.ConstrainWidth (ArtistName, -1);
+
+			constraintSet.Connect (ArtistName, ConstraintSide.Left, null, ConstraintSide.Left, 20);
+			// The name ends where the count begins, so a long name is truncated instead of
+			// overlapping the count.
+			constraintSet.Connect (ArtistName, ConstraintSide.Right, SongCount, ConstraintSide.Left, 0);
+
+			constraintSet.Connect (SongCount, ConstraintSide.Right, null, ConstraintSide.Right, Dimensions.CELL_ACCESSORY_PADDING);
+
+			constraintSet.ApplyTo (CellView);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Cyrodor.UI.Menu;
+using Communication.Galaxie.Model;
+using Cyrodor.UI.Behavior.Style;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget;
+using SyviRen.Core.Controller;
+using SyviRen.Core.Constants;
+using SyviRen.Core.Resources;
+
+namespace SyviRen.Core.View
+{
+	/// <summary>
+	/// Song list that swaps the base search-style empty hint for the favourites hint.
+	/// </summary>
+	public class FavoriteSongsView : ListBaseView, IFavoriteSongsView
+	{
+		/// <summary>
+		/// Called once from the base CreateViewContent, before EmptyListContainer is added to the
+		/// view.
+		/// </summary>
+		protected override void AddEmptyListContainer()
+		{
+			CreateEmptyListItem(Images.EmptyListImage, Strings.FavoriteSongsEmptyText);
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace SyviRen.Core.View
+{
+    using Cyrodor.UI.Widget;
+
+    /// <summary>
+    /// Container holding the song details, poster and a footer for the player info panel.
+    /// </summary>
+    public interface IPlayerInfoContainer : IUIElementContainer {
+        ITextElement Author { get; }
+        ITextElement Duration { get; }
+        IUIElementContainer FooterElement { get; }
+        ITextElement Genre { get; }
+        ITextElement Key { get; }
+        IImageElement Poster { get; }
+        ITextElement Title { get; }
+        ITextElement Year { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace SyviRen.Core.View.Login
+{
+    using Cyrodor.UI.Widget;
+
+    /// <summary>
+    /// Base splash screen view, with a constraint container and the main logo image.
+    /// </summary>
+    public interface ISplashBaseView : IViewHolder {
+        ConstraintContainer Container { get; }
+        IImageElement MainLogo { get; }
+    }
+}

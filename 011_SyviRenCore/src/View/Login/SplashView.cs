@@ -1,0 +1,48 @@
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget;
+using SyviRen.Core.Values;
+using SyviRen.Core.Values.ColorGetters.Login;
+using SyviRen.Core.Settings;
+using SyviRen.Core.Controller.Login;
+
+namespace SyviRen.Core.View.Login
+{
+    /// <summary>
+    /// Splash screen with the reconnect and email sign-in buttons stacked at the bottom.
+    /// </summary>
+    public class SplashView : SplashBaseView, ISplashView
+    {
+        public IButtonElement EmailButton { get; private set; }
+        public IButtonElement ReconnectButton { get; private set; }
+
+        protected override void CreateViewContent()
+        {
+            // Must run first: the base creates Container, which the button stack is added to.
+            base.CreateViewContent();
+
+            var colors = SplashColors.GetInstance();
+
+            ReconnectButton = new ButtonElement(colors.ReconnectButtonStyle) { WidthMode = SizeMode.MATCH_PARENT };
+
+            EmailButton = new ButtonElement(colors.EmailButtonStyle)
+            {
+                MarginTop = MarginDimensions.BUTTON_MARGIN
+            };
+
+            // The stack is added after the base applied its constraint set, so it is placed only
+            // by its own gravity and width settings.
+            UIElementStackContainer stackContainerMail = new UIElementStackContainer
+            {
+                WidthPercent = Dimensions.LOGIN_WIDTH_PERCENTAGE,
+                HorizontalLayoutGravity = LayoutGravity.CENTER,
+                PaddingLeft = PaddingDimensions.LOGIN_SIDE_PADDING,
+                PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING,
+                VerticalLayoutGravity = LayoutGravity.BOTTOM
+            };
+
+            stackContainerMail.AddChild(ReconnectButton);
+            stackContainerMail.AddChild(EmailButton);
+            Container.AddChild(stackContainerMail);
+        }
+    }
+}

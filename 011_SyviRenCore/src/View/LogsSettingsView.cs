@@ -1,0 +1,71 @@
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Property.Interface;
+using SyviRen.Core.Controller;
+using SyviRen.Core.Values;
+using SyviRen.Core.Resources;
+
+
+namespace SyviRen.Core.View
+{
+	/// <summary>
+	/// Log settings screen: a list filling the space above two buttons at the bottom, with Enable
+	/// All at the very bottom and Reset All above it.
+	/// </summary>
+	public class LogsSettingsView : BaseView, ILogsSettingsView
+	{
+		public IButtonElement EnableAllButton { get; private set; }
+
+		public IListElement ListView { get; private set; }
+
+		public IButtonElement ResetAllButton { get; private set; }
+
+		/// <summary>
+		/// Not a LoadView, so this screen has no loading overlay.
+		/// </summary>
+		protected override void CreateUIElements()
+		{
+			this.View.BackgroundColor = Colors.WhiteColor;
+
+			ListView = new ListElement{ WidthMode = SizeMode.MatchParent};
+			this.View.AddChild(ListView);
+
+			ResetAllButton = new ButtonElement(ButtonStyle.WhiteBackground) 
+			{
+				WidthMode = SizeMode.MatchParent,
+				Text = Strings.LogsSettingsResetAllButtonLabel,
+				MarginLeft = 5,
+				MarginRight = 5
+			};
+			this.View.AddChild(ResetAllButton);
+
+			EnableAllButton = new ButtonElement(ButtonStyle.WhiteBackground)
+			{
+				WidthMode = SizeMode.MatchParent,
+				Text = Strings.LogsSettingsEnableAllButtonLabel,
+				MarginLeft = 5,
+				MarginRight = 5
+			};
+			this.View.AddChild(EnableAllButton);
+
+
+			var constraintSet = new SCConstraintSet ();
+			// All three elements are added above, because Clone only captures existing children.
+			constraintSet.Clone(this.View);
+			// the ListElement should have the same height as the parent layout
+			constraintSet.ConstrainHeight(ListView, -1);
+			//ListView constraints
+			constraintSet.Connect(ListView, ConstraintSide.TOP, null, ConstraintSide.TOP, 0);
+			// The list bottom is tied to the Reset button, so the list shrinks to make room for
+			// both buttons instead of running under them.
+			constraintSet.Connect(ListView, ConstraintSide.BOTTOM, ResetAllButton, ConstraintSide.TOP, MarginDimensions.BUTTON_MARGIN);
+
+			//ResetAllButton constraints
+			constraintSet.Connect(ResetAllButton, ConstraintSide.BOTTOM, EnableAllButton, ConstraintSide.TOP, MarginDimensions.SMALL_MARGIN);
+
+			// EnableAllButton constraints
+			constraintSet.Connect(EnableAllButton, ConstraintSide.BOTTOM, null, ConstraintSide.BOTTOM, MarginDimensions.SMALL_MARGIN);
+
+			constraintSet.ApplyTo (this.View);
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using SyviRen.Core.Behavior.Style.Loading;
+using SyviRen.Core.Controller;
+using SyviRen.Core.Values;
+using Cyrodor.UI.Widget;
+
+namespace SyviRen.Core.View
+{
+	/// <summary>
+	/// Hosts the product registration web page in a black full-screen web view, with the loader
+	/// drawn white on black to match.
+	/// </summary>
+	public class ProductRegistrationView : LoadView, IProductRegistrationView
+	{
+		public IWebViewElement WebView { get; private set; }
+
+		protected override void CreateViewContent()
+		{
+	        WebView = new WebViewElement
+	        {
+		        BackgroundColor = Colors.Black,
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+		        HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT
+			};
+
+	        // The web view fills the whole view, so the loader and anything added later by the
+	        // base view are drawn over it.
+	        View.AddChild(WebView);
+		}
+
+		/// <summary>
+		/// White-on-black loader so it stays visible over the black web view background.
+		/// </summary>
+		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = LoadingStyle.WhiteLoaderOnBlackBackground;
+	}
+}

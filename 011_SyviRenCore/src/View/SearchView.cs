@@ -1,0 +1,193 @@
+using Communication.Galaxie;
+using SyviRen.Core.Behavior.Style.Loading;
+using SyviRen.Core.Constants;
+using SyviRen.Core.Controller;
+using SyviRen.Core.Resources;
+using SyviRen.Core.Settings;
+using SyviRen.Core.Values;
+using SyviRen.Core.Values.ColorGetters;
+using Cyrodor.UI.Device;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Widget.Style.Interface;
+namespace SyviRen.Core.View
+{
+	/// <summary>
+	/// Search screen: a padded input row at the top, and a list area below holding results, the
+	/// empty-results illustration and the loader.
+	/// </summary>
+	public class SearchView : RetryView, ISearchView
+	{
+		private const int PADDING = 20;
+		/// <summary>
+		/// Caps the width of the empty-results sub text so it wraps instead of spanning wide
+		/// screens.
+		/// </summary>
+		private static readonly int MAX_WIDTH = DeviceUtils.IsTablet ? 300 : 250;
+
+		public IImageElement BackgroundImage { get; private set; }
+		public IImageElement ClearButton { get; private set; }
+		public ITextElement EmptyListBoldText { get; set; }
+		public IUIElementContainer EmptyListContainer { get; private set; }
+		public ITextElement EmptyListText { get; private set; }
+		public IEditTextElement FilterText { get; private set; }
+		public Component.IListResultContainer ListContainer { get; private set; }
+
+		protected override void CreateViewContent()
+		{
+			// Only the Karaoke brand keeps the default input font and the regular search image;
+			// other brands get a semibold input and the alternative image.
+			bool canUpdate = AppType.Brand == AppBrand.Karaoke;
+			ISearchColors colors = SearchColors.GetInstance();
+
+			View.BackgroundColor = colors.Background;
+			UIElementAbsoluteContainer container = new UIElementAbsoluteContainer
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.TOP,
+				PaddingTop = PADDING,
+				PaddingBottom = PADDING,
+				PaddingLeft = PADDING,
+				PaddingRight = PADDING
+			};
+			View.AddChild(container);
+
+			UIElementStackContainer stackContainer = new UIElementStackContainer
+			{
+				Orientation = Cyrodor.UI.Property.Interface.Orientation.Horizontal,
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				BackgroundColor = colors.TextContainerBackground
+			};
+			container.AddChild(stackContainer);
+
+			FilterText = new EditTextElement
+			{
+				Hint = Strings.SearchHint,
+				TextColor = colors.FilterText,
+				BorderColor = colors.FilterBorder,
+				BackgroundColor = colors.FilterBackground,
+				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				HintColor = colors.FilterHint,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				KeyboardAppearance = KeyboardAppearance.Alert,
+				KeyboardReturnType = KeyboardReturnType.Search
+			};
+			if (!canUpdate)
+			{
+				// Keeps the current font size and changes only the weight.
+				FilterText.Font = Fonts.SEMIBOLD.WithSize(FilterText.Font.FontSize);
+			}
+			stackContainer.AddChild(FilterText);
+
+			ClearButton = new ImageElement
+			{
+				Image = Image.FromResource(Images.SearchCleartext),
+				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				MarginRight = MarginDimensions.XSMALL_MARGIN
+			};
+			stackContainer.AddChild(ClearButton);
+
+			// The input takes all the width left after the clear button.
+			stackContainer.AddSizeRelation(FilterText, null, SpacingRelation.FILL);
+
+			ListContainer = new ListResultContainer
+			{
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_DEFINED,
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
+				BackgroundColor = colors.ListBackground
+			};
+			View.AddChild(ListContainer);
+
+			EmptyListContainer = new UIElementAbsoluteContainer
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				BackgroundColor = colors.EmptyListBackground
+			};
+			// The empty-state container sits inside the list container, so it covers only the area
+			// below the search input.
+			ListContainer.AddChild(EmptyListContainer);
+
+			UIElementAbsoluteContainer noResultContainer = new UIElementAbsoluteContainer
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.PERCENT_HEIGHT,
+				HeightPercent = 0.6f,
+				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.TOP
+			};
+			EmptyListContainer.AddChild(noResultContainer);
+
+			ConstraintContainer emptyListContainer = new ConstraintContainer
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				PaddingLeft = PADDING,
+				PaddingRight = PADDING,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT
+			};
+			noResultContainer.AddChild(emptyListContainer);
+
+			BackgroundImage = new ImageElement
+			{
+				Image = Image.FromResource(canUpdate ? Images.SearchImage : Images.SearchImageSk),
+				ContentMode = ContentMode.AspectFit,
+				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.BOTTOM
+			};
+			emptyListContainer.AddChild(BackgroundImage);
+
+			EmptyListBoldText = new TextElement
+			{
+				Font = Fonts.BOLD.WithSize(FontDimensions.XXLARGE_FONT_SIZE),
+				TextColor = colors.EmptyListText,
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT
+			};
+			emptyListContainer.AddChild(EmptyListBoldText);
+
+			EmptyListText = new TextElement
+			{
+				PaddingTop = 10,
+				Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
+				TextColor = colors.EmptyListSubText
+			};
+			emptyListContainer.AddChild(EmptyListText);
+
+			// loader
+			LoadingContainer = CreateLoadingContainer(LoaderStyle);
+			// Added last so it draws above the empty state and the results.
+			ListContainer.AddChild(LoadingContainer);
+
+			// list is 100% bellow search input
+			SCConstraintSet constraints = new SCConstraintSet();
+			constraints.Clone(View);
+			// Height comes from the top and bottom connections below, not from content.
+			constraints.ConstrainHeight(ListContainer, Dimension.MatchContraint);
+			// Pins the search row to the top of the view.
+			constraints.Connect(container, ConstraintSide.Bottom, null, ConstraintSide.Top);
+			constraints.Connect(ListContainer, ConstraintSide.Top, container, ConstraintSide.Bottom);
+			constraints.Connect(ListContainer, ConstraintSide.Bottom, null, ConstraintSide.Bottom);
+			constraints.ApplyTo(View);
+
+			constraints = new SCConstraintSet();
+			constraints.Clone(emptyListContainer);
+
+			constraints.CenterHorizontally(BackgroundImage, null);
+			constraints.CenterHorizontally(EmptyListBoldText, null);
+			constraints.CenterHorizontally(EmptyListText, null);
+			// Illustration height scales with the shorter screen side; 1080 px gives 162 px, the
+			// same in both orientations.
+			constraints.ConstrainHeight(BackgroundImage, (int)(DefaultStyles.ScreenShorterSide * .15f));
+			constraints.ConstrainWidth(EmptyListText, MAX_WIDTH);
+			constraints.Connect(BackgroundImage, ConstraintSide.Bottom, EmptyListBoldText, ConstraintSide.Top, MarginDimensions.MEDIUM_MARGIN);
+			constraints.Connect(EmptyListBoldText, ConstraintSide.Bottom, EmptyListText, ConstraintSide.Top);
+			// Chain is anchored at the bottom, so the texts rest at the bottom of the 60% area and
+			// the image stacks above them with a medium margin.
+			constraints.Connect(EmptyListText, ConstraintSide.Bottom, null, ConstraintSide.Bottom);
+			constraints.ApplyTo(emptyListContainer);
+		}
+
+		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SearchColors.GetInstance().LoadingStyle;
+	}
+}

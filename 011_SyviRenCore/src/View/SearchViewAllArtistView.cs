@@ -1,0 +1,93 @@
+using SyviRen.Core.Behavior.Style.Loading;
+using SyviRen.Core.Controller;
+using SyviRen.Core.Values;
+using SyviRen.Core.Values.ColorGetters;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style;
+
+namespace SyviRen.Core.View
+{
+	/// <summary>
+	/// Full list of artists matching a search, under a header showing a title and the query text.
+	/// </summary>
+	public class SearchViewAllArtistView : RetryView, ISearchViewAllArtistView
+	{
+		public IListElement ArtistListElement { get; private set; }
+		public ITextElement HeaderLabel { get; private set; }
+		public ITextElement QueryTextLabel { get; private set; }
+		
+		protected override void CreateViewContent()
+		{
+			ISearchViewAllArtistsColors colors = SearchViewAllArtistsColors.GetInstance();
+			View.BackgroundColor = colors.Background;
+
+			UIElementStackContainer header = new UIElementStackContainer
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				Height = Dimensions.SEARCH_HEADER_HEIGHT,
+				Orientation = Cyrodor.UI.Property.Interface.Orientation.Horizontal,
+				BackgroundColor = colors.HeaderBackground
+			};
+			View.AddChild(header);
+
+			UIElementStackContainer stackContainer = new UIElementStackContainer
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				Orientation = Cyrodor.UI.Property.Interface.Orientation.Vertical,
+				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				PaddingLeft = 20
+			};
+			header.AddChild(stackContainer);
+
+			HeaderLabel = new TextElement
+				{
+					WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+					HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+					Font = Fonts.BOLD.WithSize(14),
+					TextColor = colors.HeaderText,
+					TextAlignment = TextAlignment.Left,
+					Lines = 1,
+					LineBreak = LineBreak.TruncatingTail
+				};
+			// Title and query are single line and truncated at the end, so long queries never grow
+			// the fixed-height header.
+			stackContainer.AddChild(HeaderLabel);
+
+			QueryTextLabel = new TextElement
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				Font = Fonts.BOLD.WithSize(18),
+				TextColor = colors.QueryText,
+				TextAlignment = TextAlignment.Left,
+				Lines = 1,
+				LineBreak = LineBreak.TruncatingTail
+			};
+			stackContainer.AddChild(QueryTextLabel);
+
+			ArtistListElement = new ListElement
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				BackgroundColor = colors.ListBackground,
+				AddSeparator = true,
+				SeparatorColor = colors.ListSeparator
+			};
+			View.AddChild(ArtistListElement);
+
+			// list bellow header and height matchconstraint
+			SCConstraintSet constraints = new SCConstraintSet();
+			constraints.Clone(View);
+			// Fills the space between header and bottom, so the list scrolls instead of pushing
+			// past the screen.
+			constraints.ConstrainHeight(ArtistListElement, Dimension.MatchContraint);
+
+			constraints.Connect(header, ConstraintSide.Bottom, null, ConstraintSide.Top);
+			constraints.Connect(ArtistListElement, ConstraintSide.Top, header, ConstraintSide.Bottom);
+			constraints.Connect(ArtistListElement, ConstraintSide.Bottom, null, ConstraintSide.Bottom);
+			constraints.ApplyTo(View);
+		}
+
+		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SearchViewAllArtistsColors.GetInstance().LoadingStyle;
+	}
+}

@@ -1,0 +1,70 @@
+using SyviRen.Core.Behavior.Style.Loading;
+using SyviRen.Core.Controller;
+using SyviRen.Core.Values;
+using SyviRen.Core.Values.ColorGetters;
+using Cyrodor.UI.Widget;
+using Cyrodor.UI.Widget.Style;
+
+namespace SyviRen.Core.View
+{
+	/// <summary>
+	/// Full list of songs matching a search; only the header differs from the base list view.
+	/// </summary>
+	public class SearchViewAllSongView : ListBaseView, ISearchViewAllSongView
+	{
+		public ITextElement HeaderLabel { get; private set; }
+		public ITextElement QueryTextLabel { get; private set; }
+
+		/// <summary>
+		/// Called by the list base view to fill its header container with the title and query
+		/// labels.
+		/// </summary>
+		protected override void AddHeaderComponents()
+		{
+			ISongListColors colors = SongListColors.GetInstance();
+
+			UIElementStackContainer header = new UIElementStackContainer
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				Height = Dimensions.SEARCH_HEADER_HEIGHT,
+				Orientation = Cyrodor.UI.Property.Interface.Orientation.Horizontal,
+				BackgroundColor = colors.ViewAllBackground
+			};
+			HeaderContainer.AddChild(header);
+
+			UIElementStackContainer stackContainer = new UIElementStackContainer
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				Orientation = Cyrodor.UI.Property.Interface.Orientation.Vertical,
+				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				PaddingLeft = 20
+			};
+			header.AddChild(stackContainer);
+
+			HeaderLabel = new TextElement
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				Font = Fonts.BOLD.WithSize(14),
+				TextColor = colors.ViewAllHeaderText,
+				TextAlignment = TextAlignment.Left,
+				Lines = 1,
+				LineBreak = LineBreak.TruncatingTail
+			};
+			stackContainer.AddChild(HeaderLabel);
+
+			QueryTextLabel = new TextElement
+			{
+				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				Font = Fonts.BOLD.WithSize(18),
+				TextColor = colors.ViewAllQueryText,
+				TextAlignment = TextAlignment.Left,
+				Lines = 1,
+				LineBreak = LineBreak.TruncatingTail
+			};
+			stackContainer.AddChild(QueryTextLabel);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace SyviRen.UI.Core.API.Model
+{
+    public enum LegalDocumentType
+    {
+        PrivacyPolicies,
+        EULA,
+        FAQ
+    }
+}

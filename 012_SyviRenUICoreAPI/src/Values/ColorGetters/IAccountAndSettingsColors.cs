@@ -1,0 +1,18 @@
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Graphic;
+
+namespace SyviRen.UI.Core.API.Values.ColorGetters
+{
+    /// <summary>
+    /// Colours and loading style for the account and settings screen.
+    /// </summary>
+    public interface IAccountAndSettingsColors
+    {
+        Color AccountInfoBackground { get; }
+        Color AccountInfoLeftText { get; }
+        Color AccountInfoRightText { get; }
+        Color SettingsText { get; }
+        Color Background { get; }
+        LoadingBehaviourStyle LoadingStyle { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Cyrodor.UI.Core.API
+{
+    public enum DeviceOrientation
+    {
+        /// <summary>
+        /// Any places no orientation restriction.
+        /// </summary>
+        Any,
+        Landscape,
+        Portrait
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cyrodor.UI.Core.API.Property.Interface
+{
+    public interface IAppleSignInProperty
+    {
+        /// <summary>
+        /// Corner radius of the Sign in with Apple button.
+        /// </summary>
+        float ButtonCornerRadius { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Cyrodor.UI.Core.API.Style.Interface
+{
+    /// <summary>
+    /// Done is the default value.
+    /// </summary>
+    public enum KeyboardReturnType
+    {
+        Done,
+        Search,
+        Go,
+        Next,
+        Send
+    }
+}

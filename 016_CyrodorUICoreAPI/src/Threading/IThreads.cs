@@ -1,0 +1,11 @@
+namespace Cyrodor.UI.Core.API.Threading
+{
+    /// <summary>
+    /// Access to the UI and worker queues.
+    /// </summary>
+    public interface IThreads
+    {
+        IUIThreadQueue Ui { get; }
+        IWorkerThreadQueue Worker { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cyrodor.UI.Core.API.Utils
+{
+    /// <summary>
+    /// Returns a device identifier string.
+    /// </summary>
+    public interface IDeviceId
+    {
+        string GetId();
+    }
+}

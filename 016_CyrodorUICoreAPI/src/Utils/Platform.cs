@@ -1,0 +1,11 @@
+namespace Cyrodor.UI.Core.API.Utils
+{
+    /// <summary>
+    /// IOS is the default value.
+    /// </summary>
+    public enum Platform
+    {
+        IOS,
+        Android
+    }
+}

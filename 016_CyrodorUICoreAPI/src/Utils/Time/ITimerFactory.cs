@@ -1,0 +1,10 @@
+namespace Cyrodor.UI.Core.API.Utils.Time
+{
+    /// <summary>
+    /// Creates new ITimer instances.
+    /// </summary>
+    public interface ITimerFactory
+    {
+        ITimer CreateTimer();
+    }
+}

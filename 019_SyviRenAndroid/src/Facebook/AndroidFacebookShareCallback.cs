@@ -1,0 +1,35 @@
+using Xamarin.Facebook;
+using Xamarin.Facebook.Share;
+using SyviRen.Communication.API;
+using SyviRen.Communication.API.Model;
+using SyviRen.UI.Core.API.Facebook;
+
+namespace SyviRen.Android.Facebook
+{
+	/// <summary>
+	/// Forwards Facebook share results to ShareCallback, which must be set before any result
+	/// arrives.
+	/// </summary>
+	public class AndroidFacebookShareCallback : Java.Lang.Object, IFacebookCallback
+	{
+		public IShareCallback ShareCallback { get; set; }
+
+		public void OnCancel()
+		{
+			ShareCallback.OnCancel();
+		}
+		public void OnError(FacebookException p0)
+		{
+			// Every Facebook error is reported as Unknown, keeping only its message.
+			ShareCallback.OnError(new Error
+			{
+				ErrorType = ErrorType.Unknown,
+				Message = p0.Message
+			});
+		}
+		public void OnSuccess(Java.Lang.Object p0)
+		{
+			ShareCallback.OnSuccess();
+		}
+	}
+}
