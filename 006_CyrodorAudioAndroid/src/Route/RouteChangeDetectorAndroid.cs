@@ -159,7 +159,7 @@ namespace Cyrodor.Audio.Android.Route
                 // this receiver.
                 if (AudioManager.ActionAudioBecomingNoisy.Equals(intent.Action))
                 {
-                    this.routeChangedDetector.mediaRouteChanged(RouteChangeType.BecomingNoisy);
+                    this.routeChangedDetector.mediaRouteChanged(RouteChangeType.BecameNoisy);
                 }
             }
 

@@ -77,12 +77,12 @@ namespace Cyrodor.Audio.Android.Session
                     }
                 case AudioFocus.LossTransientCanDuck:
                     {
-                        audioFocusChanged(AudioFocusState.TransientLossCanDuck);
+                        audioFocusChanged(AudioFocusState.LossTransientCanDuck);
                         break;
                     }
                 case AudioFocus.LossTransient:
                     {
-                        audioFocusChanged(AudioFocusState.TransientLoss);
+                        audioFocusChanged(AudioFocusState.LossTransient);
                         break;
                     }
                 case AudioFocus.Loss:

@@ -20,5 +20,20 @@ namespace Cyrodor.Audio.Core.Media
         /// data.
         /// </summary>
         Critical,
+
+        /// <summary>
+        /// Сервер ответил кодом ошибки или формат источника не распознан
+        /// </summary>
+        Http404,
+
+        /// <summary>
+        /// Ошибка источника при декодировании
+        /// </summary>
+        Decoding,
+
+        /// <summary>
+        /// Ошибка чтения файла
+        /// </summary>
+        ReadingFile,
     }
 }

@@ -13,6 +13,11 @@ namespace Cyrodor.Audio.Core.Media
         /// <summary>
         /// Файл хранится локальнов файловой системе
         /// </summary>
-        Local
+        Local,
+
+        /// <summary>
+        /// Аудио файл; плеер принимает в очередь только такие элементы
+        /// </summary>
+        Audio
     }
 }
