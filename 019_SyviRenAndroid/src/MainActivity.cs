@@ -42,7 +42,7 @@ using Communication.AppServer;
 using MobileAPI.Api;
 using MobileAPI.Additions.Model;
 using Communication.AppServer.ServerLogs;
-using Cyrodor.Audio.Session;
+using Cyrodor.Audio.Core.Session;
 using Cyrodor.UI.Property.Interface;
 using Cyrodor.UI.ViewModel.Extension;
 using Cyrodor.UI.Logger;

@@ -20,7 +20,7 @@ using Cyrodor.UI.Threading;
 using Cyrodor.UI.Utils;
 using Cyrodor.UI.Widget;
 using IAccount = SyviRen.Core.Accounts.IAccount;
-using IAudioFocusManager = Cyrodor.Audio.Session.IAudioFocusManager;
+using IAudioFocusManager = Cyrodor.Audio.Core.Session.IAudioFocusManager;
 using IAlertMessage = SyviRen.Core.Errors.IAlertMessage;
 
 namespace SyviRen.Core.Model
