@@ -3,7 +3,7 @@ using Communication.ErrorLogger;
 using Communication.Galaxie;
 using Communication.Galaxie.Request;
 using Communication.Service;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Service;
 
 namespace Communication
 {

@@ -7,9 +7,9 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Rating;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Rating;
+using Cyrodor.UI.Core.API.Utils;
 using Newtonsoft.Json;
 
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Galaxie.Api;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Model;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request;

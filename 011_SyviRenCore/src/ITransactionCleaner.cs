@@ -1,7 +1,7 @@
 using System.Collections.Immutable;
 using Galaxie.Api;
 using BeldeFen;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 

@@ -5,7 +5,7 @@ using Communication.Chromecast;
 using SyviRen.Core.Model;
 using SyviRen.Core.Player;
 using Cyrodor.Tools;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core
 {

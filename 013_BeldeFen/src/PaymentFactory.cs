@@ -1,4 +1,4 @@
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Service;
 
 namespace BeldeFen
 {

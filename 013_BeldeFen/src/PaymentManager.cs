@@ -1,5 +1,5 @@
 using Android.BillingClient.Api;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Core.API.Logging;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -8,7 +8,7 @@ using Java.Util;
 using Javax.Crypto;
 using Javax.Crypto.Spec;
 using SyviRen.Core;
-using Cyrodor.UI.App;
+using Cyrodor.UI.Android.API;
 using Xamarin.Essentials;
 
 namespace SyviRen.Android

@@ -1,8 +1,8 @@
 using Android.Content.Res;
 
 using SyviRen.Core.Values;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Android
 {

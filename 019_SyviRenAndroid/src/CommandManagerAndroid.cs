@@ -6,11 +6,12 @@ using Android.Net;
 using SyviRen.Core;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Monitor;
-using Cyrodor.UI.Network;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Android.API.Monitor;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Core.API.Network;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Android
 {

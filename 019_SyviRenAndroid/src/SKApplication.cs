@@ -1,7 +1,7 @@
 using System;
 using SyviRen.Android.CrashLog;
 using SyviRen.Android.MarketingCloud;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 using Android.App;
 using Android.Content;
@@ -15,9 +15,9 @@ using Com.Facebook.Appevents;
 
 using FFImageLoading;
 
-using Cyrodor.UI.App;
-using Cyrodor.UI.Injection;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Logging;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Setup;
@@ -51,7 +51,7 @@ namespace SyviRen.Android
 		{
 		}
 
-		public override Cyrodor.UI.ViewModel.Model CreateViewModel(string key, System.Type viewModelType)
+		public override Cyrodor.UI.Core.API.ViewModel.Model CreateViewModel(string key, System.Type viewModelType)
 		{
 			throw new System.InvalidOperationException("CreateViewModel on SKApplication should never be called. Investigate and Fix.");
 		}

@@ -9,9 +9,10 @@ using SyviRen.Android.MarketingCloud;
 
 using Communication.Galaxie;
 
-using Cyrodor.UI.Injection;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Factory;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Android.API.Component.Factory;
+using Cyrodor.UI.Core.API.Factory;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Ads;
 using SyviRen.Core;

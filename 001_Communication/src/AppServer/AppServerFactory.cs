@@ -11,7 +11,7 @@ using MobileAPI.Api;
 using MobileAPI.Client;
 using MobileAPI.Model;
 using Polly;
-using Cyrodor.UI.Network;
+using Cyrodor.UI.Core.API.Service;
 
 namespace Communication.AppServer
 {

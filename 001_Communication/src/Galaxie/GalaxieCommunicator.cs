@@ -14,10 +14,10 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Communication.Galaxie.Request.Parser;
 using Javax.Net.Ssl;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Network;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Network;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Service;
 
 namespace Communication.Galaxie
 {

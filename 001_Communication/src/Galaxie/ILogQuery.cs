@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Communication.Galaxie.Request.Parameters;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace Communication.Galaxie
 {
@@ -17,7 +17,7 @@ namespace Communication.Galaxie
         ///     A promise on the appropriate response object (VoidResponse), containing no additional information than an
         ///     eventual error encountered while doing things.
         /// </returns>
-        Cyrodor.UI.Utils.Promise<CyrodorVoid, Model.Error> LogNavigationEvent(
+        Cyrodor.UI.Core.API.Utils.Promise<CyrodorVoid, Model.Error> LogNavigationEvent(
             IEnumerable<LogItem> logItems);
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace Communication.Galaxie
         ///     A promise on the appropriate response object (VoidResponse), containing no additional information than an
         ///     eventual error encountered while doing things.
         /// </returns>
-        Cyrodor.UI.Utils.Promise<CyrodorVoid, Model.Error> LogPlay(
+        Cyrodor.UI.Core.API.Utils.Promise<CyrodorVoid, Model.Error> LogPlay(
             IEnumerable<LogPlayItem> logItems);
     }
 }

@@ -1,6 +1,6 @@
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 using System.Collections.Generic;
 
 namespace Communication.Galaxie

@@ -1,7 +1,7 @@
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 using System.Collections.Generic;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace Communication.Galaxie
 {

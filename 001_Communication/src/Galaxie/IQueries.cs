@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 

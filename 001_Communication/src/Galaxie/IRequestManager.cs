@@ -1,7 +1,7 @@
 using System;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace Communication.Galaxie
 {

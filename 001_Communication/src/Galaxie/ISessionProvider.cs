@@ -1,6 +1,6 @@
 using Communication.Galaxie.Request;
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace Communication.Galaxie
 {

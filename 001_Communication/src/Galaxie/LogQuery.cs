@@ -3,7 +3,8 @@ using Communication.Galaxie.Request.Implementation;
 using System;
 using System.Collections.Generic;
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace Communication.Galaxie
 {

@@ -4,7 +4,7 @@ using Communication.Galaxie.Model;
 using Communication.Galaxie.Request;
 using Communication.Galaxie.Request.Implementation;
 using Communication.Galaxie.Request.Parameters;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 // ReSharper disable RedundantArgumentDefaultValue
 namespace Communication.Galaxie

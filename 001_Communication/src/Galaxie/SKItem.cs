@@ -1,6 +1,6 @@
 using MobileAPI.CyrodorPlayerService;
 using Newtonsoft.Json;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 
 namespace Communication.Galaxie
 {

@@ -9,9 +9,9 @@ namespace Communication.Galaxie {
     using Communication.Galaxie.Request.Implementation;
     using Communication.Galaxie.Request.Parameters;
     using MobileAPI.Model;
-    using Cyrodor.UI.Threading;
-    using Cyrodor.UI.UserPreference;
-    using Cyrodor.UI.Utils;
+    using Cyrodor.UI.Core.API.Threading;
+    using Cyrodor.UI.Core.API.Utils.Time;
+    using Cyrodor.UI.Core.API.Utils;
     using IPhoenixLogger = Communication.ErrorLogger.IPhoenixLogger;
 
     internal class SessionManager : ILogin, ISessionProvider, IRequestManager, IGetSession, IDisposable {

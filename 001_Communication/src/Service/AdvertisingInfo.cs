@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using Android.Gms.Common;
 using Java.Lang;
 using Cyrodor.UI.App;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Core.API.Logging;
 using AdvertisingIdClient = Google.Ads.Identifier.AdvertisingIdClient;
 using System.IO;
 

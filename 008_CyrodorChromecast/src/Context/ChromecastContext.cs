@@ -13,7 +13,7 @@ using Cyrodor.Chromecast.Listener;
 using Cyrodor.Chromecast.Logs;
 using Cyrodor.Chromecast.Model;
 using Cyrodor.Chromecast.View;
-using Cyrodor.UI.App;
+using Cyrodor.UI.Android.API;
 
 namespace Cyrodor.Chromecast.Context
 {

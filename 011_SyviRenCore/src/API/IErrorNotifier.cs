@@ -1,6 +1,6 @@
 using System;
 
-using SyviRen.Communication.API.Model;
+using Communication.Galaxie.Model;
 
 namespace SyviRen.Core.API
 {

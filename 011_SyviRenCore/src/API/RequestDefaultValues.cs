@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using SyviRen.Communication.API;
-using SyviRen.Communication.API.Parameters;
+using Communication.Galaxie;
+using PaginatedListOption = Communication.Galaxie.Request.Parameters.PaginatedListOption;
 using SyviRen.Core.API.Parameters;
 
 namespace SyviRen.Core.API

@@ -4,8 +4,8 @@ using System.ComponentModel;
 using Communication.Galaxie;
 using MobileAPI.Model;
 using SyviRen.Core.Model;
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Accounts
 {

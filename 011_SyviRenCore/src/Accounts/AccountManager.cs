@@ -5,9 +5,8 @@ using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.MarketingCloud;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
 
 namespace SyviRen.Core.Accounts
 {
@@ -187,11 +186,11 @@ namespace SyviRen.Core.Accounts
 
 			switch (DeviceUtils.Platform)
 			{
-				case Cyrodor.UI.Device.Platform.ANDROID:
+				case Cyrodor.UI.Core.API.Utils.Platform.ANDROID:
 					platformParameter.Platform = Communication.Galaxie.Request.Parameters.Platform.ANDROID;
 					break;
 
-				case Cyrodor.UI.Device.Platform.IOS:
+				case Cyrodor.UI.Core.API.Utils.Platform.IOS:
 					platformParameter.Platform = Communication.Galaxie.Request.Parameters.Platform.IOS;
 					break;
 

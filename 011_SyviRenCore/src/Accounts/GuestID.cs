@@ -1,6 +1,5 @@
 using System;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.UserPreference;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Accounts
 {

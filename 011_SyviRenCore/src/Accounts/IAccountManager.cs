@@ -3,7 +3,7 @@ using System.Collections.Immutable;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 using BeldeFen;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 using Communication.Galaxie;
 
 namespace SyviRen.Core.Accounts

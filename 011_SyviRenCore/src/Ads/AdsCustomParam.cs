@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Communication.Service;
 using SyviRen.Core.Setup;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Network;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Network;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Ads
 {
@@ -16,7 +16,7 @@ namespace SyviRen.Core.Ads
     /// </summary>
     public sealed class AdsCustomParam : IAdsCustomParam, IDisposable
     {
-        private readonly Cyrodor.UI.Device.IDeviceId deviceId;
+        private readonly Cyrodor.UI.Core.API.Utils.IDeviceId deviceId;
         private readonly IAdvertisingInfo advertisingInfo;
         private readonly IAppParamsProvider appParamsProvider;
         private readonly AppConfig appConfig;
@@ -27,7 +27,7 @@ namespace SyviRen.Core.Ads
         /// <param name="advertisingInfo">Provider of the advertising id and its availability.</param>
         /// <param name="appParamsProvider">AppParamsProvider to get LanguageCode.</param>
         /// <param name="appConfig">AppConfig to get the application ip address.</param>
-        public AdsCustomParam(Cyrodor.UI.Device.IDeviceId deviceId, IAdvertisingInfo advertisingInfo, SyviRen.Core.Setup.IAppParamsProvider appParamsProvider, AppConfig appConfig)
+        public AdsCustomParam(Cyrodor.UI.Core.API.Utils.IDeviceId deviceId, IAdvertisingInfo advertisingInfo, SyviRen.Core.Setup.IAppParamsProvider appParamsProvider, AppConfig appConfig)
         {
             this.deviceId = instanceHolder.Hold(deviceId);
             this.advertisingInfo = instanceHolder.Hold(advertisingInfo);

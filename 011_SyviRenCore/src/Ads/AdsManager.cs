@@ -11,9 +11,9 @@ using SyviRen.Core.Accounts;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Setup;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
 
 namespace SyviRen.Core.Ads
 {

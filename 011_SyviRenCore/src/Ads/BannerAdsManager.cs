@@ -5,10 +5,11 @@ using SyviRen.Core.Component;
 using SyviRen.Core.Features;
 using SyviRen.Core.Setup;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Ads
 {

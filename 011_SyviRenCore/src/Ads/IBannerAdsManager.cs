@@ -1,5 +1,5 @@
 using SyviRen.Core.Component;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Structure;
 
 namespace SyviRen.Core.Ads
 {

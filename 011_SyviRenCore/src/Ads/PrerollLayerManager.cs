@@ -1,8 +1,10 @@
 using System;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Ads
 {

@@ -1,5 +1,5 @@
 using System.Collections.Immutable;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.List.Model;
 
 namespace SyviRen.Core.Behavior
 {

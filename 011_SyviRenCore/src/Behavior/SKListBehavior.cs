@@ -1,11 +1,11 @@
-using Cyrodor.UI.Behavior;
+using Cyrodor.UI.Core.API.Behavior;
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq.Expressions;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.ViewModel;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.ViewModel;
+using Cyrodor.UI.Core.API.List.Model;
 
 namespace SyviRen.Core.Behavior{
 	public class SKListBehavior : IDisposable,  IBehavior {

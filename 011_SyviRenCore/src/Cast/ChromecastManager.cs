@@ -3,7 +3,7 @@ using Android.Views;
 using AndroidX.MediaRouter.Media;
 using Android.Gms.Cast;
 
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Service;
 using Cyrodor.Chromecast.Context;
 using Android.Content;
 

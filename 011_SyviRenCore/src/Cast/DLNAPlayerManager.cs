@@ -1,5 +1,5 @@
 using VeldaVo.Control;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 using Player = VeldaVo.Control.Player;
 

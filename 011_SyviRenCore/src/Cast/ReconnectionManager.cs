@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Cast {
     /// <summary>

@@ -1,5 +1,5 @@
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Property.Interface;
 
 namespace SyviRen.Core.Component
 {

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using Cyrodor.UI.Factory;
+using Cyrodor.UI.Core.API.Factory;
 using Cyrodor.UI.Property.Implementor.Interface;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Component
 {

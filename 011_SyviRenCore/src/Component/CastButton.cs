@@ -1,6 +1,8 @@
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Component;
 using Cyrodor.Chromecast.Context;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
 using SyviRen.Core.Constants;
 
 namespace SyviRen.Core.Component

@@ -4,9 +4,10 @@ using SyviRen.Core.Cast;
 using SyviRen.Core.Component;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.Component;
 

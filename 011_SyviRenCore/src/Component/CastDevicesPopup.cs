@@ -10,14 +10,15 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Component;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.Component;
 

@@ -1,15 +1,17 @@
 using Communication.Galaxie;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style;
 using SyviRen.Core.Values.ColorGetters.Component;
 using SyviRen.Core.Values.StyleGetters.Component;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Style.Interface;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Component
 {

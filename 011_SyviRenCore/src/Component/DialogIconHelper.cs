@@ -1,6 +1,7 @@
 using System.ComponentModel;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Component;
 using SyviRen.Core.Constants;
 
 namespace SyviRen.Core.Component

@@ -1,6 +1,6 @@
 using SyviRen.Core.Component;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Property.Interface;
 
 namespace SyviRen.Core.Component
 {

@@ -1,5 +1,5 @@
 using System;
-using Cyrodor.UI.Property.Interface.Implementor;
+using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 
 namespace SyviRen.Core.Component
 {

@@ -1,5 +1,5 @@
 using System;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Structure;
 
 namespace SyviRen.Core.Component
 {

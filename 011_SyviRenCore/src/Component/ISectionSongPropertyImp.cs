@@ -1,4 +1,4 @@
-using Cyrodor.UI.Property.Interface.Implementor;
+using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 
 namespace SyviRen.Core.Component
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Cyrodor.UI.Graphic.Style;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Component
 {

@@ -1,5 +1,5 @@
 using Cyrodor.UI.Graphic.Style;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Component
 {

@@ -2,7 +2,7 @@ using System;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
-using Cyrodor.UI.Dialog;
+using Cyrodor.UI.Core.API.Dialog;
 
 namespace SyviRen.Core.Component
 {

@@ -1,7 +1,7 @@
 using Communication.Galaxie;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Navigation;
-using Cyrodor.UI.Dialog;
+using Cyrodor.UI.Core.API.Dialog;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Features;
 using SyviRen.Core.Resources;

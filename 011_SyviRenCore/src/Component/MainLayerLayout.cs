@@ -1,7 +1,8 @@
 using SyviRen.Core.Constants;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.LayoutCreator;
+using Cyrodor.UI.Core.API.UIElement.Container;
 using SyviRen.Core.Values.ColorGetters;
 using SyviRen.Core.Values;
 

@@ -1,9 +1,10 @@
 using Communication.Galaxie;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style.Interface;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
 

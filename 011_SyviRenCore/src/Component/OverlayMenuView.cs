@@ -4,13 +4,15 @@ using System;
 using System.Collections.Generic;
 using Communication.Galaxie;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Animation.Implementation;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Core.API.Animation;
+using Cyrodor.UI.Core.API.Animation.Implementation;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Style;
 using Strings = SyviRen.Core.Resources.Strings;
 
 #endregion

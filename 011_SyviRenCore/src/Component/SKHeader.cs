@@ -1,8 +1,9 @@
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Values;
 using SyviRen.Core.Resources;
@@ -280,7 +281,7 @@ namespace SyviRen.Core.Component
 					Text = Strings.PartnerLabel,
 					Font = Fonts.LIGHT.WithSize(FontDimensions.XXSMALL_FONT_SIZE),
 					TextColor = instance.HeaderText,
-					TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.CENTER,
+					TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
 					Lines = 2
 				};
 				karaokeLogoContainer.AddChild(partnerLabel);

@@ -1,7 +1,7 @@
 using System;
-using Cyrodor.UI.Factory;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Factory;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Component {
 

@@ -1,5 +1,5 @@
-using Cyrodor.UI.Factory;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Factory;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Component {
     /// <summary>

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.Component {
     /// <summary>
@@ -23,10 +24,10 @@ namespace SyviRen.Core.Component {
         /// Static, so these colors are shared by every instance. A change applies to buttons made
         /// or updated afterwards.
         /// </summary>
-        public static Cyrodor.UI.Graphic.Color ActiveSegmentColor = Cyrodor.UI.Graphic.Color.FromHex("2BAE66");
-        public static Cyrodor.UI.Graphic.Color InactiveSegmentColor = Cyrodor.UI.Graphic.Color.WHITE;
-        public static Cyrodor.UI.Graphic.Color ActiveSegmentTextColor = Cyrodor.UI.Graphic.Color.WHITE;
-        public static Cyrodor.UI.Graphic.Color InactiveSegmentTextColor = Cyrodor.UI.Graphic.Color.BLACK;
+        public static Cyrodor.UI.Core.API.Graphic.Color ActiveSegmentColor = Cyrodor.UI.Core.API.Graphic.Color.FromHex("2BAE66");
+        public static Cyrodor.UI.Core.API.Graphic.Color InactiveSegmentColor = Cyrodor.UI.Core.API.Graphic.Color.WHITE;
+        public static Cyrodor.UI.Core.API.Graphic.Color ActiveSegmentTextColor = Cyrodor.UI.Core.API.Graphic.Color.WHITE;
+        public static Cyrodor.UI.Core.API.Graphic.Color InactiveSegmentTextColor = Cyrodor.UI.Core.API.Graphic.Color.BLACK;
 
         List<IButtonElement> buttonGroup;
         List<SegmentedControlItem> data;
@@ -78,7 +79,7 @@ namespace SyviRen.Core.Component {
             var selectorBorder = new UIElementStackContainer {
                 WidthMode = SizeMode.Fill,
                 HeightMode = SizeMode.WrapContent,
-                BackgroundColor = Cyrodor.UI.Graphic.Color.LIGHT_GRAY,
+                BackgroundColor = Cyrodor.UI.Core.API.Graphic.Color.LIGHT_GRAY,
                 CornerRadius = SELECTOR_CORNER_RADIUS,
                 PaddingLeft = SELECTOR_PADDING,
                 PaddingTop = SELECTOR_PADDING,
@@ -93,7 +94,7 @@ namespace SyviRen.Core.Component {
                 Height = SEGMENTED_CONTROLS_HEIGHT,
                 CornerRadius = SEGMENTED_CONTROLS_CORNER_RADIUS,
                 Orientation = Orientation.Horizontal,
-                BackgroundColor = Cyrodor.UI.Graphic.Color.LIGHT_GRAY
+                BackgroundColor = Cyrodor.UI.Core.API.Graphic.Color.LIGHT_GRAY
             };
 
             foreach(var b in buttonGroup) {
@@ -139,8 +140,8 @@ namespace SyviRen.Core.Component {
                 Text            = text,
                 WidthMode       = SizeMode.Fill,
                 HeightMode      = SizeMode.WrapContent,
-                BackgroundColor = Cyrodor.UI.Graphic.Color.TRANSPARENT,
-                Font            = Cyrodor.UI.Graphic.Font.MakeSystemFont(FontType.Bold, 18),
+                BackgroundColor = Cyrodor.UI.Core.API.Graphic.Color.TRANSPARENT,
+                Font            = Cyrodor.UI.Core.API.Graphic.Font.MakeSystemFont(FontType.Bold, 18),
                 TextAlignment   = TextAlignment.HorizontalCenter,
                 PaddingTop      = 8,
                 PaddingLeft     = 8,
@@ -152,9 +153,9 @@ namespace SyviRen.Core.Component {
             var text = new TextElement {
                 WidthMode = SizeMode.Fill,
                 HeightMode = SizeMode.WrapContent,
-                TextColor = Cyrodor.UI.Graphic.Color.DARK_GRAY,
+                TextColor = Cyrodor.UI.Core.API.Graphic.Color.DARK_GRAY,
                 TextAlignment = TextAlignment.HorizontalCenter,
-                Font = Cyrodor.UI.Graphic.Font.MakeSystemFont(FontType.Regular, 16),
+                Font = Cyrodor.UI.Core.API.Graphic.Font.MakeSystemFont(FontType.Regular, 16),
                 PaddingTop = 8,
                 PaddingBottom = 8
             };

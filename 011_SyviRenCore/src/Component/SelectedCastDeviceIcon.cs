@@ -1,5 +1,7 @@
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Component;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Values.ColorGetters.Component;
 

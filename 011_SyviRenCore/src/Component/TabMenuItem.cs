@@ -1,7 +1,8 @@
 using Communication.Galaxie;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style.Interface;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
@@ -74,7 +75,7 @@ namespace SyviRen.Core.Component
 					Font = (flag ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
 					WidthMode = SizeMode.WRAP,
 					Lines = 1,
-					TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.START_CENTER,
+					TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.START_CENTER,
 					Opacity = 0f
 				};
 				AddChild(Icon);

@@ -1,5 +1,5 @@
 using System;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Attribute;
 
 namespace SyviRen.Core.Constants
 {

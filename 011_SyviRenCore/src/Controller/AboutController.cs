@@ -4,7 +4,7 @@ using SyviRen.Core.Interfaces;
 using SyviRen.Core.Model;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Application;
 using SyviRen.Core.Navigation;
 

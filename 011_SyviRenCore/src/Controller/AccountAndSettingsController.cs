@@ -6,7 +6,7 @@ using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 using System;
 using SyviRen.Core.Component;
 using SyviRen.Core.View;

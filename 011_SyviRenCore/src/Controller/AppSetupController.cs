@@ -1,7 +1,7 @@
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Animation.Implementation;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.ViewModel;
+using Cyrodor.UI.Core.API.Animation;
+using Cyrodor.UI.Core.API.Animation.Implementation;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.ViewModel;
 
 namespace SyviRen.Core.Controller
 {
@@ -36,7 +36,7 @@ namespace SyviRen.Core.Controller
             base.Dispose(disposing);
         }
 
-        protected override void DoBinding(Cyrodor.UI.Utils.Binding bindingView)
+        protected override void DoBinding(Cyrodor.UI.Core.API.Utils.Binding bindingView)
         {
         }
 

@@ -2,9 +2,9 @@ using SyviRen.Core.Filter;
 using SyviRen.Core.Model;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Network.Exception;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller
 {

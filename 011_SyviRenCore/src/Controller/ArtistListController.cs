@@ -3,7 +3,7 @@ using SyviRen.Core.Interfaces;
 using SyviRen.Core.Model;
 using SyviRen.Core.Settings;
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Controller
 {

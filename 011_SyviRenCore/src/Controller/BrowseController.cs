@@ -7,9 +7,9 @@ using SyviRen.Core.Filter;
 using SyviRen.Core.Model;
 using SyviRen.Core.Monitoring;
 using SyviRen.Core.Navigation;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Menu;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Controller
 {
@@ -55,7 +55,7 @@ namespace SyviRen.Core.Controller
 			get { return ListType.Song; }
 		}
 		
-		protected override void DoBinding(Cyrodor.UI.Utils.Binding bindingView)
+		protected override void DoBinding(Cyrodor.UI.Core.API.Utils.Binding bindingView)
 		{
 			base.DoBinding(bindingView);
 			bindingView.Bind(nameof(Model.SKListItem), OnSKItemReceived);

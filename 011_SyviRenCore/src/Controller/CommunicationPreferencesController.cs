@@ -6,8 +6,8 @@ using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Component;
 
 namespace SyviRen.Core.Controller
 {

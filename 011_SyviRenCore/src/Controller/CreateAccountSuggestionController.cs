@@ -4,7 +4,7 @@ using SyviRen.Core.Component;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Controller
 {

@@ -6,12 +6,11 @@ using SyviRen.Core.MarketingCloud;
 using SyviRen.Core.Model;
 using SyviRen.Core.Popup;
 using SyviRen.Core.Resources;
-using Cyrodor.UI.Behavior;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.Menu;
+using Cyrodor.UI.Core.API.UIElement.Component;
 
 namespace SyviRen.Core.Controller
 {

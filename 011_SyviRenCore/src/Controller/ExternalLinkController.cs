@@ -1,7 +1,7 @@
 using SyviRen.Core.Component;
 using SyviRen.Core.Js;
 using SyviRen.Core.Model;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Component;
 
 namespace SyviRen.Core.Controller
 {

@@ -11,11 +11,11 @@ using SyviRen.Core.Popup;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Model;
 using SyviRen.Core.Player;
-using Cyrodor.UI.Injection;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Controller
 {

@@ -1,4 +1,5 @@
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.View;
 
 namespace SyviRen.Core.Controller
 {

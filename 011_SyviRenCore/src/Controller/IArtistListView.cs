@@ -1,5 +1,5 @@
 using System;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Behavior;
 

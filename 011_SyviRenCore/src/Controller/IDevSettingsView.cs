@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Collections.Immutable;
 using SyviRen.Core.Features;
 using SyviRen.Core.Override;
-using Cyrodor.UI.Behavior;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior;
+using Cyrodor.UI.Core.API.UIElement.Component;
+using Cyrodor.UI.Core.API.View;
 
 namespace SyviRen.Core.Controller
 {

@@ -1,7 +1,7 @@
 using System;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.View;
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Menu;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
 using SyviRen.Core.Behavior;
 
 namespace SyviRen.Core.Controller

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller
 {

@@ -4,8 +4,9 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Model.PlayerModel;
 using SyviRen.Core.Player;
 using SyviRen.Core.View;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API;
+using Cyrodor.UI.Core.API.View;
 using Cyrodor.Video;
 
 namespace SyviRen.Core.Controller

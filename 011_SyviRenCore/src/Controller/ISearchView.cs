@@ -1,5 +1,6 @@
 using SyviRen.Core.Component;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.View;
 
 namespace SyviRen.Core.Controller
 {

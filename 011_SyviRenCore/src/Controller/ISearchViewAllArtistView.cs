@@ -1,4 +1,4 @@
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.View;
 
 namespace SyviRen.Core.Controller
 {

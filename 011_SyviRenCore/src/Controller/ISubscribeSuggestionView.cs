@@ -1,6 +1,7 @@
 using System;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API;
+using Cyrodor.UI.Core.API.View;
 
 namespace SyviRen.Core.Controller
 {

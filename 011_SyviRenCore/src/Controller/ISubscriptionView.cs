@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SyviRen.Core.Model;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.View;
 
 namespace SyviRen.Core.Controller
 {

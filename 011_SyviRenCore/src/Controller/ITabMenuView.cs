@@ -1,5 +1,6 @@
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.View;
 using SyviRen.Core.Component;
 
 namespace SyviRen.Core.Controller

@@ -2,8 +2,8 @@ using SyviRen.Core.Component;
 using SyviRen.Core.Model;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Controller
 {

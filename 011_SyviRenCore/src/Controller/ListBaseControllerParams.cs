@@ -1,7 +1,7 @@
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Popup;
 using SyviRen.Core.Player;
-using Cyrodor.UI.Dialog;
+using Cyrodor.UI.Core.API.Dialog;
 
 namespace SyviRen.Core.Controller
 {

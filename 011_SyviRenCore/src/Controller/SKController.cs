@@ -5,17 +5,17 @@ using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Values;
 using SyviRen.Core.View;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.ViewModel;
-using Cyrodor.UI.Widget;
-using Strings = Cyrodor.UI.CyrodorStrings;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.ViewModel;
+using Cyrodor.UI.Core.API.View;
+using Strings = Cyrodor.UI.Core.Resources.CyrodorStrings;
 
 namespace SyviRen.Core.Controller
 {
-	public abstract class SKController<TModel, TViewHolder> : Cyrodor.UI.Controller.Controller<TModel, TViewHolder>, ISKController
+	public abstract class SKController<TModel, TViewHolder> : Cyrodor.UI.Core.API.Controller.Controller<TModel, TViewHolder>, ISKController
 		where TModel : class, IModel
 		where TViewHolder : class, IViewHolder
 	{

@@ -1,6 +1,6 @@
 using SyviRen.Core.Navigation;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Controller
 {

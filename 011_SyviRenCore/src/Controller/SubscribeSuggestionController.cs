@@ -7,8 +7,8 @@ using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Services.Promotion;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Rotation;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.Service;
 using System;
 using Strings = SyviRen.Core.Resources.Strings;
 

@@ -13,16 +13,15 @@ using SyviRen.Core.Player;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Animation.Implementation;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Animation;
+using Cyrodor.UI.Core.API.Animation.Implementation;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Images;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Values;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 using Screen = Cyrodor.UI.Device.Screen;
 
 namespace SyviRen.Core.Controller

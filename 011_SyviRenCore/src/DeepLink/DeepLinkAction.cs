@@ -6,10 +6,10 @@ using System.Linq;
 using System.Net;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Network;
+using Cyrodor.UI.Core.API.Network;
 using Communication.Galaxie.Request.Parameters;
 using Cyrodor.UI.Database;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.DeepLink
 {

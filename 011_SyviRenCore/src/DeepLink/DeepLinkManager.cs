@@ -8,10 +8,10 @@ using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.NavigationFilter;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Network;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Network;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.DeepLink
 {

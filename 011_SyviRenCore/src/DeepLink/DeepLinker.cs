@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using Communication.Galaxie;
 using SyviRen.Core.Accounts;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.DeepLink
 {

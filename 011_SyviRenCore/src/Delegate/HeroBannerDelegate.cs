@@ -2,8 +2,8 @@ using System;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Values;
 using SyviRen.Core.View.HomeCollectionViews;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Delegate
 {

@@ -6,12 +6,13 @@ using SyviRen.Core.Helper;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.View.HomeCollectionViews;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Factory;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Factory;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Delegate
 {

@@ -1,6 +1,6 @@
 using System;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
 using Section = Communication.Galaxie.Model.Section;
 
 namespace SyviRen.Core.Delegate

@@ -2,9 +2,9 @@ using System;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Component;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Delegate
 {

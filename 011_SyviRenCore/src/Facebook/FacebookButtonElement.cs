@@ -2,7 +2,7 @@ using SyviRen.Core.Constants;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.StyleGetters.Component;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Facebook
 {

@@ -1,6 +1,6 @@
 using SyviRen.Core.Accounts;
 using Communication.Galaxie;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Service;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

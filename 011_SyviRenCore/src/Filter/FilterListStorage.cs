@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Communication.Exceptions;
 using Communication.Galaxie.Model;
 using com.cyrodor.galaxie.api.proto;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Service;
 using Strings = SyviRen.Core.Resources.Strings;
 
 namespace SyviRen.Core.Filter

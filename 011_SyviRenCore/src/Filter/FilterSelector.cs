@@ -5,8 +5,8 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Resources;
 using SyviRen.Core.View.Filter;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Filter
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Communication.Galaxie;
 using Communication.Galaxie.Request.Parameters;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.Logging
 {

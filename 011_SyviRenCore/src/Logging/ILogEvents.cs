@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SyviRen.Core.Navigation;
-using Cyrodor.UI.Rating;
+using Cyrodor.UI.Core.API.Rating;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Model;
 

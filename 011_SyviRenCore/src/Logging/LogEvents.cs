@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Rating;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Rating;
+using Cyrodor.UI.Core.API.Utils.Time;
 using SyviRen.Core.Navigation;
 
 namespace SyviRen.Core.Logging

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using SyviRen.Core.Accounts;
-using Cyrodor.UI.UserPreference;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.MarketingCloud
 {

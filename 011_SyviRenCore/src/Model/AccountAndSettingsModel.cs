@@ -17,13 +17,11 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Setup;
 using SyviRen.Core.Settings;
 using BeldeFen;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Threading;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 

@@ -6,9 +6,9 @@ using System.Linq;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Model.CellModel;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.List.Model;
 
 namespace SyviRen.Core.Model {
 	public class ArtistListModel : BrowseModel {

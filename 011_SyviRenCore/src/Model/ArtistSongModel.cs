@@ -1,7 +1,7 @@
 using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Model {
 	public class ArtistSongModel : BrowseModel {

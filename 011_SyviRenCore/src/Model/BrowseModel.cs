@@ -5,8 +5,8 @@ using SyviRen.Core.Controller;
 using SyviRen.Core.Filter;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
 
 #endregion
 

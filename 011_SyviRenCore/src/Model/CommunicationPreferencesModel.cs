@@ -1,6 +1,6 @@
 #region Usings
 
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 using Communication.Galaxie.Model;
 
 #endregion

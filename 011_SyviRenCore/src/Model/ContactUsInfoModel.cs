@@ -1,7 +1,7 @@
 #region Usings
 
 using SyviRen.Core.Navigation;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 using Communication.Galaxie;
 
 

@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.Model
 {

@@ -2,7 +2,7 @@
 
 using System;
 
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 

@@ -4,7 +4,7 @@ namespace SyviRen.Core.Model
     using System.ComponentModel;
     using System.Linq;
     using Communication.Galaxie;
-    using Cyrodor.UI.Utils;
+    using Cyrodor.UI.Core.API.Utils;
 
     /// <summary>
     /// Batches property-change notifications. While EditMode is on, changes are only recorded;

@@ -12,11 +12,10 @@ namespace SyviRen.Core.Model
     using SyviRen.Core.Override;
     using SyviRen.Core.Settings;
     using SyviRen.Core.Setup;
-    using Cyrodor.UI.Device;
-    using Cyrodor.UI.Dialog;
-    using Cyrodor.UI.Rating;
-    using Cyrodor.UI.Threading;
-    using Cyrodor.UI.Utils;
+    using Cyrodor.UI.Core.API.Utils;
+    using Cyrodor.UI.Core.API.Dialog;
+    using Cyrodor.UI.Core.API.Rating;
+    using Cyrodor.UI.Core.API.Threading;
 
     /// <summary>
     /// Hidden developer screen. Edits to URL and rating flags are held locally until ApplyChanges,
@@ -276,11 +275,11 @@ namespace SyviRen.Core.Model
             dialogPresenter.Show(new StyledDialogBuilder()
             .SetTitle("Are you sure?")
             .SetMessage("This will clean up all the pending transactions on the device.")
-            .AddButton(new DialogButton(Cyrodor.UI.CyrodorStrings.Yes, DialogButtonStyle.Default, () =>
+            .AddButton(new DialogButton(Cyrodor.UI.Core.Resources.CyrodorStrings.Yes, DialogButtonStyle.Default, () =>
             {
                 transactionCleaner.CleanTransactions();
             }))
-            .AddButton(new DialogButton(Cyrodor.UI.CyrodorStrings.No, DialogButtonStyle.Cancel, null))
+            .AddButton(new DialogButton(Cyrodor.UI.Core.Resources.CyrodorStrings.No, DialogButtonStyle.Cancel, null))
             .SetIsDismissible(false)
             .Build());
         }

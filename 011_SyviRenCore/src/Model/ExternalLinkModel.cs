@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Model
 {
-    using Cyrodor.UI.Threading;
+    using Cyrodor.UI.Core.API.Threading;
 
     /// <summary>
     /// Model of an external link

@@ -3,8 +3,8 @@ namespace SyviRen.Core.Model
     using Communication.Galaxie;
     using Communication.Galaxie.Model;
     using SyviRen.Core.Accounts;
-    using Cyrodor.UI.Utils;
-    using Cyrodor.UI.Threading;
+    using Cyrodor.UI.Core.API.Utils;
+    using Cyrodor.UI.Core.API.Threading;
 
     /// <summary>
     /// Model for the favorite song list screen

@@ -1,7 +1,7 @@
 namespace SyviRen.Core.Model
 {
     using System.Threading.Tasks;
-    using Cyrodor.UI.Threading;
+    using Cyrodor.UI.Core.API.Threading;
 
     /// <summary>
     /// Flow Model

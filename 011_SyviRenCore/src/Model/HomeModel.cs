@@ -6,9 +6,9 @@ namespace SyviRen.Core.Model
     using SyviRen.Core.Accounts;
     using SyviRen.Core.DeepLink;
     using SyviRen.Core.MarketingCloud;
-    using Cyrodor.UI.Dialog;
-    using Cyrodor.UI.Threading;
-    using Cyrodor.UI.Utils;
+    using Cyrodor.UI.Core.API.Dialog;
+    using Cyrodor.UI.Core.API.Threading;
+    using Cyrodor.UI.Core.API.Utils;
 
     /// <summary>
     /// Model for the home screen
@@ -112,7 +112,7 @@ namespace SyviRen.Core.Model
                 }
                 catch
                 {
-                    Cyrodor.UI.Logging.Logs.Error($"Hero Banner \"{heroBanner.Label}\", section id \"{heroBanner.SectionItemID}\" has an invalid Uri link \"{heroBanner.UrlLink}\"", "sk_ui");
+                    Cyrodor.UI.Core.API.Logging.Logs.Error($"Hero Banner \"{heroBanner.Label}\", section id \"{heroBanner.SectionItemID}\" has an invalid Uri link \"{heroBanner.UrlLink}\"", "sk_ui");
                     EnableCommand = true;
                     return;
                 }
@@ -252,7 +252,7 @@ namespace SyviRen.Core.Model
 
         private void OnGetHomeSectionError(Error error)
         {
-            Cyrodor.UI.Logging.Logs.Error("Error GetHomeSection: " + error.ErrorType + " " + error.Message, "sk_ui");
+            Cyrodor.UI.Core.API.Logging.Logs.Error("Error GetHomeSection: " + error.ErrorType + " " + error.Message, "sk_ui");
             // Cleared so that Retry or Resume can start a new request.
             pageStructurePromise = null;
             SetErrorStatus(error);
@@ -315,7 +315,7 @@ namespace SyviRen.Core.Model
 
         private void OnGetSectionItemsError(string sectionId, Error error)
         {
-            Cyrodor.UI.Logging.Logs.Error("Error OnGetSectionItemsError for sectionId: " + sectionId + " " + error.ErrorType + " " + error.Message, "sk_ui");
+            Cyrodor.UI.Core.API.Logging.Logs.Error("Error OnGetSectionItemsError for sectionId: " + sectionId + " " + error.ErrorType + " " + error.Message, "sk_ui");
         }
 
         private void RefreshSections()

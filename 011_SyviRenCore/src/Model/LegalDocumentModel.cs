@@ -1,10 +1,10 @@
 using System;
 using System.Globalization;
 
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Logging;
 using Communication.Galaxie.Model;
 
 namespace SyviRen.Core.Model

@@ -1,6 +1,6 @@
 using System.Collections.Immutable;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.ViewModel;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.ViewModel;
 
 namespace SyviRen.Core.Model
 {

@@ -1,13 +1,13 @@
 using System;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.ViewModel;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.ViewModel;
 
 namespace SyviRen.Core.Model
 {
 	/// <summary>
 	/// Tracks loading status; commands are enabled whenever status is anything but Loading.
 	/// </summary>
-	public abstract class LoadModel : Cyrodor.UI.ViewModel.Model, ILoadModel
+	public abstract class LoadModel : Cyrodor.UI.Core.API.ViewModel.Model, ILoadModel
 	{
 		private LoadingStatus status;
 

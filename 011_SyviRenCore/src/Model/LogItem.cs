@@ -1,5 +1,5 @@
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Model
 {

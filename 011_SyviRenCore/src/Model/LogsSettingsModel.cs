@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Collections.Immutable;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.List.Model;
 
 namespace SyviRen.Core.Model
 {

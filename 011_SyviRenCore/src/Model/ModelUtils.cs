@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Core.API.Logging;
 
 namespace SyviRen.Core.Model
 {

@@ -8,9 +8,8 @@ using SyviRen.Core.Features;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.Model
 {

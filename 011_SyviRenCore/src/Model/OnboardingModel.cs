@@ -8,8 +8,8 @@ using SyviRen.Core.Features;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Navigation.Flow;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.Model
 {

@@ -15,17 +15,16 @@ using SyviRen.Core.Logging.Play;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Player;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.List.Model;
 using IAccount = SyviRen.Core.Accounts.IAccount;
 using IAudioFocusManager = Cyrodor.Audio.Core.Session.IAudioFocusManager;
 using IAlertMessage = SyviRen.Core.Errors.IAlertMessage;
 
 namespace SyviRen.Core.Model
 {
-	public class PlayerModel : Cyrodor.UI.ViewModel.Model, Cyrodor.UI.ViewModel.IListable<ICellModel>
+	public class PlayerModel : Cyrodor.UI.Core.API.ViewModel.Model, Cyrodor.UI.Core.API.ViewModel.IListable<ICellModel>
 	{
 		#region Event Declarations
 

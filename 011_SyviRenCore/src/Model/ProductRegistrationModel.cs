@@ -2,7 +2,7 @@ using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 using System;
 
 

@@ -1,5 +1,5 @@
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.Model
 {

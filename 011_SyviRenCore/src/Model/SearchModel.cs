@@ -1,13 +1,13 @@
 using System.Collections.Generic;
-using Cyrodor.UI;
+using Cyrodor.UI.Core.API;
 using System;
 using System.Linq;
 using System.ComponentModel;
 using System.Collections.Immutable;
 using Communication.Galaxie;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.List.Model;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
 using SyviRen.Core.Errors;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Resources;

@@ -4,9 +4,9 @@ using System.Collections.Immutable;
 using System.Linq;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Model.CellModel;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.List.Model;
 
 
 namespace SyviRen.Core.Model

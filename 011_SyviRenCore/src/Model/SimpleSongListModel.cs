@@ -5,8 +5,8 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Resources;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.List.Model;
 
 namespace SyviRen.Core.Model
 {

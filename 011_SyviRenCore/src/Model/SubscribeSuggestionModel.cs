@@ -5,8 +5,8 @@ using SyviRen.Core.Async;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Navigation;
-using Cyrodor.UI;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API;
+using Cyrodor.UI.Core.API.Threading;
 using System;
 using System.Collections.Concurrent;
 

@@ -1,8 +1,8 @@
 using Communication.Galaxie;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Navigation;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Threading;
 using System.ComponentModel;
 using SyviRen.Core.Logging;
 

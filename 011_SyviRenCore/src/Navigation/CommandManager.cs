@@ -10,13 +10,14 @@ using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Model;
 using SyviRen.Core.Settings;
-using Cyrodor.UI;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Injection;
-using Cyrodor.UI.Network;
+using Cyrodor.UI.Core.Resources;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Network;
 using Cyrodor.UI.Settings;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 #endregion
 
 namespace SyviRen.Core.Navigation {

@@ -1,5 +1,5 @@
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Navigation {
 	public class FlowFactory : IFlowFactory {

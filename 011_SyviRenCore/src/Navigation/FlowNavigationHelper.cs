@@ -6,9 +6,9 @@ using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Navigation {
 

@@ -2,7 +2,7 @@ using SyviRen.Core.Interactors.Commands;
 using SyviRen.Core.Interactors.Commands.Core;
 using SyviRen.Core.Interactors.Commands.Core.Command;
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Service;
 using System;
 using System.Threading.Tasks;
 

@@ -6,7 +6,7 @@ using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Feedback.Report;
 using SyviRen.Core.Filter;
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 
 namespace SyviRen.Core.Navigation
 {

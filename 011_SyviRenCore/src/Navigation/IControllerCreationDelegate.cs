@@ -13,10 +13,10 @@ using SyviRen.Core.View.CellView;
 using SyviRen.Core.View.Login;
 using SyviRen.Core.View.Login.InAppPurchase;
 using SyviRen.Core.View.TabMenu;
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Controller.Flow;
 using Cyrodor.UI.Feedback;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Navigation
 {

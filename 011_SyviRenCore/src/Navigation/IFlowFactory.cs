@@ -5,7 +5,7 @@ using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Feedback.Report;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 
 namespace SyviRen.Core.Navigation
 {

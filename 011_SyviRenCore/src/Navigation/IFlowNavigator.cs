@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Controller.Flow;
 
 namespace SyviRen.Core.Navigation

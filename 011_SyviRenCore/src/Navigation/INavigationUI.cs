@@ -1,4 +1,4 @@
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 
 namespace SyviRen.Core.Navigation
 {

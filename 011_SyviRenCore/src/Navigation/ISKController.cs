@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SyviRen.Core.Logging;
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 
 namespace SyviRen.Core.Navigation
 {

@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 
 namespace SyviRen.Core.Navigation
 {

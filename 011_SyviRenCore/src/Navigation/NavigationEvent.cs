@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using SyviRen.Core.Extension;
 using SyviRen.Core.Logging;
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 
 #endregion
 

@@ -8,13 +8,12 @@ using SyviRen.Core.Storage;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
 using SyviRen.Core.Values.Theme;
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Injection;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Animation;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.UIElement;
 using System;
 
 namespace SyviRen.Core.Navigation

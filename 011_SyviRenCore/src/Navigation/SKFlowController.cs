@@ -1,6 +1,6 @@
 using SyviRen.Core.Controller;
 using SyviRen.Core.Model;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.View;
 using System.Threading.Tasks;
 
 namespace SyviRen.Core.Navigation {

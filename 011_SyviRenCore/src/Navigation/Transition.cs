@@ -1,5 +1,5 @@
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 using System.Threading.Tasks;
 
 

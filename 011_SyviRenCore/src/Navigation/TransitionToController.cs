@@ -1,4 +1,4 @@
-using Cyrodor.UI.Controller;
+using Cyrodor.UI.Core.API.Controller;
 using System.Threading.Tasks;
 
 namespace SyviRen.Core.Navigation {

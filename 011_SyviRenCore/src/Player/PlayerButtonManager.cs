@@ -2,7 +2,7 @@ using System;
 using System.Collections.Immutable;
 using System.Linq;
 using SyviRen.Core.Model;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Player
 {

@@ -2,11 +2,12 @@ using SyviRen.Core.Cast;
 using SyviRen.Core.Component;
 using SyviRen.Core.Model;
 using SyviRen.Core.View;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
-using UIImage = Cyrodor.UI.Widget.Image;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.UIElement;
+using UIImage = Cyrodor.UI.Core.API.UIElement.Image;
 using Constants = SyviRen.Core.Constants;
 
 namespace SyviRen.Core.Player
@@ -163,31 +164,31 @@ namespace SyviRen.Core.Player
         {
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowPlay), () =>
             {
-                playerControls.Play.Visibility = playerButtonManager.ShowPlay ? Cyrodor.UI.Property.Interface.Visibility.Show : Cyrodor.UI.Property.Interface.Visibility.Hide;
+                playerControls.Play.Visibility = playerButtonManager.ShowPlay ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
             });
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowPause), () =>
             {
-                playerControls.Pause.Visibility = playerButtonManager.ShowPause ? Cyrodor.UI.Property.Interface.Visibility.Show : Cyrodor.UI.Property.Interface.Visibility.Hide;
+                playerControls.Pause.Visibility = playerButtonManager.ShowPause ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
             });
 
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowPrevious), () =>
             {
-                playerControls.Previous.Visibility = playerButtonManager.ShowPrevious ? Cyrodor.UI.Property.Interface.Visibility.Show : Cyrodor.UI.Property.Interface.Visibility.Hide;
+                playerControls.Previous.Visibility = playerButtonManager.ShowPrevious ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
             });
 
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowNext), () =>
             {
-                playerControls.Next.Visibility = playerButtonManager.ShowNext ? Cyrodor.UI.Property.Interface.Visibility.Show : Cyrodor.UI.Property.Interface.Visibility.Hide;
+                playerControls.Next.Visibility = playerButtonManager.ShowNext ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
             });
 
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowBuffering), () =>
             {
-                playerControls.Buffering.Visibility = playerButtonManager.ShowBuffering ? Cyrodor.UI.Property.Interface.Visibility.Show : Cyrodor.UI.Property.Interface.Visibility.Hide;
+                playerControls.Buffering.Visibility = playerButtonManager.ShowBuffering ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
             });
 
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowFavorite), () =>
             {
-                playerControls.Favorite.Visibility = playerButtonManager.ShowFavorite ? Cyrodor.UI.Property.Interface.Visibility.Show : Cyrodor.UI.Property.Interface.Visibility.Hide;
+                playerControls.Favorite.Visibility = playerButtonManager.ShowFavorite ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
             });
 
             playerBinding.Bind(nameof(player.State), OnPlayerStateChanged);
@@ -234,7 +235,7 @@ namespace SyviRen.Core.Player
         protected void IsUserInteractingChanged(bool isUserInteracting)
         {
             playerControls.ControlsContainer.Visibility = isUserInteracting ?
-                Cyrodor.UI.Property.Interface.Visibility.Hide : Cyrodor.UI.Property.Interface.Visibility.Show;
+                Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide : Cyrodor.UI.Core.API.Property.Interface.Visibility.Show;
         }
 
         protected void OnProgressChanged(object sender, int progress, bool user)

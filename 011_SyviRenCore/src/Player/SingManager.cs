@@ -4,8 +4,8 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Component;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Player;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Service;
 using static SyviRen.Core.Resources.Strings;
 
 namespace SyviRen.Core.Player {

@@ -5,9 +5,10 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Component;
 using SyviRen.Core.Player;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.Menu;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Popup
 {

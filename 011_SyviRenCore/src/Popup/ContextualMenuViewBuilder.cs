@@ -9,12 +9,14 @@ namespace SyviRen.Core.Popup {
     using SyviRen.Core.Settings;
     using SyviRen.Core.Values;
     using SyviRen.Core.Values.ColorGetters.Component;
-    using Cyrodor.UI.Device;
-    using Cyrodor.UI.Extension;
-    using Cyrodor.UI.Menu;
-    using Cyrodor.UI.Property.Interface;
-    using Cyrodor.UI.Widget;
-    using Cyrodor.UI.Widget.Style.Interface;
+    using Cyrodor.UI.Core.API.Utils;
+    using Cyrodor.UI.Core.API.Extension;
+    using Cyrodor.UI.Core.API.Menu;
+    using Cyrodor.UI.Core.API.Property.Interface;
+    using Cyrodor.UI.Core.API.UIElement;
+    using Cyrodor.UI.Core.API.Component;
+    using Cyrodor.UI.Core.API.UIElement.Container;
+    using Cyrodor.UI.Core.API.Style.Interface;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
@@ -222,7 +224,7 @@ namespace SyviRen.Core.Popup {
                 PaddingRight = PADDING_SIDE,
                 Text = Strings.KaraokePlayerSettings,
                 TextColor = colors.HeaderTitleText,
-                TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
                 Font = Fonts.BOLD.WithSize(FontDimensions.XLARGE_FONT_SIZE)
             };
             headerBackground.AddChild(headerText);
@@ -242,7 +244,7 @@ namespace SyviRen.Core.Popup {
                 Title = { 
                     TextColor = colors.LeadVocalToggleText,
                     Font = Fonts.NORMAL.WithSize(FontDimensions.MEDIUM_FONT_SIZE),
-                    TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.CENTER
+                    TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER
                 },
                 Description = {
                     Visibility = Visibility.Hidden
@@ -299,7 +301,7 @@ namespace SyviRen.Core.Popup {
                 PaddingTop = ALBUM_INFOS_PADDING,
                 Text = Strings.SongDisplay,
                 TextColor = colors.SongDisplayText,
-                TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
                 Font = Fonts.BOLD.WithSize(FontDimensions.MEDIUM_FONT_SIZE)
             };
             innerContainer.AddChild(songDisplayText);
@@ -356,7 +358,7 @@ namespace SyviRen.Core.Popup {
                 WidthMode = SizeMode.Default,
                 HeightMode = SizeMode.MatchParent,
                 Text = Strings.CancelLabel,
-                TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
                 Font = Fonts.NORMAL.WithSize(MENU_ELEMENT_FONT_SIZE),
                 PaddingLeft = PADDING_SIDE,
                 HorizontalLayoutGravity = LayoutGravity.LEFT,
@@ -373,7 +375,7 @@ namespace SyviRen.Core.Popup {
                 WidthMode = SizeMode.Default,
                 HeightMode = SizeMode.MatchParent, 
                 Text = Strings.Save,
-                TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.TEXT_END,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.TEXT_END,
                 Font = Fonts.NORMAL.WithSize(MENU_ELEMENT_FONT_SIZE),
                 PaddingRight = PADDING_SIDE,
                 HorizontalLayoutGravity = LayoutGravity.RIGHT,
@@ -537,7 +539,7 @@ namespace SyviRen.Core.Popup {
                 Height = MENU_ELEMENT_HEIGHT,
                 Image = isKco ? Images.ContextualIconsCancel : Images.ContextualIconsCancelSk,
                 Text = Strings.CancelLabel,
-                TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
                 Font = (isKco ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(MENU_ELEMENT_FONT_SIZE),
                 PaddingImageText = 16,
                 HorizontalLayoutGravity = isKco ? LayoutGravity.LEFT : LayoutGravity.CENTER_HORIZONTAL,
@@ -567,7 +569,7 @@ namespace SyviRen.Core.Popup {
                 Height = MENU_ELEMENT_HEIGHT,
                 Text = item.Text,
                 
-                TextAlignment = Cyrodor.UI.Widget.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
                 Font = (isKco ? Fonts.NORMAL : Fonts.ITALIC_BLACK).WithSize(MENU_ELEMENT_FONT_SIZE),
                 PaddingImageText = 16,
                 HorizontalLayoutGravity = LayoutGravity.LEFT,
@@ -769,7 +771,7 @@ namespace SyviRen.Core.Popup {
             return subscribeNowButton;
         }
         
-        private static Cyrodor.UI.Widget.Style.AttributedText SetLeadVocalAttributedText(IPlayerContextualMenuColors colors, ITextElement textElement, string textValue) {
+        private static Cyrodor.UI.Core.API.Component.AttributedText SetLeadVocalAttributedText(IPlayerContextualMenuColors colors, ITextElement textElement, string textValue) {
             // The lead vocal label has the On/Off word inserted with the invariant culture, and
             // then that same word is restyled. If the word appears somewhere else in the label,
             // that spot may be matched as well.

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Player;
-using Cyrodor.UI.Menu;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.Menu;
 
 namespace SyviRen.Core.Popup
 {

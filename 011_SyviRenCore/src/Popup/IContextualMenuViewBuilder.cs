@@ -3,8 +3,8 @@ using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Component;
 using SyviRen.Core.Player;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Menu;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Popup
 {

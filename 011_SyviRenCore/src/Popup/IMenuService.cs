@@ -1,4 +1,4 @@
-using Cyrodor.UI.Menu;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
 
 namespace SyviRen.Core.Popup
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Model.PlayerModel;
-using Cyrodor.UI.Menu;
+using Cyrodor.UI.Core.API.Menu;
 
 namespace SyviRen.Core.Popup
 {

@@ -6,7 +6,7 @@ using SyviRen.Core.Component;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Features;
 using SyviRen.Core.Player;
-using Cyrodor.UI.Menu;
+using Cyrodor.UI.Core.API.Menu;
 using SyviRen.Core.Model.PlayerModel;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Constants;

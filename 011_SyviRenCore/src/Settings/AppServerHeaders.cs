@@ -5,7 +5,7 @@ using com.cyrodor.galaxie.api.proto;
 using MobileAPI.Model;
 using SyviRen.Core.Setup;
 using SyviRen.Core.Resources;
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Settings
 {

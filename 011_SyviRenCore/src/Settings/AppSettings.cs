@@ -9,11 +9,11 @@ using Newtonsoft.Json;
 using SyviRen.Core.Features;
 using SyviRen.Core.Model;
 using SyviRen.Core.Model.CellModel;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.ViewModel;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.ViewModel;
+using Cyrodor.UI.Core.API.List.Model;
 
 namespace SyviRen.Core.Settings
 {
@@ -22,7 +22,7 @@ namespace SyviRen.Core.Settings
     /// LoadSettings runs in the constructor, so every property holds its stored or default value
     /// once construction returns.
     /// </summary>
-    public class AppSettings : Cyrodor.UI.ViewModel.Model
+    public class AppSettings : Cyrodor.UI.Core.API.ViewModel.Model
     {
         internal const string API_BASE_URL = "AppsSettings_ApiBaseUrl";
         internal const string APP_RATING_DAYS_SETTINGS = "AppsSettings_AppRating_Days";

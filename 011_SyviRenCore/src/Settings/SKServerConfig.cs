@@ -2,7 +2,7 @@ using System;
 using Communication.Galaxie;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Setup;
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 using SyviRen.Core.Resources;
 
 namespace SyviRen.Core.Settings

@@ -1,5 +1,5 @@
 using SyviRen.Core.MarketingCloud;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Setup
 {

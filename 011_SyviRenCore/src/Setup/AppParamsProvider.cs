@@ -1,5 +1,5 @@
 using Communication.Galaxie;
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 using System;
 
 namespace SyviRen.Core.Setup

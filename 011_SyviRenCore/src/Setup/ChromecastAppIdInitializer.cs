@@ -1,7 +1,7 @@
 using Communication.Galaxie;
 using Cyrodor.Chromecast.Context;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Setup
 {

@@ -1,9 +1,9 @@
 using SyviRen.Core.Facebook;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.View.Login;
-using Cyrodor.UI;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Rating;
+using Cyrodor.UI.Core.API;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Rating;
 using Communication.AppServer;
 using SyviRen.Core.Ads;
 using Cyrodor.UI.Navigation;
@@ -28,10 +28,10 @@ using SyviRen.Core.Navigation;
 using SyviRen.Core.Model;
 using SyviRen.Core.Errors;
 using SyviRen.Core.DeepLink;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Http;
 using Communication;
-using Cyrodor.UI.Menu;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
 
 namespace SyviRen.Core.Setup
 {
@@ -67,7 +67,7 @@ namespace SyviRen.Core.Setup
             // provider and has the registered event logger attached once, when it is first
             // resolved.
             container.Register<ILogEvents>(() => {
-                var logEvents = new LogEvents(container.GetService<Cyrodor.UI.Utils.ISystemTimeProvider>());
+                var logEvents = new LogEvents(container.GetService<Cyrodor.UI.Core.API.Utils.Time.ISystemTimeProvider>());
                 logEvents.AddLogger(container.GetService<ILogEventLogger>());
                 return logEvents;
             }, Scope.Singleton);

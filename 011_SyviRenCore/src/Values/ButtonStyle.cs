@@ -1,10 +1,10 @@
 using SyviRen.Core.Values.ColorGetters.Styles;
 using SyviRen.Core.Values.StyleGetters.Component;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
 
 namespace SyviRen.Core.Values
 {

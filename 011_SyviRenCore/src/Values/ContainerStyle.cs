@@ -1,6 +1,5 @@
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Style;
-using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Style;
 
 namespace SyviRen.Core.Values {
     public static class ContainerStyle {

@@ -1,4 +1,4 @@
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Utilitary;
 using SyviRen.Core.Values.ColorGetters.Styles;
 

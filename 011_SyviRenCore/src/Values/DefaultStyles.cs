@@ -1,12 +1,12 @@
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values.StyleGetters.Component;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Style;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style.Interface;
 using SyviRen.Core.Values.ColorGetters.Styles;
 
 namespace SyviRen.Core.Values {

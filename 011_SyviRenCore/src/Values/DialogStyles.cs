@@ -1,10 +1,9 @@
 using SyviRen.Core.Values.ColorGetters.Styles;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Style;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style.Interface;
 using Constants = SyviRen.Core.Constants;
 
 namespace SyviRen.Core.Values {
@@ -206,6 +205,6 @@ namespace SyviRen.Core.Values {
         /// <summary>
         /// Loaded from the resource when the type is initialised, not on first use like the styles.
         /// </summary>
-        public static Cyrodor.UI.Widget.Image DefaultDismissImage = Cyrodor.UI.Widget.Image.FromResource(Constants.Images.ClosePopup);
+        public static Cyrodor.UI.Core.API.UIElement.Image DefaultDismissImage = Cyrodor.UI.Core.API.UIElement.Image.FromResource(Constants.Images.ClosePopup);
     }
 }

@@ -1,6 +1,6 @@
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Property;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Attribute;
+using Cyrodor.UI.Core.API.Property;
 
 
 namespace SyviRen.Core.Values

@@ -1,8 +1,8 @@
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values.ColorGetters.Styles;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
 
 namespace SyviRen.Core.Values
 {

@@ -1,5 +1,5 @@
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Attribute;
 
 
 namespace SyviRen.Core.Values

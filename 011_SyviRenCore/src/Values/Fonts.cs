@@ -1,5 +1,5 @@
 using Communication.Galaxie;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Settings;
 
@@ -36,53 +36,53 @@ namespace SyviRen.Core.Values
             // are registered for that brand.
             if(AppType.Brand == AppBrand.FreeFM)
             {
-                NORMAL = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.Normal, 18);
-                LIGHT = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.Light, 18);
-                BOLD = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.Bold, 18);
-                THIN = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.Thin, 18);
-                SEMIBOLD = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.Semibold, 18);
-                BLACK = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.Black, 18);
+                NORMAL = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Normal, 18);
+                LIGHT = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Light, 18);
+                BOLD = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Bold, 18);
+                THIN = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Thin, 18);
+                SEMIBOLD = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Semibold, 18);
+                BLACK = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Black, 18);
 
-                ITALIC_NORMAL = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.ItalicNormal, 18);
-                ITALIC_LIGHT = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.ItalicLight, 18);
-                ITALIC_BOLD = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.ItalicBold, 18);
-                ITALIC_THIN = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.ItalicThin, 18);
-                ITALIC_SEMIBOLD = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.ItalicSemibold, 18);
-                ITALIC_BLACK = Font.MakeSystemFont(Cyrodor.UI.Graphic.FontType.ItalicBlack, 18);
+                ITALIC_NORMAL = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicNormal, 18);
+                ITALIC_LIGHT = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicLight, 18);
+                ITALIC_BOLD = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicBold, 18);
+                ITALIC_THIN = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicThin, 18);
+                ITALIC_SEMIBOLD = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicSemibold, 18);
+                ITALIC_BLACK = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicBlack, 18);
             }
             else
             {
                 // Each weight must be registered under CoreConstants.SK_FONT before MakeFont asks
                 // for it, so these calls have to stay ahead of the MakeFont calls below. Each
                 // pairs a bundled file with a name for that one weight.
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Normal, "Montserrat-Regular.ttf", "Montserrat-Regular");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicNormal, "Montserrat-RegularItalic.ttf", "Montserrat-Italic");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicThin, "Montserrat-ThinItalic.ttf", "Montserrat-ThinItalic");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Thin, "Montserrat-Thin.ttf", "Montserrat-Thin");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicSemibold, "Montserrat-SemiBoldItalic.ttf", "Montserrat-SemiBoldItalic");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Semibold, "Montserrat-SemiBold.ttf", "Montserrat-SemiBold");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Light, "Montserrat-Light.ttf", "Montserrat-Light");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicLight, "Montserrat-LightItalic.ttf", "Montserrat-LightItalic");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicBold, "Montserrat-BoldItalic.ttf", "Montserrat-BoldItalic");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Bold, "Montserrat-Bold.ttf", "Montserrat-Bold");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Black, "Montserrat-Black.ttf", "Montserrat-Black");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicBlack, "Montserrat-BlackItalic.ttf", "Montserrat-BlackItalic");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Normal, "Montserrat-Regular.ttf", "Montserrat-Regular");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicNormal, "Montserrat-RegularItalic.ttf", "Montserrat-Italic");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicThin, "Montserrat-ThinItalic.ttf", "Montserrat-ThinItalic");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Thin, "Montserrat-Thin.ttf", "Montserrat-Thin");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicSemibold, "Montserrat-SemiBoldItalic.ttf", "Montserrat-SemiBoldItalic");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Semibold, "Montserrat-SemiBold.ttf", "Montserrat-SemiBold");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Light, "Montserrat-Light.ttf", "Montserrat-Light");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicLight, "Montserrat-LightItalic.ttf", "Montserrat-LightItalic");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicBold, "Montserrat-BoldItalic.ttf", "Montserrat-BoldItalic");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Bold, "Montserrat-Bold.ttf", "Montserrat-Bold");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Black, "Montserrat-Black.ttf", "Montserrat-Black");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicBlack, "Montserrat-BlackItalic.ttf", "Montserrat-BlackItalic");
 
                 // Each MakeFont call must name a weight registered above under the same family
                 // key; adding a weight here means adding its registration first.
-                NORMAL = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Normal, 18);
-                LIGHT = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Light, 18);
-                BOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Bold, 18);
-                THIN = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Thin, 18);
-                SEMIBOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Semibold, 18);
-                BLACK = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.Black, 18);
+                NORMAL = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Normal, 18);
+                LIGHT = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Light, 18);
+                BOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Bold, 18);
+                THIN = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Thin, 18);
+                SEMIBOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Semibold, 18);
+                BLACK = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Black, 18);
 
-                ITALIC_NORMAL = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicNormal, 18);
-                ITALIC_LIGHT = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicLight, 18);
-                ITALIC_BOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicBold, 18);
-                ITALIC_THIN = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicThin, 18);
-                ITALIC_SEMIBOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicSemibold, 18);
-                ITALIC_BLACK = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Graphic.FontType.ItalicBlack, 18);
+                ITALIC_NORMAL = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicNormal, 18);
+                ITALIC_LIGHT = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicLight, 18);
+                ITALIC_BOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicBold, 18);
+                ITALIC_THIN = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicThin, 18);
+                ITALIC_SEMIBOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicSemibold, 18);
+                ITALIC_BLACK = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicBlack, 18);
             }
         }
     }

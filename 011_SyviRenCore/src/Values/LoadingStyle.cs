@@ -1,6 +1,6 @@
 using SyviRen.Core.Values.ColorGetters.Styles;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Graphic;
 
 namespace SyviRen.Core.Values {
     /// <summary>

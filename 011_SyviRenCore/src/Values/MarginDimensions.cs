@@ -1,4 +1,4 @@
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Attribute;
 
 
 namespace SyviRen.Core.Values

@@ -1,4 +1,4 @@
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 
 
 namespace SyviRen.Core.Values

@@ -6,11 +6,13 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Widget.Action;
-using Cyrodor.UI.Extension;
+using Cyrodor.UI.Core.API.Extension;
 
 namespace SyviRen.Core.View
 {
@@ -33,17 +35,17 @@ namespace SyviRen.Core.View
 
             var scrollView = new VerticalScrollElement()
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent
             };
             View.AddChild(scrollView);
 
             var content = new UIElementStackContainer
             {
-                Distribution = Cyrodor.UI.Property.Interface.Distribution.Center,
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.None,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Center,
+                Distribution = Cyrodor.UI.Core.API.Property.Interface.Distribution.Center,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.None,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
                 PaddingBottom = PaddingDimensions.TOP_PADDING,
                 PaddingTop = PaddingDimensions.TOP_PADDING,
                 PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING,
@@ -56,7 +58,7 @@ namespace SyviRen.Core.View
             // the narrower column in the middle.
             if (DeviceUtils.IsTablet)
             {
-                content.WidthMode = Cyrodor.UI.Property.Interface.SizeMode.Specific;
+                content.WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Specific;
                 // The width is a share of the shorter screen side, so it stays the same in
                 // portrait and landscape. For example, with a shorter side of 1600 and a percent
                 // of 0.6, the width is 960. The int cast drops any fraction.
@@ -77,19 +79,19 @@ namespace SyviRen.Core.View
             {
                 Image = imageLogo,
                 Height = DeviceUtils.IsTablet ? 200 : 120,
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Center,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
                 ContentMode = ContentMode.ScaleAspectFit
             };
             content.AddChild(Logo);
 
             VersionInfo = new TextElement
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WrapContent,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
                 TextColor = colors.VersionText,
                 Font = (isTvBrand ? Fonts.BOLD : Fonts.ITALIC_BOLD).WithSize(FontDimensions.ABOUT_TEXT_LARGE),
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Center
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center
             };
             content.AddChild(VersionInfo);
 
@@ -98,11 +100,11 @@ namespace SyviRen.Core.View
                 Text = Strings.TextAbout,
                 TextColor = colors.DetailsText,
                 Font = Fonts.NORMAL.WithSize(FontDimensions.ABOUT_TEXT_LARGE),
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WrapContent,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
                 PaddingRight = 20,
                 PaddingLeft = 20,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Center
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center
             };
             // The attributed text replaces the plain Text set above. The occurrences of
             // TextAboutStyledText are drawn in bold at the same size and colour, and the rest
@@ -125,9 +127,9 @@ namespace SyviRen.Core.View
                     Text = Strings.TextAbout2,
                     TextColor = colors.DetailsText,
                     Font = Fonts.NORMAL.WithSize(FontDimensions.ABOUT_TEXT_LARGE),
-                    WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
-                    HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WrapContent,
-                    HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Center
+                    WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                    HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
+                    HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center
                 };
 
                 aboutLabel2.AttributedText = aboutLabel2.MakeAttributedText(Strings.TextAbout2,
@@ -144,9 +146,9 @@ namespace SyviRen.Core.View
             Url = new TextElement()
             {
                 Text = urlText,
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WrapContent,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Center
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center
             };
             // The URL is shown with the shared link style rather than the description colours.
             // Only the text is set here; no tap action is attached in this method.
@@ -159,9 +161,9 @@ namespace SyviRen.Core.View
             // width be a percentage of this container rather than of content.
             var buttonContainer = new UIElementStackContainer()
             {
-                Orientation = Cyrodor.UI.Property.Interface.Orientation.Vertical,
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WrapContent,
+                Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
             };
             content.AddChild(buttonContainer);
 
@@ -193,19 +195,19 @@ namespace SyviRen.Core.View
             {
                 Text = text.ToUpper(),
                 Font = Fonts.BOLD.WithSize(FontDimensions.MEDIUM_FONT_SIZE),
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
                 MarginTop = 10,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Center,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
                 BorderWidth = 0,
                 CornerRadius = Values.StyleGetters.Component.GenericButtonStyle.GetInstance().CornerRadius
             };
 
             // The gradient runs between the two AboutColors stops and takes the place of a border,
             // since BorderWidth is 0.
-            aboutBtn.GradientInfo = new Cyrodor.UI.Graphic.GradientInfo()
+            aboutBtn.GradientInfo = new Cyrodor.UI.Core.API.Graphic.GradientInfo()
             {
-                Orientation = Cyrodor.UI.Graphic.GradientOrientation.Left,
-                ColorList = new List<Cyrodor.UI.Graphic.Color>()
+                Orientation = Cyrodor.UI.Core.API.Graphic.GradientOrientation.Left,
+                ColorList = new List<Cyrodor.UI.Core.API.Graphic.Color>()
                 {
                     colors.ButtonGradientA,
                     colors.ButtonGradientB
@@ -222,12 +224,12 @@ namespace SyviRen.Core.View
             // keep the full width.
             if (DeviceUtils.IsTablet)
             {
-                aboutBtn.WidthMode = Cyrodor.UI.Property.Interface.SizeMode.Percent;
+                aboutBtn.WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Percent;
                 aboutBtn.WidthPercent = BUTTON_PERCENT;
             }
             else
             {
-                aboutBtn.WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MatchParent;
+                aboutBtn.WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent;
             }
 
             return aboutBtn;

@@ -2,7 +2,8 @@ using System;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.CellController;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.List.Controller;
+using Cyrodor.UI.Core.API.List.Model;
 
 namespace SyviRen.Core.View;
 

@@ -12,12 +12,13 @@ using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
 using SyviRen.Core.View.Filter;
 using Cyrodor.UI.Behavior.Action.Dispatcher;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.View;
 

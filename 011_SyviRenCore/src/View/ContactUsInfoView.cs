@@ -2,14 +2,16 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
 using Cyrodor.UI.Controller.Interface;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
 using SyviRen.Core.Controller;
-using Cyrodor.UI.Extension;
+using Cyrodor.UI.Core.API.Extension;
 using System.Globalization;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
 
 namespace SyviRen.Core.View
 {

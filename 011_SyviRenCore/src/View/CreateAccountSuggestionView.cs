@@ -5,12 +5,14 @@ using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
 using SyviRen.Core.Resources;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.View
 {
@@ -19,7 +21,7 @@ namespace SyviRen.Core.View
     /// <summary>
     /// View used to ask the user if they want to create an account or not after a first connection
     /// </summary>
-    /// <seealso cref="Cyrodor.UI.Widget.BaseView" />
+    /// <seealso cref="Cyrodor.UI.Core.API.View.BaseView" />
     public class CreateAccountSuggestionView : LoadView, ICreateAccountSuggestionView
     {
         /// <summary>

@@ -8,14 +8,16 @@ using SyviRen.Core.Features;
 using SyviRen.Core.Override;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Behavior;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Behavior;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement.Component;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.View
 {
@@ -183,7 +185,7 @@ namespace SyviRen.Core.View
                 WidthMode = SizeMode.Expand,
                 Font = Fonts.LIGHT.WithSize(FontDimensions.XLARGE_FONT_SIZE),
                 PaddingBottom = 10,
-                TextColor = Cyrodor.UI.Graphic.Color.BLACK,
+                TextColor = Cyrodor.UI.Core.API.Graphic.Color.BLACK,
                 TextAlignment = TextAlignment.Center
             };
 
@@ -194,9 +196,9 @@ namespace SyviRen.Core.View
                 Height = Dimensions.EDIT_TEXT_HEIGHT,
                 KeyboardType = KeyboardType.Text,
                 WidthMode = SizeMode.Expand,
-                BackgroundColor = Cyrodor.UI.Graphic.Color.WHITE,
+                BackgroundColor = Cyrodor.UI.Core.API.Graphic.Color.WHITE,
                 TextColor = Colors.GrayDark,
-                HintColor = Cyrodor.UI.Graphic.Color.FromRGB(210, 210, 210),
+                HintColor = Cyrodor.UI.Core.API.Graphic.Color.FromRGB(210, 210, 210),
                 Font = Fonts.NORMAL.WithSize(FontDimensions.XLARGE_FONT_SIZE),
                 MaxCharacter = 140,
                 TextAlignment = TextAlignment.Right,
@@ -430,9 +432,9 @@ namespace SyviRen.Core.View
                     PaddingTop = PaddingDimensions.TOP_PADDING,
                     MarginTop = MarginDimensions.SMALL_MARGIN,
                     PaddingBottom = PaddingDimensions.BOTTOM_PADDING,
-                    TextColor = Cyrodor.UI.Graphic.Color.BLACK,
+                    TextColor = Cyrodor.UI.Core.API.Graphic.Color.BLACK,
                     TextAlignment = TextAlignment.Center,
-                    BackgroundColor = Cyrodor.UI.Graphic.Color.LIGHT_GRAY
+                    BackgroundColor = Cyrodor.UI.Core.API.Graphic.Color.LIGHT_GRAY
                 };
 
                 var transactionCleanLabel = new TextElement(transactionCleanLabelStyle)

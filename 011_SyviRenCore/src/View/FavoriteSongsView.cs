@@ -1,8 +1,8 @@
-using Cyrodor.UI.Menu;
+using Cyrodor.UI.Core.API.Menu;
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Resources;

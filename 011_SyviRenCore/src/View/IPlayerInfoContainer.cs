@@ -1,6 +1,6 @@
 namespace SyviRen.Core.View
 {
-    using Cyrodor.UI.Widget;
+    using Cyrodor.UI.Core.API.UIElement;
 
     /// <summary>
     /// Container holding the song details, poster and a footer for the player info panel.

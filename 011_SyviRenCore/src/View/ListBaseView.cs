@@ -1,8 +1,12 @@
 using System;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.List.Controller;
+using Cyrodor.UI.Core.API.List.Model;
+using Cyrodor.UI.Core.API.List;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Property.Interface;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.CellController;
 using Communication.Galaxie.Model;
@@ -10,7 +14,7 @@ using System.Collections.Immutable;
 using SyviRen.Core.Values.ColorGetters;
 using SyviRen.Core.Values;
 using SyviRen.Core.Resources;
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 using SyviRen.Core.Constants;
 
 namespace SyviRen.Core.View

@@ -1,5 +1,7 @@
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Property.Interface;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values;
 using SyviRen.Core.Resources;

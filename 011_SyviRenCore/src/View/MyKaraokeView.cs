@@ -1,6 +1,6 @@
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Property.Interface;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values.ColorGetters;
 using SyviRen.Core.Values;

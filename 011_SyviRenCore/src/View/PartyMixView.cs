@@ -1,10 +1,11 @@
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 using System;
 
@@ -47,14 +48,14 @@ namespace SyviRen.Core.View
                 gradientContainer.GradientInfo = item.Gradient ?? DefaultGradient.BASIC_GRADIENT;
             }
 
-            HeaderContainer.Visibility = Cyrodor.UI.Property.Interface.Visibility.VISIBLE;
+            HeaderContainer.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.VISIBLE;
         }
 
         public void SetSingAllVisibility(bool visible)
         {
             singAllNowButton.Visibility = visible
-                ? Cyrodor.UI.Property.Interface.Visibility.VISIBLE
-                : Cyrodor.UI.Property.Interface.Visibility.GONE;
+                ? Cyrodor.UI.Core.API.Property.Interface.Visibility.VISIBLE
+                : Cyrodor.UI.Core.API.Property.Interface.Visibility.GONE;
         }
 
         protected override void AddAdditionalViewElements()
@@ -66,7 +67,7 @@ namespace SyviRen.Core.View
             {
                 singAllGuideline = new UIElement
                 {
-                    WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+                    WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
                     Height = 1
                 };
                 View.AddChild(singAllGuideline);
@@ -74,7 +75,7 @@ namespace SyviRen.Core.View
                 singAllNowButton = SingAllNowButtonSELLEZO(OnSingAllClicked);
                 // Starts hidden until SetSingAllVisibility is called; the other brand's container
                 // is created GONE inside SingAllNowButtonSk, so both start hidden.
-                singAllNowButton.Visibility = Cyrodor.UI.Property.Interface.Visibility.GONE;
+                singAllNowButton.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.GONE;
             }
             else
             {
@@ -92,17 +93,17 @@ namespace SyviRen.Core.View
 
             ISongListColors colors = SongListColors.GetInstance();
 
-            HeaderContainer.HeightMode = Cyrodor.UI.Property.Interface.SizeMode.PERCENT;
+            HeaderContainer.HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.PERCENT;
             HeaderContainer.HeightPercent = 0.2f;
 
             // The header stays hidden until SetHeaderInfo supplies real content, so an empty title
             // and logo are never shown.
-            HeaderContainer.Visibility = Cyrodor.UI.Property.Interface.Visibility.GONE;
+            HeaderContainer.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.GONE;
 
             var headerBackground = new ConstraintContainer
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
                 BackgroundColor = colors.PartyMixBackground
             };
 
@@ -112,9 +113,9 @@ namespace SyviRen.Core.View
             // background colour shows through wherever the gradient is not set.
             gradientContainer = new UIElementAbsoluteContainer
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-                VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.TOP
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.TOP
             };
 
             headerBackground.AddChild(gradientContainer);
@@ -123,24 +124,24 @@ namespace SyviRen.Core.View
             // they fill the header width without overlap.
             listLogo = new ImageElement
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.PERCENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.PERCENT,
                 WidthPercent = 0.4f,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
                 ContentMode = ContentMode.ASPECT_FIT,
-                VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.END
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.END
             };
 
             gradientContainer.AddChild(listLogo);
 
             listTitle = new TextElement
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.PERCENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.PERCENT,
                 WidthPercent = 0.6f,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
                 PaddingLeft = 20,
-                VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.START,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.START,
                 TextColor = colors.PartyMixListTitleText,
                 TextAlignment = TextAlignment.RIGHT,
                 Font = (isSingStar
@@ -194,15 +195,15 @@ namespace SyviRen.Core.View
 
             var container = new UIElementAbsoluteContainer()
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
                 Height = isTablet ? 50 : 40,
-                Visibility = Cyrodor.UI.Property.Interface.Visibility.GONE
+                Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.GONE
             };
 
             var button = new ButtonElement
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
                 BorderColor = colors.PartyMixSingAllButtonBorder,
                 BorderWidth = 0,
                 CornerRadius = 0
@@ -220,9 +221,9 @@ namespace SyviRen.Core.View
             // the button beneath.
             var textContainer = new ConstraintContainer()
             {
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
                 EnableClick = false
             };
 
@@ -230,8 +231,8 @@ namespace SyviRen.Core.View
 
             ITextElement textElement = new TextElement
             {
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
                 Text = Resources.Strings.SingAllSongs.ToUpper(),
                 Font = Fonts.ITALIC_BLACK.WithSize(FontDimensions.SING_NOW_FONT_SIZE),
                 TextColor = colors.PartyMixSingAllButtonTextNormal,
@@ -242,8 +243,8 @@ namespace SyviRen.Core.View
 
             var playIcon = new ImageElement
             {
-                HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
                 Image = Image.FromResource(Constants.Images.PlayButton),
                 EnableClick = false
             };
@@ -280,7 +281,7 @@ namespace SyviRen.Core.View
 
             var button = new ImageTextButtonElement
             {
-                WidthMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
                 BorderColor = colors.PartyMixSingAllButtonBorder,
                 BorderWidth = isTablet ? 2 : 1,
                 Height = isTablet ? 46 : 30,
@@ -288,8 +289,8 @@ namespace SyviRen.Core.View
                 PaddingRight = isTablet ? 15 : 12,
                 PaddingImageText = isTablet ? 8 : 5,
                 CornerRadius = (isTablet ? 46 : 30) / 2f,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
-                VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
                 Image = Constants.Images.PlayButton,
                 Text = Resources.Strings.SingAllSongs.ToUpper(),
                 Font = Fonts.BLACK.WithSize(FontDimensions.SING_NOW_FONT_SIZE)

@@ -4,13 +4,13 @@ namespace SyviRen.Core.View
     using SyviRen.Core.Constants;
     using SyviRen.Core.Values;
     using SyviRen.Core.Values.ColorGetters.Player;
-    using Cyrodor.UI.Animation;
-    using Cyrodor.UI.Animation.Implementation;
-    using Cyrodor.UI.Device;
-    using Cyrodor.UI.Property.Interface;
-    using Cyrodor.UI.Utils;
-    using Cyrodor.UI.Widget;
-    using Cyrodor.UI.Widget.Style.Interface;
+    using Cyrodor.UI.Core.API.Animation;
+    using Cyrodor.UI.Core.API.Animation.Implementation;
+    using Cyrodor.UI.Core.API.Utils;
+    using Cyrodor.UI.Core.API.Property.Interface;
+    using Cyrodor.UI.Core.API.UIElement.Container;
+    using Cyrodor.UI.Core.API.UIElement;
+    using Cyrodor.UI.Core.API.Style.Interface;
     using Cyrodor.Video;
 
     /// <summary>
@@ -248,7 +248,7 @@ namespace SyviRen.Core.View
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
                 PaddingLeft = BIGGER_PADDING,
-                Image = Cyrodor.UI.Widget.Image.FromResource(Images.PlayerMaximize),
+                Image = Cyrodor.UI.Core.API.UIElement.Image.FromResource(Images.PlayerMaximize),
             };
 
             fullscreenButtonContainer.AddChild(FullScreen);
@@ -263,7 +263,7 @@ namespace SyviRen.Core.View
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
                 PaddingLeft = BIGGER_PADDING,
-                Image = Cyrodor.UI.Widget.Image.FromResource(Images.PlayerMinimize),
+                Image = Cyrodor.UI.Core.API.UIElement.Image.FromResource(Images.PlayerMinimize),
             };
 
             fullscreenButtonContainer.AddChild(NormalScreen);
@@ -323,7 +323,7 @@ namespace SyviRen.Core.View
                 WidthPercent = 1f / 3f,
                 HeightMode = SizeMode.MatchParent,
                 ContentMode = ContentMode.AspectFit,
-                Image = Cyrodor.UI.Widget.Image.FromResource(Images.PlayerControlPrevious),
+                Image = Cyrodor.UI.Core.API.UIElement.Image.FromResource(Images.PlayerControlPrevious),
             };
 
             controlMenu.AddChild(Previous);
@@ -341,7 +341,7 @@ namespace SyviRen.Core.View
                 WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.MatchParent,
                 ContentMode = ContentMode.AspectFit,
-                Image = Cyrodor.UI.Widget.Image.FromResource(Images.PlayerControlPlay),
+                Image = Cyrodor.UI.Core.API.UIElement.Image.FromResource(Images.PlayerControlPlay),
             };
 
             containerCentralButton.AddChild(Play);
@@ -351,7 +351,7 @@ namespace SyviRen.Core.View
                 WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.MatchParent,
                 ContentMode = ContentMode.AspectFit,
-                Image = Cyrodor.UI.Widget.Image.FromResource(Images.PlayerControlPause),
+                Image = Cyrodor.UI.Core.API.UIElement.Image.FromResource(Images.PlayerControlPause),
             };
 
             containerCentralButton.AddChild(Pause);
@@ -361,7 +361,7 @@ namespace SyviRen.Core.View
                 WidthPercent = 1f / 3f,
                 HeightMode = SizeMode.MatchParent,
                 ContentMode = ContentMode.AspectFit,
-                Image = Cyrodor.UI.Widget.Image.FromResource(Images.PlayerControlNext),
+                Image = Cyrodor.UI.Core.API.UIElement.Image.FromResource(Images.PlayerControlNext),
             };
 
             controlMenu.AddChild(Next);

@@ -2,9 +2,10 @@ using System;
 
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Player;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.View
 {

@@ -10,14 +10,17 @@ using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Player;
 using BeldeFen;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Extension;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Extension;
 using Cyrodor.UI.Notification;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Rotation;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.Style.Interface;
 using Cyrodor.Video;
 
 namespace SyviRen.Core.View

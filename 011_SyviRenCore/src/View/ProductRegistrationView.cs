@@ -1,7 +1,7 @@
 using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.View
 {
@@ -18,8 +18,8 @@ namespace SyviRen.Core.View
 	        WebView = new WebViewElement
 	        {
 		        BackgroundColor = Colors.Black,
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-		        HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+		        HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
 			};
 
 	        // The web view fills the whole view, so the loader and anything added later by the

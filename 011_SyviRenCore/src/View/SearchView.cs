@@ -6,10 +6,11 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style;
+using Cyrodor.UI.Core.API.Style.Interface;
 namespace SyviRen.Core.View
 {
 	/// <summary>
@@ -43,9 +44,9 @@ namespace SyviRen.Core.View
 			View.BackgroundColor = colors.Background;
 			UIElementAbsoluteContainer container = new UIElementAbsoluteContainer
 			{
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
-				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.TOP,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.TOP,
 				PaddingTop = PADDING,
 				PaddingBottom = PADDING,
 				PaddingLeft = PADDING,
@@ -55,10 +56,10 @@ namespace SyviRen.Core.View
 
 			UIElementStackContainer stackContainer = new UIElementStackContainer
 			{
-				Orientation = Cyrodor.UI.Property.Interface.Orientation.Horizontal,
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-				HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
 				BackgroundColor = colors.TextContainerBackground
 			};
 			container.AddChild(stackContainer);
@@ -69,9 +70,9 @@ namespace SyviRen.Core.View
 				TextColor = colors.FilterText,
 				BorderColor = colors.FilterBorder,
 				BackgroundColor = colors.FilterBackground,
-				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
 				HintColor = colors.FilterHint,
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
 				KeyboardAppearance = KeyboardAppearance.Alert,
 				KeyboardReturnType = KeyboardReturnType.Search
 			};
@@ -85,7 +86,7 @@ namespace SyviRen.Core.View
 			ClearButton = new ImageElement
 			{
 				Image = Image.FromResource(Images.SearchCleartext),
-				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
 				MarginRight = MarginDimensions.XSMALL_MARGIN
 			};
 			stackContainer.AddChild(ClearButton);
@@ -95,17 +96,17 @@ namespace SyviRen.Core.View
 
 			ListContainer = new ListResultContainer
 			{
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_DEFINED,
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-				HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_DEFINED,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
 				BackgroundColor = colors.ListBackground
 			};
 			View.AddChild(ListContainer);
 
 			EmptyListContainer = new UIElementAbsoluteContainer
 			{
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
 				BackgroundColor = colors.EmptyListBackground
 			};
 			// The empty-state container sits inside the list container, so it covers only the area
@@ -114,19 +115,19 @@ namespace SyviRen.Core.View
 
 			UIElementAbsoluteContainer noResultContainer = new UIElementAbsoluteContainer
 			{
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.PERCENT_HEIGHT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.PERCENT_HEIGHT,
 				HeightPercent = 0.6f,
-				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.TOP
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.TOP
 			};
 			EmptyListContainer.AddChild(noResultContainer);
 
 			ConstraintContainer emptyListContainer = new ConstraintContainer
 			{
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
 				PaddingLeft = PADDING,
 				PaddingRight = PADDING,
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
 			};
 			noResultContainer.AddChild(emptyListContainer);
 
@@ -134,7 +135,7 @@ namespace SyviRen.Core.View
 			{
 				Image = Image.FromResource(canUpdate ? Images.SearchImage : Images.SearchImageSk),
 				ContentMode = ContentMode.AspectFit,
-				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.BOTTOM
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.BOTTOM
 			};
 			emptyListContainer.AddChild(BackgroundImage);
 
@@ -142,7 +143,7 @@ namespace SyviRen.Core.View
 			{
 				Font = Fonts.BOLD.WithSize(FontDimensions.XXLARGE_FONT_SIZE),
 				TextColor = colors.EmptyListText,
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
 			};
 			emptyListContainer.AddChild(EmptyListBoldText);
 

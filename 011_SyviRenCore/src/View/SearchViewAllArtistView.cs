@@ -2,8 +2,9 @@ using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.View
 {
@@ -23,27 +24,27 @@ namespace SyviRen.Core.View
 
 			UIElementStackContainer header = new UIElementStackContainer
 			{
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
 				Height = Dimensions.SEARCH_HEADER_HEIGHT,
-				Orientation = Cyrodor.UI.Property.Interface.Orientation.Horizontal,
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal,
 				BackgroundColor = colors.HeaderBackground
 			};
 			View.AddChild(header);
 
 			UIElementStackContainer stackContainer = new UIElementStackContainer
 			{
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
-				Orientation = Cyrodor.UI.Property.Interface.Orientation.Vertical,
-				VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
 				PaddingLeft = 20
 			};
 			header.AddChild(stackContainer);
 
 			HeaderLabel = new TextElement
 				{
-					WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-					HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+					WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+					HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
 					Font = Fonts.BOLD.WithSize(14),
 					TextColor = colors.HeaderText,
 					TextAlignment = TextAlignment.Left,
@@ -56,8 +57,8 @@ namespace SyviRen.Core.View
 
 			QueryTextLabel = new TextElement
 			{
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
 				Font = Fonts.BOLD.WithSize(18),
 				TextColor = colors.QueryText,
 				TextAlignment = TextAlignment.Left,
@@ -68,7 +69,7 @@ namespace SyviRen.Core.View
 
 			ArtistListElement = new ListElement
 			{
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
 				BackgroundColor = colors.ListBackground,
 				AddSeparator = true,
 				SeparatorColor = colors.ListSeparator

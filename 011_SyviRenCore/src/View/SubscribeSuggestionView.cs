@@ -4,8 +4,8 @@ using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.View.Login;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API;
 
 namespace SyviRen.Core.View
 {
@@ -25,8 +25,8 @@ namespace SyviRen.Core.View
 			
 			content = new OnboardingElement(OnboardingType.Upgrade, Images.Onboarding4, null)
 			{
-				HeightMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT,
-				WidthMode = Cyrodor.UI.Property.Interface.SizeMode.MATCH_PARENT
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
 			};
 			// Single page, so the pager is fixed at its first position.
 			content.UpdatePagerPosition(0, 0);

@@ -3,11 +3,12 @@ using System;
 using SyviRen.Core.Component;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.View
 {

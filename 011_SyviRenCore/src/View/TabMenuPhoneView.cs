@@ -6,11 +6,12 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.View
 {

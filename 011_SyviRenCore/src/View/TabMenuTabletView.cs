@@ -5,10 +5,13 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View
 {
@@ -66,8 +69,8 @@ namespace SyviRen.Core.View
             TabContainer = new UIElementStackContainer {
                 Width = Dimensions.TAB_HEIGHT,
                 HeightMode = SizeMode.MatchParent,
-                Orientation = Cyrodor.UI.Property.Interface.Orientation.Vertical,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Left,
+                Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Left,
                 MarginTop = HeaderElement.Style.Height,
             };
 
@@ -77,7 +80,7 @@ namespace SyviRen.Core.View
                 WidthMode = SizeMode.WrapContent,
                 BackgroundColor = tabMenuColors.TabletTabTitleContainerBackground,
                 HeightMode = SizeMode.MatchParent,
-                Orientation = Cyrodor.UI.Property.Interface.Orientation.Vertical,
+                Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
                 PaddingRight = PaddingDimensions.SIDE_PADDING,
                 Visibility = Visibility.Gone,
                 MarginTop = HeaderElement.Style.Height
@@ -96,7 +99,7 @@ namespace SyviRen.Core.View
                 Height = 90,
                 WidthMode = SizeMode.MatchParent,
                 BackgroundColor = Color.BLACK,
-                VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Bottom,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Bottom,
                 PaddingTop = BANNER_AD_SPACING
             };
 
@@ -104,8 +107,8 @@ namespace SyviRen.Core.View
             {
                 Height = 90,
                 WidthMode = SizeMode.WrapContent,
-                HorizontalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Center,
-                VerticalLayoutGravity = Cyrodor.UI.Property.Interface.LayoutGravity.Bottom,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Bottom,
                 PaddingTop = BANNER_AD_SPACING
             };
 

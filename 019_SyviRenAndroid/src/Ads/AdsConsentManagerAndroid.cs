@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Runtime;
 using Java.Interop;
 using SyviRen.Core.Ads;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Android.API.Service;
 using Xamarin.Google.UserMesssagingPlatform;
 
 namespace SyviRen.Android.Ads;

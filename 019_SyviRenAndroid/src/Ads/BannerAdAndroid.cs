@@ -6,10 +6,10 @@ using Android.OS;
 using Android.Util;
 using Android.Views;
 using SyviRen.Core.Component;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Property.Interface.Implementor;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Property.Interface.Implementor;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Android.Ads;
 

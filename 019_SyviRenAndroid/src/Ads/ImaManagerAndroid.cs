@@ -14,10 +14,10 @@ using Communication.AppServer;
 using Communication.AppServer.ServerLogs;
 using Java.Lang;
 using SyviRen.Core.Ads;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Monitor;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Android.API.Monitor;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Android.Ads
 {

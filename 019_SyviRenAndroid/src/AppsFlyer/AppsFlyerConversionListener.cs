@@ -10,7 +10,7 @@ using Java.Lang;
 using MobileAPI.Additions.Model;
 using MobileAPI.Api;
 using Newtonsoft.Json;
-using Cyrodor.UI.UserPreference;
+using Cyrodor.UI.Core.API.Utils;
 using AppsFlyerConversionListenerWrapper = Com.Cyrodor.Musicnativebindingandroidlib.AppsflyerProxy.IAppsFlyerConversionListener;
 
 namespace SyviRen.Android.AppsFlyer;

@@ -10,12 +10,12 @@ using Android.OS;
 using Android.Views;
 using SyviRen.Core.Component;
 using SyviRen.Core.Values.ColorGetters.Component;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Injection;
-using Cyrodor.UI.Threading;
-using Rectangle = Cyrodor.UI.Graphic.Rectangle;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Threading;
+using Rectangle = Cyrodor.UI.Core.API.Structure.Rectangle;
 
 namespace SyviRen.Android.Component
 {

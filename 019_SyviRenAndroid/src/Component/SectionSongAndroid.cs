@@ -12,16 +12,15 @@ using SyviRen.Core.Constants;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Component;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Injection;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
-using Font = Cyrodor.UI.Graphic.Font;
-using Point = Cyrodor.UI.Graphic.Point;
-using Rectangle = Cyrodor.UI.Graphic.Rectangle;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Threading;
+using Font = Cyrodor.UI.Core.API.Graphic.Font;
+using Point = Cyrodor.UI.Core.API.Structure.Point;
+using Rectangle = Cyrodor.UI.Core.API.Structure.Rectangle;
 using TextLayout = Android.Text.Layout;
 
 namespace SyviRen.Android.Component

@@ -1,5 +1,5 @@
 using SyviRen.Core.Component;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.Property.Interface;
 
 namespace SyviRen.Android.Component
 {

@@ -7,15 +7,15 @@ using Android.Views;
 using Android.Views.Animations;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Component;
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Android.API.Animator;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Utils;
 using ViewAnimation = Android.Views.Animations;
 using Rect = Android.Graphics.Rect;
 using TextLayout = Android.Text.Layout;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Android.Component
 {
@@ -33,9 +33,9 @@ namespace SyviRen.Android.Component
         private readonly Paint backgroundPaint;
         private readonly StaticLayout layout;
         private readonly float textSidePadding = AndroidUtils.ConvertDpToPixels(16);
-        private Cyrodor.UI.Graphic.Rectangle rect;
+        private Cyrodor.UI.Core.API.Structure.Rectangle rect;
 
-        public SectionSongToastAndroid(Context context, string toastText, Cyrodor.UI.Graphic.Rectangle rectangle) :
+        public SectionSongToastAndroid(Context context, string toastText, Cyrodor.UI.Core.API.Structure.Rectangle rectangle) :
             base(context)
         {
             var textFont = Fonts.BLACK.WithSize(16);

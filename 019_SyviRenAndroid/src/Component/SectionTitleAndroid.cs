@@ -11,12 +11,12 @@ using SyviRen.Core.Component;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Component;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Injection;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Android.Component;
 

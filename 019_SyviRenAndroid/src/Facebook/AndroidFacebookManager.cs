@@ -9,10 +9,10 @@ using Com.Facebook.Appevents;
 using Com.Facebook.Login;
 
 using SyviRen.Core.Facebook;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Android.API.Service;
 using Android.Content;
 using SyviRen.Core.Model.Login;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Android.Facebook
 {

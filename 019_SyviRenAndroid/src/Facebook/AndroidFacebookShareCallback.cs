@@ -1,8 +1,8 @@
 using Xamarin.Facebook;
 using Xamarin.Facebook.Share;
-using SyviRen.Communication.API;
-using SyviRen.Communication.API.Model;
-using SyviRen.UI.Core.API.Facebook;
+using Communication.Galaxie;
+using Communication.Galaxie.Model;
+using SyviRen.Core.Facebook;
 
 namespace SyviRen.Android.Facebook
 {

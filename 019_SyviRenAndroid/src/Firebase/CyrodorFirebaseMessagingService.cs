@@ -6,7 +6,7 @@ using Android.Content;
 
 using Firebase.Messaging;
 
-using SyviRen.UI.Core.API;
+using SyviRen.Core.Constants;
 
 namespace SyviRen.Android.Firebase
 {

@@ -14,7 +14,7 @@ using Android.Net;
 using Com.Salesforce.Marketingcloud.Messages;
 using Communication.Galaxie;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Core.API.Logging;
 
 namespace SyviRen.Android.MarketingCloud
 {

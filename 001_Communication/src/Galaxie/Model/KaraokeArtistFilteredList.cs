@@ -5,7 +5,7 @@ namespace Communication.Galaxie.Model
     /// </summary>
     public class KaraokeArtistFilteredList : ISKListItem
     {
-        public Cyrodor.UI.Graphic.GradientInfo Gradient
+        public Cyrodor.UI.Core.API.Graphic.GradientInfo Gradient
         {
             get;
             set;

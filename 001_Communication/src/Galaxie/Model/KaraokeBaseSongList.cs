@@ -10,7 +10,7 @@ namespace Communication.Galaxie.Model
         /// <summary>
         /// Gets or sets the list's gradient.
         /// </summary>
-        public Cyrodor.UI.Graphic.GradientInfo Gradient
+        public Cyrodor.UI.Core.API.Graphic.GradientInfo Gradient
         {
             get;
             set;

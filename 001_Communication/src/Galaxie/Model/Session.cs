@@ -2,8 +2,8 @@ using System;
 
 using MobileAPI.Model;
 
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace Communication.Galaxie.Model
 {

@@ -2,7 +2,7 @@ using System;
 
 using com.cyrodor.galaxie.api.proto;
 
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Service;
 
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;

@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Text;
 using ProtoBuf;
 
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 

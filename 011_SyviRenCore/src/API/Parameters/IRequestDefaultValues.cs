@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
-using SyviRen.Communication.API;
-using SyviRen.Communication.API.Parameters;
+using Communication.Galaxie;
+using Communication.Galaxie.Request.Parameters;
 
 namespace SyviRen.Core.API.Parameters
 {

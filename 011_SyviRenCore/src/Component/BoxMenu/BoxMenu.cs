@@ -1,13 +1,15 @@
 using System;
 using System.Linq;
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Animation.Implementation;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Rotation;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Animation;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Animation.Implementation;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Service;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.Component.BoxMenu
 {

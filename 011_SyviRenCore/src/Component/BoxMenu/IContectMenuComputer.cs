@@ -1,6 +1,6 @@
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Component.BoxMenu
 {

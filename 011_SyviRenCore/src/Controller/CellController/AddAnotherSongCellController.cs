@@ -4,7 +4,7 @@ using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Resources;
 using SyviRen.Core.View.CellView;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.List.View;
 
 namespace SyviRen.Core.Controller.CellController
 {

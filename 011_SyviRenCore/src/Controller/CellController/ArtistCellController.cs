@@ -2,8 +2,8 @@ using System;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.View.CellView;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.List.View;
 
 namespace SyviRen.Core.Controller.CellController
 {

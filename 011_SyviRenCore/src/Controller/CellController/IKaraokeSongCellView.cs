@@ -1,9 +1,9 @@
 using System;
 using SyviRen.Core.Features;
 using SyviRen.Core.Model.CellModel;
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Animation;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.List.View;
 
 namespace SyviRen.Core.Controller.CellController
 {

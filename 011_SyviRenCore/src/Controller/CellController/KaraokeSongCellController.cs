@@ -4,10 +4,10 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.View.CellView;
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Animation;
+using Cyrodor.UI.Core.API.Component.ContextualMenu;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.List.View;
 
 namespace SyviRen.Core.Controller.CellController
 {

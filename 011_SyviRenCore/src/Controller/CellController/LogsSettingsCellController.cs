@@ -1,7 +1,7 @@
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Core.API.Logging;
 using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.View.CellView;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.List.View;
 using Android.Views;
 using SyviRen.Core.Model;
 

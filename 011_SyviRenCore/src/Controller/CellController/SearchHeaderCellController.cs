@@ -3,8 +3,9 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Model;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.List.View;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller.CellController
 {

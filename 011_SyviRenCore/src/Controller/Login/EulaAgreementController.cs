@@ -5,8 +5,8 @@ using SyviRen.Core.Model.Login;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Controller;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Core.API.Controller;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Controller.Login
 {

@@ -1,6 +1,7 @@
 using System;
-using Cyrodor.UI.Behavior;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.View;
 
 namespace SyviRen.Core.Controller.Login
 {

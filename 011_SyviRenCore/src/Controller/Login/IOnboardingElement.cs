@@ -2,8 +2,8 @@ using System;
 using SyviRen.Core.DataInterpreter;
 using SyviRen.Core.Model;
 using SyviRen.Core.View.iPad.CustomView;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller.Login
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.View;
 
 namespace SyviRen.Core.Controller.Login
 {

@@ -1,5 +1,5 @@
 using SyviRen.Core.View.Login;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller.Login
 {

@@ -9,12 +9,12 @@ using SyviRen.Core.Model.Login;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Behavior;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Menu;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Menu;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller.Login
 {

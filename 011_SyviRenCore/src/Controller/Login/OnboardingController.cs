@@ -7,11 +7,11 @@ using SyviRen.Core.Logging;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
-using Cyrodor.UI.Behavior;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller.Login
 {

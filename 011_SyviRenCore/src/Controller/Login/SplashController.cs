@@ -2,9 +2,9 @@ using Communication.Galaxie;
 using SyviRen.Core.Model.Login;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Utils;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller.Login
 {

@@ -1,7 +1,7 @@
 using System;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
 using System.Collections.Generic;
 
 namespace SyviRen.Core.Logging.Play

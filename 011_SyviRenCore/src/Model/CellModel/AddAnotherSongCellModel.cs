@@ -1,5 +1,5 @@
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Model.CellModel
 {
@@ -7,7 +7,7 @@ namespace SyviRen.Core.Model.CellModel
     /// Cell model for the "add another song" row. It carries the queue count and the limit shown in
     /// that row.
     /// </summary>
-    public class AddAnotherSongCellModel : global::Cyrodor.UI.Widget.CellModel
+    public class AddAnotherSongCellModel : global::Cyrodor.UI.Core.API.List.Model.CellModel
     {
         int maxSongQueueSongs;
         int songQueueCount;

@@ -1,9 +1,9 @@
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Model.CellModel
 {
-    public class ArtistCellModel : global::Cyrodor.UI.Widget.CellModel
+    public class ArtistCellModel : global::Cyrodor.UI.Core.API.List.Model.CellModel
     {
         Artist artist;
 

@@ -2,7 +2,7 @@ using System;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Constants;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Model.CellModel
 {
@@ -10,7 +10,7 @@ namespace SyviRen.Core.Model.CellModel
     /// Cell model for a song row. It keeps its favorite state in sync with IFavoriteManager events
     /// for as long as it is alive.
     /// </summary>
-    public class KaraokeSongCellModel : global::Cyrodor.UI.Widget.CellModel
+    public class KaraokeSongCellModel : global::Cyrodor.UI.Core.API.List.Model.CellModel
     {
         readonly IFavoriteManager favoriteManager;
 

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using Communication.Galaxie.Model;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Model.CellModel 
 {
@@ -8,7 +8,7 @@ namespace SyviRen.Core.Model.CellModel
     /// Cell model for one group of search results. It holds the page of items of one SearchItemType
     /// and whether a "view all" link is shown.
     /// </summary>
-    public class SearchResultCellModel : global::Cyrodor.UI.Widget.CellModel
+    public class SearchResultCellModel : global::Cyrodor.UI.Core.API.List.Model.CellModel
     {
         PaginatedList paginatedList;
         SearchItemType searchType;

@@ -5,8 +5,8 @@ using SyviRen.Core.Accounts;
 using SyviRen.Core.Errors;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Navigation;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
 using System.Collections.Generic;
 
 namespace SyviRen.Core.Model.Login

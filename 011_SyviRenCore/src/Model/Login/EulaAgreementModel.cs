@@ -2,8 +2,8 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Errors;
 using SyviRen.Core.Navigation;
-using Cyrodor.UI.Threading;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Model.Login
 {

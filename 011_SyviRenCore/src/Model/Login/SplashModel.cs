@@ -8,7 +8,7 @@ using SyviRen.Core.Errors;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Navigation.Flow;
 using SyviRen.Core.Setup;
-using Cyrodor.UI.Threading;
+using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.Model.Login
 {

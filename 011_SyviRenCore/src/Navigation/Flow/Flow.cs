@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Cyrodor.UI.Logging;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Logging;
+using Cyrodor.UI.Core.API.Service;
 
 namespace SyviRen.Core.Navigation.Flow
 {

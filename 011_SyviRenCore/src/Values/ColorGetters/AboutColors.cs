@@ -1,5 +1,5 @@
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 
 namespace SyviRen.Core.Values.ColorGetters {
     /// <summary>

@@ -1,6 +1,6 @@
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Graphic;
 
 namespace SyviRen.Core.Values.ColorGetters {
     /// <summary>

@@ -1,6 +1,6 @@
 using Communication.Galaxie;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 
 namespace SyviRen.Core.Values.ColorGetters
 {

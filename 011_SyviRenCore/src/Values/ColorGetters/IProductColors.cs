@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 
 namespace SyviRen.Core.Values.ColorGetters
 {

@@ -1,7 +1,7 @@
 using Communication.Galaxie;
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Graphic;
 
 namespace SyviRen.Core.Values.ColorGetters
 {

@@ -1,5 +1,5 @@
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Graphic;
 using SyviRen.Core.Settings;
 
 namespace SyviRen.Core.Values.ColorGetters

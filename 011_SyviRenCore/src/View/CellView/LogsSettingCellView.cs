@@ -1,8 +1,9 @@
 using SyviRen.Core.Controller.CellController;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.List.View;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.View.CellView
 {

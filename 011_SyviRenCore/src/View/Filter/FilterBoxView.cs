@@ -8,13 +8,15 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Animation;
-using Cyrodor.UI.Animation.Implementation;
-using Cyrodor.UI.Extension;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
-using Image = Cyrodor.UI.Widget.Image;
+using Cyrodor.UI.Core.API.Animation;
+using Cyrodor.UI.Core.API.Animation.Implementation;
+using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.Style.Interface;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.View.Filter
 {

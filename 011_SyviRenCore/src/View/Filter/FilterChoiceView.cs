@@ -4,10 +4,11 @@ using SyviRen.Core.Filter;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
-using Image = Cyrodor.UI.Widget.Image;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style.Interface;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.View.Filter
 {

@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using SyviRen.Core.Filter;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style.Interface;
 
 namespace SyviRen.Core.View.Filter
 {

@@ -1,11 +1,11 @@
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
 using SyviRen.Core.Component;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.HomeCollectionViews;
 using SyviRen.Core.Values.ColorGetters.Component;
 using SyviRen.Core.Values.Styles;
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.View.HomeCollectionViews
 {

@@ -1,5 +1,6 @@
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.HomeCollectionViews;
 

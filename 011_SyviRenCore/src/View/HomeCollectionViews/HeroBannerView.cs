@@ -1,6 +1,7 @@
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.Property.Interface;
 using SyviRen.Core.Values.ColorGetters.Component;
 
 namespace SyviRen.Core.View.HomeCollectionViews

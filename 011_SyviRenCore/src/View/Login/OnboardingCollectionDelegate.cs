@@ -4,9 +4,9 @@ using Communication.Galaxie;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.View.Login;
 

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.View.Login;
 

@@ -5,13 +5,14 @@ using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Login;
 using SyviRen.Core.Values.Styles;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Device;
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.View;
-using Cyrodor.UI.Widget;
-using Cyrodor.UI.Widget.Style;
-using Color = Cyrodor.UI.Device.Color;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.Style;
+using Color = Cyrodor.UI.Core.API.Graphic.Color;
 
 namespace SyviRen.Core.View.Login
 {

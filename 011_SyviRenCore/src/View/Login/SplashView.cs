@@ -1,5 +1,5 @@
-using Cyrodor.UI.Property.Interface;
-using Cyrodor.UI.Widget;
+using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Login;
 using SyviRen.Core.Settings;

@@ -2,7 +2,7 @@ namespace Communication.Galaxie.Model.Parser
 {
     using System.Linq;
     using com.cyrodor.galaxie.api.proto;
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Converts a server gradient into a direction plus an ordered list of colours.

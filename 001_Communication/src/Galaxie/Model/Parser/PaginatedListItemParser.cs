@@ -1,7 +1,7 @@
 namespace Communication.Galaxie.Model.Parser
 {
     using com.cyrodor.galaxie.api.proto;
-    using Cyrodor.UI.Logging;
+    using Cyrodor.UI.Core.API.Logging;
 
     /// <summary>
     /// Turns one paginated-list entry into a model. The result is null for boundary markers and

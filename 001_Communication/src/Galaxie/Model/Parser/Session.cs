@@ -3,8 +3,8 @@ using System.Linq;
 using Communication.Galaxie.Request;
 using Communication.Galaxie.Response.PhoenixError;
 using MobileAPI.Model;
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace Communication.Galaxie.Model.Parser
 {

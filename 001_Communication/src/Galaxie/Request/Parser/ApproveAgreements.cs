@@ -1,8 +1,8 @@
 using System;
 using com.cyrodor.galaxie.api.proto;
 using Communication.Galaxie.Model.Parser;
-using Cyrodor.UI.UserPreference;
-using Cyrodor.UI.Utils;
+using Cyrodor.UI.Core.API.Utils.Time;
+using Cyrodor.UI.Core.API.Utils;
 using DataModel = Communication.Galaxie.Model.DataModel;
 
 namespace Communication.Galaxie.Request.Parser

@@ -1,6 +1,6 @@
 using System.IO;
 using ProtoBuf;
-using Cyrodor.UI.Logging;
+using Cyrodor.UI.Core.API.Logging;
 using DataModel = Communication.Galaxie.Model.DataModel;
 
 namespace Communication.Galaxie.Request.Parser

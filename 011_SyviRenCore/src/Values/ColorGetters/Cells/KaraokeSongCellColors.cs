@@ -40,20 +40,20 @@ namespace SyviRen.Core.Values.ColorGetters.Cells
         /// </summary>
         private class SkColors : IKaraokeSongCellColors
         {
-            public Cyrodor.UI.Graphic.Color AlbumCoverBackground => Colors.ImageLoadingColor;
-            public Cyrodor.UI.Graphic.Color AlbumCoverBorder => Cyrodor.UI.Graphic.Color.TRANSPARENT;
-            public Cyrodor.UI.Graphic.Color ArtistNameThemeDarkText => Colors.GrayMid;
-            public Cyrodor.UI.Graphic.Color ArtistNameThemeLightText => Colors.GrayMid;
-            public Cyrodor.UI.Graphic.Color FeedbackToastBackground => Colors.OrangeColor;
-            public Cyrodor.UI.Graphic.Color FeedbackToastText => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color InStyleOfThemeDarkText => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color InStyleOfThemeLightText => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color SelectedSongThemeDarkBackground => Colors.WhiteDarkerColor;
-            public Cyrodor.UI.Graphic.Color SelectedSongThemeLightBackground => Colors.WhiteDarkerColor;
-            public Cyrodor.UI.Graphic.Color SongNameThemeDarkText => Colors.GrayMid;
-            public Cyrodor.UI.Graphic.Color SongNameThemeLightText => Colors.GrayMid;
-            public Cyrodor.UI.Graphic.Color UnselectedSongThemeDarkBackground => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color UnselectedSongThemeLightBackground => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color AlbumCoverBackground => Colors.ImageLoadingColor;
+            public Cyrodor.UI.Core.API.Graphic.Color AlbumCoverBorder => Cyrodor.UI.Core.API.Graphic.Color.TRANSPARENT;
+            public Cyrodor.UI.Core.API.Graphic.Color ArtistNameThemeDarkText => Colors.GrayMid;
+            public Cyrodor.UI.Core.API.Graphic.Color ArtistNameThemeLightText => Colors.GrayMid;
+            public Cyrodor.UI.Core.API.Graphic.Color FeedbackToastBackground => Colors.OrangeColor;
+            public Cyrodor.UI.Core.API.Graphic.Color FeedbackToastText => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color InStyleOfThemeDarkText => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color InStyleOfThemeLightText => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color SelectedSongThemeDarkBackground => Colors.WhiteDarkerColor;
+            public Cyrodor.UI.Core.API.Graphic.Color SelectedSongThemeLightBackground => Colors.WhiteDarkerColor;
+            public Cyrodor.UI.Core.API.Graphic.Color SongNameThemeDarkText => Colors.GrayMid;
+            public Cyrodor.UI.Core.API.Graphic.Color SongNameThemeLightText => Colors.GrayMid;
+            public Cyrodor.UI.Core.API.Graphic.Color UnselectedSongThemeDarkBackground => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color UnselectedSongThemeLightBackground => Colors.WhiteColor;
         }
 
         /// <summary>
@@ -62,20 +62,20 @@ namespace SyviRen.Core.Values.ColorGetters.Cells
         /// </summary>
         private class SellezoColors : IKaraokeSongCellColors
         {
-            public Cyrodor.UI.Graphic.Color AlbumCoverBackground => Colors.ImageLoadingColor;
-            public Cyrodor.UI.Graphic.Color AlbumCoverBorder => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color ArtistNameThemeDarkText => Colors.RedLightColor;
-            public Cyrodor.UI.Graphic.Color ArtistNameThemeLightText => Colors.RedColor;
-            public Cyrodor.UI.Graphic.Color FeedbackToastBackground => Colors.RedColor;
-            public Cyrodor.UI.Graphic.Color FeedbackToastText => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color InStyleOfThemeDarkText => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color InStyleOfThemeLightText => Colors.GrayDark;
-            public Cyrodor.UI.Graphic.Color SelectedSongThemeDarkBackground => Colors.GrayDark;
-            public Cyrodor.UI.Graphic.Color SelectedSongThemeLightBackground => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color SongNameThemeDarkText => Colors.WhiteColor;
-            public Cyrodor.UI.Graphic.Color SongNameThemeLightText => Colors.GrayDark;
-            public Cyrodor.UI.Graphic.Color UnselectedSongThemeDarkBackground => Colors.Black;
-            public Cyrodor.UI.Graphic.Color UnselectedSongThemeLightBackground => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color AlbumCoverBackground => Colors.ImageLoadingColor;
+            public Cyrodor.UI.Core.API.Graphic.Color AlbumCoverBorder => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color ArtistNameThemeDarkText => Colors.RedLightColor;
+            public Cyrodor.UI.Core.API.Graphic.Color ArtistNameThemeLightText => Colors.RedColor;
+            public Cyrodor.UI.Core.API.Graphic.Color FeedbackToastBackground => Colors.RedColor;
+            public Cyrodor.UI.Core.API.Graphic.Color FeedbackToastText => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color InStyleOfThemeDarkText => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color InStyleOfThemeLightText => Colors.GrayDark;
+            public Cyrodor.UI.Core.API.Graphic.Color SelectedSongThemeDarkBackground => Colors.GrayDark;
+            public Cyrodor.UI.Core.API.Graphic.Color SelectedSongThemeLightBackground => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color SongNameThemeDarkText => Colors.WhiteColor;
+            public Cyrodor.UI.Core.API.Graphic.Color SongNameThemeLightText => Colors.GrayDark;
+            public Cyrodor.UI.Core.API.Graphic.Color UnselectedSongThemeDarkBackground => Colors.Black;
+            public Cyrodor.UI.Core.API.Graphic.Color UnselectedSongThemeLightBackground => Colors.WhiteColor;
         }
     }
 }

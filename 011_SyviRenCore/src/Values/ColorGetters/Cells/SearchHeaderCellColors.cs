@@ -33,18 +33,18 @@ namespace SyviRen.Core.Values.ColorGetters.Cells
         /// </summary>
         private class SkColors : ISearchHeaderCellColors
         {
-            public Cyrodor.UI.Graphic.Color Background => Colors.WhiteHeaderColor;
-            public Cyrodor.UI.Graphic.Color HeaderText => Colors.GrayMid;
-            public Cyrodor.UI.Graphic.Color QueryText => Colors.OrangeColor;
-            public Cyrodor.UI.Graphic.Color ViewMoreText => Colors.GrayMid;
+            public Cyrodor.UI.Core.API.Graphic.Color Background => Colors.WhiteHeaderColor;
+            public Cyrodor.UI.Core.API.Graphic.Color HeaderText => Colors.GrayMid;
+            public Cyrodor.UI.Core.API.Graphic.Color QueryText => Colors.OrangeColor;
+            public Cyrodor.UI.Core.API.Graphic.Color ViewMoreText => Colors.GrayMid;
         }
 
         private class SellezoColors : ISearchHeaderCellColors
         {
-            public Cyrodor.UI.Graphic.Color Background => Colors.WhiteHeaderColor;
-            public Cyrodor.UI.Graphic.Color HeaderText => Colors.GrayDark;
-            public Cyrodor.UI.Graphic.Color QueryText => Colors.RedColor;
-            public Cyrodor.UI.Graphic.Color ViewMoreText => Colors.GrayDark;
+            public Cyrodor.UI.Core.API.Graphic.Color Background => Colors.WhiteHeaderColor;
+            public Cyrodor.UI.Core.API.Graphic.Color HeaderText => Colors.GrayDark;
+            public Cyrodor.UI.Core.API.Graphic.Color QueryText => Colors.RedColor;
+            public Cyrodor.UI.Core.API.Graphic.Color ViewMoreText => Colors.GrayDark;
         }
     }
 }

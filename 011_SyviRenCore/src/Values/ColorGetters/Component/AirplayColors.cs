@@ -1,7 +1,7 @@
 using Communication.Galaxie;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Style;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 

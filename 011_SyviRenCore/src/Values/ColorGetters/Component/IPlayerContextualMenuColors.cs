@@ -1,4 +1,4 @@
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 
 namespace SyviRen.Core.Values.ColorGetters.Component
 {

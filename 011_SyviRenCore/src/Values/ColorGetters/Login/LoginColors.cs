@@ -1,9 +1,9 @@
 using Communication.Galaxie;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Behavior.Style;
-using Cyrodor.UI.Graphic;
-using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Core.API.Behavior.Style;
+using Cyrodor.UI.Core.API.Graphic;
+using Cyrodor.UI.Core.API.Style;
 
 namespace SyviRen.Core.Values.ColorGetters.Login
 {

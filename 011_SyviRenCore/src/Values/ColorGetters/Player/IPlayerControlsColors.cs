@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Values.ColorGetters.Player
 {
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Colors for the player's control bar, including the seek bar's buffered, played and unplayed

@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Values.ColorGetters.Player
 {
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Colors for the song info panel; each field has a separate label color and value color.

@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Values.ColorGetters.Player
 {
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Colors for the song queue panel, with separate normal and pressed colors for its buttons.

@@ -41,19 +41,19 @@ namespace SyviRen.Core.Values.ColorGetters.Player
 		/// </summary>
 		private class SkColors : IPlayerColors
 		{
-			public Cyrodor.UI.Graphic.Color Background => Colors.GrayDarker;
+			public Cyrodor.UI.Core.API.Graphic.Color Background => Colors.GrayDarker;
 
-			public Cyrodor.UI.Graphic.Color CastingContainerBackground => Colors.Black;
+			public Cyrodor.UI.Core.API.Graphic.Color CastingContainerBackground => Colors.Black;
 
-			public Cyrodor.UI.Graphic.Color CastingText => Colors.WhiteColor;
+			public Cyrodor.UI.Core.API.Graphic.Color CastingText => Colors.WhiteColor;
 
 			/// <summary>
 			/// The subscribe container is the only property that differs between the brands:
 			/// BlackDark here and plain Black for Sellezo.
 			/// </summary>
-			public Cyrodor.UI.Graphic.Color SubscribeContainerBackground => Colors.BlackDark;
+			public Cyrodor.UI.Core.API.Graphic.Color SubscribeContainerBackground => Colors.BlackDark;
 
-			public Cyrodor.UI.Graphic.Color VideoPlayerBackground => Colors.Black;
+			public Cyrodor.UI.Core.API.Graphic.Color VideoPlayerBackground => Colors.Black;
 		}
 
 
@@ -62,15 +62,15 @@ namespace SyviRen.Core.Values.ColorGetters.Player
 		/// </summary>
 		private class SellezoColors : IPlayerColors
 		{
-			public Cyrodor.UI.Graphic.Color Background => Colors.GrayDarker;
+			public Cyrodor.UI.Core.API.Graphic.Color Background => Colors.GrayDarker;
 
-			public Cyrodor.UI.Graphic.Color CastingContainerBackground => Colors.Black;
+			public Cyrodor.UI.Core.API.Graphic.Color CastingContainerBackground => Colors.Black;
 
-			public Cyrodor.UI.Graphic.Color CastingText => Colors.WhiteColor;
+			public Cyrodor.UI.Core.API.Graphic.Color CastingText => Colors.WhiteColor;
 
-			public Cyrodor.UI.Graphic.Color SubscribeContainerBackground => Colors.Black;
+			public Cyrodor.UI.Core.API.Graphic.Color SubscribeContainerBackground => Colors.Black;
 
-			public Cyrodor.UI.Graphic.Color VideoPlayerBackground => Colors.Black;
+			public Cyrodor.UI.Core.API.Graphic.Color VideoPlayerBackground => Colors.Black;
 		}
 	}
 }

@@ -46,29 +46,29 @@ namespace SyviRen.Core.Values.ColorGetters.Player
 			/// The author line is the only accent-coloured text; all the labels and values share
 			/// one gray.
 			/// </summary>
-			public Cyrodor.UI.Graphic.Color AuthorText => Colors.OrangeLightColor;
+			public Cyrodor.UI.Core.API.Graphic.Color AuthorText => Colors.OrangeLightColor;
 
-			public Cyrodor.UI.Graphic.Color Background => Colors.WhiteColor;
+			public Cyrodor.UI.Core.API.Graphic.Color Background => Colors.WhiteColor;
 
-			public Cyrodor.UI.Graphic.Color DurationLabelText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color DurationLabelText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color DurationText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color DurationText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color GenreLabelText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color GenreLabelText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color GenreText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color GenreText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color InTheStyleOfText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color InTheStyleOfText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color KeyLabelText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color KeyLabelText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color KeyText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color KeyText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color TitleText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color TitleText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color YearLabelText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color YearLabelText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color YearText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color YearText => Colors.GrayMid;
 		}
 
 
@@ -81,29 +81,29 @@ namespace SyviRen.Core.Values.ColorGetters.Player
 			/// Sellezo uses its pink accent for the author line and GrayDark for every other text on
 			/// the same white background.
 			/// </summary>
-			public Cyrodor.UI.Graphic.Color AuthorText => Colors.PinkLightPressedColor;
+			public Cyrodor.UI.Core.API.Graphic.Color AuthorText => Colors.PinkLightPressedColor;
 
-			public Cyrodor.UI.Graphic.Color Background => Colors.WhiteColor;
+			public Cyrodor.UI.Core.API.Graphic.Color Background => Colors.WhiteColor;
 
-			public Cyrodor.UI.Graphic.Color DurationLabelText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color DurationLabelText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color DurationText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color DurationText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color GenreLabelText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color GenreLabelText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color GenreText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color GenreText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color InTheStyleOfText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color InTheStyleOfText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color KeyLabelText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color KeyLabelText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color KeyText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color KeyText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color TitleText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color TitleText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color YearLabelText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color YearLabelText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color YearText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color YearText => Colors.GrayDark;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-using Cyrodor.UI.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 using SyviRen.Core.Settings;
 
 namespace SyviRen.Core.Values.ColorGetters.Styles

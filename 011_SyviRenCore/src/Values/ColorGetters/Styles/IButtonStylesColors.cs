@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Values.ColorGetters.Styles
 {
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Button palette grouped by style, where each style supplies its own normal and pressed

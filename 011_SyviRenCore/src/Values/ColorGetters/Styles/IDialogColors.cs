@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Values.ColorGetters.Styles
 {
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Colors for dialogs: background, title, message and button text.

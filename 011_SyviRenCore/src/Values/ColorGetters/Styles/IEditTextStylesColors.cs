@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Values.ColorGetters.Styles
 {
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Text field colors for two styles, default and login, each with background, border, hint and

@@ -1,7 +1,7 @@
 namespace SyviRen.Core.Values.ColorGetters.Styles
 {
     using System.Collections.Generic;
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Named gradients, each given as an ordered list of color stops rather than a single color.

@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Values.ColorGetters.Styles
 {
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Loader colors; each named style pairs a background color with a text color.

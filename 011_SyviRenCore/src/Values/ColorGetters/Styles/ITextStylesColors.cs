@@ -1,6 +1,6 @@
 namespace SyviRen.Core.Values.ColorGetters.Styles
 {
-    using Cyrodor.UI.Graphic;
+    using Cyrodor.UI.Core.API.Graphic;
 
     /// <summary>
     /// Text colors for the shared text styles, such as bold, link and blue title.

@@ -43,15 +43,15 @@ namespace SyviRen.Core.Values.ColorGetters.Styles
 		/// </summary>
 		private class SkColors : ITextStylesColors
 		{
-			public Cyrodor.UI.Graphic.Color BlueTitleText => Colors.CyrodorBlueColor;
+			public Cyrodor.UI.Core.API.Graphic.Color BlueTitleText => Colors.CyrodorBlueColor;
 
-			public Cyrodor.UI.Graphic.Color BoldAttributedText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color BoldAttributedText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color BoldText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color BoldText => Colors.GrayMid;
 
-			public Cyrodor.UI.Graphic.Color LinkStyleText => Colors.CyrodorBlueColor;
+			public Cyrodor.UI.Core.API.Graphic.Color LinkStyleText => Colors.CyrodorBlueColor;
 
-			public Cyrodor.UI.Graphic.Color DefaultText => Colors.GrayMid;
+			public Cyrodor.UI.Core.API.Graphic.Color DefaultText => Colors.GrayMid;
 		}
 
 
@@ -60,19 +60,19 @@ namespace SyviRen.Core.Values.ColorGetters.Styles
 		/// </summary>
 		private class SellezoColors : ITextStylesColors
 		{
-			public Cyrodor.UI.Graphic.Color BlueTitleText => Colors.CyrodorBlueColor;
+			public Cyrodor.UI.Core.API.Graphic.Color BlueTitleText => Colors.CyrodorBlueColor;
 
 			/// <summary>
 			/// Sellezo uses GrayDark wherever the default brand uses GrayMid; link and title colours
 			/// are shared.
 			/// </summary>
-			public Cyrodor.UI.Graphic.Color BoldAttributedText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color BoldAttributedText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color BoldText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color BoldText => Colors.GrayDark;
 
-			public Cyrodor.UI.Graphic.Color LinkStyleText => Colors.CyrodorBlueColor;
+			public Cyrodor.UI.Core.API.Graphic.Color LinkStyleText => Colors.CyrodorBlueColor;
 
-			public Cyrodor.UI.Graphic.Color DefaultText => Colors.GrayDark;
+			public Cyrodor.UI.Core.API.Graphic.Color DefaultText => Colors.GrayDark;
 		}
 	}
 }

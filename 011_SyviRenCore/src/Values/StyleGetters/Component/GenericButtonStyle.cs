@@ -1,5 +1,5 @@
 using SyviRen.Core.Settings;
-using Cyrodor.UI.Device;
+using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core.Values.StyleGetters.Component {
     /// <summary>
