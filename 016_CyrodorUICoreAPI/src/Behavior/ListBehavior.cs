@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using Cyrodor.UI.Core.API.List;
-using Cyrodor.UI.Core.API.List.Delegate;
 using Cyrodor.UI.Core.API.List.Model;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Utils;

@@ -4,7 +4,6 @@ using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.UIElement.Container;
-using Cyrodor.UI.Core.API.UIElement.View.Presenter;
 using Cyrodor.UI.Core.API.Animation.Implementation;
 using Cyrodor.UI.Core.API.Logging;
 

@@ -113,7 +113,7 @@ namespace Cyrodor.UI.Core.API.Controller
 			}
 			IController oldController = RemoveTop();
 			QueueControllerFromTo(oldController, true, TopController,
-				animated ? AnimationDirection.Backward : AnimationDirection.None, animated);
+				animated ? AnimationDirection.LeftToRight : AnimationDirection.None, animated);
 		}
 
 		/// <summary>
@@ -164,7 +164,7 @@ namespace Cyrodor.UI.Core.API.Controller
 				controllerToSwitchTo = TopController;
 			}
 			QueueControllerFromTo(oldController, true, controllerToSwitchTo,
-				animated ? AnimationDirection.Backward : AnimationDirection.None, animated);
+				animated ? AnimationDirection.LeftToRight : AnimationDirection.None, animated);
 			return viewFound;
 		}
 
@@ -182,7 +182,7 @@ namespace Cyrodor.UI.Core.API.Controller
 				controller.Dispose();
 			}
 			QueueControllerFromTo(oldController, true, TopController,
-				animated ? AnimationDirection.Backward : AnimationDirection.None, animated);
+				animated ? AnimationDirection.LeftToRight : AnimationDirection.None, animated);
 		}
 
 		public override void Push(IController controller, bool animated)
@@ -191,7 +191,7 @@ namespace Cyrodor.UI.Core.API.Controller
 			IController currentTopController = controllers.Count == 0 ? null : TopController;
 			controllers.Add(controller);
 			QueueControllerFromTo(currentTopController, false, controller,
-				animated ? AnimationDirection.Forward : AnimationDirection.None, animated);
+				animated ? AnimationDirection.RightToLeft : AnimationDirection.None, animated);
 		}
 
 		/// <summary>
@@ -246,7 +246,7 @@ namespace Cyrodor.UI.Core.API.Controller
 			}
 			controllers.Add(controller);
 			QueueControllerFromTo(currentTopController, hasBeenDisposed, controller,
-				animated ? AnimationDirection.Forward : AnimationDirection.None, animated);
+				animated ? AnimationDirection.RightToLeft : AnimationDirection.None, animated);
 		}
 
 		/// <summary>
@@ -277,7 +277,7 @@ namespace Cyrodor.UI.Core.API.Controller
 			}
 			controllers.Add(controller);
 			QueueControllerFromTo(oldController, dispose, controller,
-				animate ? AnimationDirection.Forward : AnimationDirection.None, animate);
+				animate ? AnimationDirection.RightToLeft : AnimationDirection.None, animate);
 		}
 
 		/// <summary>

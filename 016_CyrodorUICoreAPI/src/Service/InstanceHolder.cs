@@ -28,7 +28,7 @@ namespace Cyrodor.UI.Core.API.Service
                 throw new ArgumentNullException(nameof(T));
             }
 
-            if (ServiceLocator.GetServiceScope(typeof(T)) == ServiceScope.SINGLETON && disposable != null)
+            if (ServiceLocator.GetServiceScope(typeof(T)) == Scope.Singleton && disposable != null)
             {
                 // A singleton is held only once so it cannot be disposed twice.
                 if (disposableList.Contains(disposable))

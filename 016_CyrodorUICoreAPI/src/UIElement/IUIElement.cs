@@ -8,7 +8,7 @@ namespace Cyrodor.UI.Core.API.UIElement
     /// Base element contract made up of the style, layout, accessibility, click, position and
     /// native interfaces.
     /// </summary>
-    public interface IUIElement: Style.Interface.IUIElementStyle, IGraphicProperty, IVisibilityProperty, IPaddingProperty, IMarginProperty, ILayoutParams, IAccessibilityProperty, IEnabled, IClickableProperty, IPositionProperty, IFrameProperty, INativeProperty
+    public interface IUIElement: Style.Interface.IUIElementStyle, IGraphicProperty, IVisibilityProperty, IPaddingProperty, IMarginProperty, ILayoutParams, IAccessibilityProperty, IEnabled, IClickableProperty, IPositionProperty, IFrameProperty, INativeProperty, System.IDisposable
     {
         IUIElementContainer Parent { get; }
         /// <summary>
