@@ -6,7 +6,7 @@ namespace Communication.ErrorLogger
     /// <summary>
     /// Records error logs and attaches session info to them.
     /// </summary>
-    public interface IPhoenixLogger
+    public partial interface IPhoenixLogger
     {
         void Log(ILogInfo logInfo);
         void SetSessionInfo(SessionInfo sessionInfo);

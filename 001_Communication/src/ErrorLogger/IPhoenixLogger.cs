@@ -5,7 +5,7 @@ namespace Communication.ErrorLogger
     /// <summary>
     /// Marker service interface for resolving the logger.
     /// </summary>
-    public interface IPhoenixLogger : IService
+    public partial interface IPhoenixLogger : IService
     {
     }
 }

@@ -1,7 +1,6 @@
 namespace Communication.ErrorLogger
 {
     using Exceptions;
-    using Cyrodor.UI.Core.API.Exceptions;
     using Cyrodor.UI.Core.API.Network;
     using Cyrodor.UI.Core.API.Service;
     using System;

@@ -207,7 +207,7 @@ namespace Communication.Galaxie
         /// Every failure is turned into one GalaxieRequestException, so callers need only one
         /// catch; the task never completes with a null model.
         /// </summary>
-        protected Task<DataModel> SendRequest(RequestData requestData)
+        protected virtual Task<DataModel> SendRequest(RequestData requestData)
         {
             // Runs on the thread pool so the blocking Result read in ReceiveAnswer does not block
             // the caller's thread.

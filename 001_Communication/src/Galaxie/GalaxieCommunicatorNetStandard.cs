@@ -3,8 +3,8 @@ namespace Communication.Galaxie
     using ErrorLogger;
     using ErrorLogger.ErrorLogs;
     using Exceptions;
-    using Galaxie.Model;
-    using Galaxie.Request.Parameters;
+    using Communication.Galaxie.Model;
+    using Communication.Galaxie.Request.Parameters;
     using Cyrodor.UI.Core.API.Network;
     using Cyrodor.UI.Core.API.Threading;
     using System;
@@ -22,7 +22,7 @@ namespace Communication.Galaxie
     {
         private readonly IHttpClientReusableHolder httpClientHolder;
 
-        public GalaxieCommunicatorNetStandard(IParserFactory parserFactory, IHttpClientFactory httpClientFactory, IServerConfig serverConfig, IUIThreadQueue uiThread) : base(parserFactory, serverConfig, uiThread)
+        public GalaxieCommunicatorNetStandard(IParserFactory parserFactory, IHttpClientFactory httpClientFactory, IServerConfig serverConfig, IUIThreadQueue uiThread) : base(parserFactory, serverConfig, uiThread, httpClientFactory)
         {
             // Keeps the factory alive for as long as this communicator exists.
             InstanceHolder.Hold(httpClientFactory);

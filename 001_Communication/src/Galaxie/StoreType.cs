@@ -1,5 +1,4 @@
 using MobileAPI.CyrodorPlayerService;
-using MobileAPI.CyrodorPlayerService.Common;
 
 namespace Communication.Galaxie
 {

@@ -1,4 +1,3 @@
-using Communication.Galaxie.Api;
 
 namespace Communication.Galaxie.Request
 {

@@ -9,34 +9,34 @@ using Cyrodor.UI.Core.API.Utils.Time;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 
-using AudioQuality = Communication.Galaxie.Request.AudioQuality;
-using ChannelQualifiers = Communication.Galaxie.Request.ChannelQualifiers;
-using ChannelType = Communication.Galaxie.Request.ChannelType;
-using DataOption = Communication.Galaxie.Request.DataOption;
+using AudioQuality = Communication.Galaxie.AudioQuality;
+using ChannelQualifiers = Communication.Galaxie.ChannelQualifiers;
+using ChannelType = Communication.Galaxie.ChannelType;
+using DataOption = Communication.Galaxie.DataOption;
 using HistoryItem = Communication.Galaxie.Model.HistoryItem;
-using KaraokeAssetAccess = Communication.Galaxie.Request.KaraokeAssetAccess;
+using KaraokeAssetAccess = Communication.Galaxie.KaraokeAssetAccess;
 using KaraokeGetListRequest = com.cyrodor.galaxie.api.proto.KaraokeGetListRequest;
 using KaraokeLogStreamingPlayRequest = com.cyrodor.galaxie.api.proto.KaraokeLogStreamingPlayRequest;
-using KaraokeMixType = Communication.Galaxie.Request.KaraokeMixType;
+using KaraokeMixType = Communication.Galaxie.KaraokeMixType;
 using KaraokeArtistGetListRequest = com.cyrodor.galaxie.api.proto.KaraokeArtistGetListRequest;
-using KaraokeThemeType = Communication.Galaxie.Request.KaraokeThemeType;
+using KaraokeThemeType = Communication.Galaxie.KaraokeThemeType;
 using LibraryGetListRequest = com.cyrodor.galaxie.api.proto.LibraryGetListRequest;
-using LikeableType = Communication.Galaxie.Request.LikeableType;
-using LikeStatus = Communication.Galaxie.Request.LikeStatus;
-using LogOnMode = Communication.Galaxie.Request.LogOnMode;
-using LogOnType = Communication.Galaxie.Request.LogOnType;
-using LyricsAvailability = Communication.Galaxie.Request.LyricsAvailability;
-using MailingListType = Communication.Galaxie.Request.MailingListType;
-using NextTrackAction = Communication.Galaxie.Request.NextTrackAction;
-using PlatformType = Communication.Galaxie.Request.PlatformType;
-using ResponseError = Communication.Galaxie.Request.ResponseError;
-using SearchField = Communication.Galaxie.Request.SearchField;
-using SearchType = Communication.Galaxie.Request.SearchType;
-using SessionProperties = Communication.Galaxie.Request.SessionProperties;
-using SubscriptionPlan = Communication.Galaxie.Request.SubscriptionPlan;
-using SubscriptionType = Communication.Galaxie.Request.SubscriptionType;
-using TagCode = Communication.Galaxie.Request.TagCode;
-using TrialAccessStatus = Communication.Galaxie.Request.TrialAccessStatus;
+using LikeableType = Communication.Galaxie.LikeableType;
+using LikeStatus = Communication.Galaxie.LikeStatus;
+using LogOnMode = Communication.Galaxie.LogOnMode;
+using LogOnType = Communication.Galaxie.LogOnType;
+using LyricsAvailability = Communication.Galaxie.LyricsAvailability;
+using MailingListType = Communication.Galaxie.MailingListType;
+using NextTrackAction = Communication.Galaxie.NextTrackAction;
+using PlatformType = Communication.Galaxie.PlatformType;
+using ResponseError = Communication.Galaxie.ResponseError;
+using SearchField = Communication.Galaxie.SearchField;
+using SearchType = Communication.Galaxie.SearchType;
+using SessionProperties = Communication.Galaxie.SessionProperties;
+using SubscriptionPlan = Communication.Galaxie.SubscriptionPlan;
+using SubscriptionType = Communication.Galaxie.SubscriptionType;
+using TagCode = Communication.Galaxie.TagCode;
+using TrialAccessStatus = Communication.Galaxie.TrialAccessStatus;
 
 namespace Communication.Galaxie.Request
 {
@@ -990,7 +990,7 @@ namespace Communication.Galaxie.Request
         /// <summary>
         /// An unlisted page action is sent as Previous.
         /// </summary>
-        public static com.cyrodor.galaxie.api.proto.GetPaginatedListPagesRequest.Action.Enum ToProtoPaginatedListPagesAction(global::Communication.Galaxie.Request.ChangePageAction action)
+        public static com.cyrodor.galaxie.api.proto.GetPaginatedListPagesRequest.Action.Enum ToProtoPaginatedListPagesAction(global::Communication.Galaxie.ChangePageAction action)
         {
             switch(action) {
                 case ChangePageAction.Previous:

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Communication.Galaxie.Request;
-using Communication.Galaxie.Response.PhoenixError;
 using MobileAPI.Model;
 using Cyrodor.UI.Core.API.Utils.Time;
 using Cyrodor.UI.Core.API.Utils;

@@ -1,4 +1,3 @@
-using Communication.Galaxie.Serialization;
 
 namespace Communication.Galaxie.Request.Parameters
 {
