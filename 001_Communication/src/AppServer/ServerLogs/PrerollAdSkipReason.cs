@@ -5,8 +5,10 @@ namespace Communication.AppServer.ServerLogs
     /// </summary>
     public enum PrerollAdSkipReason
     {
-        Honeymoon,
+        InHoneymoon,
         NoAdsFound,
-        Airplay
+        Airplay,
+        LoadingFailed,
+        InternalError
     }
 }
