@@ -207,7 +207,7 @@ namespace Communication.ErrorLogger
         }
 
         /// <summary>
-        /// A connection that is neither Wifi nor Mobile is reported as Unkown, and no connection as
+        /// A connection that is neither Wifi nor Cellular is reported as Unknown, and no connection as
         /// NoConnection.
         /// </summary>
         private NetworkStatus GetNetworkStatus()
@@ -218,11 +218,11 @@ namespace Communication.ErrorLogger
                 {
                     return NetworkStatus.Wifi;
                 }
-                else if (connectivityService.CurrentConnectionType == NetworkConnectionType.Mobile)
+                else if (connectivityService.CurrentConnectionType == NetworkConnectionType.Cellular)
                 {
-                    return NetworkStatus.Mobile;
+                    return NetworkStatus.Cellular;
                 }
-                return NetworkStatus.Unkown;
+                return NetworkStatus.Unknown;
             }
             return NetworkStatus.NoConnection;
         }

@@ -52,7 +52,7 @@ namespace Communication.Galaxie
             var promise = new Promise<CyrodorVoid, Error>();
             var newRequest = requestManager.QueueRequest(request);
             // The response model is ignored; only success or failure is passed on.
-            newRequest.OnThen += d => promise.Fulfill();
+            newRequest.OnThen += d => promise.Fulfill(null);
             newRequest.OnOtherwise += promise.Fail;
             return promise;
         }
@@ -65,7 +65,7 @@ namespace Communication.Galaxie
 
             var promise = new Promise<CyrodorVoid, Error>();
             var newRequest = requestManager.QueueRequest(request);
-            newRequest.OnThen += model => promise.Fulfill();
+            newRequest.OnThen += model => promise.Fulfill(null);
             newRequest.OnOtherwise += promise.Fail;
 
             return promise;

@@ -844,7 +844,7 @@ namespace Communication.Galaxie {
                 for (int i = 0; i < totalNumberOfSequentialTypes; i++) {
                     var sequence = (SequentialType)i;
 
-                    if (sequence != SequentialType.None) {
+                    if (sequence != SequentialType.NotSequential) {
                         CancelSequence(sequence);
                     }
                 }
@@ -877,7 +877,7 @@ namespace Communication.Galaxie {
                 if (promise == null) {
                     promise = new Promise<DataModel, Error>();
                     // The request is sent only once the previous request in its sequence finishes.
-                    // For SequentialType.None the tail is the fixed fulfilled head, so the request
+                    // For SequentialType.NotSequential the tail is the fixed fulfilled head, so the request
                     // is sent right away.
                     derp.Tail.OnThen += (DataModel model) => ChainRequest(request, promise);
                     // When the previous request fails, this one is still sent only if its sequence
@@ -895,7 +895,7 @@ namespace Communication.Galaxie {
                         exclusivePromises.Add(exclusivity, promise);
                     }
 
-                    if (sequence != SequentialType.None) {
+                    if (sequence != SequentialType.NotSequential) {
                         // This request becomes the new tail, so the next request of this sequence
                         // waits for it.
                         derp.Tail = promise;

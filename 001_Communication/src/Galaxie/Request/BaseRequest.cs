@@ -67,9 +67,9 @@ namespace Communication.Galaxie.Request
             switch (type)
             {
                 // The None, User, Regulated and Session sequences all stop on failure.
-                case SequentialType.None:
-                case SequentialType.User:
-                case SequentialType.Regulated:
+                case SequentialType.NotSequential:
+                case SequentialType.PrioritySession:
+                case SequentialType.Profile:
                 case SequentialType.Session:
                     return false;
                 // Only Setlike sequences continue after a failure.

@@ -20,8 +20,8 @@ namespace Communication.Galaxie.Model.Parser
             result.KaraokeSongCount = proto.nb_karaoke;
             result.Biography = proto.biography;
             result.InfoNotAvailable = proto.info_not_available;
-            // With no like status sent, it defaults to Neutral.
-            result.LikeStatus = proto.like_statusSpecified ? ProtobufUtil.ToGalaxieLikeStatus(proto.like_status) : Model.LikeStatus.Neutral;
+            // With no like status sent, it defaults to Unsetted.
+            result.LikeStatus = proto.like_statusSpecified ? ProtobufUtil.ToGalaxieLikeStatus(proto.like_status) : LikeStatus.Unsetted;
 
             // Uses only the first picture. With an empty list, Picture stays null.
             if (0 < proto.picture.Count)

@@ -15,7 +15,7 @@ namespace Communication.Galaxie.Model.Parser
             // sent is not recognised.
             var gradientInfo = new GradientInfo
                 {
-                    Orientation = GradientOrientation.TopLeftToBottomRight
+                    Orientation = GradientOrientation.TopLeftBottomRight
                 };
 
             if (gradient.directionSpecified)
@@ -25,16 +25,16 @@ namespace Communication.Galaxie.Model.Parser
                 switch (gradient.direction)
                 {
                     case "tl-br":
-                        gradientInfo.Orientation = GradientOrientation.TopLeftToBottomRight;
+                        gradientInfo.Orientation = GradientOrientation.TopLeftBottomRight;
                         break;
                     case "bl-tr":
-                        gradientInfo.Orientation = GradientOrientation.BottomLeftToTopRight;
+                        gradientInfo.Orientation = GradientOrientation.BottomLeftTopRight;
                         break;
                     case "top-bottom":
-                        gradientInfo.Orientation = GradientOrientation.TopToBottom;
+                        gradientInfo.Orientation = GradientOrientation.TopBottom;
                         break;
                     case "left-right":
-                        gradientInfo.Orientation = GradientOrientation.LeftToRight;
+                        gradientInfo.Orientation = GradientOrientation.LeftRight;
                         break;
                 }
             }

@@ -125,7 +125,7 @@ namespace Communication.Galaxie.Model.Parser
                         default:
                             // Unrecognised features are dropped from the typed list but stay in
                             // the name list.
-                            if (skFeature != Feature.Unknown)
+                            if (skFeature != Feature.None)
                                 accountFeatures.Add(skFeature);
                             break;
                     }

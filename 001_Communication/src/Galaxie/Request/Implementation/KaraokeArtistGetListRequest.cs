@@ -12,10 +12,9 @@ internal class KaraokeArtistGetListRequest : BaseRequest
     public string? KaraokeGenreIdFilter { get; set; }
     public string? LanguageCodeFilter { get; set; }
     /// <summary>
-    /// Options is read without a null check in GetData, so it must be set before the request is
-    /// built, even though the property is nullable.
+    /// Options is read in GetData, so it must be set before the request is built.
     /// </summary>
-    public PaginatedListOption? Options { get; set; }
+    public PaginatedListOption Options { get; set; }
 
     public override ProtoBuf.IExtensible GetData()
     {

@@ -17,7 +17,7 @@ internal class KaraokeGetListRequest : BaseRequest
     /// <summary>
     /// GetData reads this without a null check, so it must be set first.
     /// </summary>
-    public PaginatedListOption? Options { get; set; }
+    public PaginatedListOption Options { get; set; }
 
     public override ProtoBuf.IExtensible GetData()
     {
