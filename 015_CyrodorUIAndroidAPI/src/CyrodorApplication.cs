@@ -7,7 +7,7 @@ using Android.Runtime;
 using Cyrodor.UI.Android.API.Monitor;
 using Cyrodor.UI.Android.API.Service;
 using Cyrodor.UI.Core.API.Component;
-using Cyrodor.UI.Core.API.IoC;
+using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.ViewModel;
 using Activity = Android.App.Activity;

@@ -84,9 +84,24 @@ namespace Android.App
         public virtual bool DispatchTouchEvent(MotionEvent ev) => ContentView?.DispatchTouchEvent(ev) ?? false;
 
         public virtual void Finish() => IsFinishing = true;
-        public void RunOnUiThread(Action action) => new Handler(Looper.MainLooper).Post(action);
+        public void RunOnUiThread(Action action)
+        {
+            if (Looper.MainLooper.IsCurrentThread) action();
+            else new Handler(Looper.MainLooper).Post(action);
+        }
         public void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
-        public void RequestPermissions(string[] permissions, int requestCode) { }
+        /// <summary>The permissions the user has granted (a host or test grants them; none by default).</summary>
+        public static readonly System.Collections.Generic.HashSet<string> GrantedPermissions = new System.Collections.Generic.HashSet<string>();
+
+        public Android.Content.PM.Permission CheckSelfPermission(string permission) =>
+            GrantedPermissions.Contains(permission) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied;
+
+        /// <summary>The answer comes back on the main looper with the permissions granted so far.</summary>
+        public void RequestPermissions(string[] permissions, int requestCode)
+        {
+            var results = Array.ConvertAll(permissions, CheckSelfPermission);
+            new Handler(Looper.MainLooper).Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
+        }
 
         // What the host (the stand-in for Android) calls to drive the lifecycle.
         public void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);

@@ -10,7 +10,7 @@ namespace Android.Content
     public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768 }
 
     [Flags]
-    public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, NoHistory = 1073741824, SingleTop = 536870912 }
+    public enum ActivityFlags { MultipleTask = 134217728, NewDocument = 524288, NewTask = 268435456, ClearTop = 67108864, NoHistory = 1073741824, SingleTop = 536870912 }
 
     public abstract class Context : Java.Lang.Object
     {
@@ -32,6 +32,7 @@ namespace Android.Content
         public virtual string PackageName => "com.stand_in.app";
         public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
         public virtual Context ApplicationContext => this;
+        public virtual AssetManager Assets { get; } = new AssetManager();
 
         /// <summary>Services that a host registers by name (GetSystemService answers them).</summary>
         public static readonly Dictionary<string, Java.Lang.Object> SystemServices = new Dictionary<string, Java.Lang.Object>();
@@ -53,6 +54,8 @@ namespace Android.Content
         }
 
         public virtual void StartActivity(Intent intent) => StartedIntents.Add(intent);
+
+        public virtual Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
 
         /// <summary>The intents this context was asked to start (there is no other app to start).</summary>
         public List<Intent> StartedIntents { get; } = new List<Intent>();
@@ -201,6 +204,12 @@ namespace Android.Content
         public string ChooserTitle { get; private set; }
     }
 
+    public class ActivityNotFoundException : Java.Lang.RuntimeException
+    {
+        public ActivityNotFoundException() { }
+        public ActivityNotFoundException(string message) : base(message) { }
+    }
+
     public class ContentResolver : Java.Lang.Object
     {
         readonly List<Android.Database.ContentObserver> observers = new List<Android.Database.ContentObserver>();
@@ -324,6 +333,17 @@ namespace Android.Content.Res
 
 namespace Android.Content.PM
 {
+    public class ResolveInfo : Java.Lang.Object { }
+
+    [System.Flags]
+    public enum PackageInfoFlags { None = 0 }
+
+    /// <summary>No other app is installed: no activity answers an intent.</summary>
+    public class PackageManager : Java.Lang.Object
+    {
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) => new List<ResolveInfo>();
+    }
+
     public enum Permission { Granted = 0, Denied = -1 }
 
     public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, User = 2, Sensor = 4, Nosensor = 5, SensorLandscape = 6, SensorPortrait = 7, FullSensor = 10, Locked = 14 }

@@ -156,3 +156,13 @@ namespace Java.Util
         public override string ToString() => string.IsNullOrEmpty(Country) ? Language : Language + "_" + Country;
     }
 }
+
+namespace Android.Telephony
+{
+    /// <summary>The device has no SIM card here.</summary>
+    public class TelephonyManager : Java.Lang.Object
+    {
+        public string SimOperatorName { get; set; } = "";
+        public string NetworkOperatorName { get; set; } = "";
+    }
+}

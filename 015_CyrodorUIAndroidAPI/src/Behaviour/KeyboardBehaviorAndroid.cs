@@ -4,7 +4,7 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Cyrodor.UI.Android.API.Listener;
 using Cyrodor.UI.Android.API.Service;
-using Cyrodor.UI.Android.API.Util;
+using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.Behavior;
 using Cyrodor.UI.Core.API.Property;
 using Cyrodor.UI.Core.API.Property.Interface;

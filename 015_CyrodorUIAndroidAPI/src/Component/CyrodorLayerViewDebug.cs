@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.Util;
 using Android.Views;
-using Cyrodor.UI.Android.API.Animation;
+using Cyrodor.UI.Android.API.Animator;
 using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace Cyrodor.UI.Android.API.Component;

@@ -4,8 +4,7 @@ using Android.Views;
 using Cyrodor.UI.Android.API.UIElement.Element;
 using Cyrodor.UI.Core.API.Behavior;
 using Cyrodor.UI.Core.API.Controller;
-using Cyrodor.UI.Core.API.Debug;
-using Cyrodor.UI.Core.API.Logger;
+using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace Cyrodor.UI.Android.API.Component

@@ -8,7 +8,7 @@ using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
-using Cyrodor.UI.Core.API.UIElement.Element;
+using Cyrodor.UI.Core.API.UIElement.Component;
 using static Cyrodor.UI.Core.API.UIElement.ControlElementState;
 using Color = Cyrodor.UI.Core.API.Graphic.Color;
 

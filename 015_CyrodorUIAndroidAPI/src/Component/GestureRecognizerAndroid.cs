@@ -5,10 +5,10 @@ using Android.Views;
 using Cyrodor.UI.Android.API.UIElement.Element;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.Component;
-using Cyrodor.UI.Core.API.Logger;
+using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.UIElement;
-using Cyrodor.UI.Core.API.UIElement.Element;
+using Cyrodor.UI.Core.API.UIElement.Component;
 using View = Android.Views.View;
 using Cyrodor.UI.Core.API.Property.Interface;
 

@@ -2,7 +2,7 @@ using Android.Graphics.Drawables;
 using Android.Util;
 using Android.Widget;
 using Cyrodor.UI.Core.API.UIElement;
-using Cyrodor.UI.Core.API.Logger;
+using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.Property.Interface;
 
 namespace Cyrodor.UI.Android.API.Component

@@ -3,7 +3,7 @@ using FFImageLoading;
 using FFImageLoading.Work;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.UIElement;
-using Cyrodor.UI.Core.API.Logger;
+using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.Property.Interface;
 using FFImageLoading.Views;
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Android.Content;
 using Android.Graphics;
+using Android.Runtime;
 using Android.Text;
 using Android.Text.Style;
 using Android.Util;

@@ -4,7 +4,6 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Annotation;
 using Cyrodor.UI.Core.API.Component;
-using Cyrodor.UI.Core.Implementation.Extensions.StreamExtension;
 
 namespace Cyrodor.UI.Android.API.Component
 {

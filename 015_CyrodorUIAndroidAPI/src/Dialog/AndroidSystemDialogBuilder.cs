@@ -10,7 +10,7 @@ using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.Style.Interface;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
-using Cyrodor.UI.Core.API.utils;
+using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.Resources;
 using Object = Java.Lang.Object;
@@ -123,7 +123,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 			var container = new ConstraintContainer()
 			                {
 				                BackgroundColor = style.BackgroundColor,
-				                WidthMode = SizeMode.Exact,
+				                WidthMode = SizeMode.MatchParent,
 				                HeightMode = SizeMode.Wrap
 			                };
 
@@ -138,7 +138,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 					            Text = builder.Title,
 					            Font = style.TitleFont,
 					            TextAlignment = TextAlignment.Center,
-					            WidthMode = SizeMode.Exact,
+					            WidthMode = SizeMode.MatchParent,
 					            PaddingTop = PADDING_SIZE,
 					            PaddingRight = PADDING_SIZE,
 					            PaddingLeft = PADDING_SIZE,
@@ -154,7 +154,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 					              Text = builder.Message,
 					              Font = style.MessageFont,
 					              TextAlignment = TextAlignment.Center,
-					              WidthMode = SizeMode.Exact,
+					              WidthMode = SizeMode.MatchParent,
 					              PaddingTop = SPACER_SIZE,
 					              PaddingRight = PADDING_SIZE,
 					              PaddingLeft = PADDING_SIZE,
@@ -168,7 +168,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 			{
 				childList.Add(new UIElement
 				              {
-					              WidthMode = SizeMode.Exact,
+					              WidthMode = SizeMode.MatchParent,
 					              Height = SPACER_SIZE
 				              });
 
@@ -176,7 +176,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 				           {
 					           BorderColor = style.TextFieldBorderColor,
 					           BorderWidth = 1,
-					           WidthMode = SizeMode.Exact,
+					           WidthMode = SizeMode.MatchParent,
 					           BackgroundColor = style.TextFieldBackgroundColor,
 					           Padding = 5,
 					           MarginRight = PADDING_SIZE,
@@ -189,14 +189,14 @@ namespace Cyrodor.UI.Android.API.Dialog
 
 			var intermediate = new UIElement
 			                   {
-				                   WidthMode = SizeMode.Exact,
+				                   WidthMode = SizeMode.MatchParent,
 				                   Height = SPACER_SIZE
 			                   };
 			childList.Add(intermediate);
 
 			var horizontalSeparator = new UIElement
 			                          {
-				                          WidthMode = SizeMode.Exact,
+				                          WidthMode = SizeMode.MatchParent,
 				                          Height = SEPARATOR_SIZE,
 				                          BackgroundColor = style.SeperatorColor
 			                          };
@@ -230,7 +230,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 
 					childList.Add(new UIElement
 					              {
-						              WidthMode = SizeMode.Exact,
+						              WidthMode = SizeMode.MatchParent,
 						              Height = SEPARATOR_SIZE,
 						              BackgroundColor = style.SeperatorColor
 					              });
@@ -253,12 +253,12 @@ namespace Cyrodor.UI.Android.API.Dialog
 				var buttonContainer = new ConstraintContainer()
 				                            {
 					                            Height = BUTTON_HEIGHT,
-					                            WidthMode = SizeMode.Exact
+					                            WidthMode = SizeMode.MatchParent
 				                            };
 
 				var buttonVerticalSeparator = new UIElement()
 				                              {
-					                              HeightMode = SizeMode.Exact,
+					                              HeightMode = SizeMode.MatchParent,
 					                              Width = SEPARATOR_SIZE,
 					                              BackgroundColor = style.SeperatorColor,
 					                              HorizontalLayoutGravity = LayoutGravity.Center
@@ -268,8 +268,8 @@ namespace Cyrodor.UI.Android.API.Dialog
 				// emphasised. Otherwise the right-hand button is.
 				SetPreferred(cancelStyleButtons.Length != 0 ? cancelButton : acceptButton);
 
-				cancelButton.HorizontalLayoutGravity = LayoutGravity.Left;
-				acceptButton.HorizontalLayoutGravity = LayoutGravity.Right;
+				cancelButton.HorizontalLayoutGravity = LayoutGravity.Start;
+				acceptButton.HorizontalLayoutGravity = LayoutGravity.End;
 
 				buttonContainer.AddChild(buttonVerticalSeparator);
 				buttonContainer.AddChild(cancelButton);
@@ -378,7 +378,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 			var buttonElement = new ButtonElement(buttonStyle)
 			                    {
 				                    Height = BUTTON_HEIGHT,
-				                    WidthMode = SizeMode.Exact,
+				                    WidthMode = SizeMode.MatchParent,
 				                    Text = button.Text,
 				                    Font = style.ButtonFont,
 				                    VerticalLayoutGravity = LayoutGravity.Center,

@@ -13,7 +13,6 @@ using Cyrodor.UI.Android.API.Domain;
 using Cyrodor.UI.Android.API.Email;
 using Cyrodor.UI.Android.API.Extension;
 using Cyrodor.UI.Android.API.Graphic;
-using Cyrodor.UI.Android.API.Logging;
 using Cyrodor.UI.Android.API.Monitor;
 using Cyrodor.UI.Android.API.Permission;
 using Cyrodor.UI.Android.API.Property;
@@ -31,9 +30,7 @@ using Cyrodor.UI.Core.API.Animator;
 using Cyrodor.UI.Core.API.Behavior;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Controller;
-using Cyrodor.UI.Core.API.CoreApp;
 using Cyrodor.UI.Core.API.Dialog;
-using Cyrodor.UI.Core.API.Domain;
 using Cyrodor.UI.Core.API.Email;
 using Cyrodor.UI.Core.API.Extension;
 using Cyrodor.UI.Core.API.Factory;
@@ -52,8 +49,6 @@ using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.Utils;
-using Cyrodor.UI.Core.Implementation.Factory.LayoutImplementorFactory;
-using Cyrodor.UI.Core.Implementation.UIElement;
 using Debug = System.Diagnostics.Debug;
 namespace Cyrodor.UI.Android.API.Factory
 {

@@ -1,5 +1,4 @@
 using Cyrodor.UI.Android.API.Component;
-using Cyrodor.UI.Android.API.Logging;
 
 namespace Cyrodor.UI.Android.API.Factory
 {

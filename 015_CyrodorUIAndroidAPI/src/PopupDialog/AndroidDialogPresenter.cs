@@ -12,7 +12,6 @@ using Cyrodor.UI.Core.API.Style.Interface;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
-using Cyrodor.UI.Core.API.UIElement.Drawable;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.Resources;
 using System;
@@ -312,11 +311,11 @@ namespace Cyrodor.UI.Android.API.PopupDialog
 
                 IButtonElement firstButton = buttonElements[0], secondButton = buttonElements[1];
                 SetPreferred(cancelButtons.Length != 0 ? firstButton : secondButton);
-                firstButton.HorizontalLayoutGravity = LayoutGravity.Right;
-                secondButton.HorizontalLayoutGravity = LayoutGravity.Left;
+                firstButton.HorizontalLayoutGravity = LayoutGravity.End;
+                secondButton.HorizontalLayoutGravity = LayoutGravity.Start;
 
                 var buttonContainer = new ConstraintContainer { Height = BUTTON_HEIGHT, WidthMode = SizeMode.MatchParent };
-                var verticalDividingLine = new UIElement { HeightMode = SizeMode.MatchParent, Width = SEPARATOR_SIZE, BackgroundColor = style.SeperatorColor, HorizontalLayoutGravity = LayoutGravity.CenterX };
+                var verticalDividingLine = new UIElement { HeightMode = SizeMode.MatchParent, Width = SEPARATOR_SIZE, BackgroundColor = style.SeperatorColor, HorizontalLayoutGravity = LayoutGravity.Center };
 
                 buttonContainer.AddChild(verticalDividingLine);
                 buttonContainer.AddChild(firstButton);
@@ -407,7 +406,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 WidthMode = SizeMode.MatchParent,
                 Text = button.Text,
                 Font = style.ButtonFont,
-                VerticalLayoutGravity = LayoutGravity.CenterY,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 LineBreak = LineBreak.TailTruncation,
                 AdjustFontSizeToWidth = true
             };

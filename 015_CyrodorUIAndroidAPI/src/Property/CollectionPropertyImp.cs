@@ -421,12 +421,12 @@ namespace Cyrodor.UI.Android.API.Property
                 // parent.
                 int width;
                 var itemLayoutParams = this.RecyclerDelegate.GetItemLayoutParams(viewType);
-                if (itemLayoutParams.WidthMode == SizeMode.PrecisePixels)
+                if (itemLayoutParams.WidthMode == SizeMode.Fix)
                 {
                     // Dp is converted to pixels and rounded; 10.6 px becomes 11.
                     width = (int) Math.Round(itemLayoutParams.Width.ConvertDpToPixels());
                 }
-                else if (itemLayoutParams.WidthMode == SizeMode.Automatic)
+                else if (itemLayoutParams.WidthMode == SizeMode.Wrap)
                 {
                     width = -2;
                 }
@@ -436,11 +436,11 @@ namespace Cyrodor.UI.Android.API.Property
                 }
 
                 int height;
-                if (itemLayoutParams.HeightMode == SizeMode.PrecisePixels)
+                if (itemLayoutParams.HeightMode == SizeMode.Fix)
                 {
                     height = (int) Math.Round(itemLayoutParams.Height.ConvertDpToPixels());
                 }
-                else if (itemLayoutParams.HeightMode == SizeMode.Automatic)
+                else if (itemLayoutParams.HeightMode == SizeMode.Wrap)
                 {
                     height = -2;
                 }

@@ -26,21 +26,21 @@ namespace Cyrodor.UI.Android.API.Property
 
             switch (heightMode)
             {
-                case SizeMode.FillParent:
+                case SizeMode.MatchParent:
                     // A size of 0 means match constraint: the view fills the space between its
                     // constraints, and the constrained flag holds it within them.
                     constraintLayoutParams.Height = 0;
                     constraintLayoutParams.ConstrainedHeight = true;
                     break;
-                case SizeMode.Automatic:
+                case SizeMode.Wrap:
                     constraintLayoutParams.Height = ViewGroup.LayoutParams.WrapContent;
                     constraintLayoutParams.ConstrainedHeight = false;
                     break;
-                case SizeMode.PrecisePixels:
+                case SizeMode.Fix:
                     constraintLayoutParams.Height = (int) Math.Round(height.ConvertDpToPixels());
                     constraintLayoutParams.ConstrainedHeight = false;
                     break;
-                case SizeMode.Percents:
+                case SizeMode.Percent:
                     // A percent of 1 or more is treated as full size and uses match parent, since
                     // a match-constraint percent is only meaningful below that.
                     if (heightPercent >= 1)
@@ -60,7 +60,7 @@ namespace Cyrodor.UI.Android.API.Property
                     }
 
                     break;
-                case SizeMode.MaxPossibleSize:
+                case SizeMode.None:
                     constraintLayoutParams.MatchConstraintPercentHeight = 1;
                     constraintLayoutParams.Height = ViewGroup.LayoutParams.MatchParent;
                     constraintLayoutParams.ConstrainedHeight = false;
@@ -92,7 +92,7 @@ namespace Cyrodor.UI.Android.API.Property
         protected void ComputeHorizontalGravity(ConstraintLayout.LayoutParams lp, LayoutGravity horizontalLayoutGravity)
         {
             // Fill keeps whatever horizontal constraints the params already hold.
-            if (horizontalLayoutGravity == LayoutGravity.Fill)
+            if (horizontalLayoutGravity == LayoutGravity.None)
             {
                 // default, do nothing
                 return;
@@ -137,7 +137,7 @@ namespace Cyrodor.UI.Android.API.Property
 
         protected void ComputeVerticalGravity(ConstraintLayout.LayoutParams lp, LayoutGravity verticalLayoutGravity)
         {
-            if (verticalLayoutGravity == LayoutGravity.Fill)
+            if (verticalLayoutGravity == LayoutGravity.None)
             {
                 // default, do nothing
                 return;
@@ -181,19 +181,19 @@ namespace Cyrodor.UI.Android.API.Property
 
             switch (widthMode)
             {
-                case SizeMode.FillParent:
+                case SizeMode.MatchParent:
                     constraintLayoutParams.Width = 0;
                     constraintLayoutParams.ConstrainedWidth = true;
                     break;
-                case SizeMode.Automatic:
+                case SizeMode.Wrap:
                     constraintLayoutParams.Width = ViewGroup.LayoutParams.WrapContent;
                     constraintLayoutParams.ConstrainedWidth = false;
                     break;
-                case SizeMode.PrecisePixels:
+                case SizeMode.Fix:
                     constraintLayoutParams.Width = (int) Math.Round(width.ConvertDpToPixels());
                     constraintLayoutParams.ConstrainedWidth = false;
                     break;
-                case SizeMode.Percents:
+                case SizeMode.Percent:
                     if (widthPercent >= 1)
                     {
                         // special case for full screen elements
@@ -209,7 +209,7 @@ namespace Cyrodor.UI.Android.API.Property
                     }
 
                     break;
-                case SizeMode.MaxPossibleSize:
+                case SizeMode.None:
                     constraintLayoutParams.MatchConstraintPercentWidth = 1;
                     constraintLayoutParams.Width = ViewGroup.LayoutParams.MatchParent;
                     constraintLayoutParams.ConstrainedWidth = false;

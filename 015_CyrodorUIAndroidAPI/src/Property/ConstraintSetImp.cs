@@ -406,9 +406,9 @@ namespace Cyrodor.UI.Android.API.Property
                         // Setting Fill marks the axis as managed by constraints, so the clearing
                         // runs only on the first connection along that axis and later Connect
                         // calls add to it.
-                        if (element.HorizontalLayoutGravity != LayoutGravity.Fill)
+                        if (element.HorizontalLayoutGravity != LayoutGravity.None)
                         {
-                            element.HorizontalLayoutGravity = LayoutGravity.Fill;
+                            element.HorizontalLayoutGravity = LayoutGravity.None;
                             constraintSet.Clear(element.GetID(), ConstraintSet.Left);
                             constraintSet.Clear(element.GetID(), ConstraintSet.Right);
                             constraintSet.Clear(element.GetID(), ConstraintSet.Start);
@@ -419,9 +419,9 @@ namespace Cyrodor.UI.Android.API.Property
                 case ConstraintSide.Top:
                 case ConstraintSide.Bottom:
                     {
-                        if (element.VerticalLayoutGravity != LayoutGravity.Fill)
+                        if (element.VerticalLayoutGravity != LayoutGravity.None)
                         {
-                            element.VerticalLayoutGravity = LayoutGravity.Fill;
+                            element.VerticalLayoutGravity = LayoutGravity.None;
                             constraintSet.Clear(element.GetID(), ConstraintSet.Bottom);
                             constraintSet.Clear(element.GetID(), ConstraintSet.Top);
                         }

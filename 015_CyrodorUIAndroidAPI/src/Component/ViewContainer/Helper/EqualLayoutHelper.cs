@@ -3,7 +3,7 @@ using Android.Content.Res;
 using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Widget;
-using Cyrodor.UI.Android.API.Layout;
+using Cyrodor.UI.Android.API.Property;
 
 namespace Cyrodor.UI.Android.API.Component.ViewContainer.Helper {
 	/// <summary>

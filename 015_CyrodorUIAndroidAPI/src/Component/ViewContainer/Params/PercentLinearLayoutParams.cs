@@ -2,8 +2,6 @@ using Android.Content;
 using Android.Util;
 using Android.Views;
 using AndroidX.PercentLayout.Widget;
-using Com.Google.Android.Material.BottomNavigation;
-using Com.Google.Android.Material.Tabs;
 
 namespace Cyrodor.UI.Android.API.Component.ViewContainer.Params
 {
