@@ -24,12 +24,12 @@ namespace Cyrodor.UI.Android.API {
             if (AndroidUtils.IsPortrait(appResources.Configuration)) {
                 ScreenHeight = Math.Max(width, height);
                 ScreenWidth = Math.Min(width, height);
-                Orientation = DeviceOrientation.PORTRAIT;
+                Orientation = DeviceOrientation.Portrait;
             }
             else {
                 ScreenHeight = Math.Min(width, height);
                 ScreenWidth = Math.Max(width, height);
-                Orientation = DeviceOrientation.LANDSCAPE;
+                Orientation = DeviceOrientation.Landscape;
             }
         }
     }

@@ -166,11 +166,11 @@ namespace Cyrodor.UI.Android.API {
             // Portrait is kept while the absolute average roll stays under 30 degrees; otherwise
             // landscape needs the absolute average pitch under 30, so the two states do not flip
             // on small tilts.
-            if ((orientation == DeviceOrientation.UNKNOWN ||
-                 orientation == DeviceOrientation.PORTRAIT) && absoluteRoll < 30)
-                orientation = DeviceOrientation.PORTRAIT;
+            if ((orientation == DeviceOrientation.Any ||
+                 orientation == DeviceOrientation.Portrait) && absoluteRoll < 30)
+                orientation = DeviceOrientation.Portrait;
             else
-                orientation = absolutePitch < 30 ? DeviceOrientation.LANDSCAPE : DeviceOrientation.PORTRAIT;
+                orientation = absolutePitch < 30 ? DeviceOrientation.Landscape : DeviceOrientation.Portrait;
 
             // Raised on every computed update, even when the orientation has not changed.
             onMotionSensorRotation(this, orientation);

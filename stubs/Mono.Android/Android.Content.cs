@@ -285,6 +285,41 @@ namespace Android.Content.Res
 
         public Theme NewTheme() => new Theme();
 
+        /// <summary>Drawable resources by name (a host registers them); an unknown name has id 0.</summary>
+        public static readonly Dictionary<string, Android.Graphics.Drawables.Drawable> Drawables = new Dictionary<string, Android.Graphics.Drawables.Drawable>();
+
+        public int GetIdentifier(string name, string defType, string defPackage)
+        {
+            lock (Drawables)
+            {
+                var index = 0;
+                foreach (var key in Drawables.Keys)
+                {
+                    index++;
+                    if (key == name && defType == "drawable") return 0x7f080000 + index;
+                }
+                return 0;
+            }
+        }
+
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme)
+        {
+            lock (Drawables)
+            {
+                var index = 0;
+                foreach (var value in Drawables.Values)
+                {
+                    if (0x7f080000 + ++index == id) return value;
+                }
+                throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+            }
+        }
+
+        public class NotFoundException : Java.Lang.RuntimeException
+        {
+            public NotFoundException(string message) : base(message) { }
+        }
+
         public class Theme : Java.Lang.Object
         {
             public TypedArray ObtainStyledAttributes(int[] attrs) => new TypedArray();
@@ -296,6 +331,7 @@ namespace Android.Content.Res
     public class TypedArray : Java.Lang.Object
     {
         public int GetColor(int index, int defValue) => defValue;
+        public bool GetBoolean(int index, bool defValue) => defValue;
         public int GetInt(int index, int defValue) => defValue;
         public float GetFloat(int index, float defValue) => defValue;
         public float GetDimension(int index, float defValue) => defValue;

@@ -31,4 +31,15 @@ namespace Android.Runtime
 
     [AttributeUsage(AttributeTargets.ReturnValue | AttributeTargets.Parameter)]
     public sealed class GeneratedEnumAttribute : Attribute { }
+
+    public static class Extensions
+    {
+        /// <summary>Without a VM, a cast is a plain managed cast.</summary>
+        public static TResult JavaCast<TResult>(this IJavaObject instance) where TResult : class, IJavaObject => instance as TResult;
+    }
+
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
+    }
 }

@@ -133,7 +133,15 @@ namespace Android.Text
     {
         public static bool IsEmpty(string str) => string.IsNullOrEmpty(str);
 
-        public enum TruncateAt { Start = 0, Middle = 1, End = 2, Marquee = 3 }
+        public sealed class TruncateAt : Java.Lang.Object
+        {
+            TruncateAt(string name) { Name = name; }
+            public string Name { get; }
+            public static TruncateAt Start { get; } = new TruncateAt("START");
+            public static TruncateAt Middle { get; } = new TruncateAt("MIDDLE");
+            public static TruncateAt End { get; } = new TruncateAt("END");
+            public static TruncateAt Marquee { get; } = new TruncateAt("MARQUEE");
+        }
     }
 
     public abstract class Layout : Java.Lang.Object

@@ -92,6 +92,7 @@ namespace Android.Database
         public ContentObserver(Android.OS.Handler handler) { Handler = handler; }
         public Android.OS.Handler Handler { get; }
         public virtual void OnChange(bool selfChange) { }
+        public virtual bool DeliverSelfNotifications() => false;
 
         public void DispatchChange(bool selfChange)
         {

@@ -494,11 +494,16 @@ namespace AndroidX.RecyclerView.Widget
 
         internal int FirstPosition { get; set; }
 
+        public virtual void OnScrolled(int dx, int dy) { }
+
         internal void ScrolledTo(int position)
         {
             var old = FirstPosition;
             FirstPosition = position;
-            foreach (var l in scrollListeners.ToArray()) l.OnScrolled(this, 0, position - old);
+            var horizontal = layoutManager != null && layoutManager.CanScrollHorizontally();
+            int dx = horizontal ? position - old : 0, dy = horizontal ? 0 : position - old;
+            OnScrolled(dx, dy);
+            foreach (var l in scrollListeners.ToArray()) l.OnScrolled(this, dx, dy);
             ScrollState = ScrollStateIdle;
             foreach (var l in scrollListeners.ToArray()) l.OnScrollStateChanged(this, ScrollStateIdle);
         }

@@ -18,9 +18,9 @@ namespace Cyrodor.UI.Android.API.Animator {
 		{
 			switch (animationEasing)
 			{
-				case AnimationEasing.LinearEase:
+				case AnimationEasing.Linear:
 					return new LinearInterpolator();
-				case AnimationEasing.EaseInEaseOut:
+				case AnimationEasing.EaseInOut:
 					return new AccelerateDecelerateInterpolator();
 				case AnimationEasing.EaseIn:
 					return new AccelerateInterpolator();

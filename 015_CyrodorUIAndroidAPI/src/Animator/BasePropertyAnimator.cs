@@ -9,7 +9,7 @@ namespace Cyrodor.UI.Android.API.Animator
     /// Drives one ValueAnimator per run. Subclasses supply the animator and the per-frame updater
     /// that applies its value.
     /// </summary>
-    public abstract class BasePropertyAnimator<TPropertyType> : IPropertyAnimator<TPropertyType> where TPropertyType : IConvertible
+    public abstract class BasePropertyAnimator<TPropertyType> : IPropertyAnimator<TPropertyType>
     {
         private ValueAnimator valueAnimator;
 

@@ -107,7 +107,7 @@ namespace Cyrodor.UI.Android.API.Animator
 
                         // Reference positions are read from the screen now, so every view involved
                         // must already be laid out.
-                        case TranslateStrategy.FromRelativeToRelative:
+                        case TranslateStrategy.RelativeFromRelativeTo:
                             var fromViewX = MultiAnimation.FromXView.NativeElement as View;
                             var toViewX = MultiAnimation.ToXView.NativeElement as View;
                             var fromViewY = MultiAnimation.FromYView.NativeElement as View;

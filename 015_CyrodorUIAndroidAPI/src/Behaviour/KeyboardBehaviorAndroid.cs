@@ -102,7 +102,7 @@ namespace Cyrodor.UI.Android.API.Behaviour {
 			SoftInput inputMode = SoftInput.AdjustNothing;
 			switch (adjustMode)
 			{
-				case KeyboardAdjustMode.Resize:
+				case KeyboardAdjustMode.AdjustResize:
 					inputMode = SoftInput.AdjustResize;
 					break;
 				default:

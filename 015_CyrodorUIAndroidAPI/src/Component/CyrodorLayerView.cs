@@ -36,15 +36,15 @@ namespace Cyrodor.UI.Android.API.Component
         {
             switch (ClickPassThrough)
             {
-                case ClickPassThrough.NONE:
+                case ClickPassThrough.None:
                     base.DispatchTouchEvent(e);
                     // Claims every touch even when no child handles it, so views beneath never
                     // receive it.
                     return true;
-                case ClickPassThrough.FOR_CHILD:
+                case ClickPassThrough.WhenEmpty:
                     // Touches no child handles fall through to views beneath.
                     return base.DispatchTouchEvent(e);
-                case ClickPassThrough.ALL:
+                case ClickPassThrough.Always:
                     // Children never see the touch; returning false lets it reach views
                     // underneath.
                     return false;

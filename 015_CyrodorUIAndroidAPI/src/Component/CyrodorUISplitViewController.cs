@@ -1,7 +1,7 @@
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
-using Cyrodor.UI.Android.API.UIElement.Element;
+using Cyrodor.UI.Android.API.Property;
 using Cyrodor.UI.Core.API.Behavior;
 using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Core.API.Logging;

@@ -28,7 +28,7 @@ namespace Cyrodor.UI.Android.API.Component
 
         //Background
         private float cornerRadius;
-        private Corners cornersWithRadius = Corners.None;
+        private Corners cornersWithRadius = default(Corners);
         private Color backgroundColor = Color.TRANSPARENT;
 
         //Gradient
@@ -106,7 +106,7 @@ namespace Cyrodor.UI.Android.API.Component
                     cornerRadius = value;
                     // Radii are only pushed once corners are chosen; CornersWithRadius applies
                     // them later if set after the radius.
-                    if (CornersWithRadius != Corners.None) ApplyCornerRadius();
+                    if (CornersWithRadius != default(Corners)) ApplyCornerRadius();
                 }
             }
         }
@@ -147,16 +147,16 @@ namespace Cyrodor.UI.Android.API.Component
                         //Set Orientation
                         switch (gradientInfo.Orientation)
                         {
-                            case GradientOrientation.Vertical:
+                            case GradientOrientation.TopBottom:
                                 guery.SetOrientation(GradientDrawable.Orientation.TopBottom);
                                 break;
-                            case GradientOrientation.Horizontal:
+                            case GradientOrientation.LeftRight:
                                 guery.SetOrientation(GradientDrawable.Orientation.LeftRight);
                                 break;
-                            case GradientOrientation.DiagonalDown:
+                            case GradientOrientation.TopLeftBottomRight:
                                 guery.SetOrientation(GradientDrawable.Orientation.TlBr);
                                 break;
-                            case GradientOrientation.DiagonalUp:
+                            case GradientOrientation.BottomLeftTopRight:
                                 guery.SetOrientation(GradientDrawable.Orientation.BlTr);
                                 break;
                         }
@@ -231,12 +231,12 @@ namespace Cyrodor.UI.Android.API.Component
                 // get a drawable that setters update but that is never shown by state.
                 switch (state)
                 {
-                    case selected:
+                    case Normal:
                         // The wildcard matches any state set, so this drawable is the fallback
                         // whenever the view is not pressed.
                         AddState(StateSet.WildCard.ToArray(), gradientDrawable);
                         break;
-                    case highlighted:
+                    case Pressed:
                         AddState(new[] {global::Android.Resource.Attribute.StatePressed}, gradientDrawable);
                         break;
                 }

@@ -2,7 +2,7 @@ using System;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
-using Cyrodor.UI.Android.API.UIElement.Element;
+using Cyrodor.UI.Android.API.Property;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Logging;
@@ -91,16 +91,16 @@ namespace Cyrodor.UI.Android.API.Component
             {
                 case MotionEventActions.Down:
                     // A touch always starts inside the view, so no bounds check is needed.
-                    DoTouch(TouchEventType.Started, point, true);
+                    DoTouch(TouchEventType.TouchDown, point, true);
                     break;
                 case MotionEventActions.Up:
-                    ExecuteTouch(TouchEventType.Ended, point);
+                    ExecuteTouch(TouchEventType.TouchUp, point);
                     break;
                 case MotionEventActions.Move:
-                    ExecuteTouch(TouchEventType.Updated, point);
+                    ExecuteTouch(TouchEventType.TouchMoved, point);
                     break;
                 case MotionEventActions.Cancel:
-                    ExecuteTouch(TouchEventType.Cancelled, point);
+                    ExecuteTouch(TouchEventType.TouchCancelled, point);
                     break;
             }
         }

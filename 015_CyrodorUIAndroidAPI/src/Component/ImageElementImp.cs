@@ -32,14 +32,14 @@ namespace Cyrodor.UI.Android.API.Component
                 case ContentMode.AspectFill:
                     nativeElement.SetScaleType(ImageView.ScaleType.CenterCrop);
                     break;
-                case ContentMode.ScaleToFill:
+                case ContentMode.Fill:
                     nativeElement.SetScaleType(ImageView.ScaleType.FitXy);
                     break;
                 case ContentMode.Center:
                     // CenterInside only scales the image down, never up, unlike FitCenter.
                     nativeElement.SetScaleType(ImageView.ScaleType.CenterInside);
                     break;
-                case ContentMode.BottomLeft:
+                case ContentMode.TopLeft:
                     // With an identity matrix the image is drawn at its own size from the top-left
                     // corner, without scaling.
                     nativeElement.SetScaleType(ImageView.ScaleType.Matrix);

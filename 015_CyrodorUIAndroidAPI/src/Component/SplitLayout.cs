@@ -57,7 +57,7 @@ namespace Cyrodor.UI.Android.API.Component
             var width = View.MeasureSpec.GetSize(widthMeasureSpec);
             var height = View.MeasureSpec.GetSize(heightMeasureSpec);
 
-            if (sizeOptions == SplitViewSizeOptions.Relative)
+            if (sizeOptions == SplitViewSizeOptions.Ratio)
             {
                 // Relative mode works from the measured width. 0.4 of 1000 gives 400.
                 WantedMainWidth = (int)(width * viewRatio);

@@ -382,7 +382,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 				                    Text = button.Text,
 				                    Font = style.ButtonFont,
 				                    VerticalLayoutGravity = LayoutGravity.Center,
-				                    LineBreak = LineBreak.TruncateTail,
+				                    LineBreak = LineBreak.End,
 				                    AdjustFontSizeToWidth = true
 			                    };
 			buttonElement.SetTextColorForState(button.Style == DialogButtonStyle.Destructive
@@ -417,7 +417,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 			// unchanged, so it gets no emphasis.
 			if (button.Font.IsSystemFont)
 			{
-				button.Font = Font.MakeSystemFont(FontType.SystemBold, button.Font.FontSize);
+				button.Font = Font.MakeSystemFont(FontType.Bold, button.Font.FontSize);
 			}
 		}
 

@@ -12,13 +12,13 @@ namespace Cyrodor.UI.Android.API.Dialog
 
           public Color BackgroundColor { get; set; } = Color.FromHex("fafafa");
 
-		public Font ButtonFont { get; set; } = Font.MakeSystemFont(FontType.System, 19);
+		public Font ButtonFont { get; set; } = Font.MakeSystemFont(FontType.Regular, 19);
 
 		public Color DestructiveButtonColor { get; set; } = Color.RED;
 
 		public Color MessageColor { get; set; } = Color.BLACK;
 
-		public Font MessageFont { get; set; } = Font.MakeSystemFont(FontType.System, 16);
+		public Font MessageFont { get; set; } = Font.MakeSystemFont(FontType.Regular, 16);
 
 		public Color NormalButtonColor { get; set; } = Color.FromRGB(0, 122, 255);
 
@@ -30,7 +30,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 
 		public Color TitleColor { get; set; } = Color.BLACK;
 
-		public Font TitleFont { get; set; } = Font.MakeSystemFont(FontType.System, 23);
+		public Font TitleFont { get; set; } = Font.MakeSystemFont(FontType.Regular, 23);
 
 		#endregion Style
 

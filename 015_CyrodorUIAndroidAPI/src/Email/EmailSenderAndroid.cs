@@ -49,7 +49,7 @@ namespace Cyrodor.UI.Android.API.Email
 			catch (ActivityNotFoundException)
 			{
 				this.dialogPresenter.Show(new SystemDialogBuilder().SetMessage(CyrodorStrings.SendEmailNoClientInstalled)
-					.AddButton(new DialogButton(CyrodorStrings.OK))
+					.AddButton(new DialogButton(CyrodorStrings.OK, DialogButtonStyle.Normal, null))
 					.Build());
 			}
 		}

@@ -11,14 +11,14 @@ namespace Cyrodor.UI.Android.API.Extension
         {
             switch (chainSpread)
             {
-                case ChainSpread.StartSpread:
+                case ChainSpread.Spread:
                     return global::AndroidX.ConstraintLayout.Widget.ConstraintLayout.LayoutParams.ChainSpread;
-                case ChainSpread.StartPack:
+                case ChainSpread.Packed:
                     return global::AndroidX.ConstraintLayout.Widget.ConstraintLayout.LayoutParams.ChainPacked;
-                case ChainSpread.EndSpread:
+                case ChainSpread.SpreadInside:
                     return global::AndroidX.ConstraintLayout.Widget.ConstraintLayout.LayoutParams.ChainSpreadInside;
-                case ChainSpread.EndPack:
-                    // EndPack and unknown values both fall back to the plain spread style.
+                case ChainSpread.Fill:
+                    // Fill and unknown values both fall back to the plain spread style.
                     return global::AndroidX.ConstraintLayout.Widget.ConstraintLayout.LayoutParams.ChainSpread;
                 default:
                     return global::AndroidX.ConstraintLayout.Widget.ConstraintLayout.LayoutParams.ChainSpread;

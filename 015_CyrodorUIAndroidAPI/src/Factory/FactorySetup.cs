@@ -22,8 +22,6 @@ using Cyrodor.UI.Android.API.Service;
 using Cyrodor.UI.Android.API.Sharing;
 using Cyrodor.UI.Android.API.Style;
 using Cyrodor.UI.Android.API.Threading;
-using Cyrodor.UI.Android.API.UIElement;
-using Cyrodor.UI.Android.API.UIElement.Container;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Android.Implementation;
 using Cyrodor.UI.Core.API.Animator;

@@ -1,5 +1,6 @@
 using Android.Graphics;
 using Cyrodor.UI.Core.API.Graphic;
+using Color = Android.Graphics.Color;
 
 namespace Cyrodor.UI.Android.API.Graphic
 {

@@ -1,5 +1,6 @@
 using System;
 using Android.Graphics;
+using Path = Android.Graphics.Path;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.Structure;
 

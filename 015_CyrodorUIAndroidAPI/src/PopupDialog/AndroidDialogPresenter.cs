@@ -22,6 +22,8 @@ using View = Android.Views.View;
 
 namespace Cyrodor.UI.Android.API.PopupDialog
 {
+    using Dialog = global::Android.App.Dialog;
+
     /// <summary>
     /// Queues dialogs by builder and shows at most one at a time. A queued entry maps to null until
     /// MakeDialog creates its Dialog.
@@ -213,7 +215,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 {
                     Text = builder.Title,
                     Font = style.TitleFont,
-                    TextAlignment = TextAlignment.MiddleCenter,
+                    TextAlignment = TextAlignment.Center,
                     WidthMode = SizeMode.MatchParent,
                     PaddingTop = PADDING_SIZE,
                     PaddingRight = PADDING_SIZE,
@@ -230,7 +232,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 {
                     Text = builder.Message,
                     Font = style.MessageFont,
-                    TextAlignment = TextAlignment.MiddleCenter,
+                    TextAlignment = TextAlignment.Center,
                     WidthMode = SizeMode.MatchParent,
                     PaddingTop = SPACER_SIZE,
                     PaddingRight = PADDING_SIZE,
@@ -329,7 +331,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 root.AddChild(uiElement);
             }
 
-            var chain = new ChainElement { Height = SEPARATOR_SIZE, ChainSpread = ChainSpread.Packed, Orientation = Orientation.Vertical, Gravity = Gravity.Fill };
+            var chain = new ChainElement { Height = SEPARATOR_SIZE, ChainSpread = ChainSpread.Packed, Orientation = Orientation.Vertical, Gravity = Gravity.Center };
             root.AddChild(chain);
 
             // The root has to be in the native view before its constraints are cloned and the
@@ -407,7 +409,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 Text = button.Text,
                 Font = style.ButtonFont,
                 VerticalLayoutGravity = LayoutGravity.Center,
-                LineBreak = LineBreak.TailTruncation,
+                LineBreak = LineBreak.End,
                 AdjustFontSizeToWidth = true
             };
 

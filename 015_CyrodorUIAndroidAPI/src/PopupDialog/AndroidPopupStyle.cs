@@ -40,13 +40,13 @@ namespace Cyrodor.UI.Android.API.PopupDialog
 
         public Color BackgroundColor { get; set; } = Color.FromHex("fafafa");
 
-        public Font ButtonFont { get; set; } = Font.MakeSystemFont(FontType.Normal, 19);
+        public Font ButtonFont { get; set; } = Font.MakeSystemFont(FontType.Regular, 19);
 
         public Color DestructiveButtonColor { get; set; } = Color.RED;
 
         public Color MessageColor { get; set; } = Color.BLACK;
 
-        public Font MessageFont { get; set; } = Font.MakeSystemFont(FontType.Normal, 16);
+        public Font MessageFont { get; set; } = Font.MakeSystemFont(FontType.Regular, 16);
 
         public Color NormalButtonColor { get; set; } = Color.FromRGB(0, 122, 255);
 
@@ -58,7 +58,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
 
         public Color TitleColor { get; set; } = Color.BLACK;
 
-        public Font TitleFont { get; set; } = Font.MakeSystemFont(FontType.Normal, 23);
+        public Font TitleFont { get; set; } = Font.MakeSystemFont(FontType.Regular, 23);
 
         private AndroidPopupStyle()
         {

@@ -74,12 +74,12 @@ namespace Cyrodor.UI.Android.API.Property
                 // vertical.
                 switch (this.collectionType)
                 {
-                    case CollectionType.Horizontal:
+                    case CollectionType.ListHorizontal:
                         this.linearLayoutManager.Orientation = LinearLayoutManager.Horizontal;
                         this.NativeView.SetLayoutManager(this.linearLayoutManager);
                         break;
 
-                    case CollectionType.Vertical:
+                    case CollectionType.ListVertical:
                         this.linearLayoutManager.Orientation = LinearLayoutManager.Vertical;
                         this.NativeView.SetLayoutManager(this.linearLayoutManager);
                         break;
@@ -150,16 +150,16 @@ namespace Cyrodor.UI.Android.API.Property
 
                 switch (this.snappingMode)
                 {
-                    case SnappingMode.NoSnapping:
+                    case SnappingMode.SnappingDisabled:
                         // Passing null only detaches the current helper and leaves no snapping.
                         this.AttachSnapHelper(null);
                         break;
 
-                    case SnappingMode.LimitedSnapping:
+                    case SnappingMode.SnapToPosition:
                         this.AttachSnapHelper(new CollectionSnapHelper());
                         break;
 
-                    case SnappingMode.FullSnapping:
+                    case SnappingMode.SinglePage:
                         this.AttachSnapHelper(new PagerSnapHelper());
                         break;
                 }

@@ -236,7 +236,7 @@ namespace Cyrodor.UI.Android.API.Property
             // passed, so the chain gets no weights.
             int[] ids = new int[chainedElements.Length];
             float[] weights = null;
-            if (chainElement.ChainSpread == ChainSpread.SpreadInside || chainElement.ChainSpread == ChainSpread.Weighted)
+            if (chainElement.ChainSpread == ChainSpread.FillEqually || chainElement.ChainSpread == ChainSpread.Fill)
             {
                 weights = new float[chainedElements.Length];
             }
@@ -261,7 +261,7 @@ namespace Cyrodor.UI.Android.API.Property
                 {
                     // Every element gets match constraints along the chain axis with weight 1, so
                     // they share the free space equally.
-                    case ChainSpread.SpreadInside:
+                    case ChainSpread.FillEqually:
                         if (chainElement.Orientation == Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal)
                         {
                             constraintSet.ConstrainWidth(id, 0);
@@ -274,7 +274,7 @@ namespace Cyrodor.UI.Android.API.Property
                         break;
                     // Only fillElement stretches to take the leftover space; the other elements
                     // keep their size and weight 0.
-                    case ChainSpread.Weighted:
+                    case ChainSpread.Fill:
                         if (element == fillElement)
                         {
                             if (chainElement.Orientation == Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal)
@@ -310,7 +310,7 @@ namespace Cyrodor.UI.Android.API.Property
         /// </summary>
         public void SetDimensionRatio(IUIElement element, Axis constrainedAxis, int widthValue, int heightValue)
         {
-            if (constrainedAxis == Axis.Width)
+            if (constrainedAxis == Axis.Horizontal)
             {
                 constraintSet.ConstrainWidth(element.GetID(), 0);
             }
@@ -320,7 +320,7 @@ namespace Cyrodor.UI.Android.API.Property
             }
             // The ratio string looks like "H,16:9", where the letter names the computed side and
             // the numbers are width:height.
-            string value = (constrainedAxis == Axis.Width ? "W" : "H") + ","
+            string value = (constrainedAxis == Axis.Horizontal ? "W" : "H") + ","
             + widthValue.ToString() + ":" + heightValue.ToString();
             constraintSet.SetDimensionRatio(element.GetID(), value);
         }

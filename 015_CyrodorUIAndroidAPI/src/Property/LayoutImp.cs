@@ -1,4 +1,5 @@
 using System;
+using Cyrodor.UI.Android.API.Utils;
 using global::Android.Views;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;

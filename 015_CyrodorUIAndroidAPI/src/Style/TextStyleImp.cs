@@ -8,6 +8,7 @@ using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.Style.Interface;
+using TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment;
 
 namespace Cyrodor.UI.Android.API.Style
 {

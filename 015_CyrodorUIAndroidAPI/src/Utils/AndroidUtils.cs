@@ -11,6 +11,11 @@ namespace Cyrodor.UI.Android.API.Utils
         private static global::Android.Util.DisplayMetrics DisplayMetrics =>
             (global::Android.App.Application.Context?.Resources ?? global::Android.Content.Res.Resources.System).DisplayMetrics;
 
+        public static bool IsPortrait(global::Android.Content.Res.Configuration configuration)
+        {
+            return configuration.Orientation != global::Android.Content.Res.Orientation.Landscape;
+        }
+
         public static float ConvertDpToPixels(this float dp)
         {
             return dp * DisplayMetrics.Density;

@@ -22,6 +22,7 @@ using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Component;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using static Android.Views.ViewGroup;
+using Orientation = Android.Widget.Orientation;
 
 namespace Cyrodor.UI.Android.API.Component.Factory {
 	public class ComponentImplementorFactoryImp : IComponentImplementorFactory {

@@ -3,7 +3,7 @@ using Cyrodor.UI.Core.API.Property;
 using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using View = global::Android.Views.View;
 
-namespace Cyrodor.UI.Android.API.UIElement.Element
+namespace Cyrodor.UI.Android.API.Property
 {
     /// <summary>
     /// X and Y in dp, set on the view as pixels.

@@ -4,7 +4,7 @@ using Cyrodor.UI.Core.API.Property;
 using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using global::Android.Widget;
 
-namespace Cyrodor.UI.Android.API.UIElement.Element
+namespace Cyrodor.UI.Android.API.Property
 {
     /// <summary>
     /// Text of a TextView; TextWidth is the width the text takes, in dp.

@@ -4,7 +4,7 @@ using Cyrodor.UI.Core.API.Property;
 using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using View = global::Android.Views.View;
 
-namespace Cyrodor.UI.Android.API.UIElement.Element
+namespace Cyrodor.UI.Android.API.Property
 {
     /// <summary>
     /// Padding in dp, kept as given and set on the view in pixels.

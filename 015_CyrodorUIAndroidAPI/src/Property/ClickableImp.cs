@@ -4,7 +4,7 @@ using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using Cyrodor.UI.Core.API.UIElement;
 using View = global::Android.Views.View;
 
-namespace Cyrodor.UI.Android.API.UIElement.Element
+namespace Cyrodor.UI.Android.API.Property
 {
     /// <summary>
     /// Clicks of the native view reach the element's click action; EnableClick makes the view

@@ -5,7 +5,7 @@ using Cyrodor.UI.Core.API.Property;
 using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using global::Android.Widget;
 
-namespace Cyrodor.UI.Android.API.UIElement.Element
+namespace Cyrodor.UI.Android.API.Property
 {
     /// <summary>
     /// Sets styled text on a TextView as a spannable; an SCTextView also keeps it for its custom

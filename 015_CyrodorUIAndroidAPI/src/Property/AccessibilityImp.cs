@@ -3,7 +3,7 @@ using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using global::Android.Views;
 using View = global::Android.Views.View;
 
-namespace Cyrodor.UI.Android.API.UIElement.Element
+namespace Cyrodor.UI.Android.API.Property
 {
     public class AccessibilityImp : DisposablePropertyImp<View>, IAccessibilityPropertyImp
     {

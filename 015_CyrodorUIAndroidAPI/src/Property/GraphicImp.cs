@@ -5,7 +5,7 @@ using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using View = global::Android.Views.View;
 
-namespace Cyrodor.UI.Android.API.UIElement.Element
+namespace Cyrodor.UI.Android.API.Property
 {
     /// <summary>
     /// Background, border, corners and gradient of the view, kept in an ElementDrawable set as its

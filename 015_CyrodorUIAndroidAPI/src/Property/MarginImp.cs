@@ -5,7 +5,7 @@ using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using global::Android.Views;
 using View = global::Android.Views.View;
 
-namespace Cyrodor.UI.Android.API.UIElement.Element
+namespace Cyrodor.UI.Android.API.Property
 {
     /// <summary>
     /// Margins in dp, kept as given and set on the view's margin layout params in pixels when it
