@@ -8,7 +8,6 @@ using Cyrodor.UI.Android.API.Monitor;
 using Cyrodor.UI.Android.API.Service;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Service;
-using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.ViewModel;
 using Activity = Android.App.Activity;
 using Application = Android.App.Application;

@@ -21,6 +21,10 @@ namespace FFImageLoading
 
         public TaskParameter LoadUrl(string url) => new TaskParameter(url);
 
+        public TaskParameter LoadFile(string filepath) => new TaskParameter(filepath);
+
+        public void InvalidateMemoryCache() => memoryCache.Clear();
+
         public bool TryGetCached(string path, out byte[] data) => memoryCache.TryGetValue(path ?? string.Empty, out data);
 
         /// <summary>

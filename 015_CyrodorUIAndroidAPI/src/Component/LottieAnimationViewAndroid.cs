@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Views;
 using AndroidX.ConstraintLayout.Widget;
 using Cyrodor.UI.Core.API.Component;
-using Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility;
+using CoreVisibility = Cyrodor.UI.Core.API.Property.Interface.Visibility;
 
 namespace Cyrodor.UI.Android.API.Component
 {
@@ -22,10 +22,10 @@ namespace Cyrodor.UI.Android.API.Component
 
         public bool Loop { get; private set; }
 
-        Visibility ILottieAnimationView.Visibility
+        CoreVisibility ILottieAnimationView.Visibility
         {
-            get => base.Visibility == ViewStates.Visible ? Visibility.Visible : base.Visibility == ViewStates.Invisible ? Visibility.Invisible : Visibility.Gone;
-            set => base.Visibility = value == Visibility.Visible ? ViewStates.Visible : value == Visibility.Invisible ? ViewStates.Invisible : ViewStates.Gone;
+            get => Visibility == ViewStates.Visible ? CoreVisibility.Visible : Visibility == ViewStates.Invisible ? CoreVisibility.Invisible : CoreVisibility.Gone;
+            set => Visibility = value == CoreVisibility.Visible ? ViewStates.Visible : value == CoreVisibility.Invisible ? ViewStates.Invisible : ViewStates.Gone;
         }
 
         public void LoadAnimation(LottieAnimationElement lottieAnimationElement, string animation)

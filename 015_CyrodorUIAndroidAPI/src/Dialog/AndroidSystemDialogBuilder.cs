@@ -11,7 +11,6 @@ using Cyrodor.UI.Core.API.Style.Interface;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.Utils;
-using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.Resources;
 using Object = Java.Lang.Object;
 

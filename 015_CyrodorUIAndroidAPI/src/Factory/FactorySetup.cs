@@ -155,7 +155,7 @@ namespace Cyrodor.UI.Android.API.Factory
                 // must be registered before the first request.
                 container.Register<Core.API.DeviceConfig>(() => new DeviceConfigWrapper(container.GetService<AndroidApplicationContext>()), Scope.Singleton);
                 container.Register<ISystemDialogBuilder, AndroidSystemDialogBuilder>(Scope.Singleton);
-                container.Register<IDialogPresenter, AndroidDialogPresenter>(Scope.Singleton);
+                container.Register<IDialogPresenter, DialogPresenter>(Scope.Singleton);
 
                 container.Register<IAppKiller, AppKillerAndroid>(Scope.Singleton);
                 container.Register<IUrlOpener, UrlOpenerAndroid>(Scope.Singleton);

@@ -1,6 +1,5 @@
 using System;
 using Cyrodor.UI.Android.API.Property;
-using Cyrodor.UI.Android.API.Property;
 using Cyrodor.UI.Core.API.Factory;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
