@@ -12,7 +12,6 @@ using Cyrodor.UI.Core.API.Style.Interface;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
-using Cyrodor.UI.Core.API.UIElement.Drawable;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.Resources;
 using System;
@@ -23,6 +22,8 @@ using View = Android.Views.View;
 
 namespace Cyrodor.UI.Android.API.PopupDialog
 {
+    using Dialog = global::Android.App.Dialog;
+
     /// <summary>
     /// Queues dialogs by builder and shows at most one at a time. A queued entry maps to null until
     /// MakeDialog creates its Dialog.
@@ -214,7 +215,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 {
                     Text = builder.Title,
                     Font = style.TitleFont,
-                    TextAlignment = TextAlignment.MiddleCenter,
+                    TextAlignment = TextAlignment.Center,
                     WidthMode = SizeMode.MatchParent,
                     PaddingTop = PADDING_SIZE,
                     PaddingRight = PADDING_SIZE,
@@ -231,7 +232,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 {
                     Text = builder.Message,
                     Font = style.MessageFont,
-                    TextAlignment = TextAlignment.MiddleCenter,
+                    TextAlignment = TextAlignment.Center,
                     WidthMode = SizeMode.MatchParent,
                     PaddingTop = SPACER_SIZE,
                     PaddingRight = PADDING_SIZE,
@@ -312,11 +313,11 @@ namespace Cyrodor.UI.Android.API.PopupDialog
 
                 IButtonElement firstButton = buttonElements[0], secondButton = buttonElements[1];
                 SetPreferred(cancelButtons.Length != 0 ? firstButton : secondButton);
-                firstButton.HorizontalLayoutGravity = LayoutGravity.Right;
-                secondButton.HorizontalLayoutGravity = LayoutGravity.Left;
+                firstButton.HorizontalLayoutGravity = LayoutGravity.End;
+                secondButton.HorizontalLayoutGravity = LayoutGravity.Start;
 
                 var buttonContainer = new ConstraintContainer { Height = BUTTON_HEIGHT, WidthMode = SizeMode.MatchParent };
-                var verticalDividingLine = new UIElement { HeightMode = SizeMode.MatchParent, Width = SEPARATOR_SIZE, BackgroundColor = style.SeperatorColor, HorizontalLayoutGravity = LayoutGravity.CenterX };
+                var verticalDividingLine = new UIElement { HeightMode = SizeMode.MatchParent, Width = SEPARATOR_SIZE, BackgroundColor = style.SeperatorColor, HorizontalLayoutGravity = LayoutGravity.Center };
 
                 buttonContainer.AddChild(verticalDividingLine);
                 buttonContainer.AddChild(firstButton);
@@ -330,7 +331,7 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 root.AddChild(uiElement);
             }
 
-            var chain = new ChainElement { Height = SEPARATOR_SIZE, ChainSpread = ChainSpread.Packed, Orientation = Orientation.Vertical, Gravity = Gravity.Fill };
+            var chain = new ChainElement { Height = SEPARATOR_SIZE, ChainSpread = ChainSpread.Packed, Orientation = Orientation.Vertical, Gravity = Gravity.Center };
             root.AddChild(chain);
 
             // The root has to be in the native view before its constraints are cloned and the
@@ -407,8 +408,8 @@ namespace Cyrodor.UI.Android.API.PopupDialog
                 WidthMode = SizeMode.MatchParent,
                 Text = button.Text,
                 Font = style.ButtonFont,
-                VerticalLayoutGravity = LayoutGravity.CenterY,
-                LineBreak = LineBreak.TailTruncation,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                LineBreak = LineBreak.End,
                 AdjustFontSizeToWidth = true
             };
 
