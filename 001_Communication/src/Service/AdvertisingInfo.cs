@@ -4,7 +4,7 @@ using System;
 using System.Threading.Tasks;
 using Android.Gms.Common;
 using Java.Lang;
-using Cyrodor.UI.App;
+using Cyrodor.UI.Android.API;
 using Cyrodor.UI.Core.API.Logging;
 using AdvertisingIdClient = Google.Ads.Identifier.AdvertisingIdClient;
 using System.IO;
