@@ -1,15 +1,7 @@
-// Stand-in for the Android platform (Javax.Net.Ssl): the TLS failures the Java stack reports, as exceptions to catch.
+// Stand-in for the Android platform (Javax.Net.Ssl): the TLS handshake failure the Java stack reports, as an exception to catch.
 namespace Javax.Net.Ssl
 {
-    public class SSLException : Java.Lang.Exception
+    public class SSLHandshakeException : Java.Lang.Exception
     {
-        public SSLException() { }
-        public SSLException(string message) : base(message) { }
-    }
-
-    public class SSLHandshakeException : SSLException
-    {
-        public SSLHandshakeException() { }
-        public SSLHandshakeException(string message) : base(message) { }
     }
 }
