@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.BillingClient.Api;
-using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Android.API.Service;
 
 namespace BeldeFen
 {
