@@ -7,7 +7,7 @@ namespace BeldeFen
     /// <summary>
     /// The store payment flow as the screens use it; outcomes arrive through the events.
     /// </summary>
-    public interface IPaymentManager : IDisposable
+    public interface IPaymentManager
     {
         event Action<PaymentArgs> PurchaseCompletedEvent;
         event Action PurchaseStartedEvent;
