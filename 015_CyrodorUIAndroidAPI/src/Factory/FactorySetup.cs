@@ -13,7 +13,6 @@ using Cyrodor.UI.Android.API.Domain;
 using Cyrodor.UI.Android.API.Email;
 using Cyrodor.UI.Android.API.Extension;
 using Cyrodor.UI.Android.API.Graphic;
-using Cyrodor.UI.Android.API.Logging;
 using Cyrodor.UI.Android.API.Monitor;
 using Cyrodor.UI.Android.API.Permission;
 using Cyrodor.UI.Android.API.Property;
@@ -23,17 +22,13 @@ using Cyrodor.UI.Android.API.Service;
 using Cyrodor.UI.Android.API.Sharing;
 using Cyrodor.UI.Android.API.Style;
 using Cyrodor.UI.Android.API.Threading;
-using Cyrodor.UI.Android.API.UIElement;
-using Cyrodor.UI.Android.API.UIElement.Container;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Android.Implementation;
 using Cyrodor.UI.Core.API.Animator;
 using Cyrodor.UI.Core.API.Behavior;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Controller;
-using Cyrodor.UI.Core.API.CoreApp;
 using Cyrodor.UI.Core.API.Dialog;
-using Cyrodor.UI.Core.API.Domain;
 using Cyrodor.UI.Core.API.Email;
 using Cyrodor.UI.Core.API.Extension;
 using Cyrodor.UI.Core.API.Factory;
@@ -52,8 +47,6 @@ using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.Utils;
-using Cyrodor.UI.Core.Implementation.Factory.LayoutImplementorFactory;
-using Cyrodor.UI.Core.Implementation.UIElement;
 using Debug = System.Diagnostics.Debug;
 namespace Cyrodor.UI.Android.API.Factory
 {
@@ -162,7 +155,7 @@ namespace Cyrodor.UI.Android.API.Factory
                 // must be registered before the first request.
                 container.Register<Core.API.DeviceConfig>(() => new DeviceConfigWrapper(container.GetService<AndroidApplicationContext>()), Scope.Singleton);
                 container.Register<ISystemDialogBuilder, AndroidSystemDialogBuilder>(Scope.Singleton);
-                container.Register<IDialogPresenter, AndroidDialogPresenter>(Scope.Singleton);
+                container.Register<IDialogPresenter, DialogPresenter>(Scope.Singleton);
 
                 container.Register<IAppKiller, AppKillerAndroid>(Scope.Singleton);
                 container.Register<IUrlOpener, UrlOpenerAndroid>(Scope.Singleton);
