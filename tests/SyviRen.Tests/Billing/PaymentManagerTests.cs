@@ -18,7 +18,7 @@ namespace SyviRen.Tests.Billing
         {
             FakeProvider.Install();
             BillingClient.OwnedPurchases.Clear();
-            manager = new PaymentManager(new BillingManager((IActivityService) Fake.Create(typeof(IActivityService))));
+            manager = new PaymentManager(new BillingManager(new ActivityService()));
         }
 
         public void Dispose() => BillingClient.OwnedPurchases.Clear();
