@@ -45,7 +45,7 @@ namespace Android.BillingClient.Api
                 code = BillingResponseCode.Ok;
             }
 
-            return Task.FromResult(new ConsumeResult(Result(code), consumeParams.PurchaseToken));
+            return Task.FromResult(new ConsumeResult(Result(code)));
         }
 
         public void EndConnection()
@@ -136,15 +136,12 @@ namespace Android.BillingClient.Api
 
     public class ConsumeResult
     {
-        public ConsumeResult(BillingResult billingResult, string purchaseToken)
+        public ConsumeResult(BillingResult billingResult)
         {
             BillingResult = billingResult;
-            PurchaseToken = purchaseToken;
         }
 
         public BillingResult BillingResult { get; }
-
-        public string PurchaseToken { get; }
     }
 
     public interface IBillingClientStateListener

@@ -30,23 +30,22 @@ namespace Android.BillingClient.Api
         public string Signature { get; }
     }
 
+    /// <summary>
+    /// Never handed out here, as the store lists no products; the shape the billing code reads.
+    /// </summary>
     public class ProductDetails
     {
-        public string Description { get; set; }
+        public string Description { get; }
 
-        public OneTimePurchaseOfferDetails OneTimePurchaseOffer { get; set; }
+        public string ProductId { get; }
 
-        public string ProductId { get; set; }
+        public string ProductType { get; }
 
-        public string ProductType { get; set; }
+        public string Title { get; }
 
-        public IList<SubscriptionOfferDetails> SubscriptionOffers { get; set; }
+        public OneTimePurchaseOfferDetails GetOneTimePurchaseOfferDetails() => null;
 
-        public string Title { get; set; }
-
-        public OneTimePurchaseOfferDetails GetOneTimePurchaseOfferDetails() => OneTimePurchaseOffer;
-
-        public IList<SubscriptionOfferDetails> GetSubscriptionOfferDetails() => SubscriptionOffers;
+        public IList<SubscriptionOfferDetails> GetSubscriptionOfferDetails() => null;
 
         public static class RecurrenceMode
         {
@@ -55,38 +54,38 @@ namespace Android.BillingClient.Api
 
         public class OneTimePurchaseOfferDetails
         {
-            public string FormattedPrice { get; set; }
+            public string FormattedPrice { get; }
 
-            public long PriceAmountMicros { get; set; }
+            public long PriceAmountMicros { get; }
 
-            public string PriceCurrencyCode { get; set; }
+            public string PriceCurrencyCode { get; }
         }
 
         public class SubscriptionOfferDetails
         {
-            public string OfferToken { get; set; }
+            public string OfferToken { get; }
 
-            public PricingPhases PricingPhases { get; set; }
+            public PricingPhases PricingPhases { get; }
         }
 
         public class PricingPhases
         {
-            public IList<PricingPhase> PricingPhaseList { get; set; }
+            public IList<PricingPhase> PricingPhaseList { get; }
         }
 
         public class PricingPhase
         {
-            public int BillingCycleCount { get; set; }
+            public int BillingCycleCount { get; }
 
-            public string BillingPeriod { get; set; }
+            public string BillingPeriod { get; }
 
-            public string FormattedPrice { get; set; }
+            public string FormattedPrice { get; }
 
-            public long PriceAmountMicros { get; set; }
+            public long PriceAmountMicros { get; }
 
-            public string PriceCurrencyCode { get; set; }
+            public string PriceCurrencyCode { get; }
 
-            public int RecurrenceMode { get; set; }
+            public int RecurrenceMode { get; }
         }
     }
 
@@ -150,98 +149,57 @@ namespace Android.BillingClient.Api
         }
     }
 
+    /// <summary>
+    /// The product query and purchase flow parameters: nothing here reads what they hold.
+    /// </summary>
     public class QueryProductDetailsParams
     {
-        public IList<Product> ProductList { get; private set; }
-
         public static Builder NewBuilder() => new Builder();
 
         public class Builder
         {
-            private readonly QueryProductDetailsParams built = new QueryProductDetailsParams();
+            public QueryProductDetailsParams Build() => new QueryProductDetailsParams();
 
-            public QueryProductDetailsParams Build() => built;
-
-            public Builder SetProductList(IList<Product> productList)
-            {
-                built.ProductList = productList;
-                return this;
-            }
+            public Builder SetProductList(IList<Product> productList) => this;
         }
 
         public class Product
         {
-            public string ProductId { get; private set; }
-
-            public string ProductType { get; private set; }
-
             public static Builder NewBuilder() => new Builder();
 
             public class Builder
             {
-                private readonly Product built = new Product();
+                public Product Build() => new Product();
 
-                public Product Build() => built;
+                public Builder SetProductId(string productId) => this;
 
-                public Builder SetProductId(string productId)
-                {
-                    built.ProductId = productId;
-                    return this;
-                }
-
-                public Builder SetProductType(string productType)
-                {
-                    built.ProductType = productType;
-                    return this;
-                }
+                public Builder SetProductType(string productType) => this;
             }
         }
     }
 
     public class BillingFlowParams
     {
-        public IList<ProductDetailsParams> ProductDetailsParamsList { get; private set; }
-
         public static Builder NewBuilder() => new Builder();
 
         public class Builder
         {
-            private readonly BillingFlowParams built = new BillingFlowParams();
+            public BillingFlowParams Build() => new BillingFlowParams();
 
-            public BillingFlowParams Build() => built;
-
-            public Builder SetProductDetailsParamsList(IList<ProductDetailsParams> productDetailsParamsList)
-            {
-                built.ProductDetailsParamsList = productDetailsParamsList;
-                return this;
-            }
+            public Builder SetProductDetailsParamsList(IList<ProductDetailsParams> productDetailsParamsList) => this;
         }
 
         public class ProductDetailsParams
         {
-            public string OfferToken { get; private set; }
-
-            public ProductDetails ProductDetails { get; private set; }
-
             public static Builder NewBuilder() => new Builder();
 
             public class Builder
             {
-                private readonly ProductDetailsParams built = new ProductDetailsParams();
+                public ProductDetailsParams Build() => new ProductDetailsParams();
 
-                public ProductDetailsParams Build() => built;
+                public Builder SetOfferToken(string offerToken) => this;
 
-                public Builder SetOfferToken(string offerToken)
-                {
-                    built.OfferToken = offerToken;
-                    return this;
-                }
-
-                public Builder SetProductDetails(ProductDetails productDetails)
-                {
-                    built.ProductDetails = productDetails;
-                    return this;
-                }
+                public Builder SetProductDetails(ProductDetails productDetails) => this;
             }
         }
     }
