@@ -9,6 +9,11 @@ namespace Cyrodor.Chromecast.Context
         NoDevicesAvailable,
         NotConnected,
         Connecting,
-        Connected
+        Connected,
+        /// <summary>
+        /// The names the app's cast device manager sets for NotConnected and Connected.
+        /// </summary>
+        DevicesAvailable = NotConnected,
+        SessionEstablished = Connected
     }
 }

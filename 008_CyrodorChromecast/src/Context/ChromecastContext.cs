@@ -8,11 +8,12 @@ using Android.Gms.Cast.Framework.Media;
 using Android.Gms.Common.Apis;
 using Android.OS;
 using Org.Json;
-using Cyrodor.Chromecast.Constants;
-using Cyrodor.Chromecast.Listener;
-using Cyrodor.Chromecast.Logs;
-using Cyrodor.Chromecast.Model;
-using Cyrodor.Chromecast.View;
+using Cyrodor.Chromecast.Core.API.Constants;
+using Cyrodor.Chromecast.Android.API.Listener;
+using Cyrodor.Chromecast.Core.API.Logs;
+using Cyrodor.Chromecast.Core.API.Model;
+using Cyrodor.Chromecast.Android.API.Model;
+using Cyrodor.Chromecast.Core.API.View;
 using Cyrodor.UI.Android.API;
 
 namespace Cyrodor.Chromecast.Context

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
-using Cyrodor.Chromecast.Model;
-using Cyrodor.Chromecast.View;
+using Cyrodor.Chromecast.Core.API.Model;
+using Cyrodor.Chromecast.Core.API.View;
 
 namespace Cyrodor.Chromecast.Context
 {

@@ -23,17 +23,17 @@ namespace Cyrodor.Chromecast.Android.API.Component
 
         #region Constructors
 
-        public CyrodorMediaRouteButton(Context context) : base(context)
+        public CyrodorMediaRouteButton(global::Android.Content.Context context) : base(context)
         {
 
         }
 
-        public CyrodorMediaRouteButton(Context context, IAttributeSet attrs) : base(context, attrs)
+        public CyrodorMediaRouteButton(global::Android.Content.Context context, IAttributeSet attrs) : base(context, attrs)
         {
 
         }
 
-        public CyrodorMediaRouteButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        public CyrodorMediaRouteButton(global::Android.Content.Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
 
         }

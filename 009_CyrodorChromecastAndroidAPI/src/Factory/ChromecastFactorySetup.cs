@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using Android.Gms.Cast.Framework;
 using Cyrodor.Chromecast.Android.API.Component;
-using Cyrodor.Chromecast.Android.API.Context;
+using Cyrodor.Chromecast.Context;
 using Cyrodor.Chromecast.Android.API.Property;
-using Cyrodor.Chromecast.Core.API.Context;
 using Cyrodor.Chromecast.Core.API.View;
 using Cyrodor.UI.Android.API.Service;
 using Cyrodor.UI.Core.API.Factory;

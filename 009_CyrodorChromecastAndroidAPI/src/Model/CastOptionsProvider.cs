@@ -34,7 +34,7 @@ namespace Cyrodor.Chromecast.Android.API.Model
         /// </summary>
         /// <returns>The additional session providers.</returns>
         /// <param name="appContext">App context.</param>
-        public IList<SessionProvider> GetAdditionalSessionProviders(Context appContext)
+        public IList<SessionProvider> GetAdditionalSessionProviders(global::Android.Content.Context appContext)
         {
             // Null means the Cast framework gets no extra session providers.
             return null;
@@ -45,7 +45,7 @@ namespace Cyrodor.Chromecast.Android.API.Model
         /// </summary>
         /// <returns>The cast options.</returns>
         /// <param name="appContext">App context.</param>
-        public CastOptions GetCastOptions(Context appContext)
+        public CastOptions GetCastOptions(global::Android.Content.Context appContext)
         {
             var builder = new CastOptions.Builder();
             builder.SetReceiverApplicationId(ReceiverAppId)

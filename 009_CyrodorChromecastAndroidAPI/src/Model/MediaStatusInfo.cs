@@ -82,26 +82,26 @@ namespace Cyrodor.Chromecast.Android.API.Model
             switch(nativePlayerIdleReason)
             {
                 case global::Android.Gms.Cast.MediaStatus.IdleReasonCanceled:
-                    playerIdleReason = PlayerIdleReason.PlayerIdleReasonCanceled;
+                    playerIdleReason = PlayerIdleReason.IdleReasonCanceled;
                     break;
 
 
                 case global::Android.Gms.Cast.MediaStatus.IdleReasonInterrupted:
-                    playerIdleReason = PlayerIdleReason.PlayerIdleReasonInterrupted;
+                    playerIdleReason = PlayerIdleReason.IdleReasonInterrupted;
                     break;
 
                 case global::Android.Gms.Cast.MediaStatus.IdleReasonError:
-                    playerIdleReason = PlayerIdleReason.PlayerIdleReasonError;
+                    playerIdleReason = PlayerIdleReason.IdleReasonError;
                     break;
 
                 case global::Android.Gms.Cast.MediaStatus.IdleReasonFinished:
-                    playerIdleReason = PlayerIdleReason.PlayerIdleReasonFinished;
+                    playerIdleReason = PlayerIdleReason.IdleReasonFinished;
                     break;
 
                 // IdleReasonNone maps to a value of its own, so "no reason" can be told apart from
                 // an unset field only if the caller sets it on purpose.
                 case global::Android.Gms.Cast.MediaStatus.IdleReasonNone:
-                    playerIdleReason = PlayerIdleReason.PlayerIdleReasonNone;
+                    playerIdleReason = PlayerIdleReason.IdleReasonNone;
                     break;
 
                 default:
@@ -120,29 +120,29 @@ namespace Cyrodor.Chromecast.Android.API.Model
             switch(nativePlayerState)
             {
                 case global::Android.Gms.Cast.MediaStatus.PlayerStateBuffering:
-                    chromecastPlayerState = ChromecastPlayerState.ChromecastPlayerStateBuffering;
+                    chromecastPlayerState = ChromecastPlayerState.Buffering;
                     break;
 
                 case global::Android.Gms.Cast.MediaStatus.PlayerStateLoading:
-                    chromecastPlayerState = ChromecastPlayerState.ChromecastPlayerStateLoading;
+                    chromecastPlayerState = ChromecastPlayerState.Loading;
                     break;
 
                 case global::Android.Gms.Cast.MediaStatus.PlayerStatePaused:
-                    chromecastPlayerState = ChromecastPlayerState.ChromecastPlayerStatePaused;
+                    chromecastPlayerState = ChromecastPlayerState.Paused;
                     break;
 
                 case global::Android.Gms.Cast.MediaStatus.PlayerStatePlaying:
-                    chromecastPlayerState = ChromecastPlayerState.ChromecastPlayerStatePlaying;
+                    chromecastPlayerState = ChromecastPlayerState.Playing;
                     break;
 
                 // PlayerStateUnknown is a valid SDK value and is mapped rather than treated as the
                 // unsupported default.
                 case global::Android.Gms.Cast.MediaStatus.PlayerStateUnknown:
-                    chromecastPlayerState = ChromecastPlayerState.ChromecastPlayerStateUnknown;
+                    chromecastPlayerState = ChromecastPlayerState.Unknown;
                     break;
 
                 case global::Android.Gms.Cast.MediaStatus.PlayerStateIdle:
-                    chromecastPlayerState = ChromecastPlayerState.ChromecastPlayerStateIdle;
+                    chromecastPlayerState = ChromecastPlayerState.Idle;
                     break;
 
                 default:
