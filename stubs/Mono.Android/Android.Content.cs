@@ -29,6 +29,7 @@ namespace Android.Content
 
         public virtual Resources Resources => Resources.System;
         public virtual Resources.Theme Theme => Resources.NewTheme();
+        public TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => Theme.ObtainStyledAttributes(set, attrs, defStyleAttr, defStyleRes);
         public virtual string PackageName => "com.stand_in.app";
         public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
         public virtual Context ApplicationContext => this;
@@ -191,6 +192,7 @@ namespace Android.Content
         public Intent PutExtra(string name, string[] value) { Extras[name] = value; return this; }
         public Intent PutExtra(string name, int value) { Extras[name] = value; return this; }
         public Intent PutExtra(string name, bool value) { Extras[name] = value; return this; }
+        public Intent PutExtras(Android.OS.Bundle extras) { foreach (var pair in extras.Values) Extras[pair.Key] = pair.Value; return this; }
         public string GetStringExtra(string name) => Extras.TryGetValue(name, out var v) ? v as string : null;
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetData(Android.Net.Uri uri) { Data = uri; return this; }

@@ -231,6 +231,7 @@ namespace Android.OS
     public class Bundle : Java.Lang.Object
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        internal IReadOnlyDictionary<string, object> Values => values;
         public void PutString(string key, string value) => values[key] = value;
         public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
         public void PutInt(string key, int value) => values[key] = value;
