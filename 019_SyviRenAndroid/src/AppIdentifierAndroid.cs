@@ -5,8 +5,6 @@ using Android.Provider;
 using Android.Views;
 using MobileAPI.Api;
 using Java.Util;
-using Javax.Crypto;
-using Javax.Crypto.Spec;
 using SyviRen.Core;
 using Cyrodor.UI.Android.API;
 using Xamarin.Essentials;

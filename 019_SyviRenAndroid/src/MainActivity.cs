@@ -12,7 +12,7 @@ using Com.Facebook;
 
 using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Core.API.Utils;
-using Cyrodor.UI.DeviceInfo;
+using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.Dialog;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
@@ -24,18 +24,14 @@ using SyviRen.Core;
 using SyviRen.Core.Ads;
 using SyviRen.Core.Controller;
 using SyviRen.Core.DeepLink;
-using SyviRen.Core.Device;
-using SyviRen.Core.Validator;
-using SyviRen.Core.Extension;
+using Cyrodor.UI.Core.API;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Popup;
-using SyviRen.Core.Properties;
 using SyviRen.Core.Values;
 using BeldeFen;
 using Cyrodor.UI.Android.API.List;
 
 using NativeAndroidUtils = SyviRen.Android.AppsFlyer;
-using VideoSingleplayer;
 using SyviRen.Core.Setup;
 using Communication.AppServer;
 using MobileAPI.Api;
@@ -43,8 +39,8 @@ using MobileAPI.Additions.Model;
 using Communication.AppServer.ServerLogs;
 using Cyrodor.Audio.Core.Session;
 using Cyrodor.UI.Core.API.Property.Interface;
-using Cyrodor.UI.ViewModel.Extension;
-using Cyrodor.UI.Logger;
+using Cyrodor.UI.Core.API.ViewModel;
+using Cyrodor.UI.Core.API.Logging;
 using SyviRen.Android.CrashLog;
 
 namespace SyviRen.Android

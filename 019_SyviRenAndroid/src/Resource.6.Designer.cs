@@ -6,7 +6,6 @@ namespace SyviRen.Android {
 	/// <summary>
 	/// Wrapper for resource access.
 	/// </summary>
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource {
 		public partial class Style {
 			

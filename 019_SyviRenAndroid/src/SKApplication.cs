@@ -193,7 +193,7 @@ namespace SyviRen.Android
 
 		private string DeviceLocaleLanguage => Resources.Configuration.Locale.Language;
 
-		private bool IsTablet() => Resources.GetBoolean(Resource.Boolean.isTablet);
+		private bool IsTablet() => Resources.GetBoolean(Resource.Boolean.is_tablet);
 
 		public override void OnTerminate()
 		{

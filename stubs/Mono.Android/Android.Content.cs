@@ -21,6 +21,7 @@ namespace Android.Content
         public const string ConnectivityService = "connectivity";
         public const string TelephonyService = "phone";
         public const string AudioService = "audio";
+        public const string NotificationService = "notification";
 
         static readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences>();
 
@@ -175,6 +176,8 @@ namespace Android.Content
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 
         public Intent() { }
         public Intent(string action) { Action = action; }

@@ -94,6 +94,16 @@ namespace Java.Lang
         readonly IRunnable target;
         System.Threading.Thread thread;
 
+        public interface IUncaughtExceptionHandler : IJavaObject
+        {
+            void UncaughtException(Thread thread, Throwable ex);
+        }
+
+        public static IUncaughtExceptionHandler DefaultUncaughtExceptionHandler { get; set; }
+
+        /// <summary>Threads here are the runtime's own threads, as the looper holds them.</summary>
+        public static System.Threading.Thread CurrentThread() => System.Threading.Thread.CurrentThread;
+
         public Thread() { }
         public Thread(string name) { Name = name; }
         public Thread(IRunnable runnable) { target = runnable; }

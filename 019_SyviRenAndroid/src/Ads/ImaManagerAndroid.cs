@@ -37,7 +37,7 @@ namespace SyviRen.Android.Ads
         private readonly IUIThreadQueue uiThread;
         private IAdDisplayContainer adDisplayContainer;
         private IAdsLoader adsLoader;
-        private IAdsManager adsManager;
+        private Com.Google.Ads.Interactivemedia.V3.Api.IAdsManager adsManager;
         private string adsTagUrl;
         private ViewGroup adUiContainer;
         private AfterAd afterAdDelegate;

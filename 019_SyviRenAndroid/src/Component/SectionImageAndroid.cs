@@ -16,6 +16,7 @@ using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Threading;
 using Rectangle = Cyrodor.UI.Core.API.Structure.Rectangle;
+using Paint = Android.Graphics.Paint;
 
 namespace SyviRen.Android.Component
 {

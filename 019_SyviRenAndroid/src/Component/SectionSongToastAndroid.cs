@@ -13,6 +13,7 @@ using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.Utils;
 using ViewAnimation = Android.Views.Animations;
 using Rect = Android.Graphics.Rect;
+using Paint = Android.Graphics.Paint;
 using TextLayout = Android.Text.Layout;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Service;

@@ -1,5 +1,5 @@
-using Xamarin.Facebook;
-using Xamarin.Facebook.Share;
+using Com.Facebook;
+using Com.Facebook.Share;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Facebook;
