@@ -1,7 +1,7 @@
 using Android.Content.Res;
 
 using SyviRen.Core.Values;
-using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Android.API.Extension;
 using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Android

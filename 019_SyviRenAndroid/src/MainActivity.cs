@@ -119,8 +119,8 @@ namespace SyviRen.Android
 
             // Back is ignored while the top controller is mid-transition or paused. This prevents
             // a second navigation from starting during an animation.
-            if (navigationUI.NavigationController.TopController.State == ControllerState.Active ||
-                navigationUI.NavigationController.TopController.State == ControllerState.Opening)
+            if (navigationUI.NavigationController.TopController.State == ControllerState.ResumeTransitionCompleted ||
+                navigationUI.NavigationController.TopController.State == ControllerState.Resumed)
             {
                 if (!navigationUI.NavigationController.NavigateBack())
                 {
@@ -244,7 +244,7 @@ namespace SyviRen.Android
             // auto-rotate is off, and switch between modes through AdjustSupportedOrientations.
             if (!DeviceUtils.IsTablet)
             {
-                this.rotationService.SupportedOrientation = DeviceOrientation.PORTRAIT;
+                this.rotationService.SupportedOrientation = DeviceOrientation.Portrait;
             }
             else
             {
@@ -432,7 +432,7 @@ namespace SyviRen.Android
         {
             if (autoRotateEnabled)
             {
-                this.rotationService.SupportedOrientation = DeviceOrientation.ALL;
+                this.rotationService.SupportedOrientation = DeviceOrientation.Any;
             }
             else
             {

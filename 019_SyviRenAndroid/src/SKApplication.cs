@@ -130,7 +130,7 @@ namespace SyviRen.Android
 
 			// Must be registered before SKFactorySetup runs, because component factories resolve
 			// AndroidApplicationContext from the container.
-			Container.Register(() => new AndroidApplicationContext(this), Scope.SingleInstance);
+			Container.Register(() => new AndroidApplicationContext(this), Scope.Singleton);
 			global::VeldaVo.Discovery.DiscoveryService.InitDiscovery(this);
 			// AppParams are built here, which also sets AppType's brand; the Marketing Cloud
 			// module builder later reads that brand, so this must precede Initialize.
@@ -177,12 +177,12 @@ namespace SyviRen.Android
 			appParamsProvider.OsType = isTablet ? "Android_Tablet" : "Android";
 			appParamsProvider.OsName = "Android";
 			appParamsProvider.PlatformType = isTablet ? PlatformType.AndroidTablet : PlatformType.Android;
-			appParamsProvider.Product = SKProduct.SK.ToString();
+			appParamsProvider.Product = SKProduct.KARAOKE.ToString();
 			// Timeout is in milliseconds, 10000 is ten seconds.
 			appParamsProvider.Timeout = 10000;
-			appParamsProvider.AppBrand = AppBrand.SK;
+			appParamsProvider.AppBrand = AppBrand.Cyrodor;
 
-			appParamsProvider.ClientApp = ClientApp.SK.ToString();
+			appParamsProvider.ClientApp = ClientApp.KARAOKE_MOBILE.ToString();
 
 			AppType.SetBrand(appParamsProvider.AppBrand);
 

@@ -40,17 +40,17 @@ namespace SyviRen.Android
 			SKUIFactorySetup.Setup(container, productionBuild, appParams);
 
 			// Single instances are shared app-wide; transient types get a new object per resolve.
-			container.Register<ICommandManager, CommandManagerAndroid>(Scope.SingleInstance);
-			container.Register<IMarketingCloudUtils, MarketingCloudUtilsAndroid>(Scope.SingleInstance);
+			container.Register<ICommandManager, CommandManagerAndroid>(Scope.Singleton);
+			container.Register<IMarketingCloudUtils, MarketingCloudUtilsAndroid>(Scope.Singleton);
 			container.Register<IFacebookManager, AndroidFacebookManager>(Scope.Transient);
 			container.Register<ISectionSongPropertyImp, SectionSongImp>(Scope.Transient);
 			container.Register<ISectionImagePropertyImp, SectionImageImp>(Scope.Transient);
 			container.Register<ITransactionCleaner, EmptyTransactionCleaner>(Scope.Transient);
-			container.Register<IAppIdentifier, AppIdentifierAndroid>(Scope.SingleInstance);
+			container.Register<IAppIdentifier, AppIdentifierAndroid>(Scope.Singleton);
 			container.Register<IBannerAdPropertyImp, BannerAdAndroid>(Scope.Transient);
-			container.Register<IImaManager, ImaManagerAndroid>(Scope.SingleInstance);
-			container.Register<ILocalNetworkAvailability, LocalNetworkAvailability>(Scope.SingleInstance);
-			container.Register<IAdsConsentManager, AdsConsentManagerAndroid>(Scope.SingleInstance);
+			container.Register<IImaManager, ImaManagerAndroid>(Scope.Singleton);
+			container.Register<ILocalNetworkAvailability, LocalNetworkAvailability>(Scope.Singleton);
+			container.Register<IAdsConsentManager, AdsConsentManagerAndroid>(Scope.Singleton);
 
 			// UI Component implementors
 			ComponentImplementorFactory.Instance.AddComponent(typeof(SectionSongElement), info => new SectionSongAndroid(container.GetService<AndroidApplicationContext>()));

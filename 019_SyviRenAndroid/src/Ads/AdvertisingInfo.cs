@@ -49,7 +49,7 @@ namespace SyviRen.Android.Ads
 
         public Task<bool> IsReady() => tcs.Task;
 
-        public TrackingStatus AppTrackingStatus => TrackingStatus.Allowed;
+        public TrackingStatus AppTrackingStatus => TrackingStatus.Authorized;
 
         private AdvertisingIdClient.Info FetchAdInfo()
         {

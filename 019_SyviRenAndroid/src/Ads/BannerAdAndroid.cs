@@ -30,12 +30,12 @@ public class BannerAdAndroid : IBannerAdPropertyImp, IBannerAdProperty, IPropert
 
         public override void OnAdFailedToLoad(LoadAdError? error)
         {
-            bannerAdAndroid.OnBannerAdEvent?.Invoke(BannerAdEvent.Failed);
+            bannerAdAndroid.OnBannerAdEvent?.Invoke(BannerAdEvent.AdFailedToLoad);
         }
 
         public override void OnAdLoaded()
         {
-            bannerAdAndroid.OnBannerAdEvent?.Invoke(BannerAdEvent.Loaded);
+            bannerAdAndroid.OnBannerAdEvent?.Invoke(BannerAdEvent.AdLoaded);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ public class BannerAdAndroid : IBannerAdPropertyImp, IBannerAdProperty, IPropert
         /// </summary>
         public override void OnAdOpened()
         {
-            bannerAdAndroid.OnBannerAdEvent?.Invoke(BannerAdEvent.Clicked);
+            bannerAdAndroid.OnBannerAdEvent?.Invoke(BannerAdEvent.AdOpened);
         }
     }
 
@@ -114,10 +114,10 @@ public class BannerAdAndroid : IBannerAdPropertyImp, IBannerAdProperty, IPropert
         using AdManagerAdRequest.Builder builder = new AdManagerAdRequest.Builder();
         if (customParams != null)
         {
-            foreach (var (key, value) in customParams)
+            foreach (var pair in customParams)
             {
                 // Each pair becomes a custom targeting key with a single value.
-                builder.AddCustomTargeting(key, value);
+                builder.AddCustomTargeting(pair.Key, pair.Value);
             }
         }
         AdRequest request = builder.Build();

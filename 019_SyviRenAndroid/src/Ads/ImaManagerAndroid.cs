@@ -107,9 +107,9 @@ namespace SyviRen.Android.Ads
             // An error before the manager loads marks the wrapper FAILED; if play was already
             // requested, PlayAd then takes the FAILED branch, logs a skip and finishes with
             // adPlayed false.
-            if (state == ImaManagerState.NOT_INITIALIZED)
+            if (state == ImaManagerState.Preparing)
             {
-                State = ImaManagerState.FAILED;
+                State = ImaManagerState.NothingToPlay;
                 if (playRequested)
                 {
                     adsManager?.DiscardAdBreak();
@@ -132,12 +132,12 @@ namespace SyviRen.Android.Ads
             {
                 started = false;
                 adUiContainer.Visibility = ViewStates.Invisible;
-                State = ImaManagerState.COMPLETED;
+                State = ImaManagerState.Completed;
                 batchLogger.QueueLog(new LogPrerollAdCompleted(userSkippedAd: false));
             }
             else if (adEvent.Type == AdEventAdEventType.ContentPauseRequested)
             {
-                State = ImaManagerState.LOADING;
+                State = ImaManagerState.AboutToStart;
             }
             else if (adEvent.Type == AdEventAdEventType.Loaded)
             {
@@ -157,7 +157,7 @@ namespace SyviRen.Android.Ads
             {
                 // State is set to DISMISSED before SetFinished, which then moves it to
                 // IMA_COMPLETE.
-                State = ImaManagerState.DISMISSED;
+                State = ImaManagerState.Skipped;
                 adUiContainer.Visibility = ViewStates.Invisible;
                 SetFinished(adPlayed: true);
                 batchLogger.QueueLog(new LogPrerollAdCompleted(userSkippedAd: true));
@@ -168,7 +168,7 @@ namespace SyviRen.Android.Ads
                 paused = false;
                 uiThread.Cancel(OnLoadTimeout);
                 adUiContainer.Visibility = ViewStates.Visible;
-                State = ImaManagerState.STARTED;
+                State = ImaManagerState.Started;
                 batchLogger.QueueLog(new LogPrerollAdStarted());
             }
         }
@@ -178,9 +178,9 @@ namespace SyviRen.Android.Ads
             Logs.Debug(() => "OnAdsManagerLoaded: " + adsManagerLoadedEvent, "cyrodor_ads");
             // A loaded manager is accepted only in response to the request made by RequestAds; a
             // second or late load is treated as a fatal error.
-            if (state != ImaManagerState.NOT_INITIALIZED)
+            if (state != ImaManagerState.Preparing)
             {
-                throw new Java.Lang.RuntimeException($"Ima wrapper should be in {ImaManagerState.NOT_INITIALIZED.ToString()} state");
+                throw new Java.Lang.RuntimeException($"Ima wrapper should be in {ImaManagerState.Preparing.ToString()} state");
             }
             if (adsManager != null)
             {
@@ -189,7 +189,7 @@ namespace SyviRen.Android.Ads
             adsManager = adsManagerLoadedEvent.AdsManager;
             adsManager.AddAdErrorListener(this);
             adsManager.AddAdEventListener(this);
-            State = ImaManagerState.INITIALIZED;
+            State = ImaManagerState.Ready;
             // If PlayAd ran before loading finished, it is replayed now that the manager can be
             // initialised.
             if (playRequested) PlayAd();
@@ -208,7 +208,7 @@ namespace SyviRen.Android.Ads
             // Tears down any previous manager before a new request so stale listeners cannot fire.
             Reset();
             // State still holds the previous outcome here; RequestAds resets it afterwards.
-            if (state != ImaManagerState.FAILED)
+            if (state != ImaManagerState.NothingToPlay)
                 prerollLayerManager.Show();
             // The video view, display container and loader are built once and reused for later
             // ads.
@@ -298,12 +298,11 @@ namespace SyviRen.Android.Ads
         {
             switch (state)
             {
-                case ImaManagerState.NOT_INITIALIZED:
-                case ImaManagerState.INITIALIZED:
-                case ImaManagerState.DISMISSED:
-                case ImaManagerState.COMPLETED:
-                case ImaManagerState.CANCELED:
-                case ImaManagerState.IMA_COMPLETE:
+                case ImaManagerState.Preparing:
+                case ImaManagerState.Ready:
+                case ImaManagerState.Skipped:
+                case ImaManagerState.Completed:
+                case ImaManagerState.Finished:
                     // The timeout is armed only once per request; a zero or negative LoadTimeoutMs
                     // disables it.
                     if (!playRequested)
@@ -312,14 +311,14 @@ namespace SyviRen.Android.Ads
                         if (options.LoadTimeoutMs > 0)
                             uiThread.PostDelayed(OnLoadTimeout, options.LoadTimeoutMs);
                     }
-                    if (state == ImaManagerState.INITIALIZED)
+                    if (state == ImaManagerState.Ready)
                     {
-                        State = ImaManagerState.PLAY_REQUESTED;
+                        State = ImaManagerState.Starting;
                         var adsRenderingSettings = sdkFactory.CreateAdsRenderingSettings();
                         if (options.DebugPlayAdDelayMs > 0)
                             uiThread.PostDelayed(() =>
                             {
-                                if (state == ImaManagerState.PLAY_REQUESTED)
+                                if (state == ImaManagerState.Starting)
                                     adsManager.Init(adsRenderingSettings);
                             }, options.DebugPlayAdDelayMs);
                         else
@@ -327,14 +326,14 @@ namespace SyviRen.Android.Ads
                     }
                     break;
                 // A failed load still completes the flow so content is never blocked.
-                case ImaManagerState.FAILED:
+                case ImaManagerState.NothingToPlay:
                     batchLogger.QueueLog(new LogPrerollAdSkipped(PrerollAdSkipReason.InternalError));
                     SetFinished(adPlayed: false);
                     break;
                 // Play is already in progress, so repeated calls are ignored.
-                case ImaManagerState.PLAY_REQUESTED:
-                case ImaManagerState.LOADING:
-                case ImaManagerState.STARTED:
+                case ImaManagerState.Starting:
+                case ImaManagerState.AboutToStart:
+                case ImaManagerState.Started:
                     break;
                 default:
                     throw new Java.Lang.IllegalStateException($"Invalid call to playAd: IMA wrapper is in the {state.ToString()} state");
@@ -343,7 +342,7 @@ namespace SyviRen.Android.Ads
 
         private void RequestAds()
         {
-            State = ImaManagerState.NOT_INITIALIZED;
+            State = ImaManagerState.Preparing;
             var request = sdkFactory.CreateAdsRequest();
             request.AdTagUrl = adsTagUrl;
             // Progress is read from the reused video view; a duration of zero or less reports time
@@ -378,7 +377,7 @@ namespace SyviRen.Android.Ads
         {
             Logs.Debug("SetFinished: ", "cyrodor_ads");
             Reset();
-            State = ImaManagerState.IMA_COMPLETE;
+            State = ImaManagerState.Finished;
             DoNextStep(adPlayed);
         }
 

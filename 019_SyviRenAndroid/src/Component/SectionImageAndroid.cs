@@ -11,7 +11,7 @@ using Android.Views;
 using SyviRen.Core.Component;
 using SyviRen.Core.Values.ColorGetters.Component;
 using Cyrodor.UI.Android.API;
-using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Android.API.Extension;
 using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Threading;

@@ -14,7 +14,8 @@ using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Component;
 using Cyrodor.UI.Android.API;
 using Cyrodor.UI.Core.API.Utils;
-using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Android.API.Utils;
+using Cyrodor.UI.Android.API.Extension;
 using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Threading;
@@ -247,7 +248,7 @@ namespace SyviRen.Android.Component
 
             var context = ServiceLocator.GetService<AndroidApplicationContext>().Resources;
 
-            if (AppType.Brand == AppBrand.VERSION_KIOSK_BLUE)
+            if (AppType.Brand == AppBrand.Cyrodor)
             {
                 OPTIONS_ICON = Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop
                     ? context.GetDrawable(

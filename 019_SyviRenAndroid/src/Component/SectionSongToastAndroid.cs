@@ -8,9 +8,10 @@ using Android.Views.Animations;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Component;
 using Cyrodor.UI.Android.API.Animator;
-using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Android.API.Extension;
 using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Android.API.Utils;
 using ViewAnimation = Android.Views.Animations;
 using Rect = Android.Graphics.Rect;
 using Paint = Android.Graphics.Paint;
@@ -55,7 +56,7 @@ namespace SyviRen.Android.Component
             layout = new StaticLayout(toastText, textPaint, (int)(rect.Width - textSidePadding * 2), TextLayout.Alignment.AlignCenter, 1, 0, false);
 
             // Starts one full height below its place, out of view under the tile's clip.
-            Y.Set(this, rect.Height);
+            Y = rect.Height;
         }
 
         public override void Draw(Canvas canvas)

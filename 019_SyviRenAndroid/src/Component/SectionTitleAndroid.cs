@@ -12,10 +12,11 @@ using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Component;
 using Cyrodor.UI.Android.API;
-using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Android.API.Extension;
 using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Android.Component;
@@ -184,7 +185,7 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
         // Built once per process. Paints and the arrow are shared by every instance, so the text
         // colors and fonts are fixed for the process lifetime.
         SPACING_MORE_ARROW = AndroidUtils.ConvertDpToPixels(5f);
-        bool flag = AppType.Brand == Communication.Galaxie.AppBrand.Mando;
+        bool flag = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
         Font font = (flag ? Fonts.BLACK : Fonts.ITALIC_BLACK).WithSize(FontDimensions.CATEGORY_FONT);
         ISwimlaneColors instance = SwimlaneColors.GetInstance();
         TITLE_PAINT = new TextPaint

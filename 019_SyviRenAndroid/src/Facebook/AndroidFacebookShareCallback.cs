@@ -23,7 +23,7 @@ namespace SyviRen.Android.Facebook
 			// Every Facebook error is reported as Unknown, keeping only its message.
 			ShareCallback.OnError(new Error
 			{
-				ErrorType = ErrorType.Unknown,
+				ErrorType = ErrorType.UnknownError,
 				Message = p0.Message
 			});
 		}

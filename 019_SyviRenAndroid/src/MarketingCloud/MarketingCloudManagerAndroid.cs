@@ -100,15 +100,15 @@ namespace SyviRen.Android.MarketingCloud
                 {
                     // Brand is read at module build time, so AppType.SetBrand must have run before
                     // Initialize.
-                    var iconIntDrawableId = AppType.Brand == AppBrand.SK
+                    var iconIntDrawableId = AppType.Brand == AppBrand.Cyrodor
                         ? Resource.Drawable.ic_notification_new_sk_small
                         : Resource.Drawable.ic_notification_new_rckr_small;
 
-                    var appId = AppType.Brand == AppBrand.SK
+                    var appId = AppType.Brand == AppBrand.Cyrodor
                         ? "YOUR_SK_APPLICATION_ID"
                         : "YOUR_SECOND_BRAND_APPLICATION_ID";
 
-                    var accessToken = AppType.Brand == AppBrand.SK
+                    var accessToken = AppType.Brand == AppBrand.Cyrodor
                         ? "YOUR_SK_ACCESS_TOKEN"
                         : "YOUR_SECOND_BRAND_ACCESS_TOKEN";
                     
