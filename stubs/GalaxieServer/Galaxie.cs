@@ -324,7 +324,7 @@ namespace GalaxieServer
             IEnumerable<T> sorted;
             switch (criteria)
             {
-                case GSortCriteria.Enum.Alphabetical: sorted = items.OrderBy(name, StringComparer.CurrentCultureIgnoreCase); break;
+                case GSortCriteria.Enum.Alphabetical: sorted = items.OrderBy(name, StringComparer.InvariantCultureIgnoreCase); break;
                 case GSortCriteria.Enum.DateAdded: sorted = items.OrderBy(added); break;
                 case GSortCriteria.Enum.Popularity: sorted = items.OrderBy(popularity); break;
                 case GSortCriteria.Enum.ReleaseYear: sorted = items.OrderBy(year); break;
@@ -398,8 +398,8 @@ namespace GalaxieServer
                 case KaraokeGetListRequest.GSortCriteria.Enum.DateAdded: songs = songs.OrderByDescending(s => s.Added); break;
                 case KaraokeGetListRequest.GSortCriteria.Enum.Popularity: songs = songs.OrderByDescending(s => s.Popularity); break;
                 case KaraokeGetListRequest.GSortCriteria.Enum.ReleaseYear: songs = songs.OrderByDescending(s => s.Year); break;
-                case KaraokeGetListRequest.GSortCriteria.Enum.ArtistAlphabetical: songs = songs.OrderBy(ArtistName, StringComparer.CurrentCultureIgnoreCase).ThenBy(s => s.Title, StringComparer.CurrentCultureIgnoreCase); break;
-                default: songs = songs.OrderBy(s => s.Title, StringComparer.CurrentCultureIgnoreCase); break;
+                case KaraokeGetListRequest.GSortCriteria.Enum.ArtistAlphabetical: songs = songs.OrderBy(ArtistName, StringComparer.InvariantCultureIgnoreCase).ThenBy(s => s.Title, StringComparer.InvariantCultureIgnoreCase); break;
+                default: songs = songs.OrderBy(s => s.Title, StringComparer.InvariantCultureIgnoreCase); break;
             }
             var list = songs.ToList();
             return Paged(session, () => list.Select(s => Item(ToProto(s, session.Account))).ToList(),
@@ -411,7 +411,7 @@ namespace GalaxieServer
             var session = Auth(r.session_token);
             var artists = data.Artists.Where(a => string.IsNullOrEmpty(r.karaoke_genre_id_filter) || data.Songs.Any(s => s.Artist == a.Id && s.Genre == r.karaoke_genre_id_filter));
             artists = r.sort_criteria == KaraokeArtistGetListRequest.GSortCriteria.Enum.ArtistAlphabetical
-                ? artists.OrderBy(a => a.Name, StringComparer.CurrentCultureIgnoreCase)
+                ? artists.OrderBy(a => a.Name, StringComparer.InvariantCultureIgnoreCase)
                 : artists.OrderByDescending(ArtistPopularity);
             var list = artists.ToList();
             return Paged(session, () => list.Select(a => Item(ToProto(a, session.Account))).ToList(),
