@@ -74,12 +74,12 @@ namespace Cyrodor.UI.Android.API.Property
                 // vertical.
                 switch (this.collectionType)
                 {
-                    case CollectionType.Horizontal:
+                    case CollectionType.ListHorizontal:
                         this.linearLayoutManager.Orientation = LinearLayoutManager.Horizontal;
                         this.NativeView.SetLayoutManager(this.linearLayoutManager);
                         break;
 
-                    case CollectionType.Vertical:
+                    case CollectionType.ListVertical:
                         this.linearLayoutManager.Orientation = LinearLayoutManager.Vertical;
                         this.NativeView.SetLayoutManager(this.linearLayoutManager);
                         break;
@@ -150,16 +150,16 @@ namespace Cyrodor.UI.Android.API.Property
 
                 switch (this.snappingMode)
                 {
-                    case SnappingMode.NoSnapping:
+                    case SnappingMode.SnappingDisabled:
                         // Passing null only detaches the current helper and leaves no snapping.
                         this.AttachSnapHelper(null);
                         break;
 
-                    case SnappingMode.LimitedSnapping:
+                    case SnappingMode.SnapToPosition:
                         this.AttachSnapHelper(new CollectionSnapHelper());
                         break;
 
-                    case SnappingMode.FullSnapping:
+                    case SnappingMode.SinglePage:
                         this.AttachSnapHelper(new PagerSnapHelper());
                         break;
                 }
@@ -421,12 +421,12 @@ namespace Cyrodor.UI.Android.API.Property
                 // parent.
                 int width;
                 var itemLayoutParams = this.RecyclerDelegate.GetItemLayoutParams(viewType);
-                if (itemLayoutParams.WidthMode == SizeMode.PrecisePixels)
+                if (itemLayoutParams.WidthMode == SizeMode.Fix)
                 {
                     // Dp is converted to pixels and rounded; 10.6 px becomes 11.
                     width = (int) Math.Round(itemLayoutParams.Width.ConvertDpToPixels());
                 }
-                else if (itemLayoutParams.WidthMode == SizeMode.Automatic)
+                else if (itemLayoutParams.WidthMode == SizeMode.Wrap)
                 {
                     width = -2;
                 }
@@ -436,11 +436,11 @@ namespace Cyrodor.UI.Android.API.Property
                 }
 
                 int height;
-                if (itemLayoutParams.HeightMode == SizeMode.PrecisePixels)
+                if (itemLayoutParams.HeightMode == SizeMode.Fix)
                 {
                     height = (int) Math.Round(itemLayoutParams.Height.ConvertDpToPixels());
                 }
-                else if (itemLayoutParams.HeightMode == SizeMode.Automatic)
+                else if (itemLayoutParams.HeightMode == SizeMode.Wrap)
                 {
                     height = -2;
                 }

@@ -4,13 +4,11 @@ using Android.Content;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using FFImageLoading.Config;
 using Cyrodor.UI.Android.API.Component.ViewContainer;
 using Cyrodor.UI.Android.API.Component.ViewContainer.Helper;
 using Cyrodor.UI.Android.API.List;
 using Cyrodor.UI.Android.API.Service;
-using Cyrodor.UI.Android.API.Time;
-using Cyrodor.UI.Android.API.Util;
+using Cyrodor.UI.Core.API.Utils.Time;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Android.API.Views;
 using Cyrodor.UI.Core.API.Component;
@@ -24,6 +22,7 @@ using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Component;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using static Android.Views.ViewGroup;
+using Orientation = Android.Widget.Orientation;
 
 namespace Cyrodor.UI.Android.API.Component.Factory {
 	public class ComponentImplementorFactoryImp : IComponentImplementorFactory {
