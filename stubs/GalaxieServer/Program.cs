@@ -26,14 +26,14 @@ namespace GalaxieServer
         public Server(Catalogue catalogue, int port = 0)
         {
             this.catalogue = catalogue;
-            Galaxie = new Galaxie(catalogue);
+            Galaxie = new GalaxieBackend(catalogue);
             Url = $"http://127.0.0.1:{(port > 0 ? port : FreePort())}/";
             listener.Prefixes.Add(Url);
         }
 
         public string Url { get; }
 
-        public Galaxie Galaxie { get; }
+        public GalaxieBackend Galaxie { get; }
 
         public int BatchLogEvents => batchLogEvents;
 

@@ -9,7 +9,7 @@ using ProtoBuf;
 
 namespace GalaxieServer
 {
-    public sealed class Galaxie
+    public sealed class GalaxieBackend
     {
         private const string TimeFormat = "yyyy-MM-ddTHH:mm:ss";
         private const int DefaultPageSize = 20;
@@ -22,7 +22,7 @@ namespace GalaxieServer
         private readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
         private readonly object gate = new object();
 
-        public Galaxie(Catalogue data)
+        public GalaxieBackend(Catalogue data)
         {
             this.data = data;
             foreach (var account in data.Accounts)
