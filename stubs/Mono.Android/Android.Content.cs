@@ -59,6 +59,10 @@ namespace Android.Content
 
         /// <summary>The intents this context was asked to start (there is no other app to start).</summary>
         public List<Intent> StartedIntents { get; } = new List<Intent>();
+
+        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) => BroadcastReceiver.Register(receiver, filter);
+        public virtual void UnregisterReceiver(BroadcastReceiver receiver) => BroadcastReceiver.Unregister(receiver);
+        public virtual void SendBroadcast(Intent intent) => BroadcastReceiver.Deliver(this, intent);
     }
 
     public class ContextWrapper : Context
@@ -202,6 +206,42 @@ namespace Android.Content
 
         public Intent Chooser { get; private set; }
         public string ChooserTitle { get; private set; }
+    }
+
+    public class IntentFilter : Java.Lang.Object
+    {
+        public IntentFilter(string action) { Action = action; }
+        public string Action { get; }
+    }
+
+    /// <summary>Receivers registered in the process; a broadcast reaches those whose filter names its action.</summary>
+    public abstract class BroadcastReceiver : Java.Lang.Object
+    {
+        static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> registered = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
+
+        public abstract void OnReceive(Context context, Intent intent);
+
+        internal static Intent Register(BroadcastReceiver receiver, IntentFilter filter)
+        {
+            lock (registered) registered.Add(new KeyValuePair<BroadcastReceiver, IntentFilter>(receiver, filter));
+            return null;
+        }
+
+        internal static void Unregister(BroadcastReceiver receiver)
+        {
+            lock (registered)
+            {
+                if (registered.RemoveAll(r => r.Key == receiver) == 0)
+                    throw new Java.Lang.IllegalArgumentException("Receiver not registered: " + receiver);
+            }
+        }
+
+        internal static void Deliver(Context context, Intent intent)
+        {
+            List<BroadcastReceiver> targets;
+            lock (registered) targets = registered.FindAll(r => r.Value.Action == intent.Action).ConvertAll(r => r.Key);
+            foreach (var receiver in targets) receiver.OnReceive(context, intent);
+        }
     }
 
     public class ActivityNotFoundException : Java.Lang.RuntimeException

@@ -127,12 +127,19 @@ namespace Java.Lang
     {
         public Exception() { }
         public Exception(string message) : base(message) { }
+        public Exception(string message, System.Exception inner) : base(message, inner) { }
     }
 
     public class RuntimeException : Exception
     {
         public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
+    }
+
+    public class NullPointerException : RuntimeException
+    {
+        public NullPointerException() { }
+        public NullPointerException(string message) : base(message) { }
     }
 
     public class ClassCastException : RuntimeException

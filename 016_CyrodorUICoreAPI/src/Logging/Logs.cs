@@ -8,12 +8,12 @@ namespace Cyrodor.UI.Core.API.Logging
     /// </summary>
     public static class Logs
     {
-        public static void Critical(string message, string channel)
+        public static void Critical(string message, string channel = "")
         {
             LOGGER.Critical(message, channel);
         }
 
-        public static void Critical(Func<string> messageFunction, string channel)
+        public static void Critical(Func<string> messageFunction, string channel = "")
         {
             LOGGER.Critical(messageFunction, channel);
         }
@@ -25,22 +25,22 @@ namespace Cyrodor.UI.Core.API.Logging
             return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
         }
 
-        public static void Debug(string message, string channel)
+        public static void Debug(string message, string channel = "")
         {
             LOGGER.Debug(message, channel);
         }
 
-        public static void Debug(Func<string> messageFunction, string channel)
+        public static void Debug(Func<string> messageFunction, string channel = "")
         {
             LOGGER.Debug(messageFunction, channel);
         }
 
-        public static void Error(string message, string channel)
+        public static void Error(string message, string channel = "")
         {
             LOGGER.Error(message, channel);
         }
 
-        public static void Error(Func<string> messageFunction, string channel)
+        public static void Error(Func<string> messageFunction, string channel = "")
         {
             LOGGER.Error(messageFunction, channel);
         }
@@ -53,12 +53,12 @@ namespace Cyrodor.UI.Core.API.Logging
             return (field & value) == value;
         }
 
-        public static void Info(string message, string channel)
+        public static void Info(string message, string channel = "")
         {
             LOGGER.Info(message, channel);
         }
 
-        public static void Info(Func<string> messageFunction, string channel)
+        public static void Info(Func<string> messageFunction, string channel = "")
         {
             LOGGER.Info(messageFunction, channel);
         }
@@ -78,12 +78,12 @@ namespace Cyrodor.UI.Core.API.Logging
             LOGGER.SetWriter(writerDelegate);
         }
 
-        public static void Warning(string message, string channel)
+        public static void Warning(string message, string channel = "")
         {
             LOGGER.Warning(message, channel);
         }
 
-        public static void Warning(Func<string> messageFunction, string channel)
+        public static void Warning(Func<string> messageFunction, string channel = "")
         {
             LOGGER.Warning(messageFunction, channel);
         }
