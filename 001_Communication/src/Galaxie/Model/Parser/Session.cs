@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Communication.Galaxie.Request;
-using Communication.Galaxie.Response.PhoenixError;
 using MobileAPI.Model;
 using Cyrodor.UI.Core.API.Utils.Time;
 using Cyrodor.UI.Core.API.Utils;
@@ -126,7 +125,7 @@ namespace Communication.Galaxie.Model.Parser
                         default:
                             // Unrecognised features are dropped from the typed list but stay in
                             // the name list.
-                            if (skFeature != Feature.Unknown)
+                            if (skFeature != Feature.None)
                                 accountFeatures.Add(skFeature);
                             break;
                     }
