@@ -210,6 +210,10 @@ namespace Cyrodor.Video.Android
             Logs.Debug(() => "Player OnPlaybackParametersChanged " + p0, "cyrodor_video_core");
         }
 
+        void IPlayerEventListener.OnPlaybackSuppressionReasonChanged(int playbackSuppressionReason)
+        {
+        }
+
         void IPlayerEventListener.OnPlayerError(ExoPlaybackException p0)
         {
             Logs.Debug(() => "Player OnPlayerError " + p0, "cyrodor_video_core");

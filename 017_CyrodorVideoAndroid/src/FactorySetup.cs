@@ -14,7 +14,7 @@ namespace Cyrodor.Video.Android
     /// <summary>
     /// Registers the video component and its Android implementations with the container.
     /// </summary>
-    public static class FactorySetup
+    public static class VideoFactory
     {
         private static bool _initialized;
 

@@ -42,10 +42,10 @@ namespace Cyrodor.Video.Android
                     case VideoContentMode.Fill:
                         NativeView.ResizeMode = AspectRatioFrameLayout.ResizeModeFill;
                         break;
-                    case VideoContentMode.Fit:
+                    case VideoContentMode.AspectFit:
                         NativeView.ResizeMode = AspectRatioFrameLayout.ResizeModeFit;
                         break;
-                    case VideoContentMode.Zoom:
+                    case VideoContentMode.AspectFill:
                         NativeView.ResizeMode = AspectRatioFrameLayout.ResizeModeZoom;
                         break;
                 }
