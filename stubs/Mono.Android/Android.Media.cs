@@ -67,8 +67,7 @@ namespace Android.Media
 
     /// <summary>
     /// Audio focus as a stack of holders: a request puts its listener on top (the holder below is told it lost
-    /// focus), an abandon removes it (the new top is told it gained focus). A host registers an instance under
-    /// Context.AudioService.
+    /// focus), an abandon removes it (the new top is told it gained focus). Context.AudioService answers one.
     /// </summary>
     public class AudioManager : Java.Lang.Object
     {
