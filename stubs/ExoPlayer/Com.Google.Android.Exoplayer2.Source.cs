@@ -80,10 +80,6 @@ namespace Com.Google.Android.Exoplayer2.Source
 
     public class ProgressiveMediaSource : Java.Lang.Object, IMediaSource
     {
-        ProgressiveMediaSource(global::Android.Net.Uri uri) { Uri = uri; }
-
-        public global::Android.Net.Uri Uri { get; }
-
         public void PrepareSource(IMediaSourceMediaSourceCaller caller, ITransferListener mediaTransferListener) =>
             caller.OnSourceInfoRefreshed(this, new SinglePeriodTimeline(C.TimeUnset, false, false, false));
 
@@ -94,7 +90,7 @@ namespace Com.Google.Android.Exoplayer2.Source
             public Factory(IDataSourceFactory dataSourceFactory) { }
             public Factory(IDataSourceFactory dataSourceFactory, IExtractorsFactory extractorsFactory) { }
 
-            public ProgressiveMediaSource CreateMediaSource(global::Android.Net.Uri uri) => new ProgressiveMediaSource(uri);
+            public ProgressiveMediaSource CreateMediaSource(global::Android.Net.Uri uri) => new ProgressiveMediaSource();
         }
     }
 

@@ -24,7 +24,7 @@ namespace Com.Google.Android.Exoplayer2.Trackselection
         public DefaultTrackSelector(Context context) { }
         public DefaultTrackSelector(Context context, ITrackSelectionFactory trackSelectionFactory) { }
 
-        public ISet<int> DisabledRenderers { get; private set; } = new HashSet<int>();
+        internal ISet<int> DisabledRenderers { get; private set; } = new HashSet<int>();
 
         public void SetParameters(ParametersBuilder parametersBuilder) => DisabledRenderers = new HashSet<int>(parametersBuilder.DisabledRenderers);
 

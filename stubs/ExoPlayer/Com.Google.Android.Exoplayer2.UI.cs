@@ -8,8 +8,6 @@ namespace Com.Google.Android.Exoplayer2.UI
     public class AspectRatioFrameLayout : FrameLayout
     {
         public const int ResizeModeFit = 0;
-        public const int ResizeModeFixedWidth = 1;
-        public const int ResizeModeFixedHeight = 2;
         public const int ResizeModeFill = 3;
         public const int ResizeModeZoom = 4;
 

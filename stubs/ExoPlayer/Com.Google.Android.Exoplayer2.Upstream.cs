@@ -49,8 +49,6 @@ namespace Com.Google.Android.Exoplayer2.Upstream
     public class HttpDataSourceInvalidResponseCodeException : HttpDataSourceHttpDataSourceException
     {
         public HttpDataSourceInvalidResponseCodeException(int responseCode, string responseMessage, DataSpec dataSpec)
-            : base("Response code: " + responseCode, dataSpec) { ResponseCode = responseCode; }
-
-        public int ResponseCode { get; }
+            : base("Response code: " + responseCode, dataSpec) { }
     }
 }

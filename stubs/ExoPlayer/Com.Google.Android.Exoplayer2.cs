@@ -25,11 +25,9 @@ namespace Com.Google.Android.Exoplayer2
         public const int StateEnded = 4;
         public const int RepeatModeOff = 0;
         public const int RepeatModeOne = 1;
-        public const int RepeatModeAll = 2;
         public const int DiscontinuityReasonAutoTransition = 0;
         public const int DiscontinuityReasonSeek = 1;
         public const int TimelineChangeReasonPrepared = 0;
-        public const int TimelineChangeReasonReset = 1;
         public const int TimelineChangeReasonDynamic = 2;
     }
 
@@ -79,8 +77,6 @@ namespace Com.Google.Android.Exoplayer2
     public class ExoPlaybackException : Java.Lang.Exception
     {
         public const int TypeSource = 0;
-        public const int TypeRenderer = 1;
-        public const int TypeUnexpected = 2;
 
         ExoPlaybackException(int type, System.Exception cause) : base(cause?.Message, cause) { Type = type; }
 
@@ -111,8 +107,6 @@ namespace Com.Google.Android.Exoplayer2
 
         public float Volume { get; set; } = 1f;
 
-        public int PlaybackState => state;
-
         public bool PlayWhenReady
         {
             get => playWhenReady;
@@ -125,7 +119,7 @@ namespace Com.Google.Android.Exoplayer2
             }
         }
 
-        public bool IsPlaying => playWhenReady && state == Player.StateReady;
+        bool IsPlaying => playWhenReady && state == Player.StateReady;
 
         public int RepeatMode
         {
