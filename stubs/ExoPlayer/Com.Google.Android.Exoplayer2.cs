@@ -209,7 +209,8 @@ namespace Com.Google.Android.Exoplayer2
             var reason = timeline == null ? Player.TimelineChangeReasonPrepared : Player.TimelineChangeReasonDynamic;
             timeline = refreshed;
             Notify(l => l.OnTimelineChanged(refreshed, reason));
-            if (state == Player.StateBuffering) SetState(refreshed.WindowCount > 0 ? Player.StateReady : Player.StateEnded);
+            // Nothing to play (no window, or one of zero length) ends at once.
+            if (state == Player.StateBuffering) SetState(refreshed.WindowCount > 0 && Duration != 0 ? Player.StateReady : Player.StateEnded);
         }
 
         void SetState(int newState)
