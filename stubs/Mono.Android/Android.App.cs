@@ -24,6 +24,7 @@ namespace Android.App
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
 
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { }
+        public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { }
 
         public interface IActivityLifecycleCallbacks : IJavaObject { }
     }
@@ -84,6 +85,10 @@ namespace Android.App
         public virtual bool DispatchTouchEvent(MotionEvent ev) => ContentView?.DispatchTouchEvent(ev) ?? false;
 
         public virtual void Finish() => IsFinishing = true;
+        public Android.Media.Stream VolumeControlStream { get; set; }
+        /// <summary>The task goes behind the others; the host sees it as the app leaving the screen.</summary>
+        public bool MoveTaskToBack(bool nonRoot) => IsTaskInBackground = true;
+        public bool IsTaskInBackground { get; private set; }
         public void RunOnUiThread(Action action)
         {
             if (Looper.MainLooper.IsCurrentThread) action();

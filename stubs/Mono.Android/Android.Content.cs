@@ -347,6 +347,20 @@ namespace Android.Content.Res
             }
         }
 
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id) => GetDrawable(id, null);
+
+        /// <summary>Boolean resources by id (a host registers the values an app ships).</summary>
+        public static readonly Dictionary<int, bool> Booleans = new Dictionary<int, bool>();
+
+        public bool GetBoolean(int id)
+        {
+            lock (Booleans)
+            {
+                if (Booleans.TryGetValue(id, out var value)) return value;
+            }
+            throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+        }
+
         public Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme)
         {
             lock (Drawables)
@@ -423,6 +437,17 @@ namespace Android.Content.PM
     public class PackageManager : Java.Lang.Object
     {
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) => new List<ResolveInfo>();
+
+        /// <summary>The version name of the app as installed (a host may set it).</summary>
+        public static string InstalledVersionName { get; set; } = "1.0";
+
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) => new PackageInfo { PackageName = packageName, VersionName = InstalledVersionName };
+    }
+
+    public class PackageInfo : Java.Lang.Object
+    {
+        public string PackageName { get; set; }
+        public string VersionName { get; set; }
     }
 
     public enum Permission { Granted = 0, Denied = -1 }

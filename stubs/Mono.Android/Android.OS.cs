@@ -213,7 +213,7 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
-        Base = 1, Lollipop = 21, LollipopMr1 = 22, M = 23, N = 24, NMr1 = 25, O = 26, OMr1 = 27, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33, CurDevelopment = 10000
+        Base = 1, JellyBean = 16, Lollipop = 21, LollipopMr1 = 22, M = 23, N = 24, NMr1 = 25, O = 26, OMr1 = 27, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33, CurDevelopment = 10000
     }
 
     public static class Build
@@ -237,6 +237,9 @@ namespace Android.OS
         public void PutInt(string key, int value) => values[key] = value;
         public int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
         public void PutBoolean(string key, bool value) => values[key] = value;
+        public void PutLong(string key, long value) => values[key] = value;
+        public void PutFloat(string key, float value) => values[key] = value;
+        public void PutDouble(string key, double value) => values[key] = value;
         public bool GetBoolean(string key) => values.TryGetValue(key, out var v) && v is bool b && b;
         public bool ContainsKey(string key) => values.ContainsKey(key);
     }

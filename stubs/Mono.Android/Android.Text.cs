@@ -127,6 +127,7 @@ namespace Android.Text
     {
         public TextPaint() { }
         public TextPaint(PaintFlags flags) : base(flags) { }
+        public float Density { get; set; } = 1f;
     }
 
     public static class TextUtils
@@ -147,6 +148,7 @@ namespace Android.Text
     public abstract class Layout : Java.Lang.Object
     {
         readonly List<string> lines = new List<string>();
+        readonly List<int> lineStarts = new List<int>();
 
         protected Layout(ICharSequence text, TextPaint paint, int width, Alignment align, float spacingMult, float spacingAdd)
         {
@@ -170,6 +172,9 @@ namespace Android.Text
         float LineHeight => (Paint?.TextSize ?? 12f) * 1.2f * SpacingMultiplier + SpacingAdd;
 
         public string GetLineText(int line) => lines[line];
+        public int GetLineStart(int line) => lineStarts[line];
+        /// <summary>The offset after the line, its trailing spaces and line break included.</summary>
+        public int GetLineEnd(int line) => line + 1 < lineStarts.Count ? lineStarts[line + 1] : (Text?.ToString() ?? "").Length;
         public virtual void Draw(Canvas canvas) { }
 
         /// <summary>Greedy breaking at spaces and new lines, each character half the text size wide.</summary>
@@ -177,17 +182,24 @@ namespace Android.Text
         {
             var charWidth = (Paint?.TextSize ?? 12f) * 0.5f;
             var perLine = System.Math.Max(1, (int)(Width / charWidth));
+            var offset = 0;
             foreach (var paragraph in (Text?.ToString() ?? "").Split('\n'))
             {
                 var rest = paragraph;
+                var start = offset;
                 while (rest.Length > perLine)
                 {
                     var cut = rest.LastIndexOf(' ', perLine);
                     if (cut <= 0) cut = perLine;
                     lines.Add(rest.Substring(0, cut));
-                    rest = rest.Substring(cut).TrimStart(' ');
+                    lineStarts.Add(start);
+                    var next = rest.Substring(cut).TrimStart(' ');
+                    start += rest.Length - next.Length;
+                    rest = next;
                 }
                 lines.Add(rest);
+                lineStarts.Add(start);
+                offset += paragraph.Length + 1;
             }
         }
 
@@ -198,6 +210,9 @@ namespace Android.Text
     {
         public StaticLayout(ICharSequence source, TextPaint paint, int width, Alignment align, float spacingmult, float spacingadd, bool includepad)
             : base(source, paint, width, align, spacingmult, spacingadd) { }
+
+        public StaticLayout(string source, TextPaint paint, int width, Alignment align, float spacingmult, float spacingadd, bool includepad)
+            : this(new Java.Lang.String(source), paint, width, align, spacingmult, spacingadd, includepad) { }
 
         public sealed class Builder : Java.Lang.Object
         {
