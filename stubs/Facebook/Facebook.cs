@@ -66,7 +66,7 @@ namespace Com.Facebook.Login
     public sealed class LoginManager : Java.Lang.Object
     {
         internal const int LoginRequestCode = 64206;
-        const string AccessTokenExtra = "com.facebook.LoginFragment:Result";
+        Com.Facebook.AccessToken signingIn;
 
         public static LoginManager Instance { get; } = new LoginManager();
 
@@ -77,9 +77,9 @@ namespace Com.Facebook.Login
         {
             ((Com.Facebook.CallbackManager)callbackManager).Register(LoginRequestCode, (resultCode, data) =>
             {
-                if (resultCode == (int)Result.Ok && data?.Extras.TryGetValue(AccessTokenExtra, out var token) == true)
+                if (resultCode == (int)Result.Ok && signingIn != null)
                 {
-                    Com.Facebook.AccessToken.CurrentAccessToken = (Com.Facebook.AccessToken)token;
+                    Com.Facebook.AccessToken.CurrentAccessToken = signingIn;
                     callback.OnSuccess(new LoginResult(Com.Facebook.AccessToken.CurrentAccessToken));
                 }
                 else
@@ -93,11 +93,9 @@ namespace Com.Facebook.Login
         /// <summary>The login screen's answer comes back to the activity as an activity result, on the main looper.</summary>
         public void LogInWithReadPermissions(Activity activity, ICollection<string> permissions)
         {
-            var account = AccountToSignIn;
-            var data = new Intent();
-            if (account != null) data.Extras[AccessTokenExtra] = account;
+            signingIn = AccountToSignIn;
             new Handler(Looper.MainLooper).Post(() =>
-                activity.PerformActivityResult(LoginRequestCode, account != null ? Result.Ok : Result.Canceled, data));
+                activity.PerformActivityResult(LoginRequestCode, signingIn != null ? Result.Ok : Result.Canceled, new Intent()));
         }
 
         public void LogOut() => Com.Facebook.AccessToken.CurrentAccessToken = null;

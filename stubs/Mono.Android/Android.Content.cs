@@ -193,14 +193,14 @@ namespace Android.Content
         public Type Component { get; }
         public string Type { get; private set; }
         public ActivityFlags Flags { get; private set; }
-        public Dictionary<string, object> Extras { get; } = new Dictionary<string, object>();
+        public Android.OS.Bundle Extras { get; } = new Android.OS.Bundle();
 
-        public Intent PutExtra(string name, string value) { Extras[name] = value; return this; }
-        public Intent PutExtra(string name, string[] value) { Extras[name] = value; return this; }
-        public Intent PutExtra(string name, int value) { Extras[name] = value; return this; }
-        public Intent PutExtra(string name, bool value) { Extras[name] = value; return this; }
-        public Intent PutExtras(Android.OS.Bundle extras) { foreach (var pair in extras.Values) Extras[pair.Key] = pair.Value; return this; }
-        public string GetStringExtra(string name) => Extras.TryGetValue(name, out var v) ? v as string : null;
+        public Intent PutExtra(string name, string value) { Extras.Put(name, value); return this; }
+        public Intent PutExtra(string name, string[] value) { Extras.Put(name, value); return this; }
+        public Intent PutExtra(string name, int value) { Extras.Put(name, value); return this; }
+        public Intent PutExtra(string name, bool value) { Extras.Put(name, value); return this; }
+        public Intent PutExtras(Android.OS.Bundle extras) { foreach (var pair in extras.Values) Extras.Put(pair.Key, pair.Value); return this; }
+        public string GetStringExtra(string name) => Extras.GetString(name);
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetData(Android.Net.Uri uri) { Data = uri; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }

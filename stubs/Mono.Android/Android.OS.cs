@@ -232,6 +232,7 @@ namespace Android.OS
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         internal IReadOnlyDictionary<string, object> Values => values;
+        internal void Put(string key, object value) => values[key] = value;
         public void PutString(string key, string value) => values[key] = value;
         public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
         public void PutInt(string key, int value) => values[key] = value;

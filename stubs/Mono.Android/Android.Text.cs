@@ -133,6 +133,7 @@ namespace Android.Text
     public static class TextUtils
     {
         public static bool IsEmpty(string str) => string.IsNullOrEmpty(str);
+        public static int IndexOf(string s, char ch, int start) => s.IndexOf(ch, start);
 
         public sealed class TruncateAt : Java.Lang.Object
         {
