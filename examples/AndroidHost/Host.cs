@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using SyviRen.Android;
+using SyviRen.Core.Settings;
+
+namespace AndroidHost
+{
+    /// <summary>
+    /// Does Android's part for the app and no more: the main looper with its synchronization
+    /// context, the application and its one activity through their lifecycle, and the screen read
+    /// as text and touched by the texts it shows.
+    /// </summary>
+    public sealed class Host
+    {
+        // The names of the preferences file and keys the app's AppSettings reads.
+        private const string UserSettingsFile = "userSettings";
+        private const string ApiBaseUrlKey = "AppsSettings_ApiBaseUrl";
+        private const string HttpsEnabledKey = "AppsSettings_HttpsEnabled";
+
+        private EditText typingTarget;
+
+        private Host(SKApplication application, MainActivity activity)
+        {
+            Application = application;
+            Activity = activity;
+        }
+
+        public SKApplication Application { get; }
+
+        public MainActivity Activity { get; }
+
+        /// <summary>
+        /// Starts the app on the calling thread, which becomes its main thread, against the backend
+        /// at serverUrl (e.g. "http://127.0.0.1:5139/").
+        /// </summary>
+        public static Host Start(string serverUrl)
+        {
+            Looper.PrepareMainLooper();
+            SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext());
+            // The app ships as a phone: values/bools.xml.
+            global::Android.Content.Res.Resources.Booleans[Resource.Boolean.is_tablet] = false;
+
+            var application = new SKApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+            var apiBase = new Uri(new Uri(serverUrl), "api/");
+            var apiBaseUrl = apiBase.Authority + apiBase.AbsolutePath;
+            application.GetSharedPreferences(UserSettingsFile, FileCreationMode.Private).Edit()
+                .PutString(ApiBaseUrlKey, apiBaseUrl)
+                .PutBoolean(HttpsEnabledKey, false)
+                .Commit();
+            application.OnCreate();
+            // A production build reads no server address from the preferences, so the same two
+            // settings are also set on the loaded AppSettings, as the app's developer settings do.
+            var settings = application.Container.GetService<AppSettings>();
+            settings.ApiBaseUrl = apiBaseUrl;
+            settings.HttpsEnabled = false;
+
+            var activity = new MainActivity();
+            activity.PerformCreate(null);
+            activity.PerformStart();
+            activity.PerformResume();
+            activity.OnWindowFocusChanged(true);
+            return new Host(application, activity);
+        }
+
+        /// <summary>
+        /// Runs the main looper until nothing has run for quietMs, or maxMs have passed.
+        /// </summary>
+        public void Settle(int quietMs = 1500, int maxMs = 20000)
+        {
+            var total = Stopwatch.StartNew();
+            var quiet = Stopwatch.StartNew();
+            while (quiet.ElapsedMilliseconds < quietMs && total.ElapsedMilliseconds < maxMs)
+            {
+                if (Looper.PumpMain() > 0)
+                {
+                    quiet.Restart();
+                }
+                else
+                {
+                    Thread.Sleep(10);
+                }
+            }
+        }
+
+        /// <summary>The visible texts of the activity's view tree, then of the dialogs shown, in order.</summary>
+        public IList<string> ScreenTexts()
+        {
+            var texts = new List<string>();
+            Collect(Activity.ContentView, texts);
+            lock (Dialog.Showing)
+            {
+                foreach (var dialog in Dialog.Showing)
+                {
+                    Collect(dialog.ContentView, texts);
+                }
+            }
+            return texts;
+        }
+
+        /// <summary>Clicks the first visible view showing the text, or the nearest clickable view holding it.</summary>
+        public bool Tap(string text)
+        {
+            var view = Find(text);
+            if (view == null)
+            {
+                return false;
+            }
+            if (view is EditText editText)
+            {
+                typingTarget = editText;
+                editText.RequestFocus();
+            }
+            for (var target = view; target != null; target = target.Parent as View)
+            {
+                if (target.HasOnClickListeners || target.Clickable)
+                {
+                    target.PerformClick();
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Types into the field last tapped, else into the first visible text field.</summary>
+        public bool Type(string text)
+        {
+            var field = typingTarget != null && typingTarget.IsShown ? typingTarget : FindEditText(Activity.ContentView);
+            if (field == null)
+            {
+                return false;
+            }
+            field.Text = text;
+            return true;
+        }
+
+        public void Back() => Activity.OnBackPressed();
+
+        /// <summary>The backend's address: the one running on the port, else a backend started here on it.</summary>
+        public static string EnsureServer(int port, out IDisposable startedServer)
+        {
+            startedServer = null;
+            if (port > 0 && IsListening(port))
+            {
+                return $"http://127.0.0.1:{port}/";
+            }
+            var catalogue = Path.Combine(AppContext.BaseDirectory, "catalogue.json");
+            var server = new GalaxieServer.Server(GalaxieServer.Catalogue.Load(catalogue), port);
+            server.Start();
+            startedServer = server;
+            return server.Url;
+        }
+
+        private static bool IsListening(int port)
+        {
+            try
+            {
+                using (var client = new TcpClient())
+                {
+                    client.Connect("127.0.0.1", port);
+                    return true;
+                }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        private static void Collect(View view, List<string> texts)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible)
+            {
+                return;
+            }
+            if (view is TextView textView)
+            {
+                var text = string.IsNullOrEmpty(textView.Text) && view is EditText ? textView.Hint : textView.Text;
+                if (!string.IsNullOrWhiteSpace(text))
+                {
+                    texts.Add(text.Trim());
+                }
+            }
+            if (view is ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    Collect(group.GetChildAt(i), texts);
+                }
+            }
+        }
+
+        private View Find(string text)
+        {
+            lock (Dialog.Showing)
+            {
+                for (var i = Dialog.Showing.Count - 1; i >= 0; i--)
+                {
+                    var inDialog = Find(Dialog.Showing[i].ContentView, text);
+                    if (inDialog != null)
+                    {
+                        return inDialog;
+                    }
+                }
+            }
+            return Find(Activity.ContentView, text);
+        }
+
+        private static View Find(View view, string text)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible)
+            {
+                return null;
+            }
+            if (view is TextView textView)
+            {
+                var shown = string.IsNullOrEmpty(textView.Text) && view is EditText ? textView.Hint : textView.Text;
+                if (string.Equals(shown?.Trim(), text, StringComparison.OrdinalIgnoreCase))
+                {
+                    return view;
+                }
+            }
+            if (view is ViewGroup group)
+            {
+                // The last child is drawn on top, so it is looked at first.
+                for (var i = group.ChildCount - 1; i >= 0; i--)
+                {
+                    var found = Find(group.GetChildAt(i), text);
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+            }
+            return null;
+        }
+
+        private static EditText FindEditText(View view)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible)
+            {
+                return null;
+            }
+            if (view is EditText editText)
+            {
+                return editText;
+            }
+            if (view is ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    var found = FindEditText(group.GetChildAt(i));
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Continuations of the main thread's awaits run on the main looper, as on a device.</summary>
+        private sealed class LooperSynchronizationContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) =>
+                new Handler(Looper.MainLooper).Post(() => d(state));
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                if (Looper.MainLooper.IsCurrentThread)
+                {
+                    d(state);
+                    return;
+                }
+                using (var done = new ManualResetEventSlim())
+                {
+                    Post(s => { d(s); done.Set(); }, state);
+                    done.Wait();
+                }
+            }
+
+            public override SynchronizationContext CreateCopy() => this;
+        }
+    }
+}

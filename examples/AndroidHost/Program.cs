@@ -1,0 +1,72 @@
+using System;
+
+namespace AndroidHost
+{
+    /// <summary>
+    /// The app's start: runs the backend stand-in unless one answers on the port (argument or
+    /// GALAXIE_SERVER_PORT, else a free port), starts the app and shows its screen as text. Reads
+    /// "tap TEXT", "type TEXT", "back", "screen" and "quit" from standard input.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var portText = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GALAXIE_SERVER_PORT");
+            var port = 0;
+            if (!string.IsNullOrEmpty(portText) && !int.TryParse(portText, out port))
+            {
+                Console.Error.WriteLine("Usage: AndroidHost [port]");
+                return 2;
+            }
+            var serverUrl = Host.EnsureServer(port, out var server);
+            Console.WriteLine("backend " + serverUrl);
+            var host = Host.Start(serverUrl);
+            host.Settle();
+            Print(host);
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                var space = line.IndexOf(' ');
+                var command = space < 0 ? line : line.Substring(0, space);
+                var argument = space < 0 ? "" : line.Substring(space + 1).Trim();
+                switch (command)
+                {
+                    case "tap":
+                        if (!host.Tap(argument)) Console.WriteLine("no such text: " + argument);
+                        break;
+                    case "type":
+                        if (!host.Type(argument)) Console.WriteLine("no text field");
+                        break;
+                    case "back":
+                        host.Back();
+                        break;
+                    case "screen":
+                        break;
+                    case "quit":
+                        server?.Dispose();
+                        return 0;
+                    case "":
+                        continue;
+                    default:
+                        Console.WriteLine("commands: tap TEXT, type TEXT, back, screen, quit");
+                        continue;
+                }
+                host.Settle();
+                Print(host);
+            }
+            server?.Dispose();
+            return 0;
+        }
+
+        private static void Print(Host host)
+        {
+            Console.WriteLine("---- screen");
+            foreach (var text in host.ScreenTexts())
+            {
+                Console.WriteLine(text);
+            }
+            Console.WriteLine("----");
+        }
+    }
+}
