@@ -27,6 +27,8 @@ namespace AndroidHost
         private const string ApiBaseUrlKey = "AppsSettings_ApiBaseUrl";
         private const string HttpsEnabledKey = "AppsSettings_HttpsEnabled";
 
+        private static readonly HostWindowManager WindowManager = new HostWindowManager();
+
         private EditText typingTarget;
 
         private Host(SKApplication application, MainActivity activity)
@@ -49,6 +51,7 @@ namespace AndroidHost
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext());
             // The app ships as a phone: values/bools.xml.
             global::Android.Content.Res.Resources.Booleans[Resource.Boolean.is_tablet] = false;
+            Context.SystemServices[Context.WindowService] = WindowManager;
 
             var application = new SKApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
             var apiBase = new Uri(new Uri(serverUrl), "api/");
@@ -83,6 +86,7 @@ namespace AndroidHost
             {
                 if (Looper.PumpMain() > 0)
                 {
+                    DrawFrame();
                     quiet.Restart();
                 }
                 else
@@ -92,11 +96,30 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>The visible texts of the activity's view tree, then of the dialogs shown, in order.</summary>
+        /// <summary>
+        /// What the display does each frame: the activity's window and the windows added over it
+        /// are measured to the screen, laid out and drawn.
+        /// </summary>
+        public void DrawFrame()
+        {
+            foreach (var root in Windows())
+            {
+                var metrics = global::Android.Content.Res.Resources.System.DisplayMetrics;
+                root.Measure(View.MeasureSpec.MakeMeasureSpec(metrics.WidthPixels, MeasureSpecMode.Exactly),
+                    View.MeasureSpec.MakeMeasureSpec(metrics.HeightPixels, MeasureSpecMode.Exactly));
+                root.Layout(0, 0, metrics.WidthPixels, metrics.HeightPixels);
+                Draw(root, new global::Android.Graphics.Canvas());
+            }
+        }
+
+        /// <summary>The visible texts of the activity's view tree, then of the windows and dialogs over it, in order.</summary>
         public IList<string> ScreenTexts()
         {
             var texts = new List<string>();
-            Collect(Activity.ContentView, texts);
+            foreach (var root in Windows())
+            {
+                Collect(root, texts);
+            }
             lock (Dialog.Showing)
             {
                 foreach (var dialog in Dialog.Showing)
@@ -128,7 +151,7 @@ namespace AndroidHost
                     return true;
                 }
             }
-            return false;
+            return view is EditText;
         }
 
         /// <summary>Types into the field last tapped, else into the first visible text field.</summary>
@@ -176,6 +199,30 @@ namespace AndroidHost
             }
         }
 
+        private IEnumerable<View> Windows()
+        {
+            var windows = new List<View> { Activity.ContentView };
+            lock (WindowManager.Views) windows.AddRange(WindowManager.Views);
+            windows.RemoveAll(w => w == null);
+            return windows;
+        }
+
+        private static void Draw(View view, global::Android.Graphics.Canvas canvas)
+        {
+            if (view.Visibility != ViewStates.Visible)
+            {
+                return;
+            }
+            view.Draw(canvas);
+            if (view is ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    Draw(group.GetChildAt(i), canvas);
+                }
+            }
+        }
+
         private static void Collect(View view, List<string> texts)
         {
             if (view == null || view.Visibility != ViewStates.Visible)
@@ -212,7 +259,16 @@ namespace AndroidHost
                     }
                 }
             }
-            return Find(Activity.ContentView, text);
+            var windows = new List<View>(Windows());
+            for (var i = windows.Count - 1; i >= 0; i--)
+            {
+                var found = Find(windows[i], text);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
 
         private static View Find(View view, string text)
@@ -266,6 +322,33 @@ namespace AndroidHost
                 }
             }
             return null;
+        }
+
+        /// <summary>The window service: the screen's display and the windows added over the activity.</summary>
+        private sealed class HostWindowManager : Java.Lang.Object, IWindowManager
+        {
+            public readonly List<View> Views = new List<View>();
+
+            public Display DefaultDisplay { get; } = new Display();
+
+            public WindowMetrics CurrentWindowMetrics
+            {
+                get
+                {
+                    var metrics = global::Android.Content.Res.Resources.System.DisplayMetrics;
+                    return new WindowMetrics(new global::Android.Graphics.Rect(0, 0, metrics.WidthPixels, metrics.HeightPixels), new WindowInsets());
+                }
+            }
+
+            public void AddView(View view, ViewGroup.LayoutParams @params)
+            {
+                lock (Views) Views.Add(view);
+            }
+
+            public void RemoveView(View view)
+            {
+                lock (Views) Views.Remove(view);
+            }
         }
 
         /// <summary>Continuations of the main thread's awaits run on the main looper, as on a device.</summary>
