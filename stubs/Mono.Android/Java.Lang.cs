@@ -6,7 +6,7 @@ using Android.Runtime;
 
 namespace Java.Lang
 {
-    public class Object : IJavaObject
+    public class Object : IJavaObject, Java.Interop.IJavaPeerable
     {
         static long nextHandle;
 
@@ -37,6 +37,20 @@ namespace Java.Lang
 
         public Class Class => new Class(GetType());
 
+        public virtual Java.Interop.JniPeerMembers JniPeerMembers => null;
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual Type ThresholdType => GetType();
+
+        /// <summary>A generated binding sets the handle of the Java object it made; the VM stand-in makes none, so the managed handle stays.</summary>
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            if (value != IntPtr.Zero) Handle = value;
+        }
+
+        /// <summary>Java objects reach managed code only through the VM; the VM stand-in hands out none.</summary>
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class => null;
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class => null;
+
         public static implicit operator Object(int value) => new Integer(value);
         public static implicit operator Object(float value) => new Float(value);
         public static implicit operator Object(bool value) => new Boolean(value);
@@ -50,6 +64,7 @@ namespace Java.Lang
     public sealed class Class : Object
     {
         public Class(Type type) { Type = type; }
+        public static Class FromType(Type type) => new Class(type);
         public Type Type { get; }
         public string Name => Type.FullName;
         public string SimpleName => Type.Name;
@@ -121,6 +136,19 @@ namespace Java.Lang
         public Throwable(string message, System.Exception inner) : base(message, inner) { }
         public IntPtr Handle => IntPtr.Zero;
         public void Dispose() { }
+    }
+
+    public abstract class Enum : Object
+    {
+        protected Enum(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+
+    public sealed class Long : Object
+    {
+        readonly long value;
+        public Long(long value) { this.value = value; }
+        public long LongValue() => value;
+        public override string ToString() => value.ToString();
     }
 
     public class Exception : Throwable
