@@ -7,7 +7,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Com.Cyrodor.Marketingcloudnativeandroid;
+using Com.Cyrodor.Musicnativebindingandroidlib;
 using Java.Interop;
 using Org.Json;
 
@@ -130,19 +130,19 @@ namespace Com.Cyrodor.Musicnativebindingandroidlib {
 		/// </summary>
 		private static InitializationStatus GetInitializationStatusFromJava (MarketingCloudNativeAndroid.InitStatus status)
 		{
-			if (Com.Cyrodor.Marketingcloudnativeandroid.MarketingCloudNativeAndroid.InitStatus.DegradedFunctionality.Equals (status))
+			if (Com.Cyrodor.Musicnativebindingandroidlib.MarketingCloudNativeAndroid.InitStatus.DegradedFunctionality.Equals (status))
 				return InitializationStatus.DegradedFunctionality;
 			
-			if (Com.Cyrodor.Marketingcloudnativeandroid.MarketingCloudNativeAndroid.InitStatus.GooglePlayServicesResolvableError.Equals (status))
+			if (Com.Cyrodor.Musicnativebindingandroidlib.MarketingCloudNativeAndroid.InitStatus.GooglePlayServicesResolvableError.Equals (status))
 				return InitializationStatus.GooglePlayServicesResolvableError;
 			
-			if (Com.Cyrodor.Marketingcloudnativeandroid.MarketingCloudNativeAndroid.InitStatus.MessagingPermissionError.Equals (status))
+			if (Com.Cyrodor.Musicnativebindingandroidlib.MarketingCloudNativeAndroid.InitStatus.MessagingPermissionError.Equals (status))
 				return InitializationStatus.MessagingPermissionError;
 			
-			if (Com.Cyrodor.Marketingcloudnativeandroid.MarketingCloudNativeAndroid.InitStatus.SslProviderEnablementError.Equals (status))
+			if (Com.Cyrodor.Musicnativebindingandroidlib.MarketingCloudNativeAndroid.InitStatus.SslProviderEnablementError.Equals (status))
 				return InitializationStatus.SslProviderEnablementError;
 			
-			if (Com.Cyrodor.Marketingcloudnativeandroid.MarketingCloudNativeAndroid.InitStatus.Success.Equals (status))
+			if (Com.Cyrodor.Musicnativebindingandroidlib.MarketingCloudNativeAndroid.InitStatus.Success.Equals (status))
 				return InitializationStatus.Success;
 			
 			return InitializationStatus.Unusable;
