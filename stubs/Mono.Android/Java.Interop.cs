@@ -73,7 +73,8 @@ namespace Java.Interop
         public JniInstanceMethods InstanceMethods { get; } = new JniInstanceMethods();
         public JniInstanceFields InstanceFields { get; } = new JniInstanceFields();
         public JniStaticMethods StaticMethods { get; } = new JniStaticMethods();
-        public JniStaticFields StaticFields { get; } = new JniStaticFields();
+        public JniStaticFields StaticFields => staticFields ?? (staticFields = new JniStaticFields(JniPeerType.Name));
+        JniStaticFields staticFields;
     }
 
     public sealed unsafe class JniInstanceMethods
@@ -101,8 +102,26 @@ namespace Java.Interop
         public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) { }
     }
 
+    /// <summary>A Java static object field (e.g. an enum constant) is one object: the same handle for each read.</summary>
     public sealed class JniStaticFields
     {
-        public JniObjectReference GetObjectValue(string encodedMember) => default;
+        static readonly System.Collections.Generic.Dictionary<string, IntPtr> fields = new System.Collections.Generic.Dictionary<string, IntPtr>();
+        readonly string typeName;
+
+        public JniStaticFields(string typeName) { this.typeName = typeName; }
+
+        public JniObjectReference GetObjectValue(string encodedMember)
+        {
+            lock (fields)
+            {
+                string key = typeName + "." + encodedMember;
+                if (!fields.TryGetValue(key, out var handle))
+                {
+                    handle = new IntPtr(-(fields.Count + 1));
+                    fields[key] = handle;
+                }
+                return new JniObjectReference(handle);
+            }
+        }
     }
 }

@@ -47,9 +47,29 @@ namespace Java.Lang
             if (value != IntPtr.Zero) Handle = value;
         }
 
-        /// <summary>Java objects reach managed code only through the VM; the VM stand-in hands out none.</summary>
-        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class => null;
-        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class => null;
+        static readonly Dictionary<IntPtr, Object> peers = new Dictionary<IntPtr, Object>();
+
+        /// <summary>
+        /// The managed peer of a Java object the VM stand-in handed out (a Java static field such as an
+        /// enum constant): made once through the type's (IntPtr, JniHandleOwnership) constructor, then
+        /// the same object for that handle, as the VM gives the same Java object.
+        /// </summary>
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class
+        {
+            if (handle == IntPtr.Zero) return null;
+            lock (peers)
+            {
+                if (!peers.TryGetValue(handle, out var peer))
+                {
+                    if (typeof(T).IsInterface || typeof(T).IsAbstract) return null;
+                    peer = (Object)Activator.CreateInstance(typeof(T), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object[] { handle, transfer }, null);
+                    peers[handle] = peer;
+                }
+                return peer as T;
+            }
+        }
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class => GetObject<T>(handle, transfer);
 
         public static implicit operator Object(int value) => new Integer(value);
         public static implicit operator Object(float value) => new Float(value);
