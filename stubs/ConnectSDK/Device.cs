@@ -25,8 +25,6 @@ namespace Com.Connectsdk.Device
 
         public string FriendlyName { get; }
 
-        public bool IsConnected { get; private set; }
-
         public void AddListener(IConnectableDeviceListener listener)
         {
             lock (listeners)
@@ -45,14 +43,11 @@ namespace Com.Connectsdk.Device
 
         public void Connect()
         {
-            IsConnected = true;
             foreach (var listener in Listeners()) listener.OnDeviceReady(this);
         }
 
         public void Disconnect()
         {
-            if (!IsConnected) return;
-            IsConnected = false;
             foreach (var listener in Listeners()) listener.OnDeviceDisconnected(this);
         }
 

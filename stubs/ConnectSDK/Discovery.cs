@@ -34,38 +34,22 @@ namespace Com.Connectsdk.Discovery
     {
         readonly List<IDiscoveryManagerListener> listeners = new List<IDiscoveryManagerListener>();
         readonly List<ConnectableDevice> devices = new List<ConnectableDevice>();
-        readonly Dictionary<System.Type, System.Type> deviceServices = new Dictionary<System.Type, System.Type>();
+        bool running;
 
-        DiscoveryManager(Context context)
-        {
-            Context = context;
-        }
+        DiscoveryManager() { }
 
         public static DiscoveryManager Instance { get; private set; }
 
         public static void Init(Context context)
         {
-            Instance = new DiscoveryManager(context);
+            Instance = new DiscoveryManager();
         }
 
-        public Context Context { get; }
+        /// <summary>No device asks for pairing here.</summary>
+        public void SetPairingLevel(PairingLevel pairingLevel) { }
 
-        public PairingLevel Pairing { get; private set; } = PairingLevel.Off;
-
-        public bool IsRunning { get; private set; }
-
-        public void SetPairingLevel(PairingLevel pairingLevel)
-        {
-            Pairing = pairingLevel;
-        }
-
-        public void RegisterDeviceService(Java.Lang.Class deviceClass, Java.Lang.Class discoveryClass)
-        {
-            lock (deviceServices)
-            {
-                deviceServices[deviceClass.Type] = discoveryClass.Type;
-            }
-        }
+        /// <summary>No network is scanned here, so a registered service finds nothing of its own.</summary>
+        public void RegisterDeviceService(Java.Lang.Class deviceClass, Java.Lang.Class discoveryClass) { }
 
         public void AddListener(IDiscoveryManagerListener listener)
         {
@@ -89,8 +73,8 @@ namespace Com.Connectsdk.Discovery
             ConnectableDevice[] present;
             lock (devices)
             {
-                if (IsRunning) return;
-                IsRunning = true;
+                if (running) return;
+                running = true;
                 present = devices.ToArray();
             }
             foreach (var device in present) Notify(l => l.OnDeviceAdded(this, device));
@@ -100,22 +84,22 @@ namespace Com.Connectsdk.Discovery
         {
             lock (devices)
             {
-                IsRunning = false;
+                running = false;
             }
         }
 
         /// <summary>A device appears; a known id is reported as updated.</summary>
         public void AddDevice(ConnectableDevice device)
         {
-            bool known, running;
+            bool known, notify;
             lock (devices)
             {
                 int index = devices.FindIndex(d => d.Id == device.Id);
                 known = index >= 0;
                 if (known) devices[index] = device; else devices.Add(device);
-                running = IsRunning;
+                notify = running;
             }
-            if (!running) return;
+            if (!notify) return;
             if (known) Notify(l => l.OnDeviceUpdated(this, device));
             else Notify(l => l.OnDeviceAdded(this, device));
         }
@@ -124,15 +108,15 @@ namespace Com.Connectsdk.Discovery
         public void RemoveDevice(ConnectableDevice device)
         {
             ConnectableDevice removed;
-            bool running;
+            bool notify;
             lock (devices)
             {
                 removed = devices.Find(d => d.Id == device.Id);
                 if (removed == null) return;
                 devices.Remove(removed);
-                running = IsRunning;
+                notify = running;
             }
-            if (running) Notify(l => l.OnDeviceRemoved(this, removed));
+            if (notify) Notify(l => l.OnDeviceRemoved(this, removed));
         }
 
         void Notify(System.Action<IDiscoveryManagerListener> call)
@@ -147,11 +131,7 @@ namespace Com.Connectsdk.Discovery
 
         public sealed class PairingLevel : Java.Lang.Object
         {
-            PairingLevel(string name) { Name = name; }
-            public string Name { get; }
-            public static PairingLevel Off { get; } = new PairingLevel("OFF");
-            public static PairingLevel On { get; } = new PairingLevel("ON");
-            public override string ToString() => Name;
+            public static PairingLevel On { get; } = new PairingLevel();
         }
     }
 }

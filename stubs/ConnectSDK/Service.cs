@@ -9,13 +9,7 @@ namespace Com.Connectsdk.Service
     {
         protected DeviceService(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public sealed class PairingType : Java.Lang.Object
-        {
-            PairingType(string name) { Name = name; }
-            public string Name { get; }
-            public static PairingType None { get; } = new PairingType("NONE");
-            public override string ToString() => Name;
-        }
+        public sealed class PairingType : Java.Lang.Object { }
     }
 }
 
