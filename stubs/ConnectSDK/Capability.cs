@@ -21,6 +21,15 @@ namespace Com.Connectsdk.Service.Capability.Listeners
 
 namespace Com.Connectsdk.Service.Capability
 {
+    /// <summary>The Java enum MediaControl.PlayStateStatus that a device reports.</summary>
+    [Java.Interop.JavaClassStandIn(Name)]
+    sealed class MediaControlPlayStateStatusClass : Java.Interop.JavaEnumStandIn
+    {
+        const string Name = "com/connectsdk/service/capability/MediaControl$PlayStateStatus";
+
+        public MediaControlPlayStateStatusClass() : base(Name, "Unknown", "Idle", "Playing", "Paused", "Buffering", "Finished") { }
+    }
+
     public sealed class CapabilityMethodsCapabilityPriorityLevel : Java.Lang.Object { }
 
     public interface ICapabilityMethods : IJavaObject { }
