@@ -162,6 +162,13 @@ namespace Android.Runtime
             var values = GetArray<T>(src);
             if (values != null) Array.Copy(values, dest, Math.Min(values.Length, dest.Length));
         }
+
+        /// <summary>Writes a C# array's items back into the Java array.</summary>
+        public static void CopyArray<T>(T[] src, IntPtr dest)
+        {
+            if (!(JavaVm.GetJava(dest) is IList<object> items)) return;
+            for (var i = 0; i < Math.Min(src.Length, items.Count); i++) items[i] = JavaValues.ToJava(src[i]);
+        }
     }
 
     /// <summary>Conversions between Java-side values and C# values.</summary>
@@ -186,6 +193,20 @@ namespace Android.Runtime
             if (type.IsPrimitive) return Convert.ChangeType(java, type);
             return Java.Lang.Object.GetObject(JavaVm.ToHandle(java), JniHandleOwnership.DoNotTransfer, type);
         }
+    }
+
+    /// <summary>A Java list of any items seen from C#.</summary>
+    public static class JavaList
+    {
+        public static System.Collections.IList FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => JavaList<object>.FromJniHandle(handle, transfer) as System.Collections.IList;
+        public static IntPtr ToLocalJniHandle(System.Collections.IList items) => JavaList<object>.ToLocalJniHandle(items?.Cast<object>().ToList());
+    }
+
+    /// <summary>A Java array seen from C#: a copy of its items.</summary>
+    public static class JavaArray<T>
+    {
+        public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => JNIEnv.GetArray<T>(handle);
+        public static IntPtr ToLocalJniHandle(IList<T> value) => JNIEnv.NewArray(value?.ToArray());
     }
 
     /// <summary>A Java list seen from C#: a copy of its items.</summary>
