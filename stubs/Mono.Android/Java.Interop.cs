@@ -113,6 +113,43 @@ namespace Java.Interop
         }
     }
 
+    /// <summary>The stand-in for a Java enum class: each constant is one object, the same for each read of its static field.</summary>
+    public abstract class JavaEnumStandIn : JavaClassStandIn
+    {
+        readonly Dictionary<string, Constant> constants = new Dictionary<string, Constant>();
+
+        protected JavaEnumStandIn(string jniTypeName, params string[] names) : base(jniTypeName)
+        {
+            for (var i = 0; i < names.Length; i++) constants[names[i]] = new Constant(jniTypeName, names[i], i);
+        }
+
+        public override object GetStaticField(string member) => constants.TryGetValue(NameOf(member), out var constant) ? constant : throw Missing(member);
+
+        sealed class Constant : IJavaObjectStandIn
+        {
+            readonly string name;
+            readonly int ordinal;
+
+            public Constant(string jniTypeName, string name, int ordinal) { JniTypeName = jniTypeName; this.name = name; this.ordinal = ordinal; }
+
+            public string JniTypeName { get; }
+
+            public object Invoke(string member, object[] args)
+            {
+                switch (NameOf(member))
+                {
+                    case "name": case "toString": return name;
+                    case "ordinal": return ordinal;
+                    default: throw new Java.Lang.UnsupportedOperationException(JniTypeName + "." + member + " has no stand-in");
+                }
+            }
+
+            public object GetField(string member) => throw new Java.Lang.UnsupportedOperationException(JniTypeName + "." + member + " has no stand-in");
+            public void SetField(string member, object value) => throw new Java.Lang.UnsupportedOperationException(JniTypeName + "." + member + " has no stand-in");
+            public bool IsInstanceOf(string jniTypeName) => jniTypeName == JniTypeName || jniTypeName == "java/lang/Enum";
+        }
+    }
+
     /// <summary>Marks a JavaClassStandIn found by its Java class name when a binding first reaches the class.</summary>
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class JavaClassStandInAttribute : Attribute

@@ -106,6 +106,7 @@ namespace Java.Lang
     public sealed class Class : Object
     {
         public Class(Type type) { Type = type; }
+        public static Class FromType(Type type) => new Class(type);
         public Type Type { get; }
         public string Name => Type.FullName;
         public string SimpleName => Type.Name;
