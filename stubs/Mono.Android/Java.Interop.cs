@@ -313,6 +313,17 @@ namespace Java.Interop
             {
                 if (classes.TryGetValue(jniTypeName, out var standIn)) return standIn;
             }
+            var found = FindClass(jniTypeName);
+            // The app's libraries that no code has loaded yet are looked in too, as a class
+            // loader looks through the whole app.
+            if (found == null && LoadAppAssemblies()) found = FindClass(jniTypeName);
+            if (found == null) throw new Java.Lang.UnsupportedOperationException("No stand-in for the Java class " + jniTypeName);
+            RegisterClass(found);
+            return found;
+        }
+
+        static JavaClassStandIn FindClass(string jniTypeName)
+        {
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] types;
@@ -323,13 +334,31 @@ namespace Java.Interop
                     var attribute = type.GetCustomAttribute<JavaClassStandInAttribute>();
                     if (attribute?.JniTypeName == jniTypeName && typeof(JavaClassStandIn).IsAssignableFrom(type))
                     {
-                        var found = (JavaClassStandIn)Activator.CreateInstance(type, true);
-                        RegisterClass(found);
-                        return found;
+                        return (JavaClassStandIn)Activator.CreateInstance(type, true);
                     }
                 }
             }
-            throw new Java.Lang.UnsupportedOperationException("No stand-in for the Java class " + jniTypeName);
+            return null;
+        }
+
+        static bool appAssembliesLoaded;
+
+        /// <summary>Loads the libraries beside the program that are not loaded yet; false when that was done before.</summary>
+        static bool LoadAppAssemblies()
+        {
+            lock (gate)
+            {
+                if (appAssembliesLoaded) return false;
+                appAssembliesLoaded = true;
+            }
+            var loaded = new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name), StringComparer.OrdinalIgnoreCase);
+            foreach (var file in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+            {
+                if (loaded.Contains(System.IO.Path.GetFileNameWithoutExtension(file))) continue;
+                try { Assembly.LoadFrom(file); }
+                catch (BadImageFormatException) { }
+            }
+            return true;
         }
 
         /// <summary>The handle of a Java-side object: the same object keeps the same handle.</summary>
