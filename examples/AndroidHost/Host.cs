@@ -66,6 +66,10 @@ namespace AndroidHost
             var settings = application.Container.GetService<AppSettings>();
             settings.ApiBaseUrl = apiBaseUrl;
             settings.HttpsEnabled = false;
+            // The MobileAPI's address has no setting of its own: its client builds it from the
+            // environment the API base names, so its configuration gets the same backend.
+            application.Container.GetService<Communication.AppServer.IAppServerFactory>();
+            ((MobileAPI.Client.Configuration)MobileAPI.Client.GlobalConfiguration.Instance).BasePath = serverUrl.TrimEnd('/');
 
             var activity = new MainActivity();
             activity.PerformCreate(null);

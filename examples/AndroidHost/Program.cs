@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using Android.OS;
 
 namespace AndroidHost
 {
     /// <summary>
     /// The app's start: runs the backend stand-in unless one answers on the port (argument or
     /// GALAXIE_SERVER_PORT, else a free port), starts the app and shows its screen as text. Reads
-    /// "tap TEXT", "type TEXT", "back", "screen" and "quit" from standard input.
+    /// "tap TEXT", "type TEXT", "back", "screen" and "quit" from standard input; the main looper
+    /// keeps running while it waits for them.
     /// </summary>
     public static class Program
     {
@@ -20,12 +24,25 @@ namespace AndroidHost
             }
             var serverUrl = Host.EnsureServer(port, out var server);
             Console.WriteLine("backend " + serverUrl);
+
+            var lines = new BlockingCollection<string>();
+            new Thread(() =>
+            {
+                string read;
+                while ((read = Console.ReadLine()) != null) lines.Add(read);
+                lines.CompleteAdding();
+            }) { IsBackground = true }.Start();
+
             var host = Host.Start(serverUrl);
             host.Settle();
             Print(host);
-            string line;
-            while ((line = Console.ReadLine()) != null)
+            while (!lines.IsCompleted)
             {
+                if (!lines.TryTake(out var line, 10))
+                {
+                    if (Looper.PumpMain() > 0) host.DrawFrame();
+                    continue;
+                }
                 line = line.Trim();
                 var space = line.IndexOf(' ');
                 var command = space < 0 ? line : line.Substring(0, space);

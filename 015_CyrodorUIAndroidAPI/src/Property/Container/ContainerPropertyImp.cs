@@ -28,6 +28,8 @@ namespace Cyrodor.UI.Android.API.Property.Container
         {
             var view = (View) element.NativeElement;
             (view.Parent as ViewGroup)?.RemoveView(view);
+            // A constraint set names the children of its layout by their ids.
+            if (view.Id == View.NoId) view.Id = View.GenerateViewId();
             NativeViewGroup.AddView(view);
         }
     }
