@@ -7,6 +7,7 @@ using SyviRen.Core.Accounts;
 using SyviRen.Core.MarketingCloud;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Utils.Time;
+using SyviRen.Core.API;
 
 namespace SyviRen.Core.Accounts
 {

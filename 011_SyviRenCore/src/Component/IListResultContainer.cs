@@ -1,5 +1,6 @@
 using Cyrodor.UI.Graphic.Style;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Component
 {

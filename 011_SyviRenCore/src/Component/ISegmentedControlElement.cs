@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Cyrodor.UI.Graphic.Style;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Component
 {

@@ -5,6 +5,7 @@ using Cyrodor.UI.Core.API.LayoutCreator;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using SyviRen.Core.Values.ColorGetters;
 using SyviRen.Core.Values;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Component
 {

@@ -6,6 +6,8 @@ using SyviRen.Core.Override;
 using Cyrodor.UI.Core.API.Behavior;
 using Cyrodor.UI.Core.API.UIElement.Component;
 using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller
 {

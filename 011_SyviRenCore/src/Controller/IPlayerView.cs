@@ -1,13 +1,15 @@
 using System;
 using System.Runtime.CompilerServices;
 using Communication.Galaxie.Model;
-using SyviRen.Core.Model.PlayerModel;
+using static SyviRen.Core.Model.PlayerModel;
 using SyviRen.Core.Player;
 using SyviRen.Core.View;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API;
 using Cyrodor.UI.Core.API.View;
 using Cyrodor.Video;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller
 {

@@ -1,4 +1,5 @@
 using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller
 {

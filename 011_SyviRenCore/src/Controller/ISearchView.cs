@@ -1,6 +1,7 @@
 using SyviRen.Core.Component;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller
 {

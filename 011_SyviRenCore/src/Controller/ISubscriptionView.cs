@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using SyviRen.Core.Model;
 using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller
 {

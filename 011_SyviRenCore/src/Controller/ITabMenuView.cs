@@ -2,6 +2,7 @@ using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.View;
 using SyviRen.Core.Component;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller
 {

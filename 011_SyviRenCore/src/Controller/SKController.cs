@@ -12,6 +12,7 @@ using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.ViewModel;
 using Cyrodor.UI.Core.API.View;
 using Strings = Cyrodor.UI.Core.Resources.CyrodorStrings;
+using LoadingStatus = SyviRen.Core.Model.LoadingStatus;
 
 namespace SyviRen.Core.Controller
 {

@@ -10,6 +10,7 @@ using Cyrodor.UI.Core.API.Network;
 using Communication.Galaxie.Request.Parameters;
 using Cyrodor.UI.Database;
 using Cyrodor.UI.Core.API.Threading;
+using SyviRen.Core.API.Parameters;
 
 namespace SyviRen.Core.DeepLink
 {

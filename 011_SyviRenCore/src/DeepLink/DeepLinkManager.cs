@@ -12,6 +12,7 @@ using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.Network;
 using Cyrodor.UI.Core.API.Threading;
+using SyviRen.Core.API.Parameters;
 
 namespace SyviRen.Core.DeepLink
 {

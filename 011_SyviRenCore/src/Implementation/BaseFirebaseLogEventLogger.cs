@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using SyviRen.Core.API;
 using SyviRen.Core.API.Firebase;
 using Cyrodor.UI.Core.API.Logging;
+using SyviRen.Core.Logging;
 
 namespace SyviRen.Core.Implementation
 {

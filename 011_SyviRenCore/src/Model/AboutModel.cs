@@ -18,7 +18,7 @@ namespace SyviRen.Core.Model
     /// About screen model: shows the version and handles logo taps that toggle debug logging or
     /// open developer settings.
     /// </summary>
-    public class AboutModel : Model
+    public class AboutModel : Cyrodor.UI.Core.API.ViewModel.Model
     {
         private readonly IAppParamsProvider appParamsProvider;
         private readonly IProductionBuild productionBuild;

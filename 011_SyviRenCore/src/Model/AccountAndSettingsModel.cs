@@ -172,7 +172,7 @@ namespace SyviRen.Core.Model
 
 		public void NavigateToSplashScreen()
 		{
-			commandManager.NavigateToSplash(AnimationDirection.SlideDown);
+			commandManager.NavigateToSplash(AnimationDirection.TopToBottom);
 		}
 
 		public override void OnCreate()
@@ -330,7 +330,7 @@ namespace SyviRen.Core.Model
 		{
 			logEvents.MakeSimpleLogEvent("LogOut");
 
-			commandManager.NavigateToSplash(AnimationDirection.SlideDown);
+			commandManager.NavigateToSplash(AnimationDirection.TopToBottom);
 			Status = LoadingStatus.Done;
 		}
 

@@ -246,7 +246,7 @@ namespace SyviRen.Core.Model
             base.UIThread.Cancel(TypingTimerOnElapsed);
         }
 
-        private CellModel CreateActionItem(PaginatedListItem paginatedListItem, DataType type)
+        private Cyrodor.UI.Core.API.List.Model.CellModel CreateActionItem(PaginatedListItem paginatedListItem, DataType type)
         {
             switch (type)
             {

@@ -289,7 +289,7 @@ namespace SyviRen.Core.Navigation {
 		///     Redirect to the Splash page.
 		/// </summary>
 		/// <param name="direction">the animation direction for this navigation</param>
-		public virtual void NavigateToSplash(AnimationDirection direction = AnimationDirection.NONE) {
+		public virtual void NavigateToSplash(AnimationDirection direction = AnimationDirection.None) {
 			UIThread.Call(() => {
 				NavigationController.SetRoot<SplashController>(direction);
 			});

@@ -15,6 +15,7 @@ using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
 using Cyrodor.UI.Core.API.UIElement;
 using System;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Navigation
 {

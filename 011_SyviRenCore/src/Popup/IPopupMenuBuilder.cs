@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Communication.Galaxie.Model;
-using SyviRen.Core.Model.PlayerModel;
+using static SyviRen.Core.Model.PlayerModel;
 using Cyrodor.UI.Core.API.Menu;
 
 namespace SyviRen.Core.Popup

@@ -7,7 +7,7 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Features;
 using SyviRen.Core.Player;
 using Cyrodor.UI.Core.API.Menu;
-using SyviRen.Core.Model.PlayerModel;
+using static SyviRen.Core.Model.PlayerModel;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Constants;
 

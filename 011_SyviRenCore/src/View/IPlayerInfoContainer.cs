@@ -1,6 +1,7 @@
 namespace SyviRen.Core.View
 {
     using Cyrodor.UI.Core.API.UIElement;
+    using Cyrodor.UI.Core.API.UIElement.Container;
 
     /// <summary>
     /// Container holding the song details, poster and a footer for the player info panel.

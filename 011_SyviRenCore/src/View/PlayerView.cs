@@ -3,7 +3,7 @@ using Android.Animation;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Controller;
-using SyviRen.Core.Model.PlayerModel;
+using static SyviRen.Core.Model.PlayerModel;
 using SyviRen.Core.Player;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;

@@ -9,6 +9,7 @@ using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View
 {

@@ -9,6 +9,11 @@ namespace SyviRen.Core.Component.BoxMenu
     using UI.Property.Interface;
     using UI.Rotation;
     using UI.Widget;
+    using Cyrodor.UI.Core.API.Component.ContextualMenu;
+    using Cyrodor.UI.Core.API.Service;
+    using Cyrodor.UI.Core.API.Structure;
+    using Cyrodor.UI.Core.API.UIElement;
+    using Cyrodor.UI.Core.API.UIElement.Container;
 
     /// <summary>
     /// Places a context menu beside its anchor, with a triangular arrow between them. All

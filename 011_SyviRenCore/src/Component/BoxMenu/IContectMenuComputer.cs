@@ -1,6 +1,7 @@
 using Cyrodor.UI.Core.API.Structure;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Component.BoxMenu
 {

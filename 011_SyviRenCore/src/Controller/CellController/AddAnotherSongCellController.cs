@@ -5,6 +5,7 @@ using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Resources;
 using SyviRen.Core.View.CellView;
 using Cyrodor.UI.Core.API.List.View;
+using Cyrodor.UI.Core.API.List.Controller;
 
 namespace SyviRen.Core.Controller.CellController
 {

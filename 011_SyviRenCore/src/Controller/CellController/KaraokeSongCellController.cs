@@ -8,6 +8,7 @@ using Cyrodor.UI.Core.API.Animation;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.List.View;
+using Cyrodor.UI.Core.API.List.Controller;
 
 namespace SyviRen.Core.Controller.CellController
 {

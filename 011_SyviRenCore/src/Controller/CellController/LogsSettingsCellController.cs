@@ -4,6 +4,7 @@ using SyviRen.Core.View.CellView;
 using Cyrodor.UI.Core.API.List.View;
 using Android.Views;
 using SyviRen.Core.Model;
+using Cyrodor.UI.Core.API.List.Controller;
 
 namespace SyviRen.Core.Controller.CellController
 {

@@ -6,6 +6,7 @@ using SyviRen.Core.Model;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.List.View;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.List.Controller;
 
 namespace SyviRen.Core.Controller.CellController
 {

@@ -1,5 +1,6 @@
 using SyviRen.Core.Component;
 using Cyrodor.UI.Core.API.View;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller.Login
 {

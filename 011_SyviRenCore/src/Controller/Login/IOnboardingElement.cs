@@ -4,6 +4,7 @@ using SyviRen.Core.Model;
 using SyviRen.Core.View.iPad.CustomView;
 using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller.Login
 {

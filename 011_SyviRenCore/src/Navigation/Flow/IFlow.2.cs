@@ -17,12 +17,7 @@ namespace SyviRen.Core.Navigation.Flow
     /// <summary>
     /// A disposable flow. OnStart and OnFinish are hooks, and OnFinish receives the result.
     /// </summary>
-    public interface IFlow : IDisposable
+    public partial interface IFlow : IDisposable
     {
-        Action<IFlow, FlowResult> OnFinish { get; set; }
-        Action<IFlow> OnStart { get; set; }
-        Task<FlowResult> Start(IFlowNavigator navigator);
-
-        FlowResult FlowResult { get; }
     }
 }

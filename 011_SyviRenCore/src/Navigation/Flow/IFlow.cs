@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace SyviRen.Core.Navigation.Flow
 {
-    public interface IFlow : IDisposable
+    public partial interface IFlow : IDisposable
     {
         IList<ITransition> Transitions { get; }
 

@@ -6,6 +6,7 @@ using SyviRen.Core.Values.ColorGetters.HomeCollectionViews;
 using SyviRen.Core.Values.ColorGetters.Component;
 using SyviRen.Core.Values.Styles;
 using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.View.HomeCollectionViews
 {
