@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Galaxie.Api;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;

@@ -1,11 +1,7 @@
 using SyviRen.Core.API;
 using SyviRen.Core.API.Firebase;
-using SyviRen.Core.API.LogPlay;
-using SyviRen.Core.API.Model;
 using SyviRen.Core.API.Parameters;
-using SyviRen.Core.API.Player;
 using SyviRen.Core.Implementation;
-using SyviRen.Core.Implementation.LogPlay;
 
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Utils.Time;

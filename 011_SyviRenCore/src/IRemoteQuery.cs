@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Galaxie.Api;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Model;
 using Cyrodor.UI.Core.API.Utils;
@@ -8,6 +7,7 @@ using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request;
 using Communication.Galaxie.Request.Parameters;
+using LogItem = Communication.Galaxie.Request.Parameters.LogItem;
 
 namespace SyviRen.Core
 {

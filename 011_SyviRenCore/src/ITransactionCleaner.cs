@@ -1,5 +1,4 @@
 using System.Collections.Immutable;
-using Galaxie.Api;
 using BeldeFen;
 using Cyrodor.UI.Core.API.Utils;
 using Communication.Galaxie;

@@ -1,10 +1,8 @@
 using System;
 
-using Communication.Chromecast;
 
 using SyviRen.Core.Model;
 using SyviRen.Core.Player;
-using Cyrodor.Tools;
 using Cyrodor.UI.Core.API.Utils;
 
 namespace SyviRen.Core

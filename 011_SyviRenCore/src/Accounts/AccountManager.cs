@@ -7,7 +7,6 @@ using SyviRen.Core.Accounts;
 using SyviRen.Core.MarketingCloud;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Utils.Time;
-using SyviRen.Core.API;
 
 namespace SyviRen.Core.Accounts
 {

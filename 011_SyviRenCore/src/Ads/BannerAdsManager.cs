@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Communication.AppServer.ServerLogs.AdsInfo;
 using SyviRen.Core.Component;
 using SyviRen.Core.Features;
 using SyviRen.Core.Setup;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cyrodor.UI.Core.API.Factory;
-using Cyrodor.UI.Property.Implementor.Interface;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement.Container;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cyrodor.UI.Graphic.Style;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 

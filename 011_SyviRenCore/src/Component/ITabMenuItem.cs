@@ -1,4 +1,3 @@
-using Cyrodor.UI.Graphic.Style;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 

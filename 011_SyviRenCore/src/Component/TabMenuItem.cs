@@ -57,7 +57,7 @@ namespace SyviRen.Core.Component
 			selectedIcon = iconPressed;
 			// Tablets show only the icon; the title is built but never added and stays fully
 			// transparent.
-			if (UI.Device.DeviceUtils.IsTablet)
+			if (Cyrodor.UI.Core.API.Utils.DeviceUtils.IsTablet)
 			{
 				Icon = new ImageElement()
 				{

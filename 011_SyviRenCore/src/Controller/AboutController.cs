@@ -1,11 +1,8 @@
 using System;
-using SyviRen.Core.Chromecast;
-using SyviRen.Core.Interfaces;
 using SyviRen.Core.Model;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core.API.Property.Interface;
-using Cyrodor.UI.Application;
 using SyviRen.Core.Navigation;
 
 namespace SyviRen.Core.Controller

@@ -1,7 +1,5 @@
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
-using SyviRen.Core.Exception;
-using SyviRen.Core.Interfaces;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
@@ -10,7 +8,6 @@ using Cyrodor.UI.Core.API.Utils;
 using System;
 using SyviRen.Core.Component;
 using SyviRen.Core.View;
-using Cyrodor.UI.Chromecast;
 
 namespace SyviRen.Core.Controller
 {
@@ -32,7 +29,7 @@ namespace SyviRen.Core.Controller
         /// Both membership properties go to the same handler, because the label and the manage
         /// button depend on the plan and the type together.
         /// </summary>
-        protected override void DoBinding(UI.Utils.Binding bindingView)
+        protected override void DoBinding(Cyrodor.UI.Core.API.Utils.Binding bindingView)
         {
             base.DoBinding(bindingView);
 

@@ -3,7 +3,6 @@ using SyviRen.Core.Model;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core.API.Logging;
-using Cyrodor.UI.Network.Exception;
 using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller

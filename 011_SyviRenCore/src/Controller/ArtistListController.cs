@@ -1,5 +1,4 @@
 using SyviRen.Core.Filter;
-using SyviRen.Core.Interfaces;
 using SyviRen.Core.Model;
 using SyviRen.Core.Settings;
 using Communication.Galaxie.Model;

@@ -1,11 +1,8 @@
 using System;
 using Communication.Galaxie;
-using SyviRen.Core.Behaviors;
 using SyviRen.Core.Component;
-using SyviRen.Core.Context;
 using SyviRen.Core.Filter;
 using SyviRen.Core.Model;
-using SyviRen.Core.Monitoring;
 using SyviRen.Core.Navigation;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.Menu;

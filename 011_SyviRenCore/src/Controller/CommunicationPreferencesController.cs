@@ -1,6 +1,5 @@
 using System;
 using Communication.Galaxie;
-using SyviRen.Core.Behaviors;
 using SyviRen.Core.Component;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;

@@ -1,5 +1,4 @@
 using Communication.Galaxie;
-using SyviRen.Core.Behaviors;
 using SyviRen.Core.Component;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using SyviRen.Core.Behaviors;
 using SyviRen.Core.Component;
 using SyviRen.Core.MarketingCloud;
 using SyviRen.Core.Model;
@@ -91,7 +90,7 @@ namespace SyviRen.Core.Controller
 			disableHoneymoonToggle.Toggle.Checked = Model.DisableHoneymoon;
 			disableHoneymoonToggle.Toggle.OnChange = OnChangeDisableHoneymoon;
 
-			UI.Widget.IButtonElement resetHoneymoonButton = ViewHolder.ResetHoneymoonButton;
+			Cyrodor.UI.Core.API.UIElement.IButtonElement resetHoneymoonButton = ViewHolder.ResetHoneymoonButton;
 			resetHoneymoonButton.SetClickAction(Model.ResetHoneymoon);
 
 			ViewHolder.AppRatingInfo.Text = Model.GetAppRatingPointsText();
@@ -112,24 +111,24 @@ namespace SyviRen.Core.Controller
 			appRatingDisablePointsToggle.Toggle.Checked = Model.AppRatingDisablePoints;
 			appRatingDisablePointsToggle.Toggle.OnChange = OnAppRatingDisablePointsToggleChange;
 			
-			UI.Widget.IButtonElement appRatingResetSettingsButton = ViewHolder.ResetAppRatingButton;
+			Cyrodor.UI.Core.API.UIElement.IButtonElement appRatingResetSettingsButton = ViewHolder.ResetAppRatingButton;
 			appRatingResetSettingsButton.SetClickAction(OnResetAppRating);
 
 			SetupTagsOverride();
 
-			UI.Widget.IButtonElement navigateApiUrlListButton = ViewHolder.ChooseUrlFromListButton;
+			Cyrodor.UI.Core.API.UIElement.IButtonElement navigateApiUrlListButton = ViewHolder.ChooseUrlFromListButton;
 			navigateApiUrlListButton.SetClickAction(ShowUrlList);
 
 			// The transaction cleanup button is wired only on Android; elsewhere it gets no click
 			// action.
-			if (DeviceUtils.Platform == UI.Device.Platform.Android)
+			if (DeviceUtils.Platform == Cyrodor.UI.Core.API.Utils.Platform.Android)
 			{
 				ViewHolder.CleanupTransactionsButton.SetClickAction(OnTransactionCleanup);
 			}
 			
 			ViewHolder.LogsButton.SetClickAction(Model.NavigateToLogsSettings);
 
-			UI.Widget.IButtonElement applyChangesButton = ViewHolder.ApplyChangesButton;
+			Cyrodor.UI.Core.API.UIElement.IButtonElement applyChangesButton = ViewHolder.ApplyChangesButton;
 			applyChangesButton.SetClickAction(ApplyChanges);
 
 			// Runs last, after every control has been set up.

@@ -1,5 +1,4 @@
 using SyviRen.Core.Component;
-using SyviRen.Core.Js;
 using SyviRen.Core.Model;
 using Cyrodor.UI.Core.API.Component;
 

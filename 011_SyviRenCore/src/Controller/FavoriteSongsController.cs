@@ -1,6 +1,4 @@
-using SyviRen.Core.Context;
 using SyviRen.Core.Model;
-using SyviRen.Core.Monitoring;
 using SyviRen.Core.Values;
 
 namespace SyviRen.Core.Controller

@@ -1,11 +1,8 @@
 using Communication.Galaxie;
-using SyviRen.Core.Analytics;
 using SyviRen.Core.Component;
-using SyviRen.Core.Localization;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
-using SyviRen.Core.Services.Promotion;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Service;

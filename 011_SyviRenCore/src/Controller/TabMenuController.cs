@@ -1,7 +1,5 @@
 using System;
 using Communication.Galaxie;
-using Galaxie.Api.Managers.SubscriptionManager;
-using Galaxie.Api.Types;
 using SyviRen.Core.Ads;
 using SyviRen.Core.Component;
 using SyviRen.Core.Controller.Login;
@@ -18,11 +16,8 @@ using Cyrodor.UI.Core.API.Animation.Implementation;
 using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Service;
-using Cyrodor.UI.Images;
 using Cyrodor.UI.Core.API.Property.Interface;
-using Cyrodor.UI.Values;
 using Cyrodor.UI.Core.API.UIElement;
-using Screen = Cyrodor.UI.Device.Screen;
 
 namespace SyviRen.Core.Controller
 {

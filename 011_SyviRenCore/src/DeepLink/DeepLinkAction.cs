@@ -8,9 +8,7 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core.API.Network;
 using Communication.Galaxie.Request.Parameters;
-using Cyrodor.UI.Database;
 using Cyrodor.UI.Core.API.Threading;
-using SyviRen.Core.API.Parameters;
 
 namespace SyviRen.Core.DeepLink
 {

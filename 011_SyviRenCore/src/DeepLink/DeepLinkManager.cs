@@ -6,13 +6,11 @@ using System.Linq;
 using System.Net;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Accounts;
-using SyviRen.Core.NavigationFilter;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.Network;
 using Cyrodor.UI.Core.API.Threading;
-using SyviRen.Core.API.Parameters;
 
 namespace SyviRen.Core.DeepLink
 {

@@ -2,7 +2,6 @@ using System;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Component;
 using SyviRen.Core.Constants;
-using SyviRen.Core.Helper;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.View.HomeCollectionViews;

@@ -3,7 +3,6 @@ using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Component;
 using SyviRen.Core.Constants;
-using SyviRen.Core.Helper;
 using SyviRen.Core.Model;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;

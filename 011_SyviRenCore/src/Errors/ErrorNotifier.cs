@@ -2,7 +2,6 @@ using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using System;
 using System.Linq;
-using SyviRen.Core.API;
 
 namespace SyviRen.Core.Errors
 {

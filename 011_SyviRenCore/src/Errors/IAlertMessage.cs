@@ -1,5 +1,4 @@
 using Communication.Galaxie.Model;
-using SyviRen.Core.DataInterpreter;
 
 namespace SyviRen.Core.Errors
 {

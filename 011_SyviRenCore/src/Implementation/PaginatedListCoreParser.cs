@@ -1,6 +1,5 @@
 using System.Collections.Immutable;
 using Communication.Galaxie.Model;
-using SyviRen.Core.API.Model;
 using SyviRen.Core.Model;
 
 namespace SyviRen.Core.Implementation

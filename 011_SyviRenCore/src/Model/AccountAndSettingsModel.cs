@@ -8,8 +8,6 @@ using SyviRen.Core.Accounts;
 using SyviRen.Core.Ads;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Errors;
-using SyviRen.Core.GlobalBinding;
-using SyviRen.Core.Localization;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Navigation.Flow;

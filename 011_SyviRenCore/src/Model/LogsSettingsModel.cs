@@ -27,7 +27,7 @@ namespace SyviRen.Core.Model
 			// an invalid cast.
 			foreach (LogCellModel logItemData in ItemList)
 			{
-				logItemData.LogItem.Level = UI.Logging.Level.Debug;
+				logItemData.LogItem.Level = Cyrodor.UI.Core.API.Logging.Level.Debug;
 			}
 		}
 
@@ -57,20 +57,20 @@ namespace SyviRen.Core.Model
 		{
 			foreach (LogCellModel logItemData in ItemList)
 			{
-				logItemData.LogItem.Level = UI.Logging.Level.Warning;
+				logItemData.LogItem.Level = Cyrodor.UI.Core.API.Logging.Level.Warning;
 			}
 		}
 
 		public void ToggleLogLevel (LogCellModel logItemData)
 		{
-			int levelCount = Enum.GetNames(typeof (UI.Logging.Level)).Length;
+			int levelCount = Enum.GetNames(typeof (Cyrodor.UI.Core.API.Logging.Level)).Length;
 			int numericValue = (int) logItemData.LogItem.Level;
 			numericValue++;
 			// Cycles through the levels and wraps to value 0; with 5 names, level 4 becomes 0.
 			// This assumes level values run 0..count-1 without gaps.
 			int finalValue = numericValue % levelCount;
 
-			logItemData.LogItem.Level = (UI.Logging.Level) finalValue;
+			logItemData.LogItem.Level = (Cyrodor.UI.Core.API.Logging.Level) finalValue;
 		}
 
 		protected override void Dispose (bool disposing)

@@ -4,7 +4,7 @@ using Cyrodor.UI.Core.API.Logging;
 
 namespace SyviRen.Core.Model
 {
-    using LogManager = UI.Logging.Logs;
+    using LogManager = Cyrodor.UI.Core.API.Logging.Logs;
 
 	public static class ModelUtils
 	{

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Communication.Big.Logger;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Features;

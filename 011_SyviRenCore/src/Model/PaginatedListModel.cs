@@ -2,13 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using Communication.Galaxie.Model;
-using Communication.Big.Logger;
 using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.List.Model;
 using Cyrodor.UI.Core.API.ViewModel;
-using SyviRen.Core.Navigation.Commands;
 
 using System;
 

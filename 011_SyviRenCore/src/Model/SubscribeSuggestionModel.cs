@@ -1,7 +1,6 @@
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;
-using SyviRen.Core.Async;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Navigation;

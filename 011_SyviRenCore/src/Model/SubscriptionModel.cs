@@ -2,8 +2,6 @@ using Android.Graphics.Drawables;
 using Communication;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
-using Communication.Http;
-using Communication.Server.Helpers;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Logging;
 using BeldeFen;

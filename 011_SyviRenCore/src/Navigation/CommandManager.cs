@@ -16,7 +16,6 @@ using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Core.API.Dialog;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Network;
-using Cyrodor.UI.Settings;
 using Cyrodor.UI.Core.API.Threading;
 #endregion
 

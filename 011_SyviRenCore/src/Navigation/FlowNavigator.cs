@@ -1,6 +1,3 @@
-using SyviRen.Core.Interactors.Commands;
-using SyviRen.Core.Interactors.Commands.Core;
-using SyviRen.Core.Interactors.Commands.Core.Command;
 using SyviRen.Core.Navigation.Flow;
 using Cyrodor.UI.Core.API.Service;
 using System;

@@ -4,7 +4,6 @@ using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.Login;
-using SyviRen.Core.Feedback.Report;
 using SyviRen.Core.Filter;
 using Cyrodor.UI.Core.API.Controller;
 

@@ -1,21 +1,15 @@
 using System.Runtime.CompilerServices;
 using Communication.Galaxie;
-using Communication.Galaxie.Model.Store;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.CellController;
 using SyviRen.Core.Controller.Login;
-using SyviRen.Core.Feedback.Report;
 using SyviRen.Core.Filter;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation.Flow;
 using SyviRen.Core.View.CellView;
 using SyviRen.Core.View.Login;
-using SyviRen.Core.View.Login.InAppPurchase;
-using SyviRen.Core.View.TabMenu;
 using Cyrodor.UI.Core.API.Controller;
-using Cyrodor.UI.Controller.Flow;
-using Cyrodor.UI.Feedback;
 using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Navigation

@@ -1,8 +1,6 @@
 using Communication.Galaxie.Model;
-using Communication.Galaxie.Model.Store;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Controller.Login;
-using SyviRen.Core.Feedback.Report;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation.Flow;
 using Cyrodor.UI.Core.API.Controller;

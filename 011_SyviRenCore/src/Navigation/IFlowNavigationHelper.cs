@@ -2,7 +2,6 @@ using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Controller.Flow;
 
 namespace SyviRen.Core.Navigation
 {

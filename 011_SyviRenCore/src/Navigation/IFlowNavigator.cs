@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using SyviRen.Core.Navigation.Flow;
 using Cyrodor.UI.Core.API.Controller;
-using Cyrodor.UI.Controller.Flow;
 
 namespace SyviRen.Core.Navigation
 {

@@ -1,7 +1,6 @@
 #region Using directives
 using System;
 using System.Collections.Generic;
-using SyviRen.Core.Extension;
 using SyviRen.Core.Logging;
 using Cyrodor.UI.Core.API.Controller;
 

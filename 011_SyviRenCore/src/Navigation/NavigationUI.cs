@@ -1,13 +1,8 @@
 using SyviRen.Core.Component;
-using SyviRen.Core.DataManager;
-using SyviRen.Core.DataProvider;
 using SyviRen.Core.Logging;
-using SyviRen.Core.Metrics;
 using SyviRen.Core.Popup;
-using SyviRen.Core.Storage;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using SyviRen.Core.Values.Theme;
 using Cyrodor.UI.Core.API.Animation;
 using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Core.API.Utils;

@@ -1,7 +1,5 @@
-using SyviRen.Core.DataInterpreter;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation.Flow;
-using Cyrodor.UI.Controller.Flow;
 
 namespace SyviRen.Core.Navigation
 {

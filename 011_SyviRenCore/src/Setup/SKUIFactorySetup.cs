@@ -6,9 +6,7 @@ using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Rating;
 using Communication.AppServer;
 using SyviRen.Core.Ads;
-using Cyrodor.UI.Navigation;
 using Cyrodor.Video;
-using Cyrodor.UI.Global;
 using Android.Util;
 using BeldeFen;
 using SyviRen.Core.Features;
@@ -29,7 +27,6 @@ using SyviRen.Core.Model;
 using SyviRen.Core.Errors;
 using SyviRen.Core.DeepLink;
 using Cyrodor.UI.Core.API.Service;
-using Cyrodor.UI.Http;
 using Communication;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
 

@@ -1,5 +1,4 @@
 using Cyrodor.UI.Core.API.Graphic;
-using Cyrodor.UI.Utilitary;
 using SyviRen.Core.Values.ColorGetters.Styles;
 
 namespace SyviRen.Core.Values

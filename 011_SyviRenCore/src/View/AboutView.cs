@@ -11,7 +11,6 @@ using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.View;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style;
-using Cyrodor.UI.Widget.Action;
 using Cyrodor.UI.Core.API.Extension;
 
 namespace SyviRen.Core.View

@@ -1,7 +1,6 @@
 using SyviRen.Core.Resources;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Controller.Interface;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.View;

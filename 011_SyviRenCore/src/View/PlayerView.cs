@@ -12,7 +12,6 @@ using SyviRen.Core.Values.ColorGetters.Player;
 using BeldeFen;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Extension;
-using Cyrodor.UI.Notification;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API;
 using Cyrodor.UI.Core.API.Service;

@@ -1,4 +1,3 @@
-using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values;
 using Cyrodor.UI.Core.API.UIElement;
@@ -30,6 +29,6 @@ namespace SyviRen.Core.View
 		/// <summary>
 		/// White-on-black loader so it stays visible over the black web view background.
 		/// </summary>
-		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = LoadingStyle.WhiteLoaderOnBlackBackground;
+		protected override Cyrodor.UI.Core.API.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = LoadingStyle.WhiteLoaderOnBlackBackground;
 	}
 }

@@ -1,5 +1,4 @@
 using Communication.Galaxie;
-using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Resources;
@@ -189,6 +188,6 @@ namespace SyviRen.Core.View
 			constraints.ApplyTo(emptyListContainer);
 		}
 
-		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SearchColors.GetInstance().LoadingStyle;
+		protected override Cyrodor.UI.Core.API.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SearchColors.GetInstance().LoadingStyle;
 	}
 }

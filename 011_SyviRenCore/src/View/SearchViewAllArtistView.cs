@@ -1,4 +1,3 @@
-using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
@@ -89,6 +88,6 @@ namespace SyviRen.Core.View
 			constraints.ApplyTo(View);
 		}
 
-		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SearchViewAllArtistsColors.GetInstance().LoadingStyle;
+		protected override Cyrodor.UI.Core.API.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SearchViewAllArtistsColors.GetInstance().LoadingStyle;
 	}
 }

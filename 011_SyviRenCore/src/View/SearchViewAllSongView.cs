@@ -1,4 +1,3 @@
-using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;

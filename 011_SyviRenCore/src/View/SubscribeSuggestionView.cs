@@ -1,4 +1,3 @@
-using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.Login;
@@ -60,6 +59,6 @@ namespace SyviRen.Core.View
 			}
 		}
 
-		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SubscribeSuggestionColors.GetInstance().LoadingStyle;
+		protected override Cyrodor.UI.Core.API.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SubscribeSuggestionColors.GetInstance().LoadingStyle;
 	}
 }

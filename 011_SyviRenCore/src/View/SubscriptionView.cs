@@ -143,7 +143,7 @@ namespace SyviRen.Core.View
 			var topSpacer = new ChainElement
 			{
 				WidthMode = SizeMode.Expend,
-				Orientation = UI.Property.Interface.Orientation.Horizontal,
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal,
 				ChainSpread = ChainSpread.Equal
 			};
 
@@ -153,7 +153,7 @@ namespace SyviRen.Core.View
 			{
 				WidthMode = SizeMode.Expend,
 				HeightMode = SizeMode.Fixed,
-				Orientation = UI.Property.Interface.Orientation.Vertical,
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
 				ChainSpread = ChainSpread.Equal,
 				Alignement = Gravity.Bottom
 			};
@@ -187,7 +187,7 @@ namespace SyviRen.Core.View
 			{
 				HeightMode = SizeMode.Wrap,
 				WidthMode = SizeMode.Wrap,
-				Orientation = UI.Property.Interface.Orientation.Vertical,
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
 				Gravity = Gravity.Left,
 				Distribution = Distribution.Packed,
 				PaddingBottom = SIDE_PADDING
@@ -251,7 +251,7 @@ namespace SyviRen.Core.View
 			{
 				WidthMode = SizeMode.Expend,
 				HeightMode = SizeMode.Wrap,
-				Orientation = UI.Property.Interface.Orientation.Vertical,
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
 			};
 
 			uiContainer.AddChild(productContainer);
@@ -305,7 +305,7 @@ namespace SyviRen.Core.View
 				WidthMode = SizeMode.Wrap,
 				HeightMode = SizeMode.Wrap,
 				HorizontalLayoutGravity = LayoutGravity.Left,
-				Orientation = UI.Property.Interface.Orientation.Horizontal
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal
 			};
 
 			featureContainer.AddChild(container);

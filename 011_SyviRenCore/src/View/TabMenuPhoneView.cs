@@ -49,7 +49,7 @@ namespace SyviRen.Core.View
 			{
 				WidthMode = SizeMode.Expend,
 				Height = Dimensions.TAB_HEIGHT,
-				Orientation = UI.Property.Interface.Orientation.Horizontal
+				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal
 			};
 
 			View.AddChild(TabContainer);

@@ -1,14 +1,11 @@
 namespace SyviRen.Core.Component.BoxMenu
 {
     using System;
-    using Karaoke.Core.Values.ColorGetters.Component;
-    using UI.Device;
-    using UI.Extension;
-    using UI.Graphic;
-    using UI.Menu;
-    using UI.Property.Interface;
-    using UI.Rotation;
-    using UI.Widget;
+    using Cyrodor.UI.Core.API.Utils;
+    using Cyrodor.UI.Core.API.Extension;
+    using Cyrodor.UI.Core.API.Graphic;
+    using Cyrodor.UI.Core.API.Menu;
+    using Cyrodor.UI.Core.API.Property.Interface;
     using Cyrodor.UI.Core.API.Component.ContextualMenu;
     using Cyrodor.UI.Core.API.Service;
     using Cyrodor.UI.Core.API.Structure;

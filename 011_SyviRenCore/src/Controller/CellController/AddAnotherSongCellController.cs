@@ -1,6 +1,5 @@
 using System;
 using Android.Views;
-using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Resources;
 using SyviRen.Core.View.CellView;
@@ -33,7 +32,7 @@ namespace SyviRen.Core.Controller.CellController
       base.Dispose(disposing);
     }
 
-    protected override void DoBinding(UI.Utils.Binding bindingView)
+    protected override void DoBinding(Cyrodor.UI.Core.API.Utils.Binding bindingView)
     {
       // Each property updates only its own label, so the two texts refresh independently.
       bindingView.Bind("SongQueueCount", SetAnotherSongText);

@@ -1,7 +1,6 @@
 using System;
 using Android.Views;
 using Communication.Galaxie.Model;
-using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.View.CellView;
 using Cyrodor.UI.Core.API.Animation;

@@ -1,5 +1,4 @@
 using Cyrodor.UI.Core.API.Logging;
-using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.View.CellView;
 using Cyrodor.UI.Core.API.List.View;
 using Android.Views;
@@ -19,7 +18,7 @@ namespace SyviRen.Core.Controller.CellController
     public override ICellNativeView CellView => logSettingsCellViewHolder.View;
     protected override ICellViewHolder CellViewHolder => logSettingsCellViewHolder;
 
-    protected override void DoBinding(UI.Utils.Binding bindingView)
+    protected override void DoBinding(Cyrodor.UI.Core.API.Utils.Binding bindingView)
     {
       bindingView.Bind < LogItem, string>(l => l.Channel, SetChannelText);
       bindingView.Bind<LogItem, Level?>(l => l.Level, SetLogText);

@@ -1,6 +1,5 @@
 using System;
 using Communication.Galaxie.Model;
-using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Model;
 using Cyrodor.UI.Core.API.Property.Interface;
@@ -29,7 +28,7 @@ namespace SyviRen.Core.Controller.CellController
 
     protected override ICellViewHolder CellViewHolder => searchHeaderCellViewHolder;
 
-    protected override void DoBinding(UI.Utils.Binding bindingView)
+    protected override void DoBinding(Cyrodor.UI.Core.API.Utils.Binding bindingView)
     {
       bindingView.Bind<SearchResultCellModel, string>(c => c.PropertyName, UpdateHeader);
       bindingView.Bind<SearchResultCellModel, string>(c => c.PropertyValue, UpdateQueryText);

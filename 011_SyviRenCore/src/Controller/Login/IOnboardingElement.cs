@@ -1,7 +1,5 @@
 using System;
-using SyviRen.Core.DataInterpreter;
 using SyviRen.Core.Model;
-using SyviRen.Core.View.iPad.CustomView;
 using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;

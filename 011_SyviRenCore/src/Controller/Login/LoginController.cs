@@ -4,7 +4,6 @@ using Android.Util;
 using Android.Views;
 using Android.Webkit;
 using SyviRen.Core.Component;
-using SyviRen.Core.Login.ViewComponent;
 using SyviRen.Core.Model.Login;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;

@@ -12,7 +12,6 @@ using Cyrodor.UI.Core.API.Utils;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using SyviRen.Core.API.Parameters;
 
 namespace SyviRen.Core.Navigation.Flow
 {

@@ -2,9 +2,7 @@ using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using SyviRen.Core.Component;
 using SyviRen.Core.Values;
-using SyviRen.Core.Values.ColorGetters.HomeCollectionViews;
 using SyviRen.Core.Values.ColorGetters.Component;
-using SyviRen.Core.Values.Styles;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.UIElement;
 

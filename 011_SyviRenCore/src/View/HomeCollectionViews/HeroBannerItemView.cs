@@ -2,7 +2,6 @@ using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using SyviRen.Core.Values;
-using SyviRen.Core.Values.ColorGetters.HomeCollectionViews;
 
 namespace SyviRen.Core.View.HomeCollectionViews
 {

@@ -1,7 +1,6 @@
 using System;
 using Android.Text;
 using Communication.Galaxie;
-using SyviRen.Core.Behaviour.Login;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Facebook;
 using SyviRen.Core.Resources;
@@ -17,7 +16,6 @@ using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.Style.Interface;
-using Cyrodor.UI.Window.Animation;
 
 namespace SyviRen.Core.View.Login
 {

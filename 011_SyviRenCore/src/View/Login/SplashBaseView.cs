@@ -4,7 +4,6 @@ using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Login;
-using SyviRen.Core.Values.Styles;
 using Cyrodor.UI.Core.API.Behavior.Style;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Property.Interface;
