@@ -180,7 +180,7 @@ namespace SyviRen.Core.Accounts
 		}
 
 		public Promise<CyrodorVoid, Error> ValidateReceipt(string purchaseData, string purchaseSignature,
-			Payment.IProduct product, string appsflyerId, string advertisingId, string vendorId)
+			BeldeFen.IProduct product, string appsflyerId, string advertisingId, string vendorId)
 		{
 			var platformParameter = new StoreSubscriptionParameter{PurchaseData = purchaseData, Signature = purchaseSignature};
 

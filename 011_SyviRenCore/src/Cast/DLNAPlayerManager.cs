@@ -8,9 +8,9 @@ namespace SyviRen.Core.Cast {
     /// Holds the active DLNA player and notifies only when the reference actually changes.
     /// </summary>
     public class DLNAPlayerManager : NotifyProperty, IDLNAPlayerManager {
-        private Player currentPlayer;
+        private VeldaVo.Control.Player currentPlayer;
 
-        public Player CurrentPlayer {
+        public VeldaVo.Control.Player CurrentPlayer {
             get { return currentPlayer; }
             set {
                 if(value != currentPlayer) {

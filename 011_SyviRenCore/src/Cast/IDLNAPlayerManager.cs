@@ -8,6 +8,6 @@ namespace SyviRen.Core.Cast
 	/// </summary>
 	public interface IDLNAPlayerManager : INotifyPropertyChanged
 	{
-		Player CurrentPlayer { get; set; }
+		VeldaVo.Control.Player CurrentPlayer { get; set; }
 	}
 }

@@ -7,7 +7,7 @@ using SyviRen.Core.View;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API;
 using Cyrodor.UI.Core.API.View;
-using Cyrodor.Video;
+using Cyrodor.Video.Core;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 

@@ -12,7 +12,6 @@ using SyviRen.Core.Logging;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using Cyrodor.UI.Core.API.Service;
-using Cyrodor.Video.Dash.Config;
 using Strings = SyviRen.Core.Resources.Strings;
 using SyviRen.Core.Resources;
 

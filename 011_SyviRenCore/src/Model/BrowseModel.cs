@@ -7,6 +7,7 @@ using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Utils;
+using SyviRen.UI.Core.API.Model;
 
 #endregion
 

@@ -5,6 +5,7 @@ namespace SyviRen.Core.Model
     using SyviRen.Core.Accounts;
     using Cyrodor.UI.Core.API.Utils;
     using Cyrodor.UI.Core.API.Threading;
+    using SyviRen.UI.Core.API.Model;
 
     /// <summary>
     /// Model for the favorite song list screen

@@ -2,6 +2,7 @@ using SyviRen.Core.Accounts;
 using Cyrodor.UI.Core.API.Dialog;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Utils;
+using SyviRen.UI.Core.API.Model;
 
 namespace SyviRen.Core.Model
 {

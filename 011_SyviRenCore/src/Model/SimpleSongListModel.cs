@@ -7,6 +7,7 @@ using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Resources;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.List.Model;
+using SyviRen.UI.Core.API.Model;
 
 namespace SyviRen.Core.Model
 {

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Communication.Galaxie;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Setup;
@@ -84,6 +86,14 @@ namespace SyviRen.Core.Settings
         public string Product
         {
             get { return appParamsProvider.Product; }
+        }
+
+        /// <summary>
+        /// Every feature flag this build knows is declared to the server.
+        /// </summary>
+        public IEnumerable<Feature> SupportedFeatures
+        {
+            get { return ((Feature[])Enum.GetValues(typeof(Feature))).Where(feature => feature != Feature.None); }
         }
 
         public long Timeout

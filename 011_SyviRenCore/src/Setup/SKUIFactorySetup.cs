@@ -6,7 +6,7 @@ using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Rating;
 using Communication.AppServer;
 using SyviRen.Core.Ads;
-using Cyrodor.Video;
+using Cyrodor.Video.Core;
 using Android.Util;
 using BeldeFen;
 using SyviRen.Core.Features;

@@ -11,7 +11,7 @@ namespace SyviRen.Core.View
     using Cyrodor.UI.Core.API.UIElement.Container;
     using Cyrodor.UI.Core.API.UIElement;
     using Cyrodor.UI.Core.API.Style.Interface;
-    using Cyrodor.Video;
+    using Cyrodor.Video.Core;
 
     /// <summary>
     /// Full-screen overlay of player controls, drawn above the video. Owns its show and hide
@@ -32,6 +32,8 @@ namespace SyviRen.Core.View
         /// uses for its margin offsets.
         /// </summary>
         public const int SEEK_BAR_ELEMENT_HEIGHT = 40;
+
+        public string Name { get; set; }
         private const int BAR_HEIGHT = 4;
         private const int SCRUBBER_SIZE = 14;
         private const int TIMETEXT_FONT_SIZE = 12;

@@ -20,7 +20,7 @@ using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Style.Interface;
-using Cyrodor.Video;
+using Cyrodor.Video.Core;
 
 namespace SyviRen.Core.View
 {
