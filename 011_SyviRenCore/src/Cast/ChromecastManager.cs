@@ -5,6 +5,7 @@ using Android.Gms.Cast;
 
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.Chromecast.Context;
+using Cyrodor.UI.Android.API.Service;
 using Android.Content;
 
 namespace SyviRen.Core.Cast {
