@@ -4,18 +4,19 @@ using Cyrodor.UI.Core.API.Factory;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.Property.Interface.Implementor;
 using Cyrodor.UI.Core.API.Structure;
+using Cyrodor.UI.Core.API.Style.Interface.Implementor;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace Cyrodor.UI.Core.API.UIElement
 {
     /// <summary>
-    /// Element that scrolls through the items of its delegate; layout, snapping and reloads go to
-    /// the platform collection implementor.
+    /// A scrolling list or row of cells made by its collection delegate.
     /// </summary>
     public class CollectionElement : UIElement, ICollectionElement
     {
         private ICollectionPropertyImp collectionImp;
 
-        public CollectionElement()
+        public CollectionElement() : base(typeof(IUIElementStyleImplementor), Style)
         {
             collectionImp = PropertyImplementorFactory.Instance.MakeProperty<ICollectionPropertyImp>(this);
         }
@@ -76,7 +77,7 @@ namespace Cyrodor.UI.Core.API.UIElement
             set => collectionImp.OnSnap = value;
         }
 
-        public Container.ScrollDecelerationRate ScrollDecelerationRate
+        public ScrollDecelerationRate ScrollDecelerationRate
         {
             get => collectionImp.ScrollDecelerationRate;
             set => collectionImp.ScrollDecelerationRate = value;
@@ -94,45 +95,25 @@ namespace Cyrodor.UI.Core.API.UIElement
             set => collectionImp.SnappingMode = value;
         }
 
-        public void Reload()
-        {
-            collectionImp.Reload();
-        }
+        public void Reload() => collectionImp.Reload();
 
-        public void ReloadItem(int position)
-        {
-            collectionImp.ReloadItem(position);
-        }
+        public void ReloadItem(int position) => collectionImp.ReloadItem(position);
 
-        public void ReloadItemRange(int positionStart, int itemCount)
-        {
-            collectionImp.ReloadItemRange(positionStart, itemCount);
-        }
+        public void ReloadItemRange(int positionStart, int itemCount) => collectionImp.ReloadItemRange(positionStart, itemCount);
 
-        public void ScrollToPosition(int position, bool smoothScroll)
-        {
-            collectionImp.ScrollToPosition(position, smoothScroll);
-        }
+        public void ScrollToPosition(int position, bool smoothScroll) => collectionImp.ScrollToPosition(position, smoothScroll);
 
-        public void SetItemViewCacheSize(int size)
-        {
-            collectionImp.SetItemViewCacheSize(size);
-        }
+        public void SetItemViewCacheSize(int size) => collectionImp.SetItemViewCacheSize(size);
 
-        public void ShareViewPool(ICollectionElementViewPool sharedViewPool)
-        {
-            collectionImp.ShareViewPool(sharedViewPool);
-        }
+        public void ShareViewPool(ICollectionElementViewPool sharedViewPool) => collectionImp.ShareViewPool(sharedViewPool);
 
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
-                // Released before the base disposes the native element.
                 collectionImp?.Dispose();
                 collectionImp = null;
             }
-
             base.Dispose(disposing);
         }
     }
