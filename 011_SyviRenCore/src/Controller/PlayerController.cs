@@ -10,6 +10,7 @@ using SyviRen.Core.Player;
 using SyviRen.Core.Popup;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Values;
+using Cyrodor.UI.Core.API;
 using Cyrodor.UI.Core.API.Behavior;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
 using Cyrodor.UI.Core.API.List;
