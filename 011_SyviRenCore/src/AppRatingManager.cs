@@ -213,7 +213,7 @@ namespace SyviRen.Core
         {
             // Only plays of non-explicit songs started with SetSongStart accumulate time.
             // Resetting songStart afterwards stops the same span from being added twice.
-            if (currentSong?.AssetAccess != KaraokeAssetAccess.Explicit &&
+            if (currentSong?.AssetAccess != KaraokeAssetAccess.None &&
                 songStart != DateTime.MinValue)
             {
                 totalListeningTime += DeltaTimeToMs(songStart, DateTime.Now);
@@ -238,7 +238,7 @@ namespace SyviRen.Core
         public void OnSongCompleted()
         {
             // Explicit songs never earn play points.
-            if (currentSong == null || currentSong.AssetAccess == KaraokeAssetAccess.Explicit)
+            if (currentSong == null || currentSong.AssetAccess == KaraokeAssetAccess.None)
             {
                 return;
             }
@@ -256,7 +256,7 @@ namespace SyviRen.Core
             songStart = DateTime.MinValue;
             currentSong = null;
             songDuration = 0;
-            songType = KaraokeAssetAccess.Free;
+            songType = KaraokeAssetAccess.Showcase;
         }
 
         public void QueueHandler(int queueSize)
@@ -272,7 +272,7 @@ namespace SyviRen.Core
         /// </summary>
         public void SetSongStart(KaraokeSong song)
         {
-            if (song == null || song.AssetAccess == KaraokeAssetAccess.Explicit)
+            if (song == null || song.AssetAccess == KaraokeAssetAccess.None)
             {
                 return;
             }
@@ -311,7 +311,7 @@ namespace SyviRen.Core
         private void FavoriteManagerOnFavoriteChanged(object sender, FavoriteChangedEventArgs e)
         {
             // Only likes count. Other status changes are ignored.
-            if (e.LikeStatus == LikeStatus.Like)
+            if (e.LikeStatus == LikeStatus.Liked)
             {
                 AddSenderAction(Sender.Favorite);
             }

@@ -10,21 +10,21 @@ namespace SyviRen.Core
         {
             switch (assetAccess)
             {
-                case KaraokeAssetAccess.Include:
+                case KaraokeAssetAccess.Showcase:
                     return SongIconType.None;
-                case KaraokeAssetAccess.Permitted:
+                case KaraokeAssetAccess.None:
                     return SongIconType.None;
                 case KaraokeAssetAccess.Purchased:
                     return SongIconType.Purchased;
-                case KaraokeAssetAccess.Premium:
+                case KaraokeAssetAccess.InSubscription:
                     // Subscribers and holders of the premium feature see no badge; everyone else
                     // gets the premium badge. The feature check runs only when isSubscribed is
                     // false.
-                    return isSubscribed || FeatureService.Service.HasFeature(Feature.Premium) ? SongIconType.None : SongIconType.Premium;
-                case KaraokeAssetAccess.Restricted:
+                    return isSubscribed || FeatureService.Service.HasFeature(Feature.KaraokePaymentMode) ? SongIconType.None : SongIconType.Sample;
+                case KaraokeAssetAccess.Sample:
                     // Restricted songs show the prohibited badge unless the same subscription or
                     // premium-feature check clears it.
-                    return isSubscribed || FeatureService.Service.HasFeature(Feature.Premium) ? SongIconType.None : SongIconType.Prohibited;
+                    return isSubscribed || FeatureService.Service.HasFeature(Feature.KaraokePaymentMode) ? SongIconType.None : SongIconType.Sample;
                 // Any other access value shows no badge rather than failing.
                 default:
                     return SongIconType.None;

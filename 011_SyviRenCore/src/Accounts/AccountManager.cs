@@ -186,8 +186,8 @@ namespace SyviRen.Core.Accounts
 
 			switch (DeviceUtils.Platform)
 			{
-				case Cyrodor.UI.Core.API.Utils.Platform.ANDROID:
-					platformParameter.Platform = Communication.Galaxie.Request.Parameters.Platform.ANDROID;
+				case Cyrodor.UI.Core.API.Utils.Platform.Android:
+					platformParameter.Platform = Communication.Galaxie.Request.Parameters.Platform.Android;
 					break;
 
 				case Cyrodor.UI.Core.API.Utils.Platform.IOS:
@@ -328,7 +328,7 @@ namespace SyviRen.Core.Accounts
 
 		void OnLogout()
 		{
-			account.LogOnType = LogOnType.GUEST_MODE;
+			account.LogOnType = LogOnType.GuestMode;
 			account.SubscriptionPlan = SubscriptionPlan.None;
 
 			marketingCloudUtils.EnableInAppMessaging(false);
@@ -338,7 +338,7 @@ namespace SyviRen.Core.Accounts
 		{
 			// A log off reported by the session resets the state only when the account is not
 			// already a guest. This avoids running the logout steps again.
-			if (account.LogOnType != LogOnType.GUEST_MODE)
+			if (account.LogOnType != LogOnType.GuestMode)
 			{
 				OnLogout();
 			}

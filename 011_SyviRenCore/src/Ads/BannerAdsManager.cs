@@ -54,7 +54,7 @@ namespace SyviRen.Core.Ads
 			this.appBackgroundManager = instanceHolder.Hold(appBackgroundManager);
 			this.adsConsentManager = instanceHolder.Hold(adsConsentManager);
 
-			hasBannerAds = featureService.HasFeature(Communication.Galaxie.Feature.UserBannerAds);
+			hasBannerAds = featureService.HasFeature(Communication.Galaxie.Feature.AdsBanner);
 
 			this.featureService.FeaturesChanged += OnFeaturesChanged;
 			this.appBackgroundManager.IsInBackgroundChanged += OnIsInBackgroundChanged;
@@ -222,7 +222,7 @@ namespace SyviRen.Core.Ads
 
 		private void OnFeaturesChanged()
 		{
-			var hasAds = featureService.HasFeature(Communication.Galaxie.Feature.UserBannerAds);
+			var hasAds = featureService.HasFeature(Communication.Galaxie.Feature.AdsBanner);
 			if (hasBannerAds != hasAds)
 			{
 				hasBannerAds = hasAds;

@@ -39,8 +39,8 @@ namespace SyviRen.Core.Ads
 						var layer = layerService.GetLayer(PrerollLayer);
 						layer.AddChild(new UIElement
 						{
-							HeightMode = SizeMode.Fill,
-							WidthMode = SizeMode.Fill,
+							HeightMode = SizeMode.MatchParent,
+							WidthMode = SizeMode.MatchParent,
 							BackgroundColor = Colors.BlackAlpha60
 						});
 
@@ -52,8 +52,8 @@ namespace SyviRen.Core.Ads
 
 						adContainer = new UIElementAbsoluteContainer
 						{
-							HeightMode = SizeMode.Fill,
-							WidthMode = SizeMode.Fill,
+							HeightMode = SizeMode.MatchParent,
+							WidthMode = SizeMode.MatchParent,
 						};
 						layer.AddChild(adContainer);
 					});

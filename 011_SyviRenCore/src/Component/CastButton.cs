@@ -59,8 +59,8 @@ namespace SyviRen.Core.Component
 
             icon = new ImageElement
             {
-                WidthMode = SizeMode.Exact,
-                HeightMode = SizeMode.Exact,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 Image = Image.FromResource(Images.ButtonCast),
                 VerticalLayoutGravity = LayoutGravity.Center,
                 HorizontalLayoutGravity = LayoutGravity.Center
@@ -69,8 +69,8 @@ namespace SyviRen.Core.Component
 
             animation = new LottieAnimationElement
             {
-                HeightMode = SizeMode.Exact,
-                WidthMode = SizeMode.Exact,
+                HeightMode = SizeMode.Fix,
+                WidthMode = SizeMode.Fix,
                 VerticalLayoutGravity = LayoutGravity.Center,
                 HorizontalLayoutGravity = LayoutGravity.Center
             };

@@ -78,7 +78,7 @@ public class CastDeviceCollectionDelegate : ICollectionDelegate, IDisposable
 
         // Cast devices get the default icon, and every other playback type gets the DLNA icon.
         // This replaces the placeholder image set in the view's constructor.
-        castDevicesView.CastIcon.Image = device.PlaybackType == PlaybackType.Cast
+        castDevicesView.CastIcon.Image = device.PlaybackType == PlaybackType.Chromecast
             ? Image.FromResource(Images.DefaultCastDeviceIcon)
             : Image.FromResource(Images.DlnaCastDeviceConnectedIcon);
     }
@@ -95,8 +95,8 @@ public class CastDeviceCollectionDelegate : ICollectionDelegate, IDisposable
             {
                 Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
                 TextColor = Colors.WhiteColor,
-                HeightMode = SizeMode.ExactlyByConstraints,
-                WidthMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.MatchParent,
+                WidthMode = SizeMode.Wrap,
                 TextAlignment = TextAlignment.Center
             };
             AddChild((IUIElement)CastDeviceName);

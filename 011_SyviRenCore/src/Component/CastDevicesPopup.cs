@@ -118,12 +118,12 @@ public class CastDevicesPopup : ICastDevicesPopup, IDisposable
         // Read once per build. A later change of selected device triggers a full rebuild rather
         // than a re-read.
         var connected = castDeviceManager?.SelectedDevice != null;
-        var isIos = DeviceUtils.Platform == Platform.Ios;
-        var isSellezo = AppType.Brand == AppBrand.Sellezo;
+        var isIos = DeviceUtils.Platform == Platform.IOS;
+        var isSellezo = AppType.Brand == AppBrand.SELLEZO;
 
         var container = new ConstraintContainer(DialogStyles.DefaultDialogStyle)
         {
-            HeightMode = SizeMode.WrapContent,
+            HeightMode = SizeMode.Wrap,
             BackgroundColor = colors.DialogBackground,
             PaddingBottom = 0
         };
@@ -149,7 +149,7 @@ public class CastDevicesPopup : ICastDevicesPopup, IDisposable
         devicesContainer = new CollectionElement
         {
             WidthMode = SizeMode.MatchParent,
-            CollectionType = CollectionType.List,
+            CollectionType = CollectionType.ListVertical,
             InitialPrefetchItemCount = 3,
             HasStableIds = true,
             MarginLeft = 15,
@@ -208,7 +208,7 @@ public class CastDevicesPopup : ICastDevicesPopup, IDisposable
         localNetworkUnavailableText = new TextElement
         {
             WidthMode = SizeMode.MatchParent,
-            HeightMode = SizeMode.WrapContent,
+            HeightMode = SizeMode.Wrap,
             Text = isSellezo
                 ? Strings.CastPopupLocalNetworkUnavailableSellezo
                 : Strings.CastPopupLocalNetworkUnavailableSk,
@@ -311,8 +311,8 @@ public class CastDevicesPopup : ICastDevicesPopup, IDisposable
             Text = castDeviceManager?.SelectedDevice?.Name,
             Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
             TextColor = colors.CastDeviceText,
-            HeightMode = SizeMode.ExactlyByConstraints,
-            WidthMode = SizeMode.WrapContent,
+            HeightMode = SizeMode.MatchParent,
+            WidthMode = SizeMode.Wrap,
             TextAlignment = TextAlignment.Center
         };
         container.AddChild(castDeviceName);
@@ -326,8 +326,8 @@ public class CastDevicesPopup : ICastDevicesPopup, IDisposable
             Text = Strings.CastPopupDisconnect,
             Font = Fonts.BOLD.WithSize(FontDimensions.SMALL_FONT_SIZE),
             TextColor = colors.DisconnectText,
-            HeightMode = SizeMode.ExactlyByConstraints,
-            WidthMode = SizeMode.ExactlyByConstraints
+            HeightMode = SizeMode.MatchParent,
+            WidthMode = SizeMode.MatchParent
         };
         container.AddChild(disconnect);
 

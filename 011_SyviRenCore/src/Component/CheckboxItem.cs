@@ -38,7 +38,7 @@ namespace SyviRen.Core.Component
                 // Only the "on" image depends on the brand; the "off" image is shared by all
                 // brands.
                 checkButton.Image = isSelected
-                                        ? (AppType.Brand == AppBrand.MEW
+                                        ? (AppType.Brand == AppBrand.Cyrodor
                                                   ? Images.ToggleMenuOn
                                                   : Images.ToggleMenuOnSk)
                                         : Images.ToggleMenuOff;
@@ -56,17 +56,17 @@ namespace SyviRen.Core.Component
 
             UIElementStackContainer stackContainer = new UIElementStackContainer
             {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.Wrapped,
-                Orientation = Orientation.HORIZONTAL
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.Wrap,
+                Orientation = Orientation.Horizontal
             };
             AddChild(stackContainer);
 
             checkButton = new ImageButtonElement
             {
-                WidthMode = SizeMode.Wrapped,
-                HeightMode = SizeMode.Wrapped,
-                VerticalLayoutGravity = LayoutGravity.TOP,
+                WidthMode = SizeMode.Wrap,
+                HeightMode = SizeMode.Wrap,
+                VerticalLayoutGravity = LayoutGravity.Start,
                 Image = Images.ToggleMenuOff
             };
             checkButton.SetClickAction(() => IsSelected = !isSelected, true);
@@ -74,11 +74,11 @@ namespace SyviRen.Core.Component
 
             TextElement textButton = new TextElement
             {
-                HeightMode = SizeMode.Wrapped,
-                WidthMode = SizeMode.Fill,
-                VerticalLayoutGravity = LayoutGravity.TOP,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.MatchParent,
+                VerticalLayoutGravity = LayoutGravity.Start,
                 PaddingLeft = GenericButtonStyle.GetInstance().PaddingLeft,
-                TextAlignment = TextAlignment.LEFT
+                TextAlignment = TextAlignment.Left
             };
 
             AttributedText attributedText = new AttributedText(text , new TextAttributes

@@ -68,7 +68,7 @@ namespace SyviRen.Core.Component
             {
                 LottieAnimationElement lottieElement = new LottieAnimationElement
                 {
-                    WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrapped,
+                    WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                     Height = DIALOG_ANIM_ICON_SIZE
                 };
                 lottieElement.LoadAnimation(animName);

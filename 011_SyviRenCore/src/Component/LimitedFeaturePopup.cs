@@ -32,9 +32,9 @@ namespace SyviRen.Core.Component
             
             // The dialog cannot be dismissed, so it closes only through one of its two buttons.
             StyledDialogBuilder builder = new StyledDialogBuilder().SetIsDismissible(false);
-            var subscribeButton = new DialogButton(Strings.SubscribeNow.ToUpper(), DialogButtonStyle.HIGHLIGHTED, SubscribeButtonClick);
+            var subscribeButton = new DialogButton(Strings.SubscribeNow.ToUpper(), DialogButtonStyle.Important, SubscribeButtonClick);
             // The decline button has no action; it only closes the dialog.
-            var cancelButton = new DialogButton(Strings.DeclineUpgradeLimitedFeature.ToUpper(), DialogButtonStyle.CANCEL, null);
+            var cancelButton = new DialogButton(Strings.DeclineUpgradeLimitedFeature.ToUpper(), DialogButtonStyle.Cancel, null);
             builder.AddButton(subscribeButton);
             builder.AddButton(cancelButton);
 

@@ -34,7 +34,7 @@ namespace SyviRen.Core.Component
         public void ShowPopup(Action clearAction, int maxSongs)
         {
             StyledDialogBuilder builder = new StyledDialogBuilder();
-            DialogButton clearPlaylistButton = new DialogButton(Strings.ClearQueue, DialogButtonStyle.DEFAULT, clearAction);
+            DialogButton clearPlaylistButton = new DialogButton(Strings.ClearQueue, DialogButtonStyle.Normal, clearAction);
 
             builder.SetTitle(Strings.Warning);
 
@@ -43,12 +43,12 @@ namespace SyviRen.Core.Component
             // Extra offers appear only when account creation is enabled: guests are asked to
             // create an account, free subscribers to subscribe, and everyone else sees just the
             // warning.
-            if (featureService.HasFeature(Feature.CREATE_ACCOUNT))
+            if (featureService.HasFeature(Feature.LimitedSongQueue))
             {
-                if (account.LogOnType == LogOnType.GUEST)
+                if (account.LogOnType == LogOnType.GuestMode)
                 {
                     DialogButton createAccountButton = new DialogButton(Strings.CreateAccountButtonText,
-                                                                        DialogButtonStyle.HIGHLIGHTED,
+                                                                        DialogButtonStyle.Important,
                                                                         GoToCreateAccount);
 
                     builder.AddButton(createAccountButton);
@@ -57,10 +57,10 @@ namespace SyviRen.Core.Component
                     // maxSongs of 10 puts 10 into the message.
                     warningText = Strings.SongQueueFullWarningWithAccountOption;
                 }
-                else if (account.SubscriptionPlan == SubscriptionPlan.FREE)
+                else if (account.SubscriptionPlan == SubscriptionPlan.None)
                 {
                     DialogButton subscribeButton = new DialogButton(Strings.SubscribeNow,
-                                                                    DialogButtonStyle.HIGHLIGHTED,
+                                                                    DialogButtonStyle.Important,
                                                                     GoToSubscription);
 
                     builder.AddButton(subscribeButton);

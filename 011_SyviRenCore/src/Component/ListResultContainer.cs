@@ -22,8 +22,8 @@ namespace SyviRen.Core.Component
 
             ResultList = new ListElement
             {
-                HeightMode = SizeMode.Fill,
-                WidthMode = SizeMode.Fill,
+                HeightMode = SizeMode.MatchParent,
+                WidthMode = SizeMode.MatchParent,
             };
 
             // The message sits in the top 80% of the height, so its vertical centre falls above
@@ -31,21 +31,21 @@ namespace SyviRen.Core.Component
             UIElementAbsoluteContainer emptyMessageContainer = new UIElementAbsoluteContainer
             {
                 HeightPercent = 0.8f,
-                WidthMode = SizeMode.Fill,
-                VerticalLayoutGravity = LayoutGravity.TOP
+                WidthMode = SizeMode.MatchParent,
+                VerticalLayoutGravity = LayoutGravity.Start
             };
 
             EmptyMessage = new TextElement
             {
                 Text = Strings.NoDataLabelDefault,
                 Font = Fonts.LIGHT.WithSize(FontDimensions.LARGE_FONT_SIZE),
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
-                WidthMode = SizeMode.Fill,
-                LineBreak = LineBreak.WHITE_SPACE_WORD,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                WidthMode = SizeMode.MatchParent,
+                LineBreak = LineBreak.WordWrap,
                 TextColor = colors.EmptyMessageText,
                 PaddingLeft = 12,
                 PaddingRight = 12,
-                TextAlignment = TextAlignment.CENTER,
+                TextAlignment = TextAlignment.Center,
                 Visibility = Visibility.INVISIBLE
             };
 

@@ -28,7 +28,7 @@ namespace SyviRen.Core.Component
             Header = new SKHeader(Images.BackArrow, DeviceUtils.Platform == Platform.IOS ? Images.BackArrow : null)
             {
                 BackgroundColor = mainLayerColors.HeaderBackground,
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 Height = Dimensions.HEADER_HEIGHT
             };
             // The header view is built here, so it is complete before anything adds it to a layer.
@@ -36,8 +36,8 @@ namespace SyviRen.Core.Component
 
             ViewContainer = new UIElementAbsoluteContainer
             {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.Fill
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent
             };
         }
 

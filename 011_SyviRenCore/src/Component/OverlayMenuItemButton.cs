@@ -25,38 +25,38 @@ namespace SyviRen.Core.Component
         {
             // The brand chooses the title font, upright black for MEW and italic black otherwise,
             // and separately chooses the arrow image, the dark one only for SK.
-            bool isMew = AppType.Brand == AppBrand.MEW;
+            bool isMew = AppType.Brand == AppBrand.Cyrodor;
             IOverlayMenuColors colors = OverlayMenuColors.GetInstance();
 
             UIElementStackContainer stackContainer = new UIElementStackContainer
             {
-                Orientation = Orientation.HORIZONTAL,
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.Fill,
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL
+                Orientation = Orientation.Horizontal,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent,
+                VerticalLayoutGravity = LayoutGravity.Center
             };
             AddChild(stackContainer);
 
             Title = new TextElement
             {
-                WidthMode = SizeMode.Fixed,
-                HeightMode = SizeMode.Fill,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.MatchParent,
                 TextColor = colors.ItemTitleText,
                 Font = (isMew ? Fonts.BLACK : Fonts.ITALIC_BLACK)
                               .WithSize(FontDimensions.OVERLAY_MENU_BUTTON_FONT),
                 Text = title,
-                TextAlignment = TextAlignment.LEFT,
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL
+                TextAlignment = TextAlignment.Left,
+                VerticalLayoutGravity = LayoutGravity.Center
             };
 
             stackContainer.AddChild(Title);
 
             Arrow = new ImageButtonElement
             {
-                Image = AppType.Brand == AppBrand.SK ? Images.ArrowViewAllDark : Images.ArrowViewAll,
-                WidthMode = SizeMode.Wrapped,
-                HeightMode = SizeMode.Fill,
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL
+                Image = AppType.Brand == AppBrand.SELLEZO ? Images.ArrowViewAllDark : Images.ArrowViewAll,
+                WidthMode = SizeMode.Wrap,
+                HeightMode = SizeMode.MatchParent,
+                VerticalLayoutGravity = LayoutGravity.Center
             };
 
             stackContainer.AddChild(Arrow);

@@ -91,7 +91,7 @@ namespace SyviRen.Core.Component
 
         public virtual void CreateView()
         {
-            bool isJukeboxBrand = Core.Settings.AppType.Brand == AppBrand.Jukebox;
+            bool isJukeboxBrand = Core.Settings.AppType.Brand == AppBrand.Cyrodor;
             var overlayMenuColors = OverlayMenuColors.GetInstance();
             
             // A tap anywhere on the backdrop closes the menu. The side panel enables its own
@@ -109,7 +109,7 @@ namespace SyviRen.Core.Component
                 BackgroundColor = overlayMenuColors.SideMenuBackground,
                 EnableClick = true,
                 Opacity = 0f,
-                HorizontalLayoutGravity = LayoutGravity.Right
+                HorizontalLayoutGravity = LayoutGravity.End
             };
 
             // Phones get a panel 75% of the screen width. Tablets get a fixed 400 instead.
@@ -132,7 +132,7 @@ namespace SyviRen.Core.Component
 
             var imageContainerBackground = new UIElement
             {
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 WidthMode = SizeMode.MatchParent,
                 BackgroundColor = overlayMenuColors.ImageContainerBackground
             };
@@ -142,8 +142,8 @@ namespace SyviRen.Core.Component
             var overlayMenuImage = new ImageElement
             {
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.WrapContent,
-                Image = Image.FromResource(Core.Settings.AppType.Brand == AppBrand.Jukebox
+                HeightMode = SizeMode.Wrap,
+                Image = Image.FromResource(Core.Settings.AppType.Brand == AppBrand.Cyrodor
                     ? Constants.Images.Logos
                     : Constants.Images.LogoSyviRenSk),
                 PaddingLeft = SETTINGS_MENU_SIDE_PADDING,
@@ -395,7 +395,7 @@ namespace SyviRen.Core.Component
             var setMenuAlphaAnimation = new AlphaAnimation(this)
             {
                 Duration = 200,
-                Interpolator = AnimationEasing.EaseInQuint,
+                Interpolator = AnimationEasing.EaseIn,
                 ToAlpha = 0f,
                 OnAnimationEndAction = wasCanceled =>
                 {
@@ -427,7 +427,7 @@ namespace SyviRen.Core.Component
             var hideSideContainerAnimation = new TranslateAnimation(sideMenuContainer)
             {
                 Duration = TRANSITION_DURATION_MS,
-                Interpolator = AnimationEasing.EaseInQuint
+                Interpolator = AnimationEasing.EaseIn
             };
             // Slides the panel from its resting place by one parent width, which moves it off the
             // right edge.
@@ -440,7 +440,7 @@ namespace SyviRen.Core.Component
                 PropertyGetter = () => BackgroundColor,
                 PropertySetter = newColor => BackgroundColor = newColor,
                 ToValue = Color.FromRGBA(0f, 0f, 0f, 0f),
-                Interpolator = AnimationEasing.EaseInQuint
+                Interpolator = AnimationEasing.EaseIn
             };
 
             hideSet.Add(hideBackgroundAnimation);
@@ -473,7 +473,7 @@ namespace SyviRen.Core.Component
             var showSideContainerAnimation = new TranslateAnimation(sideMenuContainer)
             {
                 Duration = TRANSITION_DURATION_MS,
-                Interpolator = AnimationEasing.EaseInQuint
+                Interpolator = AnimationEasing.EaseIn
             };
             // Then slides left by its own width over 250 ms. Starting from the right edge, it ends
             // fully visible against that edge.
@@ -487,7 +487,7 @@ namespace SyviRen.Core.Component
                 PropertyGetter = () => BackgroundColor,
                 PropertySetter = newColor => BackgroundColor = newColor,
                 ToValue = Color.FromRGBA(0f, 0f, 0f, 0.5f),
-                Interpolator = AnimationEasing.EaseInQuint
+                Interpolator = AnimationEasing.EaseIn
             };
 
             showSet.Add(showBackgroundAnimation);

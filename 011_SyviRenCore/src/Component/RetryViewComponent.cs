@@ -51,11 +51,11 @@ namespace SyviRen.Core.Component
         {
             // The Tob brand shows button labels as written. Every other brand shows them
             // upper-cased.
-            var isTob = AppType.Brand == AppBrand.Tob;
+            var isTob = AppType.Brand == AppBrand.Cyrodor;
             IRetryViewColors colors = RetryViewColors.GetInstance();
 
-            HeightMode = SizeMode.Fill;
-            WidthMode = SizeMode.Fill;
+            HeightMode = SizeMode.MatchParent;
+            WidthMode = SizeMode.MatchParent;
             EnableClick = true;
             BackgroundColor = colors.Background;
             // Kept hidden after construction until ChangeRetryVisibility makes it visible.
@@ -63,8 +63,8 @@ namespace SyviRen.Core.Component
 
             var contentContainer = new ConstraintContainer
             {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.Wrap,
                 VerticalLayoutGravity = LayoutGravity.Center,
                 PaddingLeft = PaddingDimensions.LOGIN_SIDE_PADDING * 2,
                 PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING * 2
@@ -74,7 +74,7 @@ namespace SyviRen.Core.Component
 
             var icon = new ImageElement
             {
-                WidthMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
                 Height = 150,
                 Image = Image.FromResource(Images.RetryPageIcon),
                 HorizontalLayoutGravity = LayoutGravity.Center,
@@ -84,8 +84,8 @@ namespace SyviRen.Core.Component
 
             var messageTitle = new TextElement
             {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.Wrap,
                 Text = Strings.ErrorViewTitle,
                 Font = Fonts.BOLD.WithSize(FontDimensions.XXXLARGE_FONT_SIZE),
                 TextColor = colors.Title,
@@ -96,8 +96,8 @@ namespace SyviRen.Core.Component
 
             var messageBody = new TextElement
             {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.Wrap,
                 Text = Strings.ErrorViewMessage,
                 Font = Fonts.LIGHT.WithSize(FontDimensions.MEDIUM_FONT_SIZE),
                 TextColor = colors.Message,
@@ -132,7 +132,7 @@ namespace SyviRen.Core.Component
             // A transparent background in both normal and highlighted states, plus a zero border,
             // leaves only the label visible.
             moreDetailsButton.SetBackgroundColorForState(Color.TRANSPARENT, ControlElementState.Normal);
-            moreDetailsButton.SetBackgroundColorForState(Color.TRANSPARENT, ControlElementState.Highlighted);
+            moreDetailsButton.SetBackgroundColorForState(Color.TRANSPARENT, ControlElementState.Pressed);
             moreDetailsButton.SetClickAction(() => OnRetryCommand(RetryCommand.ShowDetails));
 
             contentContainer.AddChild(moreDetailsButton);

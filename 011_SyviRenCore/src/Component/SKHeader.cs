@@ -34,7 +34,7 @@ namespace SyviRen.Core.Component
 		public SKHeader(string aDefaultBack, string aDefaultBackPressed): base(aDefaultBack, aDefaultBackPressed)
 		{
 			// Only the default brand overrides the base title style.
-			if (AppType.Brand == AppBrand.DEFAULT)
+			if (AppType.Brand == AppBrand.Cyrodor)
 			{
 				DefaultTitleStyle.Font = Fonts.BOLD.WithSize(16);
 				DefaultTitleStyle.TextColor = Colors.WhiteColor;
@@ -112,7 +112,7 @@ namespace SyviRen.Core.Component
 						subscribeButtonVisible = false;
 						// The karaoke brand keeps the text's own casing; other brands show it in
 						// upper case.
-						createSubscribeButton.Text = AppType.Brand == AppBrand.KARAOKE ? Strings.CreateAccountButtonText : Strings.CreateAccountButtonText.ToUpper();
+						createSubscribeButton.Text = AppType.Brand == AppBrand.SELLEZO ? Strings.CreateAccountButtonText : Strings.CreateAccountButtonText.ToUpper();
 						createSubscribeButton.SetClickAction(CreateAccountButtonAction, true);
 					}
 
@@ -205,7 +205,7 @@ namespace SyviRen.Core.Component
 						// Mirror of the create-account rule: only one of the two shared-button
 						// modes is on at a time.
 						createAccountButtonVisible = false;
-						createSubscribeButton.Text = AppType.Brand == AppBrand.KARAOKE ? Strings.SubscribeNowButtonText : Strings.SubscribeNowButtonText.ToUpper();
+						createSubscribeButton.Text = AppType.Brand == AppBrand.SELLEZO ? Strings.SubscribeNowButtonText : Strings.SubscribeNowButtonText.ToUpper();
 						createSubscribeButton.SetClickAction(SubscribeButtonAction, true);
 					}
 
@@ -222,7 +222,7 @@ namespace SyviRen.Core.Component
 			overlayMenuButton = new ImageButtonElement()
 			{
 				Image = Constants.Images.ButtonSetting,
-				HeightMode = SizeMode.PARENT,
+				HeightMode = SizeMode.MatchParent,
 				PaddingRight = 12,
 				PaddingLeft = 12
 			};
@@ -234,45 +234,45 @@ namespace SyviRen.Core.Component
 			}
 			else
 			{
-				overlayMenuButton.WidthMode = SizeMode.WRAP;
+				overlayMenuButton.WidthMode = SizeMode.Wrap;
 			}
 
 			burgerButton = new ImageButtonElement()
 			{
 				Image = Constants.Images.MenuBurger,
-				HeightMode = SizeMode.PARENT,
+				HeightMode = SizeMode.MatchParent,
 				PaddingRight = 12,
 				PaddingLeft = 12,
 				Width = Dimensions.TAB_HEIGHT
 			};
-			createSubscribeButton = new ButtonElement(AppType.Brand == AppBrand.KARAOKE ? ButtonStyle.GradientBackground : ButtonStyle.GradientBackgroundButBlackWeight)
+			createSubscribeButton = new ButtonElement(AppType.Brand == AppBrand.SELLEZO ? ButtonStyle.GradientBackground : ButtonStyle.GradientBackgroundButBlackWeight)
 			{
 				Height = DeviceUtils.IsTablet ? 26 : 24,
-				WidthMode = SizeMode.WRAP,
-				HorizontalLayoutGravity = LayoutGravity.RIGHT,
+				WidthMode = SizeMode.Wrap,
+				HorizontalLayoutGravity = LayoutGravity.End,
 				PaddingLeft = GenericButtonStyle.GetInstance().PaddingLeft,
 				PaddingRight = GenericButtonStyle.GetInstance().PaddingRight,
 				Font = Fonts.BOLD.WithSize(FontDimensions.SMALL_FONT_SIZE),
 				Text = "",
-				CornerRadius = AppType.Brand == AppBrand.KARAOKE ? DeviceUtils.IsTablet ? 13 : 12 : DeviceUtils.IsTablet ? 3 : 2
+				CornerRadius = AppType.Brand == AppBrand.SELLEZO ? DeviceUtils.IsTablet ? 13 : 12 : DeviceUtils.IsTablet ? 3 : 2
 			};
 			Values.ColorGetters.IHomeColors instance = Values.ColorGetters.HomeColors.GetInstance();
 			karaokeLogoContainer = new ConstraintContainer()
 			{
-				HeightMode = SizeMode.PARENT,
-				WidthMode = SizeMode.FILL
+				HeightMode = SizeMode.MatchParent,
+				WidthMode = SizeMode.MatchParent
 			};
 			var logoImage = new ImageElement()
 			{
 				Image = Image.FromResource(Constants.Images.SyviRenLogoBw),
-				WidthMode = SizeMode.WRAP,
-				HeightMode = SizeMode.PARENT,
+				WidthMode = SizeMode.Wrap,
+				HeightMode = SizeMode.MatchParent,
 				PaddingTop = 10,
 				PaddingBottom = 10,
 				EnableClick = false
 			};
 			karaokeLogoContainer.AddChild(logoImage);
-			if (AppType.Brand == AppBrand.KARAOKE)
+			if (AppType.Brand == AppBrand.SELLEZO)
 			{
 				logoImage.PaddingLeft = 10;
 
@@ -281,15 +281,15 @@ namespace SyviRen.Core.Component
 					Text = Strings.PartnerLabel,
 					Font = Fonts.LIGHT.WithSize(FontDimensions.XXSMALL_FONT_SIZE),
 					TextColor = instance.HeaderText,
-					TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
+					TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Center,
 					Lines = 2
 				};
 				karaokeLogoContainer.AddChild(partnerLabel);
 				var singingLogoImage = new ImageElement()
 				{
 					Image = Image.FromResource(Constants.Images.TordaRexLogoHeader),
-					WidthMode = SizeMode.WRAP,
-					HeightMode = SizeMode.PARENT,
+					WidthMode = SizeMode.Wrap,
+					HeightMode = SizeMode.MatchParent,
 					PaddingTop = 10,
 					PaddingBottom = 10,
 					PaddingRight = 10
@@ -299,13 +299,13 @@ namespace SyviRen.Core.Component
 				constraintSet.Clone(karaokeLogoContainer);
 				// In this brand the partner logo is pinned left and the brand logo right,
 				// reversing the order the children were added in.
-				constraintSet.Connect(singingLogoImage, ConstraintSide.LEFT, null, ConstraintSide.LEFT, 0);
-				constraintSet.Connect(logoImage, ConstraintSide.RIGHT, null, ConstraintSide.RIGHT, 0);
+				constraintSet.Connect(singingLogoImage, ConstraintSide.Left, null, ConstraintSide.Left, 0);
+				constraintSet.Connect(logoImage, ConstraintSide.Right, null, ConstraintSide.Right, 0);
 				// The partner label's width comes from its two neighbours, the partner logo on the
 				// left and the brand logo on the right.
 				constraintSet.ConstrainWidth(partnerLabel, -1);
-				constraintSet.Connect(partnerLabel, ConstraintSide.LEFT, singingLogoImage, ConstraintSide.RIGHT, 0);
-				constraintSet.Connect(partnerLabel, ConstraintSide.RIGHT, logoImage, ConstraintSide.LEFT, 0);
+				constraintSet.Connect(partnerLabel, ConstraintSide.Left, singingLogoImage, ConstraintSide.Right, 0);
+				constraintSet.Connect(partnerLabel, ConstraintSide.Right, logoImage, ConstraintSide.Left, 0);
 				constraintSet.CenterVertically(partnerLabel, null);
 				constraintSet.ApplyTo(karaokeLogoContainer);
 			}
@@ -322,7 +322,7 @@ namespace SyviRen.Core.Component
 				}
 				else
 				{
-					constraintSet.Connect(logoImage, ConstraintSide.LEFT, null, ConstraintSide.LEFT, 0);
+					constraintSet.Connect(logoImage, ConstraintSide.Left, null, ConstraintSide.Left, 0);
 				}
 				constraintSet.ApplyTo(karaokeLogoContainer);
 			}
@@ -341,13 +341,13 @@ namespace SyviRen.Core.Component
 		{
 			SCConstraintSet constraintSet = new SCConstraintSet();
 			constraintSet.Clone(this);
-			constraintSet.Connect(LeftContainer, ConstraintSide.LEFT, null, ConstraintSide.LEFT, 0);
-			constraintSet.Connect(TitleContainer, ConstraintSide.LEFT, null, ConstraintSide.LEFT, 0);
-			constraintSet.Connect(TitleContainer, ConstraintSide.RIGHT, null, ConstraintSide.RIGHT, 0);
+			constraintSet.Connect(LeftContainer, ConstraintSide.Left, null, ConstraintSide.Left, 0);
+			constraintSet.Connect(TitleContainer, ConstraintSide.Left, null, ConstraintSide.Left, 0);
+			constraintSet.Connect(TitleContainer, ConstraintSide.Right, null, ConstraintSide.Right, 0);
 			// The title spans edge to edge so its content centres on the whole header, not between
 			// the side containers.
 			constraintSet.ConstrainWidth(TitleContainer, -1);
-			constraintSet.Connect(RightContainer, ConstraintSide.RIGHT, null, ConstraintSide.RIGHT, 0);
+			constraintSet.Connect(RightContainer, ConstraintSide.Right, null, ConstraintSide.Right, 0);
 			constraintSet.ApplyTo(this);
 		}
 
@@ -365,22 +365,22 @@ namespace SyviRen.Core.Component
 			constraintSet.Clone(this);
 			if (BurgerButtonVisible)
 			{
-				constraintSet.Connect(burgerButton, ConstraintSide.LEFT, null, ConstraintSide.LEFT, 0);
-				constraintSet.Connect(LeftContainer, ConstraintSide.LEFT, burgerButton, ConstraintSide.RIGHT, 0);
+				constraintSet.Connect(burgerButton, ConstraintSide.Left, null, ConstraintSide.Left, 0);
+				constraintSet.Connect(LeftContainer, ConstraintSide.Left, burgerButton, ConstraintSide.Right, 0);
 			}
 			else
 			{
-				constraintSet.Connect(LeftContainer, ConstraintSide.LEFT, null, ConstraintSide.LEFT, 0);
+				constraintSet.Connect(LeftContainer, ConstraintSide.Left, null, ConstraintSide.Left, 0);
 			}
 
 			if (OverlayMenuButtonVisible)
 			{
-				constraintSet.Connect(overlayMenuButton, ConstraintSide.RIGHT, null, ConstraintSide.RIGHT, 0);
-				constraintSet.Connect(RightContainer, ConstraintSide.RIGHT, overlayMenuButton, ConstraintSide.LEFT, 0);
+				constraintSet.Connect(overlayMenuButton, ConstraintSide.Right, null, ConstraintSide.Right, 0);
+				constraintSet.Connect(RightContainer, ConstraintSide.Right, overlayMenuButton, ConstraintSide.Left, 0);
 			}
 			else
 			{
-				constraintSet.Connect(RightContainer, ConstraintSide.RIGHT, null, ConstraintSide.RIGHT, 0);
+				constraintSet.Connect(RightContainer, ConstraintSide.Right, null, ConstraintSide.Right, 0);
 			}
 
 			if (CreateAccountButtonVisible || SubscribeButtonVisible)
@@ -397,36 +397,36 @@ namespace SyviRen.Core.Component
 				// Karaoke brand and phones fit the logo between the burger and whatever sits on
 				// the right; other brands on tablet span the full width so the logo can stay
 				// centred.
-				if (AppType.Brand == AppBrand.KARAOKE || !DeviceUtils.IsTablet)
+				if (AppType.Brand == AppBrand.SELLEZO || !DeviceUtils.IsTablet)
 				{
 					if (BurgerButtonVisible)
 					{
-						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.LEFT, burgerButton, ConstraintSide.RIGHT, 0);
+						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.Left, burgerButton, ConstraintSide.Right, 0);
 					}
 					else
 					{
-						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.LEFT, null, ConstraintSide.LEFT, 6);
+						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.Left, null, ConstraintSide.Left, 6);
 					}
 
 					// The centred button takes priority over the overlay button as the right
 					// bound, since it sits nearer the logo.
 					if (CreateAccountButtonVisible || SubscribeButtonVisible)
 					{
-						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.RIGHT, createSubscribeButton, ConstraintSide.LEFT, 6);
+						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.Right, createSubscribeButton, ConstraintSide.Left, 6);
 					}
 					else if (OverlayMenuButtonVisible)
 					{
-						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.RIGHT, overlayMenuButton, ConstraintSide.LEFT, 0);
+						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.Right, overlayMenuButton, ConstraintSide.Left, 0);
 					}
 					else
 					{
-						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.RIGHT, null, ConstraintSide.RIGHT, 6);
+						constraintSet.Connect(karaokeLogoContainer, ConstraintSide.Right, null, ConstraintSide.Right, 6);
 					}
 				}
 				else
 				{
-					constraintSet.Connect(karaokeLogoContainer, ConstraintSide.LEFT, null, ConstraintSide.LEFT, 0);
-					constraintSet.Connect(karaokeLogoContainer, ConstraintSide.RIGHT, null, ConstraintSide.RIGHT, 0);
+					constraintSet.Connect(karaokeLogoContainer, ConstraintSide.Left, null, ConstraintSide.Left, 0);
+					constraintSet.Connect(karaokeLogoContainer, ConstraintSide.Right, null, ConstraintSide.Right, 0);
 				}
 			}
 

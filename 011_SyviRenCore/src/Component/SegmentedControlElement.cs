@@ -46,8 +46,8 @@ namespace SyviRen.Core.Component {
             currentSelected = currentActiveIndex;
 
             var container = new UIElementStackContainer {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.Fill,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.MatchParent,
                 Orientation = Orientation.Vertical
             };
             AddChild(container);
@@ -77,8 +77,8 @@ namespace SyviRen.Core.Component {
             }
 
             var selectorBorder = new UIElementStackContainer {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.Wrap,
                 BackgroundColor = Cyrodor.UI.Core.API.Graphic.Color.LIGHT_GRAY,
                 CornerRadius = SELECTOR_CORNER_RADIUS,
                 PaddingLeft = SELECTOR_PADDING,
@@ -90,7 +90,7 @@ namespace SyviRen.Core.Component {
             container.AddChild(selectorBorder);
 
             var buttons = new UIElementStackContainer {
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 Height = SEGMENTED_CONTROLS_HEIGHT,
                 CornerRadius = SEGMENTED_CONTROLS_CORNER_RADIUS,
                 Orientation = Orientation.Horizontal,
@@ -100,7 +100,7 @@ namespace SyviRen.Core.Component {
             foreach(var b in buttonGroup) {
                 var buttonsContainer = new UIElementAbsoluteContainer {
                     WidthPercent = 1f / buttonGroup.Count,
-                    HeightMode = SizeMode.Fill
+                    HeightMode = SizeMode.MatchParent
                 };
                 buttonsContainer.AddChild(b);
                 buttons.AddChild(buttonsContainer);
@@ -125,8 +125,8 @@ namespace SyviRen.Core.Component {
 
         static IButtonElement MakeButton(string text) => 
             new ButtonElement {
-                WidthMode  = SizeMode.Fill,
-                HeightMode = SizeMode.Fill,
+                WidthMode  = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent,
                 Text       = text,
                 Font       = Font.MakeSystemFont(FontType.Regular, 14),
                 AdjustFontSizeToWidth = true,
@@ -138,11 +138,11 @@ namespace SyviRen.Core.Component {
         static ITextElement MakeTitle(string text) =>
             new TextElement {
                 Text            = text,
-                WidthMode       = SizeMode.Fill,
-                HeightMode      = SizeMode.WrapContent,
+                WidthMode       = SizeMode.MatchParent,
+                HeightMode      = SizeMode.Wrap,
                 BackgroundColor = Cyrodor.UI.Core.API.Graphic.Color.TRANSPARENT,
                 Font            = Cyrodor.UI.Core.API.Graphic.Font.MakeSystemFont(FontType.Bold, 18),
-                TextAlignment   = TextAlignment.HorizontalCenter,
+                TextAlignment   = TextAlignment.Center,
                 PaddingTop      = 8,
                 PaddingLeft     = 8,
                 PaddingBottom   = DeviceUtils.IsTablet ? 4 : 8
@@ -151,10 +151,10 @@ namespace SyviRen.Core.Component {
         static ITextElement MakeDescriptionText() {
 
             var text = new TextElement {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.Wrap,
                 TextColor = Cyrodor.UI.Core.API.Graphic.Color.DARK_GRAY,
-                TextAlignment = TextAlignment.HorizontalCenter,
+                TextAlignment = TextAlignment.Center,
                 Font = Cyrodor.UI.Core.API.Graphic.Font.MakeSystemFont(FontType.Regular, 16),
                 PaddingTop = 8,
                 PaddingBottom = 8

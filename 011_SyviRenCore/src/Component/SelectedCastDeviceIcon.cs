@@ -66,7 +66,7 @@ namespace SyviRen.Core.Component
 
             icon = new ImageElement
             {
-                WidthMode = SizeMode.MatchConstraint,
+                WidthMode = SizeMode.MatchParent,
                 Height = 40,
                 Image = Image.FromResource(Images.DefaultCastDeviceConnectedIcon)
             };
@@ -75,7 +75,7 @@ namespace SyviRen.Core.Component
 
             animation = new LottieAnimationElement
             {
-                WidthMode = SizeMode.MatchConstraint,
+                WidthMode = SizeMode.MatchParent,
                 Height = 40
             };
 

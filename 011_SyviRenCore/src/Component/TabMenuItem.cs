@@ -51,7 +51,7 @@ namespace SyviRen.Core.Component
 		/// </summary>
 		public void CreateView(string title, string icon, string iconPressed)
 		{
-			bool flag = AppType.Brand == AppBrand.KARAOKE;
+			bool flag = AppType.Brand == AppBrand.SELLEZO;
 			ITabMenuColors instance = TabMenuColors.GetInstance();
 			unselectedIcon = icon;
 			selectedIcon = iconPressed;
@@ -66,16 +66,16 @@ namespace SyviRen.Core.Component
 					Height = Dimensions.TAB_HEIGHT - 20,
 					MarginLeft = 10,
 					MarginRight = 10,
-					VerticalLayoutGravity = LayoutGravity.CENTER
+					VerticalLayoutGravity = LayoutGravity.Center
 				};
 				Title = new TextElement()
 				{
 					Text = title,
 					TextColor = instance.ItemTitleUnselectedText,
 					Font = (flag ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
-					WidthMode = SizeMode.WRAP,
+					WidthMode = SizeMode.Wrap,
 					Lines = 1,
-					TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.START_CENTER,
+					TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Left,
 					Opacity = 0f
 				};
 				AddChild(Icon);
@@ -85,23 +85,23 @@ namespace SyviRen.Core.Component
 			Icon = new ImageElement()
 			{
 				Image = Image.FromResource(icon),
-				HorizontalLayoutGravity = LayoutGravity.CENTER
+				HorizontalLayoutGravity = LayoutGravity.Center
 			};
 			Title = new TextElement()
 			{
 				Text = title,
 				TextColor = instance.ItemTitleUnselectedText,
-				HorizontalLayoutGravity = LayoutGravity.CENTER,
+				HorizontalLayoutGravity = LayoutGravity.Center,
 				Font = (flag ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
-				WidthMode = SizeMode.PARENT
+				WidthMode = SizeMode.MatchParent
 			};
 			// On phones the icon and title stack vertically and the stack is centred in the item.
 			UIElementStackContainer child = new UIElementStackContainer()
 			{
-				WidthMode = SizeMode.PARENT,
-				HeightMode = SizeMode.WRAP,
-				Orientation = Orientation.VERTICAL,
-				VerticalLayoutGravity = LayoutGravity.CENTER
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
+				Orientation = Orientation.Vertical,
+				VerticalLayoutGravity = LayoutGravity.Center
 			};
 			child.AddChild(Icon);
 			child.AddChild(Title);

@@ -89,15 +89,15 @@ namespace SyviRen.Core.Controller
             }
             else
             {
-                membership = (Model.AccountMembershipType == SubscriptionType.Promotion) ? Strings.Promotion : Strings.Subscribed;
+                membership = (Model.AccountMembershipType == SubscriptionType.PromoCode) ? Strings.Promotion : Strings.Subscribed;
                 ViewHolder.ValidUntilDateElementVisible = true;
                 ViewHolder.SubscriptionVisible = false;
 
                 // Manage is shown only for these type and platform pairs; every other paid type
                 // hides it.
-                ViewHolder.ManageSubscriptionVisible = (Model.AccountMembershipType == SubscriptionType.PlayStoreMonth && DeviceUtils.Platform == Platform.Android) || 
-                    (Model.AccountMembershipType == SubscriptionType.PlayStoreYear && DeviceUtils.Platform == Platform.iOS) || 
-                    Model.AccountMembershipType == SubscriptionType.StripeMonthVariant30;
+                ViewHolder.ManageSubscriptionVisible = (Model.AccountMembershipType == SubscriptionType.PlayStore && DeviceUtils.Platform == Platform.Android) || 
+                    (Model.AccountMembershipType == SubscriptionType.AppStore && DeviceUtils.Platform == Platform.IOS) || 
+                    Model.AccountMembershipType == SubscriptionType.Recurly;
             }
 
             ViewHolder.Membership = membership;

@@ -245,7 +245,7 @@ namespace SyviRen.Core.Controller
             if (header != null)
             {
                 // Show Create Account Button
-                if (account.SubscriptionPlan != SubscriptionPlan.None && account.LogOnType == LogOnType.Nickname)
+                if (account.SubscriptionPlan != SubscriptionPlan.None && account.LogOnType == LogOnType.UserNamePassword)
                 {
                     header.CreateAccountButtonVisible = true;
                     header.SubscribeButtonVisible = false;

@@ -31,7 +31,7 @@ namespace SyviRen.Core.Controller
 			this.featureService = InstanceHolder.Hold(featureService);
 		}
 
-		public override string Title => AppType.Brand.Equals(AppBrand.FreshTv) ? Strings.Subscription : Strings.Subscription.ToUpper();
+		public override string Title => AppType.Brand.Equals(AppBrand.Cyrodor) ? Strings.Subscription : Strings.Subscription.ToUpper();
 
 		public override bool OnBackPressed()
 		{
@@ -73,7 +73,7 @@ namespace SyviRen.Core.Controller
 				// Selecting a product in the view writes it straight to the model's
 				// SelectedProduct.
 				ViewHolder.AddProducts(Model.Products, product => Model.SelectedProduct = product);
-				ViewHolder.Container.Visibility = Visibility.VISIBLE;
+				ViewHolder.Container.Visibility = Visibility.Visible;
 
 				var features = new List<string>
 				{
@@ -83,7 +83,7 @@ namespace SyviRen.Core.Controller
 					Strings.QueueLimitFeature
 				};
 
-				if (featureService.HasFeature(Feature.NoAds))
+				if (featureService.HasFeature(Feature.AdsBanner))
 				{
 					// The no-ads benefit is listed first, and only when that feature is enabled.
 					features.Insert(0, Strings.NoAdsFeature);

@@ -64,7 +64,7 @@ namespace SyviRen.Core.Controller
 
             // Cached so banner visibility can be decided without asking the feature service again;
             // OnFeaturesChanged keeps it in step.
-            hasBannerAds = featureService.HasFeature(Feature.BannerAd);
+            hasBannerAds = featureService.HasFeature(Feature.AdsBanner);
             this.featureService.FeaturesChanged += OnFeaturesChanged;
         }
 
@@ -452,7 +452,7 @@ namespace SyviRen.Core.Controller
             return new TranslateAnimation(ViewHolder.TabTitleContainer)
             {
                 Duration = 250,
-                Interpolator = AnimationEasing.EaseInOutQuint
+                Interpolator = AnimationEasing.EaseInOut
             };
         }
 
@@ -477,7 +477,7 @@ namespace SyviRen.Core.Controller
                     }
                 },
                 Duration = 150,
-                Interpolator = tabExpanded ? AnimationEasing.DecelerateToSlowest : AnimationEasing.EaseInOutQuint,
+                Interpolator = tabExpanded ? AnimationEasing.EaseOut : AnimationEasing.EaseInOut,
                 ToValue = tabExpanded ? 1f : 0f,
                 StartDelay = tabExpanded ? 100 : 0
             };
@@ -552,7 +552,7 @@ namespace SyviRen.Core.Controller
 
         private void OnFeaturesChanged()
         {
-            bool hasFeature = featureService.HasFeature(Feature.BannerAd);
+            bool hasFeature = featureService.HasFeature(Feature.AdsBanner);
 
             // Visibility changes only when the flag actually flips, so repeated events cause no
             // churn.

@@ -30,8 +30,8 @@ namespace SyviRen.Core.Delegate
         {
             return new CollectionItemLayoutParams
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Wrap,
             };
         }
 
@@ -48,8 +48,8 @@ namespace SyviRen.Core.Delegate
         {
             var view = new HeroBannerItemView()
             {
-                WidthMode = SizeMode.WrapContent,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
+                HeightMode = SizeMode.Wrap,
                 BackgroundColor = Colors.Black,
             };
             view.CreateView();

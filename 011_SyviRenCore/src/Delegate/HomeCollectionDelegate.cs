@@ -75,26 +75,26 @@ namespace SyviRen.Core.Delegate
 
             switch (sectionType)
             {
-                case SectionType.HERO_BANNER:
+                case SectionType.HeroBanner:
                     layoutParams = new CollectionItemLayoutParams
                     {
-                        WidthMode = SizeMode.WrapContent,
+                        WidthMode = SizeMode.Wrap,
                         Height = DeviceUtils.IsTablet ? Dimensions.SHOWCASE_TABLET_HEIGHT : DefaultStyles.ScreenShorterSide * 9 / 16,
                     };
                     break;
 
-                case SectionType.LINK_DISCOVERY:
+                case SectionType.Link:
                     layoutParams = new CollectionItemLayoutParams
                     {
-                        WidthMode = SizeMode.WrapContent,
+                        WidthMode = SizeMode.Wrap,
                         Height = Dimensions.SECTION_TITLE_HEIGHT + Dimensions.GetHomeIconSize(),
                     };
                     break;
 
-                case SectionType.KARAOKE_SONGS:
+                case SectionType.KaraokeSong:
                     layoutParams = new CollectionItemLayoutParams
                     {
-                        WidthMode = SizeMode.WrapContent,
+                        WidthMode = SizeMode.Wrap,
                         Height = Dimensions.SECTION_TITLE_HEIGHT + Dimensions.GetHomeSongIconSize(),
                     };
                     break;
@@ -118,7 +118,7 @@ namespace SyviRen.Core.Delegate
 
             switch (sectionType)
             {
-                case SectionType.HERO_BANNER:
+                case SectionType.HeroBanner:
                     view = new HeroBannerView();
 
                     // Only the most recently created or bound banner view is kept, so the
@@ -133,10 +133,10 @@ namespace SyviRen.Core.Delegate
                     };
                     break;
 
-                case SectionType.LINK_DISCOVERY:
+                case SectionType.Link:
                     view = new CategoryView
                     {
-                        WidthMode = SizeMode.WrapContent,
+                        WidthMode = SizeMode.Wrap,
                         HeightMode = SizeMode.Wrap,
                     };
 
@@ -155,7 +155,7 @@ namespace SyviRen.Core.Delegate
 
                     break;
 
-                case SectionType.KARAOKE_SONGS:
+                case SectionType.KaraokeSong:
                     view = new CategoryView();
 
                     var sectionKaraokeView = (CategoryView)view;
@@ -191,7 +191,7 @@ namespace SyviRen.Core.Delegate
 
             switch (sectionType)
             {
-                case SectionType.HERO_BANNER:
+                case SectionType.HeroBanner:
                     heroBannerView = (HeroBannerView) view;
 
                     var heroBannerDelegate = (HeroBannerDelegate) heroBannerView.HeroBannerPager.CollectionDelegate;
@@ -213,7 +213,7 @@ namespace SyviRen.Core.Delegate
                     // delegate's Section must be set first.
                     banner.Reload();
                     break;
-                case SectionType.LINK_DISCOVERY:
+                case SectionType.Link:
 
                     var categoryViewLinkDiscovery = (CategoryView)view;
 
@@ -230,7 +230,7 @@ namespace SyviRen.Core.Delegate
                     linkSection.Reload();
 
                     break;
-                case SectionType.KARAOKE_SONGS:
+                case SectionType.KaraokeSong:
 
                     var categoryViewSong = (CategoryView)view;
 
@@ -267,7 +267,7 @@ namespace SyviRen.Core.Delegate
             // all of these.
             var viewMoreVisibility = (section.IsForceAlwaysVisible
                                      || section.ItemsTruncated
-                                     || section.SectionType == SectionType.KARAOKE_SONGS && section.SectionItems.Count > 10)
+                                     || section.SectionType == SectionType.KaraokeSong && section.SectionItems.Count > 10)
                                      && !section.IsForceAlwaysInvisible;
 
             try

@@ -78,7 +78,7 @@ namespace SyviRen.Core.Delegate
             {
                 // Each item gets half the padding on both sides, so adjacent items are separated
                 // by one full padding.
-                case SKItemType.REGULAR:
+                case SKItemType.KaraokeSong:
                     return new SectionSongElement
                     {
                         BackgroundColor = Color.TRANSPARENT,
@@ -86,8 +86,8 @@ namespace SyviRen.Core.Delegate
                         PaddingRight = Dimensions.GetHomePaddingItems() / 2,
                     };
 
-                case SKItemType.CUSTOM_FIRST:
-                case SKItemType.CUSTOM_LAST:
+                case SKItemType.CustomItem:
+                case SKItemType.EmptyItem:
                     return new SectionSongElement
                     {
                         BackgroundColor = Color.TRANSPARENT,
@@ -106,7 +106,7 @@ namespace SyviRen.Core.Delegate
 
             switch (type)
             {
-                case SKItemType.REGULAR:
+                case SKItemType.KaraokeSong:
                 {
                     var songView = (SectionSongElement)view;
 
@@ -128,7 +128,7 @@ namespace SyviRen.Core.Delegate
                     switch (iconType)
                     {
                         case SongIconType.Free:
-                            if (AppType.Brand == AppBrand.KF)
+                            if (AppType.Brand == AppBrand.SELLEZO)
                             {
                                 songView.SongTypeImage = DeviceUtils.IsTablet ? Images.FreeSongLarge : Images.FreeSong;
                             }
@@ -139,7 +139,7 @@ namespace SyviRen.Core.Delegate
                             break;
 
                         case SongIconType.Purchased:
-                            songView.SongTypeImage = AppType.Brand == AppBrand.KF ? Images.PurchasedSong : Images.PurchasedSongSk;
+                            songView.SongTypeImage = AppType.Brand == AppBrand.SELLEZO ? Images.PurchasedSong : Images.PurchasedSongSk;
                             break;
 
                         default:
@@ -160,8 +160,8 @@ namespace SyviRen.Core.Delegate
                 }
                     break;
 
-                case SKItemType.CUSTOM_FIRST:
-                case SKItemType.CUSTOM_LAST:
+                case SKItemType.CustomItem:
+                case SKItemType.EmptyItem:
                     var songView3 = (SectionSongElement)view;
 
                     if (Section.SectionItems[position] is CustomListItem customListItem)
@@ -174,7 +174,7 @@ namespace SyviRen.Core.Delegate
 
                         songView3.Name = customListItem.Name.ToUpper();
 
-                        if (customListItem.Type == SKItemType.CUSTOM_LAST)
+                        if (customListItem.Type == SKItemType.EmptyItem)
                         {
                             // The last custom tile opens the full list for the section;
                             // NavigateToSongList must be set, since it is invoked without a null

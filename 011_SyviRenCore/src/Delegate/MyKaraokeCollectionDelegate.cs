@@ -68,18 +68,18 @@ namespace SyviRen.Core.Delegate
             // layout params.
             switch (sectionType)
             {
-                case SectionType.KARAOKE_SONGS:
+                case SectionType.KaraokeSong:
                     layoutParams = new CollectionItemLayoutParams
                     {
-                        WidthMode = SizeMode.WrapContent,
+                        WidthMode = SizeMode.Wrap,
                         Height = Dimensions.SECTION_TITLE_HEIGHT + Dimensions.GetHomeSongIconSize(),
                     };
                     break;
 
-                case SectionType.LINK_DISCOVERY:
+                case SectionType.Link:
                     layoutParams = new CollectionItemLayoutParams
                     {
-                        WidthMode = SizeMode.WrapContent,
+                        WidthMode = SizeMode.Wrap,
                         Height = Dimensions.SECTION_TITLE_HEIGHT + Dimensions.GetHomeIconSize(),
                     };
                     break;
@@ -101,7 +101,7 @@ namespace SyviRen.Core.Delegate
 
             switch (sectionType)
             {
-                case SectionType.KARAOKE_SONGS:
+                case SectionType.KaraokeSong:
 
                     view = new CategoryView();
 
@@ -123,7 +123,7 @@ namespace SyviRen.Core.Delegate
 
                     break;
 
-                case SectionType.LINK_DISCOVERY:
+                case SectionType.Link:
 
                     view = new CategoryView();
 
@@ -154,7 +154,7 @@ namespace SyviRen.Core.Delegate
 
             switch (sectionType)
             {
-                case SectionType.LINK_DISCOVERY:
+                case SectionType.Link:
 
                     var categoryViewLinkDiscovery = (CategoryView)view;
 
@@ -175,7 +175,7 @@ namespace SyviRen.Core.Delegate
 
                     break;
 
-                case SectionType.KARAOKE_SONGS:
+                case SectionType.KaraokeSong:
 
                     var categoryViewSong = (CategoryView)view;
 
@@ -214,7 +214,7 @@ namespace SyviRen.Core.Delegate
             // more than 10 items; the force-invisible flag overrides all of these.
             var viewMoreVisibility = (section.IsForceAlwaysVisible
                                       || section.ItemsTruncated
-                                      || section.SectionType == SectionType.KARAOKE_SONGS && section.SectionItems.Count > 10)
+                                      || section.SectionType == SectionType.KaraokeSong && section.SectionItems.Count > 10)
                                      && !section.IsForceAlwaysInvisible;
 
             try

@@ -177,7 +177,7 @@ namespace SyviRen.Core.Errors
                     styledDialogBuilder = new StyledDialogBuilder()
                         .SetTitle(Strings.OutdatedClientVersionErrorTitle)
                         .SetMessage(Strings.OutdatedClientVersionErrorMessage)
-                        .AddButton(new DialogButton(Strings.GoToStore, DialogButtonStyle.Action, commandManager.GoToStore))
+                        .AddButton(new DialogButton(Strings.GoToStore, DialogButtonStyle.Normal, commandManager.GoToStore))
                         .AddButton(okButton);
                     break;
                 case ErrorType.MobileAuthorizationWrongFormat:
@@ -274,7 +274,7 @@ namespace SyviRen.Core.Errors
 
         public DialogButton MakeErrorDetailButton(LogErrorInfo errorInfo)
         {
-            return new DialogButton(Strings.ErrorDetails, DialogButtonStyle.Default, () => { ShowErrorDetail(errorInfo); });
+            return new DialogButton(Strings.ErrorDetails, DialogButtonStyle.Normal, () => { ShowErrorDetail(errorInfo); });
         }
 
         public void ShowErrorDetail(LogErrorInfo errorInfo)

@@ -15,7 +15,7 @@ namespace SyviRen.Core.Facebook
             var isCyrodorBrand = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
 
             Image = Images.FbIcon;
-            SetTextColorForState(Colors.WhiteColor, ControlElementState.Default);
+            SetTextColorForState(Colors.WhiteColor, ControlElementState.Normal);
             SetTextColorForState(Colors.WhitePressedColor, ControlElementState.Pressed);
             Font = (isCyrodorBrand ? Fonts.NORMAL : Fonts.SEMIBOLD)
                 .WithSize(FontDimensions.FONTSIZE_NORMAL_ROUND_BUTTON);

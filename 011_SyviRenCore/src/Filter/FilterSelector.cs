@@ -248,32 +248,32 @@ namespace SyviRen.Core.Filter
             new Dictionary<ListType, List<SortCriteriaData>>
             {
                 {
-                    ListType.New,
+                    ListType.Song,
                     new List<SortCriteriaData>
                     {
-                        new SortCriteriaData(SortCriteria.FirstDate, Strings.FilterDateAdded),
+                        new SortCriteriaData(SortCriteria.DateAdded, Strings.FilterDateAdded),
                         new SortCriteriaData(SortCriteria.Popularity, Strings.FilterMostPopular),
-                        new SortCriteriaData(SortCriteria.Title, Strings.FilterSongTitle),
-                        new SortCriteriaData(SortCriteria.Interpret, Strings.FilterArtistName),
-                        new SortCriteriaData(SortCriteria.Year, Strings.FilterReleaseYear)
+                        new SortCriteriaData(SortCriteria.Alphabetical, Strings.FilterSongTitle),
+                        new SortCriteriaData(SortCriteria.ArtistAlphabetical, Strings.FilterArtistName),
+                        new SortCriteriaData(SortCriteria.ReleaseYear, Strings.FilterReleaseYear)
                     }
                 },
                 {
-                    ListType.Hits,
+                    ListType.Song,
                     new List<SortCriteriaData>
                     {
                         new SortCriteriaData(SortCriteria.Popularity, Strings.FilterMostPopular),
-                        new SortCriteriaData(SortCriteria.Interpret, Strings.FilterAlphabetical)
+                        new SortCriteriaData(SortCriteria.ArtistAlphabetical, Strings.FilterAlphabetical)
                     }
                 },
                 {
-                    ListType.Genre,
+                    ListType.Song,
                     new List<SortCriteriaData>
                     {
-                        new SortCriteriaData(SortCriteria.FirstDate, Strings.FilterDateAdded),
+                        new SortCriteriaData(SortCriteria.DateAdded, Strings.FilterDateAdded),
                         new SortCriteriaData(SortCriteria.Popularity, Strings.FilterMostPopular),
-                        new SortCriteriaData(SortCriteria.Title, Strings.FilterSongTitle),
-                        new SortCriteriaData(SortCriteria.Year, Strings.FilterReleaseYear)
+                        new SortCriteriaData(SortCriteria.Alphabetical, Strings.FilterSongTitle),
+                        new SortCriteriaData(SortCriteria.ReleaseYear, Strings.FilterReleaseYear)
                     }
                 }
             };

@@ -83,7 +83,7 @@ namespace SyviRen.Core.Model
                     // The first toggle enables logging because allLogsEnabled starts false; all
                     // entries go to Trace or Off together.
                     allLogsEnabled = !allLogsEnabled;
-                    var level = allLogsEnabled ? Level.Trace : Level.Off;
+                    var level = allLogsEnabled ? Level.Debug : Level.Critical;
 
                     foreach (var log in logsItemList)
                     {
@@ -99,7 +99,7 @@ namespace SyviRen.Core.Model
                             allLogsEnabled
                                 ? Resources.Strings.AboutModelDebugLogsEnabled
                                 : Resources.Strings.AboutModelDebugLogsDisabled)
-                        .AddButton(new DialogButton(Resources.Strings.OKLabel, DialogButtonStyle.Standard, null));
+                        .AddButton(new DialogButton(Resources.Strings.OKLabel, DialogButtonStyle.Normal, null));
 
                     dialogPresenter.Show(dialogBuilder.Build());
                 }

@@ -89,13 +89,13 @@ namespace SyviRen.Core.Model
 
 		public void GoToDeleteAccount()
 		{
-			bool isSELLEZO = AppType.Brand == AppBrand.SmartMusicCompanion;
+			bool isSELLEZO = AppType.Brand == AppBrand.Cyrodor;
 
 			var dialogBuilder = new StyledDialogBuilder()
 				.SetIsDismissible(false)
 				.SetTitle(SyviRen.Core.Resources.Strings.DeleteAccount)
 				.SetMessage(isSELLEZO ? SyviRen.Core.Resources.Strings.DeleteAccountConfirmationTextSellezo : SyviRen.Core.Resources.Strings.DeleteAccountConfirmationTextSk)
-				.AddButton(new DialogButton(SyviRen.Core.Resources.Strings.DeleteAccount, DialogButtonStyle.Delete,
+				.AddButton(new DialogButton(SyviRen.Core.Resources.Strings.DeleteAccount, DialogButtonStyle.Destructive,
 					() =>
 					{
 						var apiBaseUrl = this.userPreference.GetString("AppsSettings_ApiBaseUrl", "test-vip-api.media-service.example/api/");
@@ -136,8 +136,8 @@ namespace SyviRen.Core.Model
 			// Any subscription type not listed leaves this method doing nothing.
 			switch (AccountMembershipType)
 			{
-				case SubscriptionType.iOS: GoToIOSStore(); break;
-				case SubscriptionType.Android: GoToAndroidStore(); break;
+				case SubscriptionType.AppStore: GoToIOSStore(); break;
+				case SubscriptionType.PlayStore: GoToAndroidStore(); break;
 				case SubscriptionType.Recurly: GoToRecurly(); break;
 			}
 		}
@@ -268,7 +268,7 @@ namespace SyviRen.Core.Model
 		private void GoToIOSStore()
 		{
 			// On any platform other than iPhone this does nothing.
-			if (DeviceUtils.Platform == Platform.iPhone)
+			if (DeviceUtils.Platform == Platform.IOS)
 			{
 				commandManager.GoToIosManageSubscription();
 			}

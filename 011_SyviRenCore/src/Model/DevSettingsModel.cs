@@ -275,7 +275,7 @@ namespace SyviRen.Core.Model
             dialogPresenter.Show(new StyledDialogBuilder()
             .SetTitle("Are you sure?")
             .SetMessage("This will clean up all the pending transactions on the device.")
-            .AddButton(new DialogButton(Cyrodor.UI.Core.Resources.CyrodorStrings.Yes, DialogButtonStyle.Default, () =>
+            .AddButton(new DialogButton(Cyrodor.UI.Core.Resources.CyrodorStrings.Yes, DialogButtonStyle.Normal, () =>
             {
                 transactionCleaner.CleanTransactions();
             }))

@@ -66,7 +66,7 @@ namespace SyviRen.Core.Model
             {
                 // An unlike removes the item locally with no server round trip; a like refetches
                 // the list because the new item's data is not in the event.
-                if (favoriteChangedEventArgs.LikeStatus == LikeStatus.Unliked)
+                if (favoriteChangedEventArgs.LikeStatus == LikeStatus.Unspecified)
                 {
                     PaginatedList?.RemoveItem(favoriteChangedEventArgs.ID);
                     UpdateList(PaginatedList?.Items);
@@ -86,7 +86,7 @@ namespace SyviRen.Core.Model
                 // list.
                 favoritePromise?.Cancel();
                 favoritePromise = null;
-                favoritePromise = RemoteQuery.GetFavorites(LikeableType.Song);
+                favoritePromise = RemoteQuery.GetFavorites(LikeableType.KaraokeSong);
                 favoritePromise.OnThen += ParseItems;
                 favoritePromise.OnOtherwise += SetErrorStatus;
                 // A promise already resolved has run its handlers, so it must not be left showing

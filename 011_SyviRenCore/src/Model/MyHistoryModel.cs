@@ -91,8 +91,8 @@ namespace SyviRen.Core.Model
 		private void OnServerError ()
 		{
 			// Retry reloads the history rather than repeating the clear.
-			DialogButton yesButton = new DialogButton(Resources.Strings.Retry, DialogButtonStyle.PRIMARY, GetHistory);
-			DialogButton noButton = new DialogButton(Resources.Strings.OKLabel, DialogButtonStyle.CANCEL, null);
+			DialogButton yesButton = new DialogButton(Resources.Strings.Retry, DialogButtonStyle.Important, GetHistory);
+			DialogButton noButton = new DialogButton(Resources.Strings.OKLabel, DialogButtonStyle.Cancel, null);
 			StyledDialogBuilder builder = new StyledDialogBuilder();
 			builder.SetTitle(Resources.Strings.Error).SetMessage(Resources.Strings.GenericErrorMessage).AddButtons(yesButton, noButton).SetIsDismissible(false);
 			dialogPresenter.Show(builder.Build());

@@ -148,7 +148,7 @@ namespace SyviRen.Core.Model
 
 				string image = isSELLEZO ? Images.MyKaraokeCategoryHistory : Images.MyKaraokeCategoryHistorySk;
 				// Check if the user have the Metadata Feature
-				if (FeatureService.Service.HasFeature(Feature.Metadata))
+				if (FeatureService.Service.HasFeature(Feature.MyHistory))
 				{
 					// Has to be displayed even if empty!
 					if (historySection.SectionItems.Count > 0)
@@ -157,7 +157,7 @@ namespace SyviRen.Core.Model
 					}
 					else
 					{
-						CustomListItem customListItem1 = new CustomListItem { Type = SKItemType.Block, HomeImage = image, Name = string.Empty };
+						CustomListItem customListItem1 = new CustomListItem { Type = SKItemType.CustomItem, HomeImage = image, Name = string.Empty };
 						// An empty history gets one blank block tile so the section still shows.
 						historySection.SectionItems.Add(customListItem1);
 						pageCollection.SectionList.Add(historySection);
@@ -175,7 +175,7 @@ namespace SyviRen.Core.Model
 
 				string image2 = isSELLEZO ? Images.MyKaraokeCategoryFavoriteSong : Images.MyKaraokeCategoryFavoriteSongSk;
 				// Check if the user have the Favorite Feature
-				if (FeatureService.Service.HasFeature(Feature.Favorite))
+				if (FeatureService.Service.HasFeature(Feature.MyPreferences))
 				{
 					// Has to be displayed even if empty!
 					if (favoriteSection.SectionItems.Count > 0)
@@ -184,7 +184,7 @@ namespace SyviRen.Core.Model
 					}
 					else
 					{
-						CustomListItem customListItem = new CustomListItem {Type = SKItemType.Block, HomeImage = image2, Name = string.Empty};
+						CustomListItem customListItem = new CustomListItem {Type = SKItemType.CustomItem, HomeImage = image2, Name = string.Empty};
 						favoriteSection.SectionItems.Add(customListItem);
 						pageCollection.SectionList.Add(favoriteSection);
 					}
@@ -207,7 +207,7 @@ namespace SyviRen.Core.Model
 		{
 			CustomListItem customListItem = new CustomListItem
 			{
-				Type = SKItemType.SubscriptionLink,
+				Type = SKItemType.CustomItem,
 				HomeImage = image,
 				Name = Strings.SubscribeSwimlaneTile,
 				ClickAction = () => flowNavigationHelper.StartSubscriptionFlowWithLog("Page_MyKaraokeTab")
@@ -248,7 +248,7 @@ namespace SyviRen.Core.Model
 				historyPromise.OnThen += ParseHistoryItems;
 				historyPromise.OnOtherwise += SetErrorStatusOnce;
 
-				favoritePromise = remoteQuery.GetFavorites(LikeableType.SONG);
+				favoritePromise = remoteQuery.GetFavorites(LikeableType.KaraokeSong);
 				favoritePromise.OnThen += ParseFavoriteItems;
 				favoritePromise.OnOtherwise += SetErrorStatusOnce;
 
@@ -282,7 +282,7 @@ namespace SyviRen.Core.Model
 			{
 				Label = name,
 				LinkLabel = isSELLEZO ? Strings.More : Strings.ViewAll.ToUpper(),
-				SectionType = SectionType.FULL_KARAOKE
+				SectionType = SectionType.KaraokeSong
 			};
 
 			// Assumes every item's Data is a KaraokeSong; any other type throws an invalid cast.
@@ -314,14 +314,14 @@ namespace SyviRen.Core.Model
 
 				CustomListItem customListItem = new CustomListItem
 				{
-					Type = SKItemType.SubscriptionLink,
+					Type = SKItemType.CustomItem,
 					HomeImage = isSELLEZO ? Images.MyKaraokeBuySongs : Images.MyKaraokeBuySongsSk,
 					Name = Strings.BuySongs,
 					ClickAction = () => flowNavigationHelper.CommandManager.GoToUrl(isSELLEZO ? Strings.KaraokeSELLEZOUrlAbout : Strings.KaraokeUrlAbout)
 				};
 
 				// Check if user have Karaoke Feature
-				if (featureService.HasFeature(Feature.Karaoke))
+				if (featureService.HasFeature(Feature.KaraokePaymentMode))
 				{
 					// Add Buy Songs Item only if section is not empty
 					if (purchasedSongsSection.SectionItems.Count > 0)
@@ -338,7 +338,7 @@ namespace SyviRen.Core.Model
 						string image = isSELLEZO ? Images.MyKaraokeCategoryBuy : Images.MyKaraokeCategoryBuySk;
 						CustomListItem customEmptyCategoryListItem = new CustomListItem
 						{
-							Type = SKItemType.Block,
+							Type = SKItemType.CustomItem,
 							HomeImage = image,
 							Name = Strings.PurchasedSongsEmptyText
 						};

@@ -131,8 +131,8 @@ namespace SyviRen.Core.Model
         {
             // Registration page only for this brand; it always sits before the upgrade page, which
             // the advance logic in ContinueToProductRegistration relies on.
-            bool DARBrand = AppType.Brand == Communication.Galaxie.AppBrand.DiscoAzul;
-            bool eligibleForSubscriptionTrial = featureService.HasFeature(Communication.Galaxie.Feature.FreeSubscriptionAndDevice);
+            bool DARBrand = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+            bool eligibleForSubscriptionTrial = featureService.HasFeature(Communication.Galaxie.Feature.FreeMode);
             List<OnboardingType> pages = new List<OnboardingType>()
             {
                 OnboardingType.Browse,

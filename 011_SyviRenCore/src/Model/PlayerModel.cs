@@ -173,7 +173,7 @@ namespace SyviRen.Core.Model
 				if (currentSong != null)
 				{
 					// A null song leaves IsCurrentSongFavorite at its previous value.
-					IsCurrentSongFavorite = currentSong.LikeStatus == LikeStatus.Favorite;
+					IsCurrentSongFavorite = currentSong.LikeStatus == LikeStatus.Liked;
 				}
 				NotifyPropertyChanged(nameof(CurrentSong));
 			}
@@ -240,8 +240,8 @@ namespace SyviRen.Core.Model
 				// Free-tier limit: while FreeKaraoketteLeadVocal is set, any requested mix is
 				// replaced by Mix. There is no equality guard, so every assignment rewrites and
 				// stores the settings even when nothing changed.
-				karaokeMixType = featureService.HasFeature(Feature.FreeKaraoketteLeadVocal) ? KaraokeMixType.Mix : value;
-				settings.HasLeadVocal = karaokeMixType == KaraokeMixType.LeadVocal;
+				karaokeMixType = featureService.HasFeature(Feature.LeadVocalUnavailable) ? KaraokeMixType.AMix : value;
+				settings.HasLeadVocal = karaokeMixType == KaraokeMixType.CMix;
 				settings.StoreSettings();
 			}
 		}
@@ -253,7 +253,7 @@ namespace SyviRen.Core.Model
 			{
 				// Same limit as the mix: while FreeKaraoketteBackgroundImage is set, the theme is
 				// forced to Image, and the settings are stored on every assignment.
-				karaokeThemeType = featureService.HasFeature(Feature.FreeKaraoketteBackgroundImage) ? KaraokeThemeType.Image : value;
+				karaokeThemeType = featureService.HasFeature(Feature.VideoBackgroundDisabled) ? KaraokeThemeType.Animated : value;
 				settings.UseBlackBackground = karaokeThemeType == KaraokeThemeType.Black;
 				settings.StoreSettings();
 			}
@@ -349,15 +349,15 @@ namespace SyviRen.Core.Model
 
 			// This reads the static FeatureService.Service, not the injected featureService that
 			// the property setters use.
-			if (FeatureService.Service.HasFeature(Feature.FreeKaraoketteLeadVocal))
+			if (FeatureService.Service.HasFeature(Feature.LeadVocalUnavailable))
 			{
-				if (currentPlayInfo.AssetAccess != KaraokeAssetAccess.Premium)
+				if (currentPlayInfo.AssetAccess != KaraokeAssetAccess.InSubscription)
 				{
 					limitedFeaturePopup.ShowPaidFeaturePopup(LimitedPaidFeatureType.LeadVocals);
 					return;
 				}
 
-				if (!currentPlayInfo.AvailableMix.Contains(KaraokeMixType.LeadVocal))
+				if (!currentPlayInfo.AvailableMix.Contains(KaraokeMixType.CMix))
 				{
 					return;
 				}
@@ -365,17 +365,17 @@ namespace SyviRen.Core.Model
 				// This writes the field rather than the property, because the setter would force
 				// Mix under this feature. A premium asset can therefore toggle lead vocal here,
 				// but the toggle is not stored in the settings.
-				karaokeMixType = KaraokeMixType == KaraokeMixType.LeadVocal ? KaraokeMixType.Mix : KaraokeMixType.LeadVocal;
+				karaokeMixType = KaraokeMixType == KaraokeMixType.CMix ? KaraokeMixType.AMix : KaraokeMixType.CMix;
 			}
 			else
 			{
-				if (!currentPlayInfo.AvailableMix.Contains(KaraokeMixType.LeadVocal))
+				if (!currentPlayInfo.AvailableMix.Contains(KaraokeMixType.CMix))
 				{
 					return;
 				}
 
 				// Without the limit, the setter persists the toggle as the new default.
-				KaraokeMixType = KaraokeMixType == KaraokeMixType.LeadVocal ? KaraokeMixType.Mix : KaraokeMixType.LeadVocal;
+				KaraokeMixType = KaraokeMixType == KaraokeMixType.CMix ? KaraokeMixType.AMix : KaraokeMixType.CMix;
 			}
 
 			if (CurrentSong != null)
@@ -424,8 +424,8 @@ namespace SyviRen.Core.Model
 			favoriteManager.FavoriteChanged += FavoriteChanged;
 			// Settings are applied before InitializeSongQueue, because that call loads the
 			// restored current song using KaraokeMixType and KaraokeThemeType.
-			KaraokeMixType = settings.HasLeadVocal ? KaraokeMixType.LeadVocal : KaraokeMixType.Mix;
-			KaraokeThemeType = settings.UseBlackBackground ? KaraokeThemeType.Black : KaraokeThemeType.Image;
+			KaraokeMixType = settings.HasLeadVocal ? KaraokeMixType.CMix : KaraokeMixType.AMix;
+			KaraokeThemeType = settings.UseBlackBackground ? KaraokeThemeType.Black : KaraokeThemeType.Animated;
 			account.PropertyChanged += OnAccountPropertyChanged;
 			appBackgroundManager.IsInBackgroundChanged += OnAppBackgroundStateChange;
 			InitializeBindings();
@@ -502,7 +502,7 @@ namespace SyviRen.Core.Model
 				return;
 			}
 
-			IsCurrentSongFavorite = favoriteChangedEventArgs.LikeStatus == LikeStatus.Favorite;
+			IsCurrentSongFavorite = favoriteChangedEventArgs.LikeStatus == LikeStatus.Liked;
 			// The cached song object is kept in step so that a later CurrentSong assignment reads
 			// the same status.
 			currentSong.LikeStatus = favoriteChangedEventArgs.LikeStatus;
@@ -562,7 +562,7 @@ namespace SyviRen.Core.Model
 			}
 
 			// On logout, any cast session is closed. The local player keeps playing.
-			if (propertyChangedEventArgs.PropertyName == nameof(account.LogOnType) && account.LogOnType == LogOnType.NotLogged)
+			if (propertyChangedEventArgs.PropertyName == nameof(account.LogOnType) && account.LogOnType == LogOnType.None)
 			{
 				if (CurrentPlayer != VideoPlayer)
 				{
@@ -681,9 +681,9 @@ namespace SyviRen.Core.Model
 					IsPlayingAds = false;
 					// Free users get only the Mix track on non-premium songs. A null song also
 					// counts as non-premium here.
-					if (currentSongRef?.AssetAccess != KaraokeAssetAccess.Premium && FeatureService.Service.HasFeature(Feature.FreeKaraoketteLeadVocal))
+					if (currentSongRef?.AssetAccess != KaraokeAssetAccess.InSubscription && FeatureService.Service.HasFeature(Feature.LeadVocalUnavailable))
 					{
-						KaraokeMixType = KaraokeMixType.Mix;
+						KaraokeMixType = KaraokeMixType.AMix;
 					}
 
 					// A new song always starts at position 0. It autoplays unless
@@ -693,7 +693,7 @@ namespace SyviRen.Core.Model
 
 				// The ad plays only when a player exists and a song follows, so clearing the queue
 				// never triggers one.
-				if (featureService.HasFeature(Feature.FreeKaraoketteAdsBetweenSongs) && CurrentPlayer != null && currentSongRef != null)
+				if (featureService.HasFeature(Feature.AdsPreroll) && CurrentPlayer != null && currentSongRef != null)
 				{
 					IsPlayingAds = true;
 					// Only the local player is paused for the ad; cast players keep their state.
@@ -771,7 +771,7 @@ namespace SyviRen.Core.Model
 				{
 					if (cell is KaraokeSongCellModel songCellModel)
 					{
-						songCellModel.IconType = SongIconTypeHelper.GetIconType(account.SubscriptionPlan != SubscriptionPlan.Free, songCellModel.KaraokeSong.AssetAccess);
+						songCellModel.IconType = SongIconTypeHelper.GetIconType(account.SubscriptionPlan != SubscriptionPlan.None, songCellModel.KaraokeSong.AssetAccess);
 					}
 				}
 			}
@@ -783,16 +783,16 @@ namespace SyviRen.Core.Model
 			// The mix uses the field while the theme below uses the property; both return the same
 			// value.
 			var nextVideoMixType = karaokeMixType;
-			if (featureService.HasFeature(Feature.FreeKaraoketteLeadVocal) && karaokeMixType == KaraokeMixType.LeadVocal)
+			if (featureService.HasFeature(Feature.LeadVocalUnavailable) && karaokeMixType == KaraokeMixType.CMix)
 			{
-				nextVideoMixType = KaraokeMixType.Mix;
+				nextVideoMixType = KaraokeMixType.AMix;
 				settingsWasChanged = true;
 			}
 
 			var nextVideoThemeType = KaraokeThemeType;
-			if (featureService.HasFeature(Feature.FreeKaraoketteBackgroundImage) && karaokeThemeType == KaraokeThemeType.Black)
+			if (featureService.HasFeature(Feature.VideoBackgroundDisabled) && karaokeThemeType == KaraokeThemeType.Black)
 			{
-				nextVideoThemeType = KaraokeThemeType.Image;
+				nextVideoThemeType = KaraokeThemeType.Animated;
 				settingsWasChanged = true;
 			}
 

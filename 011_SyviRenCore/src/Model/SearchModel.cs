@@ -404,20 +404,20 @@ namespace SyviRen.Core.Model
             // published.
             UIThread.Post(() =>
             {
-                promiseSongTitleSearch =  remoteQuery.Search(textToSearch, SearchType.Songs, SearchField.SongTitle);
+                promiseSongTitleSearch =  remoteQuery.Search(textToSearch, SearchType.KaraokeSong, SearchField.Title);
                 promiseSongTitleSearch.OnThen += collection => OnSearchResult(SearchItemType.SongFromTitle, collection);
                 promiseSongTitleSearch.OnOtherwise += OnFail;
 
-                promiseSongArtistSearch = remoteQuery.Search(textToSearch, SearchType.Songs, SearchField.ArtistOfSong);
+                promiseSongArtistSearch = remoteQuery.Search(textToSearch, SearchType.KaraokeSong, SearchField.Artists);
                 promiseSongArtistSearch.OnThen += collection => OnSearchResult(SearchItemType.SongFromArtist, collection);
                 promiseSongArtistSearch.OnOtherwise += OnFail;
 
-                promiseSongLyricsSearch = remoteQuery.Search(textToSearch, SearchType.Songs, SearchField.SongLyrics);
+                promiseSongLyricsSearch = remoteQuery.Search(textToSearch, SearchType.KaraokeSong, SearchField.Lyrics);
                 promiseSongLyricsSearch.OnThen += collection => OnSearchResult(SearchItemType.SongFromLyrics, collection);
                 promiseSongLyricsSearch.OnOtherwise += OnFail;
 
                 // The artist search passes SearchField.SongTitle together with SearchType.Artist.
-                promiseArtistNameSearch = remoteQuery.Search(textToSearch, SearchType.Artist, SearchField.SongTitle);
+                promiseArtistNameSearch = remoteQuery.Search(textToSearch, SearchType.Artist, SearchField.Title);
                 promiseArtistNameSearch.OnThen += collection => OnSearchResult(SearchItemType.Artist, collection);
                 promiseArtistNameSearch.OnOtherwise += OnFail;
             });
@@ -467,7 +467,7 @@ namespace SyviRen.Core.Model
         private void UpdateStateOnDone()
         {
             SearchState = (ItemList != null && ItemList.Count != 0 ) ?
-                SearchResultState.ResultsFound : SearchResultState.NoResult;
+                SearchResultState.ShowList : SearchResultState.NoResults;
 
             Status = LoadingStatus.Done;
         }

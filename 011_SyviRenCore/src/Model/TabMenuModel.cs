@@ -142,7 +142,7 @@ namespace SyviRen.Core.Model
             this.account.PropertyChanged += this.OnAccountPropertyChanged;
             // Any plan other than None counts as subscribed.
             this.IsSubscribed = this.account.SubscriptionPlan != SubscriptionPlan.None;
-            this.IsGuest = this.account.LogOnType == LogOnType.Guest;
+            this.IsGuest = this.account.LogOnType == LogOnType.GuestMode;
         }
 
         protected override void Dispose(bool disposing)
@@ -177,7 +177,7 @@ namespace SyviRen.Core.Model
                     this.IsSubscribed = this.account.SubscriptionPlan != SubscriptionPlan.None;
                     break;
                 case nameof(this.account.LogOnType):
-                    this.IsGuest = this.account.LogOnType == LogOnType.Guest;
+                    this.IsGuest = this.account.LogOnType == LogOnType.GuestMode;
                     break;
             }
         }

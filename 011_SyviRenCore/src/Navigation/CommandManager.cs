@@ -261,7 +261,7 @@ namespace SyviRen.Core.Navigation {
 		public virtual void NavigateToFAQ() {
 			// Only the MusicChoice brand gets the SELLEZO site; every other brand falls back to the SK
 			// site.
-			if (AppType.Brand == AppBrand.MusicChoice) {
+			if (AppType.Brand == AppBrand.Cyrodor) {
 				GoToUrl(FAQ_URL_SELLEZO);
 			} else {
 				GoToUrl(FAQ_URL_SK);
@@ -305,7 +305,7 @@ namespace SyviRen.Core.Navigation {
 
 		public virtual void RedirectToHelpCenter() {
 			// Same brand split as NavigateToFAQ.
-			if (AppType.Brand == AppBrand.MusicChoice) {
+			if (AppType.Brand == AppBrand.Cyrodor) {
 				GoToUrl(HELP_CENTER_URL_SELLEZO);
 			} else {
 				GoToUrl(HELP_CENTER_URL_SK);
@@ -332,7 +332,7 @@ namespace SyviRen.Core.Navigation {
 							new StyledDialogBuilder()
 							.SetIsDismissible(true)
 							.SetMessage(Resources.Strings.ErrorViewMessage)
-							.AddButton(new DialogButton(CyrodorStrings.OK, DialogButtonStyle.Alert, null))
+							.AddButton(new DialogButton(CyrodorStrings.OK, DialogButtonStyle.Important, null))
 							.Build()
 						);
 

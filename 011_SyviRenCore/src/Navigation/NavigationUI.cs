@@ -190,7 +190,7 @@ namespace SyviRen.Core.Navigation
 
             layerService.AddLayer("CustomDialogLayerKey", new UIForegroundWindow() { HideStatusBar = false, BackgroundColor = Colors.BlackAlpha60 });
             // The status bar is hidden over the context menu only on the Apple platform.
-            layerService.AddLayer("context_menu_layer", new UIForegroundWindow() { HideStatusBar = DeviceUtils.Platform == Platform.Apple, BackgroundColor = bgColors.ContextMenuBackground });
+            layerService.AddLayer("context_menu_layer", new UIForegroundWindow() { HideStatusBar = DeviceUtils.Platform == Platform.IOS, BackgroundColor = bgColors.ContextMenuBackground });
 
             // PREROLL
             layerService.AddLayer("preroll_layer", new UIForegroundWindow() { HideStatusBar = false, BackgroundColor = bgColors.PrerollBackground });
@@ -201,7 +201,7 @@ namespace SyviRen.Core.Navigation
             // These are static settings, so the 350 ms ease-out timing applies to every transition
             // app-wide.
             AnimationSettings.TransitionDurationMS = 350;
-            AnimationSettings.TransitionInterpolator = AnimationEasing.EaseOutCubic;
+            AnimationSettings.TransitionInterpolator = AnimationEasing.EaseOut;
             // The controller is resolved again on each Create, and it is wired to the main layout
             // before any navigation is logged.
             NavigationController = ServiceLocator.GetService<ICyrodorNavigationController>();

@@ -189,7 +189,7 @@ namespace SyviRen.Core.Player
                 {
                     songQueue.CurrentSong = songQueue.Songs[currentIndex + 1];
                 }
-                else if (playerModel.SongQueueRepeatState != PlayerModel.SongQueueRepeatType.NoRepeat)
+                else if (playerModel.SongQueueRepeatState != PlayerModel.SongQueueRepeatType.None)
                 {
                     // Repeating past the last song wraps to the first. When the first song is
                     // already current (a one-song queue), it is restarted in place by seeking,
@@ -302,7 +302,7 @@ namespace SyviRen.Core.Player
             {
                 switch(playerModel.SongQueueRepeatState)
                 {
-                    case PlayerModel.SongQueueRepeatType.NoRepeat:
+                    case PlayerModel.SongQueueRepeatType.None:
                         // Without repeat, "previous" on the first song restarts it instead of
                         // going to another song.
                         if (newIndex == 0)
@@ -315,7 +315,7 @@ namespace SyviRen.Core.Player
                         }
                         break;
 
-                    case PlayerModel.SongQueueRepeatType.RepeatAllSongs:
+                    case PlayerModel.SongQueueRepeatType.RepeatAll:
                     case PlayerModel.SongQueueRepeatType.RepeatOneSong:
 
                         // With repeat, "previous" on the first song wraps to the last. For
@@ -432,7 +432,7 @@ namespace SyviRen.Core.Player
                 ShowFavorite = true;
                 switch (playerModel.SongQueueRepeatState)
                 {
-                    case PlayerModel.SongQueueRepeatType.NoRepeat:
+                    case PlayerModel.SongQueueRepeatType.None:
 
                         if (playerModel.CurrentPlayer.CurrentTime < BUFFER_MILLISECONDS_VIDEO_PLAYER_PREVIOUS_SONG)
                         {
@@ -452,7 +452,7 @@ namespace SyviRen.Core.Player
                         ShowReplay = IsEndOfQueue() && playerModel.CurrentPlayer.State == PlayerState.Ended;
                         break;
 
-                    case PlayerModel.SongQueueRepeatType.RepeatAllSongs:
+                    case PlayerModel.SongQueueRepeatType.RepeatAll:
                     case PlayerModel.SongQueueRepeatType.RepeatOneSong:
 
                         // With repeat and more than one song, previous and next always have a

@@ -164,31 +164,31 @@ namespace SyviRen.Core.Player
         {
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowPlay), () =>
             {
-                playerControls.Play.Visibility = playerButtonManager.ShowPlay ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
+                playerControls.Play.Visibility = playerButtonManager.ShowPlay ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible : Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
             });
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowPause), () =>
             {
-                playerControls.Pause.Visibility = playerButtonManager.ShowPause ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
+                playerControls.Pause.Visibility = playerButtonManager.ShowPause ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible : Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
             });
 
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowPrevious), () =>
             {
-                playerControls.Previous.Visibility = playerButtonManager.ShowPrevious ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
+                playerControls.Previous.Visibility = playerButtonManager.ShowPrevious ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible : Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
             });
 
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowNext), () =>
             {
-                playerControls.Next.Visibility = playerButtonManager.ShowNext ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
+                playerControls.Next.Visibility = playerButtonManager.ShowNext ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible : Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
             });
 
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowBuffering), () =>
             {
-                playerControls.Buffering.Visibility = playerButtonManager.ShowBuffering ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
+                playerControls.Buffering.Visibility = playerButtonManager.ShowBuffering ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible : Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
             });
 
             playerButtonManagerBinding.Bind(nameof(playerButtonManager.ShowFavorite), () =>
             {
-                playerControls.Favorite.Visibility = playerButtonManager.ShowFavorite ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Show : Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide;
+                playerControls.Favorite.Visibility = playerButtonManager.ShowFavorite ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible : Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
             });
 
             playerBinding.Bind(nameof(player.State), OnPlayerStateChanged);
@@ -235,7 +235,7 @@ namespace SyviRen.Core.Player
         protected void IsUserInteractingChanged(bool isUserInteracting)
         {
             playerControls.ControlsContainer.Visibility = isUserInteracting ?
-                Cyrodor.UI.Core.API.Property.Interface.Visibility.Hide : Cyrodor.UI.Core.API.Property.Interface.Visibility.Show;
+                Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone : Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible;
         }
 
         protected void OnProgressChanged(object sender, int progress, bool user)

@@ -39,12 +39,12 @@ namespace SyviRen.Core.Player {
             
             // Clears only on confirm; the optional callback runs after the clear. Cancel does
             // nothing.
-            DialogButton positiveButton = new DialogButton(YesLabel, DialogButtonStyle.PRIMARY, () => {
+            DialogButton positiveButton = new DialogButton(YesLabel, DialogButtonStyle.Important, () => {
                 songQueue.Clear();
                 onPositiveAction?.Invoke();
             });
 
-            DialogButton negativeButton = new DialogButton(CancelLabel, DialogButtonStyle.SECONDARY, null);
+            DialogButton negativeButton = new DialogButton(CancelLabel, DialogButtonStyle.Normal, null);
             
             StyledDialogBuilder builder = new StyledDialogBuilder()
                 .SetTitle(ClearSongQueueTitle)

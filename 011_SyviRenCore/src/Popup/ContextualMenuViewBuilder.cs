@@ -53,8 +53,8 @@ namespace SyviRen.Core.Popup {
 
             var genericPopupContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
-                Orientation = Orientation.VERTICAL,
+                HeightMode = SizeMode.Wrap,
+                Orientation = Orientation.Vertical,
                 BackgroundColor = colors.Background
             };
 
@@ -65,7 +65,7 @@ namespace SyviRen.Core.Popup {
 
             // Only phones get bottom gravity here.
             if (!DeviceUtils.IsTablet) {
-                genericPopupContainer.VerticalLayoutGravity = LayoutGravity.BOTTOM;
+                genericPopupContainer.VerticalLayoutGravity = LayoutGravity.End;
             }
 
             return genericPopupContainer;
@@ -80,8 +80,8 @@ namespace SyviRen.Core.Popup {
 
             var mainContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = DeviceUtils.IsTablet ? SizeMode.Default : SizeMode.MatchParent,
-                Orientation = Orientation.VERTICAL,
+                HeightMode = DeviceUtils.IsTablet ? SizeMode.Wrap : SizeMode.MatchParent,
+                Orientation = Orientation.Vertical,
                 BackgroundColor = colors.Background
             };
 
@@ -94,11 +94,11 @@ namespace SyviRen.Core.Popup {
 
             var songQueueTextElement = new TextElement(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
+                HeightMode = SizeMode.Wrap,
                 PaddingTop = ELEMENT_VERTICAL_SPACING,
                 PaddingBottom = ELEMENT_VERTICAL_SPACING,
                 Font = Fonts.BOLD.WithSize(SONG_QUEUE_LIST_STATE_FONT_SIZE),
-                TextAlignment = TextAlignment.TEXT_START + MENU_ELEMENT_LEFT_MARGIN,
+                TextAlignment = TextAlignment.Left + MENU_ELEMENT_LEFT_MARGIN,
                 TextColor = colors.SongQueueStateDefaultText,
                 BackgroundColor = colors.SongQueueBackground
             };
@@ -138,8 +138,8 @@ namespace SyviRen.Core.Popup {
             
             var partyMixMenuContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.WrapContent,
-                Orientation = Orientation.VERTICAL,
+                HeightMode = SizeMode.Wrap,
+                Orientation = Orientation.Vertical,
                 MarginTop = MENU_OPTIONS_TOP_OFFSET,
                 PaddingLeft = MENU_ELEMENT_LEFT_MARGIN,
                 PaddingRight = 15,
@@ -156,14 +156,14 @@ namespace SyviRen.Core.Popup {
             // Only phones get the stretched options area and a separate Cancel button, and the
             // options are centred vertically. Tablets depend on dismissing by tapping outside.
             if (DeviceUtils.IsTablet) {
-                partyMixMenuContainer.HeightMode = SizeMode.Default;
+                partyMixMenuContainer.HeightMode = SizeMode.Wrap;
             } else {
                 partyMixMenuContainer.HeightMode = SizeMode.MatchParent;
 
                 IUIElement cancelMenu = CreateCancelView(dismissAction);
                 mainContainer.AddChild(cancelMenu);
 
-                mainContainer.AddSizeRelation(partyMixMenuContainer, null, SpacingRelation.CENTER_VERTICAL);
+                mainContainer.AddSizeRelation(partyMixMenuContainer, null, SpacingRelation.EqualSpacing);
             }
 
             return mainContainer;
@@ -179,7 +179,7 @@ namespace SyviRen.Core.Popup {
 
             var mainContainer = new UIElementAbsoluteContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = DeviceUtils.IsTablet ? SizeMode.Default : SizeMode.MatchParent,
+                HeightMode = DeviceUtils.IsTablet ? SizeMode.Wrap : SizeMode.MatchParent,
                 BackgroundColor = colors.Background
             };
             mainContainer.SetClickAction(() => {
@@ -197,9 +197,9 @@ namespace SyviRen.Core.Popup {
 
             var innerContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
-                VerticalLayoutGravity = LayoutGravity.BOTTOM,
-                Orientation = Orientation.VERTICAL,
+                HeightMode = SizeMode.Wrap,
+                VerticalLayoutGravity = LayoutGravity.End,
+                Orientation = Orientation.Vertical,
                 BackgroundColor = colors.SubBackground
             };
             // The empty click handler stops taps on the panel itself from reaching the outer
@@ -218,13 +218,13 @@ namespace SyviRen.Core.Popup {
 
             var headerText = new TextElement(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
+                HeightMode = SizeMode.Wrap,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 PaddingLeft = PADDING_SIDE,
                 PaddingRight = PADDING_SIDE,
                 Text = Strings.KaraokePlayerSettings,
                 TextColor = colors.HeaderTitleText,
-                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Center,
                 Font = Fonts.BOLD.WithSize(FontDimensions.XLARGE_FONT_SIZE)
             };
             headerBackground.AddChild(headerText);
@@ -240,14 +240,14 @@ namespace SyviRen.Core.Popup {
                 WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.MatchParent,
                 PaddingLeft = PADDING_SIDE,
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Title = { 
                     TextColor = colors.LeadVocalToggleText,
                     Font = Fonts.NORMAL.WithSize(FontDimensions.MEDIUM_FONT_SIZE),
-                    TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER
+                    TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Center
                 },
                 Description = {
-                    Visibility = Visibility.Hidden
+                    Visibility = Visibility.Gone
                 },
                 Toggle = {
                     TrackColor = colors.LeadVocalToggleTrack,
@@ -260,7 +260,7 @@ namespace SyviRen.Core.Popup {
             // When this feature flag is present, lead vocals act as a locked paid feature. The
             // toggle is always shown as off, and any change is reverted before the paid-feature
             // popup opens.
-            if (FeatureService.Service.HasFeature(Feature.KaraokePartyMix)) {
+            if (FeatureService.Service.HasFeature(Feature.LeadVocalUnavailable)) {
                 leadVocalToggle.Title.AttributedText = SetLeadVocalAttributedText(colors, leadVocalToggle.Title, Strings.Off);
                 
                 leadVocalToggle.Toggle.Checked = false;
@@ -280,7 +280,7 @@ namespace SyviRen.Core.Popup {
                 // The handler is attached before Checked is set, and it is then invoked by hand,
                 // so the title shows On or Off for the starting mix type without waiting for a
                 // user change.
-                leadVocalToggle.Toggle.Checked = mixType != KaraokeMixType.CLASSIC;
+                leadVocalToggle.Toggle.Checked = mixType != KaraokeMixType.AMix;
                 leadVocalToggle.Toggle.OnChange(leadVocalToggle.Toggle.Checked);
             }
 
@@ -301,7 +301,7 @@ namespace SyviRen.Core.Popup {
                 PaddingTop = ALBUM_INFOS_PADDING,
                 Text = Strings.SongDisplay,
                 TextColor = colors.SongDisplayText,
-                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Center,
                 Font = Fonts.BOLD.WithSize(FontDimensions.MEDIUM_FONT_SIZE)
             };
             innerContainer.AddChild(songDisplayText);
@@ -335,7 +335,7 @@ namespace SyviRen.Core.Popup {
             
             // With this flag the video background is always preselected, whatever themeType is.
             // Tapping the lyrics-on-black option opens the paid-feature popup instead.
-            if (FeatureService.Service.HasFeature(Feature.KaraokeVideoBackground)) {
+            if (FeatureService.Service.HasFeature(Feature.VideoBackgroundDisabled)) {
                 radioButtonGroup.SelectButton(videoBackgroundRadioButton);
 
                 lyricsOnBlackRadioButton.SetClickAction(() => {
@@ -343,7 +343,7 @@ namespace SyviRen.Core.Popup {
                 }, true);
             } else {
                 // Any theme other than LYRICS_ON_BLACK maps to the video background button.
-                radioButtonGroup.SelectButton(themeType == KaraokeThemeType.LYRICS_ON_BLACK ? lyricsOnBlackRadioButton : videoBackgroundRadioButton);
+                radioButtonGroup.SelectButton(themeType == KaraokeThemeType.Black ? lyricsOnBlackRadioButton : videoBackgroundRadioButton);
             }
 
             var cancelSaveMenu = new UIElementAbsoluteContainer(){
@@ -355,42 +355,42 @@ namespace SyviRen.Core.Popup {
             innerContainer.AddChild(cancelSaveMenu);
 
             var cancelButton = new ButtonElement(){
-                WidthMode = SizeMode.Default,
+                WidthMode = SizeMode.Wrap,
                 HeightMode = SizeMode.MatchParent,
                 Text = Strings.CancelLabel,
-                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Center,
                 Font = Fonts.NORMAL.WithSize(MENU_ELEMENT_FONT_SIZE),
                 PaddingLeft = PADDING_SIDE,
-                HorizontalLayoutGravity = LayoutGravity.LEFT,
+                HorizontalLayoutGravity = LayoutGravity.Start,
                 BorderWidth = 0
             };
-            cancelButton.SetBackgroundColorForState(colors.CancelButtonBackgroundNormal, ControlElementState.NORMAL);
-            cancelButton.SetBackgroundColorForState(colors.CancelButtonBackgroundPressed, ControlElementState.PRESSED);
-            cancelButton.SetTextColorForState(colors.CancelButtonTextNormal, ControlElementState.NORMAL);
-            cancelButton.SetTextColorForState(colors.CancelButtonTextPressed, ControlElementState.PRESSED);
+            cancelButton.SetBackgroundColorForState(colors.CancelButtonBackgroundNormal, ControlElementState.Normal);
+            cancelButton.SetBackgroundColorForState(colors.CancelButtonBackgroundPressed, ControlElementState.Pressed);
+            cancelButton.SetTextColorForState(colors.CancelButtonTextNormal, ControlElementState.Normal);
+            cancelButton.SetTextColorForState(colors.CancelButtonTextPressed, ControlElementState.Pressed);
             cancelButton.SetClickAction(dismissAction, true);
             cancelSaveMenu.AddChild(cancelButton);
 
             var saveButton = new ButtonElement(){
-                WidthMode = SizeMode.Default,
+                WidthMode = SizeMode.Wrap,
                 HeightMode = SizeMode.MatchParent, 
                 Text = Strings.Save,
-                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.TEXT_END,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Right,
                 Font = Fonts.NORMAL.WithSize(MENU_ELEMENT_FONT_SIZE),
                 PaddingRight = PADDING_SIDE,
-                HorizontalLayoutGravity = LayoutGravity.RIGHT,
+                HorizontalLayoutGravity = LayoutGravity.End,
                 BorderWidth = 0
             };
-            saveButton.SetBackgroundColorForState(colors.SaveButtonBackgroundNormal, ControlElementState.NORMAL);
-            saveButton.SetBackgroundColorForState(colors.SaveButtonBackgroundPressed, ControlElementState.PRESSED);
-            saveButton.SetTextColorForState(colors.SaveButtonTextNormal, ControlElementState.NORMAL);
-            saveButton.SetTextColorForState(colors.SaveButtonTextPressed, ControlElementState.PRESSED);
+            saveButton.SetBackgroundColorForState(colors.SaveButtonBackgroundNormal, ControlElementState.Normal);
+            saveButton.SetBackgroundColorForState(colors.SaveButtonBackgroundPressed, ControlElementState.Pressed);
+            saveButton.SetTextColorForState(colors.SaveButtonTextNormal, ControlElementState.Normal);
+            saveButton.SetTextColorForState(colors.SaveButtonTextPressed, ControlElementState.Pressed);
             saveButton.SetClickAction(() => {
                 // Save turns the control states back into enum values: checked means NEW,
                 // unchecked means CLASSIC. A selected lyrics-on-black button means
                 // LYRICS_ON_BLACK, anything else means NEW_VIDEO_BACKGROUND. The result is applied
                 // before the menu is dismissed.
-                applyVideoChangesAction?.Invoke(leadVocalToggle.Toggle.Checked ? KaraokeMixType.NEW : KaraokeMixType.CLASSIC, lyricsOnBlackRadioButton.IsSelected ? KaraokeThemeType.LYRICS_ON_BLACK : KaraokeThemeType.NEW_VIDEO_BACKGROUND);
+                applyVideoChangesAction?.Invoke(leadVocalToggle.Toggle.Checked ? KaraokeMixType.CMix : KaraokeMixType.AMix, lyricsOnBlackRadioButton.IsSelected ? KaraokeThemeType.Black : KaraokeThemeType.Animated);
                 dismissAction?.Invoke();
             }, true);
             cancelSaveMenu.AddChild(saveButton);
@@ -407,8 +407,8 @@ namespace SyviRen.Core.Popup {
 
             var menuOptionsOuterContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
-                Orientation = Orientation.VERTICAL,
+                HeightMode = SizeMode.Wrap,
+                Orientation = Orientation.Vertical,
                 BackgroundColor = colors.Background
             };
 
@@ -423,7 +423,7 @@ namespace SyviRen.Core.Popup {
                     subscribeNowAction();
                 }, true);
                 var subscribeContainer = new UIElementAbsoluteContainer(){
-                    HeightMode = SizeMode.Default,
+                    HeightMode = SizeMode.Wrap,
                     WidthMode = SizeMode.MatchParent,
                     BackgroundColor = colors.SubscribeContainerBackground
                 };
@@ -436,7 +436,7 @@ namespace SyviRen.Core.Popup {
 
             var menuOptionsContainer = new UIElementAbsoluteContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
+                HeightMode = SizeMode.Wrap,
                 PaddingLeft = MENU_ELEMENT_LEFT_MARGIN,
                 PaddingRight = 15,
                 MarginBottom = 15
@@ -444,8 +444,8 @@ namespace SyviRen.Core.Popup {
 
             var menuOptionsInnerContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
-                Orientation = Orientation.VERTICAL,
+                HeightMode = SizeMode.Wrap,
+                Orientation = Orientation.Vertical,
                 MarginTop = MENU_OPTIONS_TOP_OFFSET
             };
             foreach (PopupMenuItem item in popupMenuItems) {
@@ -471,7 +471,7 @@ namespace SyviRen.Core.Popup {
             var mainContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.MatchParent,
-                Orientation = Orientation.VERTICAL,
+                Orientation = Orientation.Vertical,
                 BackgroundColor = colors.FullScreenBackground
             };
             // The empty handler keeps the screen from dismissing on stray taps.
@@ -484,7 +484,7 @@ namespace SyviRen.Core.Popup {
                     subscribeNowAction();
                 }, true);
                 var subscribeContainer = new UIElementAbsoluteContainer(){
-                    HeightMode = SizeMode.Default,
+                    HeightMode = SizeMode.Wrap,
                     WidthMode = SizeMode.MatchParent,
                     BackgroundColor = colors.SubscribeContainerBackground
                 };
@@ -497,7 +497,7 @@ namespace SyviRen.Core.Popup {
 
             var menuOptionsContainer = new UIElementAbsoluteContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 PaddingLeft = MENU_ELEMENT_LEFT_MARGIN,
                 PaddingRight = 15,
                 MarginBottom = 15
@@ -506,7 +506,7 @@ namespace SyviRen.Core.Popup {
             var menuOptionsInnerContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.MatchParent,
-                Orientation = Orientation.VERTICAL,
+                Orientation = Orientation.Vertical,
                 MarginTop = MENU_OPTIONS_TOP_OFFSET
             };
             foreach (PopupMenuItem item in popupMenuItems) {
@@ -521,7 +521,7 @@ namespace SyviRen.Core.Popup {
             IUIElement cancelMenu = CreateCancelView(dismissAction);
             mainContainer.AddChild(cancelMenu);
 
-            mainContainer.AddSizeRelation(menuOptionsContainer, null, SpacingRelation.CENTER_VERTICAL);
+            mainContainer.AddSizeRelation(menuOptionsContainer, null, SpacingRelation.EqualSpacing);
 
             return mainContainer;
         }
@@ -532,26 +532,26 @@ namespace SyviRen.Core.Popup {
         /// </summary>
         private static ImageTextButtonElement CreateCancelView(Action dismissAction) {
             IGenericContextualMenuColors colors = GenericContextualMenuColors.GetInstance();
-            bool isKco = AppType.Brand == AppBrand.KCO;
+            bool isKco = AppType.Brand == AppBrand.SELLEZO;
 
             var cancelView = new ImageTextButtonElement(){
-                WidthMode = SizeMode.Default,
+                WidthMode = SizeMode.Wrap,
                 Height = MENU_ELEMENT_HEIGHT,
                 Image = isKco ? Images.ContextualIconsCancel : Images.ContextualIconsCancelSk,
                 Text = Strings.CancelLabel,
-                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Center,
                 Font = (isKco ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(MENU_ELEMENT_FONT_SIZE),
                 PaddingImageText = 16,
-                HorizontalLayoutGravity = isKco ? LayoutGravity.LEFT : LayoutGravity.CENTER_HORIZONTAL,
+                HorizontalLayoutGravity = isKco ? LayoutGravity.Start : LayoutGravity.Center,
                 MarginLeft = isKco ? MENU_ELEMENT_LEFT_MARGIN : 0,
                 
                 BorderWidth = 0,
                 MarginBottom = BOTTOM_PADDING
             };
-            cancelView.SetBackgroundColorForState(colors.CancelButtonBackgroundNormal, ControlElementState.NORMAL);
-            cancelView.SetBackgroundColorForState(colors.CancelButtonBackgroundPressed, ControlElementState.PRESSED);
-            cancelView.SetTextColorForState(colors.CancelButtonTextNormal, ControlElementState.NORMAL);
-            cancelView.SetTextColorForState(colors.CancelButtonTextPressed, ControlElementState.PRESSED);
+            cancelView.SetBackgroundColorForState(colors.CancelButtonBackgroundNormal, ControlElementState.Normal);
+            cancelView.SetBackgroundColorForState(colors.CancelButtonBackgroundPressed, ControlElementState.Pressed);
+            cancelView.SetTextColorForState(colors.CancelButtonTextNormal, ControlElementState.Normal);
+            cancelView.SetTextColorForState(colors.CancelButtonTextPressed, ControlElementState.Pressed);
 
             cancelView.SetClickAction(() => {
                 dismissAction?.Invoke();
@@ -561,7 +561,7 @@ namespace SyviRen.Core.Popup {
         }
 
         private static ImageTextButtonElement CreateMenuItemView(PopupMenuItem item, Action dismissAction) {
-            bool isKco = AppType.Brand == AppBrand.KCO;
+            bool isKco = AppType.Brand == AppBrand.SELLEZO;
             IGenericContextualMenuColors colors = GenericContextualMenuColors.GetInstance();
 
             var menuItemView = new ImageTextButtonElement(){
@@ -569,10 +569,10 @@ namespace SyviRen.Core.Popup {
                 Height = MENU_ELEMENT_HEIGHT,
                 Text = item.Text,
                 
-                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.CENTER,
+                TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Center,
                 Font = (isKco ? Fonts.NORMAL : Fonts.ITALIC_BLACK).WithSize(MENU_ELEMENT_FONT_SIZE),
                 PaddingImageText = 16,
-                HorizontalLayoutGravity = LayoutGravity.LEFT,
+                HorizontalLayoutGravity = LayoutGravity.Start,
                 BorderWidth = 0
             };
             // The item type is cast to ContextMenuItemType to look up its icon. When there is no
@@ -582,10 +582,10 @@ namespace SyviRen.Core.Popup {
                 menuItemView.Image = menuItemImage;
             }
 
-            menuItemView.SetBackgroundColorForState(colors.MenuItemButtonBackgroundNormal, ControlElementState.NORMAL);
-            menuItemView.SetBackgroundColorForState(colors.MenuItemButtonBackgroundPressed, ControlElementState.PRESSED);
-            menuItemView.SetTextColorForState(colors.MenuItemButtonTextNormal, ControlElementState.NORMAL);
-            menuItemView.SetTextColorForState(colors.MenuItemButtonTextPressed, ControlElementState.PRESSED);
+            menuItemView.SetBackgroundColorForState(colors.MenuItemButtonBackgroundNormal, ControlElementState.Normal);
+            menuItemView.SetBackgroundColorForState(colors.MenuItemButtonBackgroundPressed, ControlElementState.Pressed);
+            menuItemView.SetTextColorForState(colors.MenuItemButtonTextNormal, ControlElementState.Normal);
+            menuItemView.SetTextColorForState(colors.MenuItemButtonTextPressed, ControlElementState.Pressed);
 
             // Dismiss runs before the item's action, so that action runs after the popup has been
             // asked to close.
@@ -598,12 +598,12 @@ namespace SyviRen.Core.Popup {
         }
 
         private static IUIElement CreatePartyMixHeader(KaraokePartyMix partyMix) {
-            bool isKco = AppType.Brand == AppBrand.KCO;
+            bool isKco = AppType.Brand == AppBrand.SELLEZO;
             IPartyMixContextualMenuColors colors = PartyMixContextualMenuColors.GetInstance();
 
             var headerContainer = new UIElementAbsoluteContainer() {
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
+                HeightMode = SizeMode.Wrap,
                 PaddingLeft = MENU_ELEMENT_LEFT_MARGIN,
                 BackgroundColor = colors.HeaderBackground
             };
@@ -611,22 +611,22 @@ namespace SyviRen.Core.Popup {
             var nameText = new TextElement() {
                 Text = partyMix.Name.ToUpper(),
                 WidthPercent = 0.6f,
-                HeightMode = SizeMode.Default,
+                HeightMode = SizeMode.Wrap,
                 MarginLeft = isKco ? ELEMENT_HORIZONTAL_SPACING : ELEMENT_HORIZONTAL_SPACING / 2,
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
-                TextAlignment = TextAlignment.CENTER,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                TextAlignment = TextAlignment.Center,
                 Font = isKco ? Fonts.BOLD.WithSize(ALBUM_SONG_NAME_FONT_SIZE) : Fonts.ITALIC_BLACK.WithSize(24),
                 Lines = 2,
-                LineBreak = LineBreak.WRAP_TRUNCATE,
+                LineBreak = LineBreak.End,
                 TextColor = colors.HeaderText
             };
             headerContainer.AddChild(nameText);
 
             var coverImage = new ImageElement() {
                 Height = ALBUM_COVER_SIZE_LARGE,
-                ContentMode = ContentMode.KEEP_RATIO,
+                ContentMode = ContentMode.AspectFit,
                 Image = partyMix.HeaderImage == null ? null : Image.FromUrl(partyMix.HeaderImage),
-                HorizontalLayoutGravity = LayoutGravity.RIGHT
+                HorizontalLayoutGravity = LayoutGravity.End
             };
             headerContainer.AddChild(coverImage);
 
@@ -641,17 +641,17 @@ namespace SyviRen.Core.Popup {
         private static IUIElement CreateSongHeader(KaraokeSong song, bool isSubscribed) {
             ISongContextualMenuColors colors = SongContextualMenuColors.GetInstance();
 
-            bool isKco = AppType.Brand == AppBrand.KCO;
+            bool isKco = AppType.Brand == AppBrand.SELLEZO;
 
             var headerContainer = new UIElementAbsoluteContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default
+                HeightMode = SizeMode.Wrap
             };
 
             var innerHeaderContainer = new UIElementStackContainer(){
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Default,
-                Orientation = Orientation.HORIZONTAL,
+                HeightMode = SizeMode.Wrap,
+                Orientation = Orientation.Horizontal,
                 PaddingTop = isKco ? ALBUM_INFOS_PADDING : 0,
                 PaddingBottom = isKco ? ALBUM_INFOS_PADDING : 0,
                 PaddingLeft = isKco ? ALBUM_INFOS_PADDING : 0,
@@ -665,7 +665,7 @@ namespace SyviRen.Core.Popup {
 
             // Subscribed songs get no badge. Any other type gets an icon element, but only Free
             // and Sample set an image on it.
-            if (iconType != SongIconType.Subscribed) {
+            if (iconType != SongIconType.None) {
                 var sampleIconImage = CreateSongTypeIcon(iconType);
                 headerContainer.AddChild(sampleIconImage);
             }
@@ -679,27 +679,27 @@ namespace SyviRen.Core.Popup {
             var albumCoverImage = new ImageElement() {
                 Height = isKco ? ALBUM_COVER_SIZE : ALBUM_COVER_SIZE_LARGE,
                 Width = isKco ? ALBUM_COVER_SIZE : ALBUM_COVER_SIZE_LARGE,
-                ContentMode = ContentMode.KEEP_RATIO,
+                ContentMode = ContentMode.AspectFit,
                 Image = coverImage
             };
 
             innerHeaderContainer.AddChild(albumCoverImage);
 
             var albumInfosContainer = new UIElementStackContainer() {
-                HeightMode = SizeMode.Default,
-                Orientation = Orientation.VERTICAL,
+                HeightMode = SizeMode.Wrap,
+                Orientation = Orientation.Vertical,
                 MarginLeft = ELEMENT_HORIZONTAL_SPACING,
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL
+                VerticalLayoutGravity = LayoutGravity.Center
             };
             innerHeaderContainer.AddChild(albumInfosContainer);
 
             var nameText = new TextElement() {
                 Text = song.Name.ToUpper(),
                 WidthMode = SizeMode.MatchParent,
-                TextAlignment = TextAlignment.CENTER,
+                TextAlignment = TextAlignment.Center,
                 Font = Fonts.BOLD.WithSize(ALBUM_SONG_NAME_FONT_SIZE),
                 Lines = 2,
-                LineBreak = LineBreak.WRAP_TRUNCATE,
+                LineBreak = LineBreak.End,
                 TextColor = colors.HeaderSongNameText
             };
             albumInfosContainer.AddChild(nameText);
@@ -709,7 +709,7 @@ namespace SyviRen.Core.Popup {
                     Font = Fonts.NORMAL.WithSize(ALBUM_IN_THE_STYLE_OF_FONT_SIZE),
                     TextColor = colors.HeaderInTheStyleOfText,
                     WidthMode = SizeMode.MatchParent,
-                    TextAlignment = TextAlignment.CENTER,
+                    TextAlignment = TextAlignment.Center,
                     Text = Strings.InTheStyleOf
                 }
             );
@@ -718,36 +718,36 @@ namespace SyviRen.Core.Popup {
                 Text = song.ArtistDisplay,
                 Font = Fonts.SEMIBOLD.WithSize(ALBUM_ARTIST_NAME_FONT_SIZE),
                 WidthMode = SizeMode.MatchParent,
-                TextAlignment = TextAlignment.CENTER,
+                TextAlignment = TextAlignment.Center,
                 Lines = 1,
-                LineBreak = LineBreak.WRAP_TRUNCATE,
+                LineBreak = LineBreak.End,
                 TextColor = colors.HeaderArtistText
             };
             albumInfosContainer.AddChild(artistNameText);
 
-            innerHeaderContainer.AddSizeRelation(albumInfosContainer, null, SpacingRelation.CENTER_VERTICAL);
+            innerHeaderContainer.AddSizeRelation(albumInfosContainer, null, SpacingRelation.EqualSpacing);
 
             return headerContainer;
         }
 
         private static IImageElement CreateSongTypeIcon(SongIconType songIconType) {
             var songTypeIcon = new ImageElement(){
-                WidthMode = SizeMode.Default,
-                HeightMode = SizeMode.Default,
-                ContentMode = ContentMode.KEEP_RATIO,
+                WidthMode = SizeMode.Wrap,
+                HeightMode = SizeMode.Wrap,
+                ContentMode = ContentMode.AspectFit,
                 MarginLeft = 5,
                 MarginTop = 5,
-                VerticalLayoutGravity = LayoutGravity.TOP,
-                HorizontalLayoutGravity = LayoutGravity.LEFT
+                VerticalLayoutGravity = LayoutGravity.Start,
+                HorizontalLayoutGravity = LayoutGravity.Start
             };
             switch (songIconType) {
                 case SongIconType.Free:
-                    songTypeIcon.Image = AppType.Brand == AppBrand.SK ?
+                    songTypeIcon.Image = AppType.Brand == AppBrand.SELLEZO ?
                         Image.FromResource(DeviceUtils.IsTablet ? Images.FreeSongLargeSk : Images.FreeSongSk) :
                         Image.FromResource(DeviceUtils.IsTablet ? Images.FreeSongLarge : Images.FreeSong);
                     break;
                 case SongIconType.Sample:
-                    songTypeIcon.Image = Image.FromResource(AppType.Brand == AppBrand.SK ? Images.SampleIconSk : Images.SampleIcon);
+                    songTypeIcon.Image = Image.FromResource(AppType.Brand == AppBrand.SELLEZO ? Images.SampleIconSk : Images.SampleIcon);
                     break;
             }
 
@@ -759,14 +759,14 @@ namespace SyviRen.Core.Popup {
         /// upper case. The button wraps its content, up to 65% of the width.
         /// </summary>
         private static UIElement CreateSubscribeButton() {
-            bool isKco = AppType.Brand == Communication.Galaxie.AppBrand.KCO;
+            bool isKco = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
             var subscribeNowButton = new ButtonElement(ButtonStyle.GradientBackground) {
-                WidthMode = SizeMode.WrapContent | SizeMode.Max,
+                WidthMode = SizeMode.Wrap | SizeMode.MatchParent,
                 WidthPercent = SUBSCRIBE_BUTTON_WIDTH_PERCENT,
                 MarginTop = ELEMENT_VERTICAL_SPACING,
                 MarginBottom = ELEMENT_VERTICAL_SPACING,
                 Text = isKco ? Strings.SubscribeNowButtonText : Strings.SubscribeNow.ToUpper(),
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
+                VerticalLayoutGravity = LayoutGravity.Center,
             };
             return subscribeNowButton;
         }

@@ -67,7 +67,7 @@ namespace SyviRen.Core.Popup
 
             // The favourite item reflects LikeStatus when the menu is built. The action does not
             // check it again when tapped.
-            if (FeatureService.Service.HasFeature(Feature.FavoriteSong))
+            if (FeatureService.Service.HasFeature(Feature.MyPreferences))
             {
                 if (karaokeSong.LikeStatus != LikeStatus.Liked)
                 {
@@ -224,7 +224,7 @@ namespace SyviRen.Core.Popup
             menuItems.Add(removeFromQueue);
 
             // These favourite items follow the same rules as in GetKaraokeSongMenuItems.
-            if (FeatureService.Service.HasFeature(Feature.FavoriteSong))
+            if (FeatureService.Service.HasFeature(Feature.MyPreferences))
             {
                 if (karaokeSong.LikeStatus != LikeStatus.Liked)
                 {

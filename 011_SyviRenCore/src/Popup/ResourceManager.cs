@@ -17,7 +17,7 @@ namespace SyviRen.Core.Popup
         {
             // The SelectKaraoke brand uses the Sk icon set. Each case here must match the same
             // case in the other switch, or one brand will lose an icon.
-            if (AppType.Brand == AppBrand.SelectKaraoke)
+            if (AppType.Brand == AppBrand.SELLEZO)
             {
                 switch (type)
                 {

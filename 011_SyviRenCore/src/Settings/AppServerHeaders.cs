@@ -66,10 +66,10 @@ namespace SyviRen.Core.Settings
             switch (platformType)
             {
                 case PlatformType.Android: return GPlatform.Enum.Android;
-                case PlatformType.Ios: return GPlatform.Enum.Ios;
-                case PlatformType.Windows: return GPlatform.Enum.Unsupported;
-                case PlatformType.Mac: return GPlatform.Enum.Web;
-                case PlatformType.Unknown: return GPlatform.Enum.Other;
+                case PlatformType.Iphone: return GPlatform.Enum.Ios;
+                case PlatformType.Web: return GPlatform.Enum.Unsupported;
+                case PlatformType.WebBusiness: return GPlatform.Enum.Web;
+                case PlatformType.FuturePlatform1: return GPlatform.Enum.Other;
                 default:
                    throw new ArgumentException("Unexpected platformType=" + platformType.ToString());
             }

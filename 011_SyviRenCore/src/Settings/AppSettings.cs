@@ -387,14 +387,14 @@ namespace SyviRen.Core.Settings
                     {
                         var channel = item;
                         // A channel with no stored level starts at INFO.
-                        var level = (Level) userPreference.GetInt(channel, (int) Level.INFO);
+                        var level = (Level) userPreference.GetInt(channel, (int) Level.Info);
                         logsSettingsList.Add(new LogItem
                             {
                                 Channel = channel,
                                 Level = level
                             });
                         Logs.SetLevel(level, channel);
-                        Logs.SetVerbose(Prefixes.THREAD | Prefixes.CLASS | Prefixes.METHOD, channel);
+                        Logs.SetVerbose(Prefixes.ThreadId | Prefixes.Name | Prefixes.Name, channel);
                     }
                 }
             }
@@ -404,15 +404,15 @@ namespace SyviRen.Core.Settings
         {
             switch (feature)
             {
-                case Feature.INTHESTYLEOF: return "Feature telling if we show \"In the Style of\" in Song Cells";
-                case Feature.FREE_MODE: return "Feature telling if the user is in Free Mode";
-                case Feature.BANNER_ADS: return "Feature telling if the user sees banner ads";
-                case Feature.PREROLL_ADS: return "Feature telling if ther user sees prerolls when playing a song";
-                case Feature.ALLOW_CHANGE_VIDEO_BACKGROUND_DISABLED: return "Feature telling if the user can change the video background. Careful! If ON the user CAN'T change video background";
-                case Feature.ALLOW_CHANGE_LEAD_VOCALS_DISABLED: return "Feature telling if the user can change lead vocals. Careful! If ON the user CAN'T change lead vocals";
-                case Feature.ADD_TO_MY_FAVORITES: return "Feature telling if the user can add songs to favorites";
-                case Feature.PLAYED_HISTORY: return "Feature telling if the user can see his history";
-                case Feature.USERS_LIMITED_BY_SONG_QUEUE: return "Feature telling if the user has limited song queue. Careful! If ON the user HAS limited song queue";
+                case Feature.KaraokeShowMinimalInTheStyleOf: return "Feature telling if we show \"In the Style of\" in Song Cells";
+                case Feature.FreeMode: return "Feature telling if the user is in Free Mode";
+                case Feature.AdsBanner: return "Feature telling if the user sees banner ads";
+                case Feature.AdsPreroll: return "Feature telling if ther user sees prerolls when playing a song";
+                case Feature.VideoBackgroundDisabled: return "Feature telling if the user can change the video background. Careful! If ON the user CAN'T change video background";
+                case Feature.LeadVocalUnavailable: return "Feature telling if the user can change lead vocals. Careful! If ON the user CAN'T change lead vocals";
+                case Feature.MyPreferences: return "Feature telling if the user can add songs to favorites";
+                case Feature.MyHistory: return "Feature telling if the user can see his history";
+                case Feature.LimitedSongQueue: return "Feature telling if the user has limited song queue. Careful! If ON the user HAS limited song queue";
             }
 
             // Features with no description return an empty string.
@@ -432,15 +432,15 @@ namespace SyviRen.Core.Settings
 
             var theFeatures = new List<ForceFeature>
             {
-                MakeForceFeature( Feature.INTHESTYLEOF, forceFeatures ),
-                MakeForceFeature( Feature.FREE_MODE, forceFeatures ),
-                MakeForceFeature( Feature.BANNER_ADS, forceFeatures ),
-                MakeForceFeature( Feature.PREROLL_ADS, forceFeatures ),
-                MakeForceFeature( Feature.ALLOW_CHANGE_VIDEO_BACKGROUND_DISABLED, forceFeatures ),
-                MakeForceFeature( Feature.ALLOW_CHANGE_LEAD_VOCALS_DISABLED, forceFeatures ),
-                MakeForceFeature( Feature.ADD_TO_MY_FAVORITES, forceFeatures ),
-                MakeForceFeature( Feature.PLAYED_HISTORY, forceFeatures ),
-                MakeForceFeature( Feature.USERS_LIMITED_BY_SONG_QUEUE, forceFeatures )
+                MakeForceFeature( Feature.KaraokeShowMinimalInTheStyleOf, forceFeatures ),
+                MakeForceFeature( Feature.FreeMode, forceFeatures ),
+                MakeForceFeature( Feature.AdsBanner, forceFeatures ),
+                MakeForceFeature( Feature.AdsPreroll, forceFeatures ),
+                MakeForceFeature( Feature.VideoBackgroundDisabled, forceFeatures ),
+                MakeForceFeature( Feature.LeadVocalUnavailable, forceFeatures ),
+                MakeForceFeature( Feature.MyPreferences, forceFeatures ),
+                MakeForceFeature( Feature.MyHistory, forceFeatures ),
+                MakeForceFeature( Feature.LimitedSongQueue, forceFeatures )
             };
             return theFeatures;
         }

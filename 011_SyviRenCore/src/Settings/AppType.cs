@@ -7,7 +7,7 @@ namespace SyviRen.Core.Settings
         /// <summary>
         /// Falls back to Galaxie until SetBrand is called.
         /// </summary>
-        public static AppBrand Brand => _brand ?? AppBrand.Galaxie;
+        public static AppBrand Brand => _brand ?? AppBrand.Cyrodor;
 #nullable enable
         private static AppBrand? _brand = null;
 #nullable disable

@@ -59,9 +59,9 @@ namespace SyviRen.Core.Setup
                 case PlatformType.Android:
                 case PlatformType.RemoteControl:
                     return Platform.Android;
-                case PlatformType.Ios:
+                case PlatformType.Iphone:
                 case PlatformType.MediaPlayer:
-                    return Platform.Ios;
+                    return Platform.IOS;
                 default:
                     throw new ArgumentOutOfRangeException("platform", platform, null);
             }

@@ -206,7 +206,7 @@ namespace SyviRen.Core.Setup
                 switch (error.ErrorType)
                 {
                     // Invalid credentials still count as a success, leaving the session as it is.
-                    case ErrorType.INVALID_CREDENTIALS:
+                    case ErrorType.InvalidCredentials:
                         AnalyzeSession(tcs);
                         break;
                     // Falls back to a guest sign-in on the same tcs, so the attempt stays open

@@ -50,7 +50,7 @@ namespace SyviRen.Core.Values
             {
                 Height = GenericButtonStyle.GetInstance().Height,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                WidthMode = SizeMode.Custom,
+                WidthMode = SizeMode.Fix,
                 BorderWidth = 2,
                 BorderColor = c.ColoredBorderBorder,
                 Font = Fonts.BOLD.WithSize(SyviRen.Core.Values.FontDimensions.FONTSIZE_NORMAL_ROUND_BUTTON),
@@ -84,14 +84,14 @@ namespace SyviRen.Core.Values
             ButtonElementStyle s = new ButtonElementStyle()
             {
                 Height = GenericButtonStyle.GetInstance().Height,
-                WidthMode = SizeMode.Custom,
+                WidthMode = SizeMode.Fix,
                 HorizontalLayoutGravity = LayoutGravity.Center,
                 BorderWidth = 1,
                 Font = Fonts.NORMAL.WithSize(SyviRen.Core.Values.FontDimensions.FONTSIZE_NORMAL_ROUND_BUTTON),
                 CornerRadius = GenericButtonStyle.GetInstance().CornerRadius,
                 BorderColor = c.DarkBackgroundBorder,
                 Lines = 1,
-                LineBreak = LineBreak.CharacterWrap,
+                LineBreak = LineBreak.WordWrap,
                 PaddingLeft = GenericButtonStyle.GetInstance().PaddingLeft,
                 PaddingRight = GenericButtonStyle.GetInstance().PaddingRight,
                 AdjustFontSizeToWidth = true,
@@ -115,7 +115,7 @@ namespace SyviRen.Core.Values
             {
                 Height = GenericButtonStyle.GetInstance().Height,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                WidthMode = SizeMode.Custom,
+                WidthMode = SizeMode.Fix,
                 BorderWidth = 2,
                 BorderColor = c.DestructiveBorder,
                 Font = Fonts.BOLD.WithSize(SyviRen.Core.Values.FontDimensions.FONTSIZE_NORMAL_ROUND_BUTTON),
@@ -139,7 +139,7 @@ namespace SyviRen.Core.Values
             {
                 Height = GenericButtonStyle.GetInstance().Height,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                WidthMode = SizeMode.Custom,
+                WidthMode = SizeMode.Fix,
                 BorderWidth = 0,
                 Font = Fonts.BOLD.WithSize(SyviRen.Core.Values.FontDimensions.FONTSIZE_NORMAL_ROUND_BUTTON),
                 CornerRadius = GenericButtonStyle.GetInstance().CornerRadius,
@@ -210,7 +210,7 @@ namespace SyviRen.Core.Values
                 AdjustFontSizeToWidth = true,
                 MinimumScalingFactor = 0.75f,
                 Lines = 1,
-                LineBreak = LineBreak.CharacterWrap
+                LineBreak = LineBreak.WordWrap
             };
             s.SetTextColorForState(c.ImportantTextNormal, ControlElementState.Normal);
             s.SetTextColorForState(c.ImportantTextPressed, ControlElementState.Pressed);
@@ -230,7 +230,7 @@ namespace SyviRen.Core.Values
             {
                 Height = GenericButtonStyle.GetInstance().Height,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                WidthMode = SizeMode.Custom,
+                WidthMode = SizeMode.Fix,
                 BorderWidth = 1,
                 Font = Fonts.LIGHT.WithSize(SyviRen.Core.Values.FontDimensions.FONTSIZE_NORMAL_ROUND_BUTTON),
                 CornerRadius = GenericButtonStyle.GetInstance().CornerRadius,

@@ -23,8 +23,8 @@ namespace SyviRen.Core.Values {
             return new UIElementStyle()
             {
                 Width = DefaultStyles.ScreenShorterSide,
-                HeightMode = SizeMode.MATCH_PARENT,
-                HorizontalLayoutGravity = LayoutGravity.CENTER_HORIZONTAL,
+                HeightMode = SizeMode.MatchParent,
+                HorizontalLayoutGravity = LayoutGravity.Center,
                 PaddingLeft = PaddingDimensions.LOGIN_SIDE_PADDING,
                 PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING,
                 PaddingBottom = PaddingDimensions.LOGIN_BOTTOM_PADDING

@@ -15,27 +15,27 @@ namespace SyviRen.Core.Values
         /// </summary>
         public static readonly GradientInfo BASIC_GRADIENT = new GradientInfo
         {
-            Orientation = GradientOrientation.Vertical,
+            Orientation = GradientOrientation.TopBottom,
             ColorList = GradientInfoColors.GetInstance().Basic
         };
         public static readonly GradientInfo BLUE_GRADIENT = new GradientInfo
         {
-            Orientation = GradientOrientation.Vertical,
+            Orientation = GradientOrientation.TopBottom,
             ColorList = GradientInfoColors.GetInstance().Blue
         };
         public static readonly GradientInfo GREEN_GRADIENT = new GradientInfo
         {
-            Orientation = GradientOrientation.Vertical,
+            Orientation = GradientOrientation.TopBottom,
             ColorList = GradientInfoColors.GetInstance().Green
         };
         public static readonly GradientInfo ORANGE_GRADIENT = new GradientInfo
         {
-            Orientation = GradientOrientation.Vertical,
+            Orientation = GradientOrientation.TopBottom,
             ColorList = GradientInfoColors.GetInstance().Orange
         };
         public static readonly GradientInfo PINK_GRADIENT = new GradientInfo
         {
-            Orientation = GradientOrientation.Vertical,
+            Orientation = GradientOrientation.TopBottom,
             ColorList = GradientInfoColors.GetInstance().Pink
         };
         /// <summary>
@@ -43,12 +43,12 @@ namespace SyviRen.Core.Values
         /// </summary>
         public static readonly GradientInfo SHOWCASE_GRADIENT = new GradientInfo
         {
-            Orientation = GradientOrientation.Horizontal,
+            Orientation = GradientOrientation.LeftRight,
             ColorList = GradientInfoColors.GetInstance().Showcase
         };
         public static readonly GradientInfo YELLOW_GRADIENT = new GradientInfo
         {
-            Orientation = GradientOrientation.Vertical,
+            Orientation = GradientOrientation.TopBottom,
             ColorList = GradientInfoColors.GetInstance().Yellow
         };
     }

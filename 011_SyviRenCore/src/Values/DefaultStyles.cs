@@ -60,10 +60,10 @@ namespace SyviRen.Core.Values {
             // Height, corner radius and padding come from the brand-specific getter, and on phones
             // differ from tablets.
             ButtonElement.Style.Height = GenericButtonStyle.GetInstance().Height;
-            ButtonElement.Style.HorizontalLayoutGravity = LayoutGravity.CENTER_HORIZONTAL;
+            ButtonElement.Style.HorizontalLayoutGravity = LayoutGravity.Center;
             ButtonElement.Style.BorderWidth = 1;
             ButtonElement.Style.Lines = 1;
-            ButtonElement.Style.LineBreak = LineBreak.CHAR_WRAP;
+            ButtonElement.Style.LineBreak = LineBreak.WordWrap;
             ButtonElement.Style.Font = Fonts.LIGHT.WithSize(FontDimensions.FONTSIZE_NORMAL_ROUND_BUTTON);
             ButtonElement.Style.CornerRadius = GenericButtonStyle.GetInstance().CornerRadius;
             ButtonElement.Style.SetTextColorForState(colors.DefaultTextNormal, ControlElementState.Normal);
@@ -80,8 +80,8 @@ namespace SyviRen.Core.Values {
 
         private static void ApplyDefaultEditTextStyle() {
             var colors = EditTextStylesColors.GetInstance();
-            EditTextElement.Style.HeightMode = SizeMode.WRAP_CONTENT;
-            EditTextElement.Style.KeyboardType = KeyboardType.STANDARD;
+            EditTextElement.Style.HeightMode = SizeMode.Wrap;
+            EditTextElement.Style.KeyboardType = KeyboardType.Text;
             EditTextElement.Style.BorderColor = colors.DefaultBorder;
             EditTextElement.Style.BackgroundColor = colors.DefaultBackground;
             EditTextElement.Style.TextColor = colors.DefaultText;
@@ -89,7 +89,7 @@ namespace SyviRen.Core.Values {
             EditTextElement.Style.Font = Fonts.NORMAL.WithSize(FontDimensions.XLARGE_FONT_SIZE);
             // The dialog text input copies this limit when it is first built.
             EditTextElement.Style.MaxCharacter = 120;
-            EditTextElement.Style.TextAlignment = TextAlignment.VCENTER_LEFT;
+            EditTextElement.Style.TextAlignment = TextAlignment.Left;
             EditTextElement.Style.PaddingLeft = PaddingDimensions.SIDE_PADDING;
             EditTextElement.Style.PaddingRight = PaddingDimensions.SIDE_PADDING;
             EditTextElement.Style.PaddingTop = PaddingDimensions.TOP_PADDING;
@@ -97,8 +97,8 @@ namespace SyviRen.Core.Values {
         }
 
         private static void ApplyDefaultScrollElementStyle() {
-            ScrollElement.Style.HeightMode = SizeMode.MATCH_PARENT;
-            ScrollElement.Style.WidthMode = SizeMode.MATCH_PARENT;
+            ScrollElement.Style.HeightMode = SizeMode.MatchParent;
+            ScrollElement.Style.WidthMode = SizeMode.MatchParent;
             ScrollElement.Style.HideScrollBar = true;
         }
 
@@ -106,14 +106,14 @@ namespace SyviRen.Core.Values {
             var colors = TextStylesColors.GetInstance();
             TextElement.Style.TextColor = colors.DefaultText;
             TextElement.Style.Font = Fonts.LIGHT.WithSize(FontDimensions.LARGE_FONT_SIZE);
-            TextElement.Style.TextAlignment = TextAlignment.HCENTER;
+            TextElement.Style.TextAlignment = TextAlignment.Center;
         }
 
         private static void ApplyDefaultToggleStyle() {
             ToggleDescriptionComponent.DescriptionStyle.Font = Fonts.THIN.WithSize(FontDimensions.MEDIUM_FONT_SIZE);
-            ToggleDescriptionComponent.DescriptionStyle.LineBreak = LineBreak.CHAR_WRAP;
+            ToggleDescriptionComponent.DescriptionStyle.LineBreak = LineBreak.WordWrap;
             ToggleDescriptionComponent.TitleStyle.Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE);
-            UIElementAbsoluteContainer.Style.WidthMode = SizeMode.MATCH_PARENT;
+            UIElementAbsoluteContainer.Style.WidthMode = SizeMode.MatchParent;
             // A fixed height of 80 applies to every absolute container, not only toggles.
             UIElementAbsoluteContainer.Style.Height = 80;
         }
@@ -121,7 +121,7 @@ namespace SyviRen.Core.Values {
         private static void ApplyDialogButtonStyle(ButtonElementStyle buttonStyle) {
             buttonStyle.MarginLeft = 25;
             buttonStyle.MarginRight = 25;
-            buttonStyle.WidthMode = SizeMode.MATCH_PARENT;
+            buttonStyle.WidthMode = SizeMode.MatchParent;
         }
     }
 }

@@ -78,13 +78,13 @@ namespace SyviRen.Core.Values {
             var colors = DialogColors.GetInstance();
             var style = new UIElementStyle()
             {
-                HeightMode = SizeMode.WRAP_CONTENT,
+                HeightMode = SizeMode.Wrap,
                 Width = StyledDialogStyles.DefaultDialogWidth,
                 BackgroundColor = colors.Background,
                 CornerRadius = 16f,
                 PaddingBottom = 30,
-                VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
-                HorizontalLayoutGravity = LayoutGravity.CENTER_HORIZONTAL
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.Center
             };
             return style;
         }
@@ -122,14 +122,14 @@ namespace SyviRen.Core.Values {
             var colors = DialogColors.GetInstance();
             var style = new TextElementStyle
             {
-                HeightMode = SizeMode.WRAP_CONTENT,
-                WidthMode = SizeMode.MATCH_PARENT,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.MatchParent,
                 TextColor = colors.MessageText,
                 AdjustFontSizeToWidth = true,
                 MinimumScalingFactor = 0.75f,
-                LineBreak = LineBreak.CHAR_WRAP,
+                LineBreak = LineBreak.WordWrap,
                 Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
-                TextAlignment = TextAlignment.HCENTER,
+                TextAlignment = TextAlignment.Center,
                 PaddingBottom = 10,
                 PaddingRight = 30,
                 PaddingLeft = 30
@@ -157,7 +157,7 @@ namespace SyviRen.Core.Values {
             var style = new EditTextElementStyle
             {
                 HeightMode = EditTextElement.Style.HeightMode,
-                WidthMode = SizeMode.MATCH_PARENT,
+                WidthMode = SizeMode.MatchParent,
                 TextColor = EditTextElement.Style.TextColor,
                 HintColor = EditTextElement.Style.HintColor,
                 Font = EditTextElement.Style.Font,
@@ -182,15 +182,15 @@ namespace SyviRen.Core.Values {
             var colors = DialogColors.GetInstance();
             var style = new TextElementStyle()
             {
-                HeightMode = SizeMode.WRAP_CONTENT,
-                WidthMode = SizeMode.MATCH_PARENT,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.MatchParent,
                 TextColor = colors.TitleText,
                 PaddingRight = 30,
                 PaddingLeft = 30,
                 AdjustFontSizeToWidth = true,
                 MinimumScalingFactor = 0.75f,
-                LineBreak = LineBreak.CHAR_WRAP,
-                TextAlignment = TextAlignment.HCENTER,
+                LineBreak = LineBreak.WordWrap,
+                TextAlignment = TextAlignment.Center,
                 Font = Fonts.BLACK.WithSize(FontDimensions.XLARGE_FONT_SIZE)
             };
             return style;
@@ -199,7 +199,7 @@ namespace SyviRen.Core.Values {
         private static void ApplyDialogButtonStyle(ButtonElementStyle buttonStyle) {
             buttonStyle.MarginLeft = 25;
             buttonStyle.MarginRight = 25;
-            buttonStyle.WidthMode = SizeMode.MATCH_PARENT;
+            buttonStyle.WidthMode = SizeMode.MatchParent;
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace SyviRen.Core.Values
         /// </summary>
         private static EditTextElementStyle CreateLoginInput()
         {
-            bool isFreeFm = AppType.Brand == Communication.Galaxie.AppBrand.FreeFM;
+            bool isFreeFm = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
             IEditTextStylesColors c = SyviRen.Core.Values.ColorGetters.Styles.EditTextStylesColors.GetInstance();
             return new EditTextElementStyle
             {
@@ -33,12 +33,12 @@ namespace SyviRen.Core.Values
                 BorderWidth = 1,
                 BorderColor = c.LoginBorder,
                 BackgroundColor = c.LoginBackground,
-                HeightMode = SizeMode.Exact,
-                KeyboardType = KeyboardType.Default,
+                HeightMode = SizeMode.Fix,
+                KeyboardType = KeyboardType.Text,
                 HintColor = c.LoginHint,
                 TextColor = c.LoginText,
                 MaxCharacter = 120,
-                TextAlignment = TextAlignment.VCenter,
+                TextAlignment = TextAlignment.Center,
                 PaddingLeft = Dimensions.EDIT_TEXT_PADDING_HORIZONTAL,
                 PaddingRight = Dimensions.EDIT_TEXT_PADDING_HORIZONTAL,
                 PaddingTop = Dimensions.EDIT_TEXT_PADDING_VERTICAL,

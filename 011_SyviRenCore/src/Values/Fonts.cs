@@ -34,16 +34,16 @@ namespace SyviRen.Core.Values
         {
             // FreeFM builds every font from the system typeface, so none of the bundled font files
             // are registered for that brand.
-            if(AppType.Brand == AppBrand.FreeFM)
+            if(AppType.Brand == AppBrand.Cyrodor)
             {
-                NORMAL = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Normal, 18);
+                NORMAL = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Regular, 18);
                 LIGHT = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Light, 18);
                 BOLD = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Bold, 18);
                 THIN = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Thin, 18);
-                SEMIBOLD = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Semibold, 18);
+                SEMIBOLD = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.SemiBold, 18);
                 BLACK = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Black, 18);
 
-                ITALIC_NORMAL = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicNormal, 18);
+                ITALIC_NORMAL = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicRegular, 18);
                 ITALIC_LIGHT = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicLight, 18);
                 ITALIC_BOLD = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicBold, 18);
                 ITALIC_THIN = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.ItalicThin, 18);
@@ -55,12 +55,12 @@ namespace SyviRen.Core.Values
                 // Each weight must be registered under CoreConstants.SK_FONT before MakeFont asks
                 // for it, so these calls have to stay ahead of the MakeFont calls below. Each
                 // pairs a bundled file with a name for that one weight.
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Normal, "Montserrat-Regular.ttf", "Montserrat-Regular");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicNormal, "Montserrat-RegularItalic.ttf", "Montserrat-Italic");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Regular, "Montserrat-Regular.ttf", "Montserrat-Regular");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicRegular, "Montserrat-RegularItalic.ttf", "Montserrat-Italic");
                 Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicThin, "Montserrat-ThinItalic.ttf", "Montserrat-ThinItalic");
                 Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Thin, "Montserrat-Thin.ttf", "Montserrat-Thin");
                 Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicSemibold, "Montserrat-SemiBoldItalic.ttf", "Montserrat-SemiBoldItalic");
-                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Semibold, "Montserrat-SemiBold.ttf", "Montserrat-SemiBold");
+                Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.SemiBold, "Montserrat-SemiBold.ttf", "Montserrat-SemiBold");
                 Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Light, "Montserrat-Light.ttf", "Montserrat-Light");
                 Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicLight, "Montserrat-LightItalic.ttf", "Montserrat-LightItalic");
                 Font.RegisterNewFontFamilyType(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicBold, "Montserrat-BoldItalic.ttf", "Montserrat-BoldItalic");
@@ -70,14 +70,14 @@ namespace SyviRen.Core.Values
 
                 // Each MakeFont call must name a weight registered above under the same family
                 // key; adding a weight here means adding its registration first.
-                NORMAL = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Normal, 18);
+                NORMAL = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Regular, 18);
                 LIGHT = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Light, 18);
                 BOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Bold, 18);
                 THIN = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Thin, 18);
-                SEMIBOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Semibold, 18);
+                SEMIBOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.SemiBold, 18);
                 BLACK = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.Black, 18);
 
-                ITALIC_NORMAL = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicNormal, 18);
+                ITALIC_NORMAL = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicRegular, 18);
                 ITALIC_LIGHT = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicLight, 18);
                 ITALIC_BOLD = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicBold, 18);
                 ITALIC_THIN = Font.MakeFont(CoreConstants.SK_FONT, Cyrodor.UI.Core.API.Graphic.FontType.ItalicThin, 18);

@@ -27,7 +27,7 @@ namespace SyviRen.Core.View
 
         protected override void CreateUIElements()
         {
-            var isTvBrand = AppType.Brand == AppBrand.TV;
+            var isTvBrand = AppType.Brand == AppBrand.Cyrodor;
             var colors = AboutColors.GetInstance();
 
             View.BackgroundColor = colors.Background;
@@ -41,7 +41,7 @@ namespace SyviRen.Core.View
 
             var content = new UIElementStackContainer
             {
-                Distribution = Cyrodor.UI.Core.API.Property.Interface.Distribution.Center,
+                Distribution = Cyrodor.UI.Core.API.Property.Interface.Distribution.EqualSpacing,
                 WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
                 HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.None,
                 HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
@@ -57,7 +57,7 @@ namespace SyviRen.Core.View
             // the narrower column in the middle.
             if (DeviceUtils.IsTablet)
             {
-                content.WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Specific;
+                content.WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Fix;
                 // The width is a share of the shorter screen side, so it stays the same in
                 // portrait and landscape. For example, with a shorter side of 1600 and a percent
                 // of 0.6, the width is 960. The int cast drops any fraction.
@@ -73,21 +73,21 @@ namespace SyviRen.Core.View
 
             // The logo resource, URL text and version font all depend on the brand, so a brand
             // change alters several elements.
-            var imageLogo = Image.FromResource(AppType.Brand == AppBrand.TV ? Images.Logos : Images.LogoSyviRenSk);
+            var imageLogo = Image.FromResource(AppType.Brand == AppBrand.Cyrodor ? Images.Logos : Images.LogoSyviRenSk);
             Logo = new ImageElement()
             {
                 Image = imageLogo,
                 Height = DeviceUtils.IsTablet ? 200 : 120,
                 WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
                 HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
-                ContentMode = ContentMode.ScaleAspectFit
+                ContentMode = ContentMode.AspectFit
             };
             content.AddChild(Logo);
 
             VersionInfo = new TextElement
             {
                 WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                 TextColor = colors.VersionText,
                 Font = (isTvBrand ? Fonts.BOLD : Fonts.ITALIC_BOLD).WithSize(FontDimensions.ABOUT_TEXT_LARGE),
                 HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center
@@ -100,7 +100,7 @@ namespace SyviRen.Core.View
                 TextColor = colors.DetailsText,
                 Font = Fonts.NORMAL.WithSize(FontDimensions.ABOUT_TEXT_LARGE),
                 WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                 PaddingRight = 20,
                 PaddingLeft = 20,
                 HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center
@@ -119,7 +119,7 @@ namespace SyviRen.Core.View
 
             // Only the TV brand shows a second description paragraph. It is styled the same way as
             // the first but has no side padding.
-            if (AppType.Brand == AppBrand.TV)
+            if (AppType.Brand == AppBrand.Cyrodor)
             {
                 var aboutLabel2 = new TextElement()
                 {
@@ -127,7 +127,7 @@ namespace SyviRen.Core.View
                     TextColor = colors.DetailsText,
                     Font = Fonts.NORMAL.WithSize(FontDimensions.ABOUT_TEXT_LARGE),
                     WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
-                    HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
+                    HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                     HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center
                 };
 
@@ -141,12 +141,12 @@ namespace SyviRen.Core.View
                 content.AddChild(aboutLabel2);
             }
 
-            var urlText = AppType.Brand == AppBrand.TV ? Strings.KaraokeSELLEZOUrlAbout : Strings.KaraokeUrlAbout;
+            var urlText = AppType.Brand == AppBrand.Cyrodor ? Strings.KaraokeSELLEZOUrlAbout : Strings.KaraokeUrlAbout;
             Url = new TextElement()
             {
                 Text = urlText,
                 WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                 HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center
             };
             // The URL is shown with the shared link style rather than the description colours.
@@ -162,7 +162,7 @@ namespace SyviRen.Core.View
             {
                 Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
                 WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
             };
             content.AddChild(buttonContainer);
 
@@ -205,7 +205,7 @@ namespace SyviRen.Core.View
             // since BorderWidth is 0.
             aboutBtn.GradientInfo = new Cyrodor.UI.Core.API.Graphic.GradientInfo()
             {
-                Orientation = Cyrodor.UI.Core.API.Graphic.GradientOrientation.Left,
+                Orientation = Cyrodor.UI.Core.API.Graphic.GradientOrientation.LeftRight,
                 ColorList = new List<Cyrodor.UI.Core.API.Graphic.Color>()
                 {
                     colors.ButtonGradientA,

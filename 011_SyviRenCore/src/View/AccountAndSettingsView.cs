@@ -186,15 +186,15 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
     protected override void CreateViewContent()
     {
         var colors = AccountAndSettingsColors.GetInstance();
-        var isSonyBrand = AppType.Brand == AppBrand.Sony;
+        var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
 
         View.BackgroundColor = colors.Background;
 
         var mainLayout = new UIElementStackContainer
         {
             Orientation = Orientation.Vertical,
-            WidthMode = SizeMode.Fill,
-            HeightMode = SizeMode.Fill
+            WidthMode = SizeMode.MatchParent,
+            HeightMode = SizeMode.MatchParent
         };
 
         // The email line gets the larger top padding so the account block starts below the screen
@@ -213,7 +213,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
         // reuses the left margin constant (30) as its height.
         var spaceAccountInfo = new UIElement
         {
-            WidthMode = SizeMode.Fill,
+            WidthMode = SizeMode.MatchParent,
             Height = ACCOUNT_SETTINGS_LEFT_MARGIN,
             BackgroundColor = colors.AccountInfoBackground
         };
@@ -221,7 +221,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
 
         var spaceSetting = new UIElement
         {
-            WidthMode = SizeMode.Fill,
+            WidthMode = SizeMode.MatchParent,
             Height = ACCOUNT_INFOS_IN_BETWEEN_PADDING
         };
         mainLayout.AddChild(spaceSetting);
@@ -249,7 +249,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
 
         // The product registration row exists only for the Sony brand and has no visibility
         // property. On other brands productRegistrationElement stays null.
-        if (AppType.Brand == AppBrand.Sony)
+        if (AppType.Brand == AppBrand.Cyrodor)
         {
             productRegistrationElement =
                 CreateAccountSettingElement(Images.ContextualIconsProductRegistration,
@@ -285,7 +285,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
         deleteAccountButton = new ButtonElement(ButtonStyle.ColoredBorder)
         {
             Text = Strings.DeleteAccount,
-            VerticalLayoutGravity = LayoutGravity.Bottom,
+            VerticalLayoutGravity = LayoutGravity.End,
             MarginLeft = ACCOUNT_INFOS_IN_BETWEEN_PADDING,
             MarginRight = ACCOUNT_INFOS_IN_BETWEEN_PADDING,
             MarginBottom = ACCOUNT_SETTINGS_ELEMENTS_SPACING
@@ -312,7 +312,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
     {
         var settingsLine = new ConstraintContainer
         {
-            WidthMode = SizeMode.Fill,
+            WidthMode = SizeMode.MatchParent,
             Height = SETTINGS_HEIGHT,
             PaddingLeft = ACCOUNT_SETTINGS_LEFT_MARGIN,
             PaddingRight = ACCOUNT_SETTINGS_RIGHT_MARGIN
@@ -323,7 +323,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
             HeightMode = SizeMode.Wrap,
             WidthMode = SizeMode.Wrap,
             Image = Image.FromResource(settingIconResource),
-            VerticalLayoutGravity = LayoutGravity.CenterVertical,
+            VerticalLayoutGravity = LayoutGravity.Center,
             MarginRight = ACCOUNT_SETTINGS_ELEMENTS_SPACING
         };
         settingsLine.AddChild(leftIcon);
@@ -333,10 +333,10 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
         {
             HeightMode = SizeMode.Wrap,
             WidthMode = SizeMode.Wrap,
-            Image = Image.FromResource(AppType.Brand == AppBrand.Karaoke
+            Image = Image.FromResource(AppType.Brand == AppBrand.SELLEZO
                 ? Images.ArrowViewAllDark
                 : Images.ArrowViewAll),
-            VerticalLayoutGravity = LayoutGravity.CenterVertical
+            VerticalLayoutGravity = LayoutGravity.Center
         };
         settingsLine.AddChild(rightIcon);
         
@@ -386,11 +386,11 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
 
     private ITextElement CreateAccountInfoTextElement(int paddingTop, int paddingBottom)
     {
-        var isSonyBrand = AppType.Brand == AppBrand.Sony;
+        var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
         var colors = AccountAndSettingsColors.GetInstance();
         return new TextElement
         {
-            WidthMode = SizeMode.Fill,
+            WidthMode = SizeMode.MatchParent,
             HeightMode = SizeMode.Wrap,
             PaddingTop = paddingTop,
             PaddingBottom = paddingBottom,
@@ -400,27 +400,27 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
             TextColor = colors.AccountInfoLeftText,
             Font = (isSonyBrand ? Fonts.NORMAL : Fonts.ITALIC_BLACK)
                 .WithSize(ACCOUNT_INFOS_FONT_SIZE),
-            TextAlignment = TextAlignment.CenterVertical,
+            TextAlignment = TextAlignment.Center,
             Lines = 1,
-            LineBreak = LineBreak.Clip
+            LineBreak = LineBreak.None
         };
     }
 
     private ITextElement CreateAccountSettingTextElement(string settingText)
     {
-        var isSonyBrand = AppType.Brand == AppBrand.Sony;
+        var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
         var colors = AccountAndSettingsColors.GetInstance();
         return new TextElement
         {
-            WidthMode = SizeMode.WeightBased,
+            WidthMode = SizeMode.MatchParent,
             HeightMode = SizeMode.Wrap,
             TextColor = colors.SettingsText,
             Text = settingText,
             Font = isSonyBrand ? Fonts.NORMAL.WithSize(ACCOUNT_SETTINGS_FONT_SIZE) : Fonts.ITALIC_BLACK.WithSize(18),
             Lines = 2,
-            LineBreak = LineBreak.Ellipsis,
-            TextAlignment = TextAlignment.CenterVertical,
-            VerticalLayoutGravity = LayoutGravity.CenterVertical
+            LineBreak = LineBreak.End,
+            TextAlignment = TextAlignment.Center,
+            VerticalLayoutGravity = LayoutGravity.Center
         };
     }
 
@@ -431,7 +431,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
     /// </summary>
     private void UpdateAccountInfoText(ITextElement textElement, string label, string value)
     {
-        var isSonyBrand = AppType.Brand == AppBrand.Sony;
+        var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
         var colors = AccountAndSettingsColors.GetInstance();
         ((IAttributedTextProperty)textElement).AttributedText =
             textElement.MakeAttributedText(label + value, new[] { value },
@@ -440,7 +440,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
                     Font = (isSonyBrand ? Fonts.SEMIBOLD : Fonts.NORMAL).WithSize(ACCOUNT_INFOS_FONT_SIZE),
                     TextColor = colors.AccountInfoRightText
                 });
-        ((ITextFormat)textElement).LineBreak = LineBreak.Ellipsis;
+        ((ITextFormat)textElement).LineBreak = LineBreak.End;
         ((ITextFormat)textElement).Lines = 2;
     }
 }

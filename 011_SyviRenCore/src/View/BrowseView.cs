@@ -47,7 +47,7 @@ public class BrowseView : ListBaseView, IBrowseView
             listLogo.Image = Image.FromUrl(listItem.HeaderImage);
         }
 
-        if (AppType.Brand == AppBrand.Sony)
+        if (AppType.Brand == AppBrand.Cyrodor)
         {
             gradientContainer.GradientInfo = listItem.Gradient;
         }
@@ -71,7 +71,7 @@ public class BrowseView : ListBaseView, IBrowseView
     {
         if (HasHeader)
         {
-            var isSonyBrand = AppType.Brand == AppBrand.Sony;
+            var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
             var colors = SongListColors.GetInstance();
             HeaderContainer.HeightMode = SizeMode.Percent;
             // The header takes 18% of the screen height.
@@ -79,16 +79,16 @@ public class BrowseView : ListBaseView, IBrowseView
 
             var headerContainer = new ConstraintContainer
             {
-                WidthMode = SizeMode.Fill, HeightMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent, HeightMode = SizeMode.MatchParent,
                 BackgroundColor = colors.BrowseBackground
             };
             HeaderContainer.AddChild(headerContainer);
 
             gradientContainer = new UIElementAbsoluteContainer
             {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.Fill,
-                VerticalLayoutGravity = LayoutGravity.Top
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent,
+                VerticalLayoutGravity = LayoutGravity.Start
             };
             headerContainer.AddChild(gradientContainer);
 
@@ -96,10 +96,10 @@ public class BrowseView : ListBaseView, IBrowseView
             listLogo = new ImageElement
             {
                 WidthPercent = .4f,
-                HeightMode = SizeMode.Fill,
-                ContentMode = ContentMode.Fit,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
-                HorizontalLayoutGravity = LayoutGravity.Right
+                HeightMode = SizeMode.MatchParent,
+                ContentMode = ContentMode.AspectFit,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.End
             };
             gradientContainer.AddChild(listLogo);
 
@@ -108,10 +108,10 @@ public class BrowseView : ListBaseView, IBrowseView
                 WidthPercent = .6f,
                 HeightMode = SizeMode.Wrap,
                 PaddingLeft = 20,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
-                HorizontalLayoutGravity = LayoutGravity.Left,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.Start,
                 TextColor = colors.BrowseListTitleText,
-                TextAlignment = TextAlignment.CenterVertical,
+                TextAlignment = TextAlignment.Center,
                 Font = (isSonyBrand ? Fonts.BLACK : Fonts.ITALIC_BLACK)
                     .WithSize(DeviceUtils.IsTablet ? 32 : 24)
             };

@@ -24,8 +24,8 @@ public class CommunicationPreferencesView : LoadView, Controller.ICommunicationP
         WebView = new WebViewElement
         {
             BackgroundColor = Colors.Black,
-            WidthMode = SizeMode.Fill,
-            HeightMode = SizeMode.Fill
+            WidthMode = SizeMode.MatchParent,
+            HeightMode = SizeMode.MatchParent
         };
 
         View.AddChild(WebView);

@@ -35,11 +35,11 @@ namespace SyviRen.Core.View
             var ContactUsInfoColors = Values.ColorGetters.ContactUsInfoColors.GetInstance();
 
             View.BackgroundColor = ContactUsInfoColors.Background;
-            VerticalScrollElement scroll = new VerticalScrollElement() { WidthMode = SizeMode.Fill, HeightMode = SizeMode.Fill };
+            VerticalScrollElement scroll = new VerticalScrollElement() { WidthMode = SizeMode.MatchParent, HeightMode = SizeMode.MatchParent };
 
             // Side padding reuses the login screen values, so this page lines up with the login
             // screens.
-            UIElementStackContainer scrollContainer = new UIElementStackContainer() { Orientation = Orientation.Vertical, Distribution = Distribution.Center, WidthMode = SizeMode.Fill, HorizontalLayoutGravity = LayoutGravity.Center, PaddingTop = PaddingDimensions.TOP_PADDING, PaddingBottom = PaddingDimensions.BOTTOM_PADDING, PaddingLeft = PaddingDimensions.LOGIN_SIDE_PADDING, PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING };
+            UIElementStackContainer scrollContainer = new UIElementStackContainer() { Orientation = Orientation.Vertical, Distribution = Distribution.EqualSpacing, WidthMode = SizeMode.MatchParent, HorizontalLayoutGravity = LayoutGravity.Center, PaddingTop = PaddingDimensions.TOP_PADDING, PaddingBottom = PaddingDimensions.BOTTOM_PADDING, PaddingLeft = PaddingDimensions.LOGIN_SIDE_PADDING, PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING };
 
             //Resize the dialog if needed (only for tablets)
             if (DeviceUtils.IsTablet)
@@ -47,13 +47,13 @@ namespace SyviRen.Core.View
                 // On tablets the content column is fixed to a share of the shorter screen side, so
                 // its width stays the same in portrait and landscape instead of stretching across
                 // the whole screen.
-                scrollContainer.WidthMode = SizeMode.Fixed;
+                scrollContainer.WidthMode = SizeMode.Fix;
                 scrollContainer.Width = (int)(DefaultStyles.ScreenShorterSide * Dimensions.TABLET_VIEW_PERCENT);
             }
 
             // The content height depends on the platform: the first action sets Auto and the
             // second sets Fill, so the two platforms size the scroll content differently.
-            DeviceUtils.OnPlatform(() => scrollContainer.HeightMode = SizeMode.Auto, () => scrollContainer.HeightMode = SizeMode.Fill);
+            DeviceUtils.OnPlatform(() => scrollContainer.HeightMode = SizeMode.Wrap, () => scrollContainer.HeightMode = SizeMode.MatchParent);
 
             View.AddChild(scroll);
             scroll.AddChild(scrollContainer);
@@ -61,7 +61,7 @@ namespace SyviRen.Core.View
             // Phone without top space
             scrollContainer.AddChild(new UIElement() { Height = 0 });
 
-            UIElementStackContainer container = new UIElementStackContainer() { WidthMode = SizeMode.Fill, HorizontalLayoutGravity = LayoutGravity.Center };
+            UIElementStackContainer container = new UIElementStackContainer() { WidthMode = SizeMode.MatchParent, HorizontalLayoutGravity = LayoutGravity.Center };
             scrollContainer.AddChild(container);
 
             TextElement contactUsLink = new TextElement()
@@ -70,7 +70,7 @@ namespace SyviRen.Core.View
                 Text = Strings.ContactUsVia,
                 HorizontalLayoutGravity = LayoutGravity.Center,
                 TextColor = ContactUsInfoColors.Text,
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 MarginBottom = MarginDimensions.SMALL_MARGIN
             };
 
@@ -80,7 +80,7 @@ namespace SyviRen.Core.View
             {
                 HorizontalLayoutGravity = LayoutGravity.Center,
                 TextColor = ContactUsInfoColors.Text,
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 TextAlignment = TextAlignment.Center
             };
 
@@ -92,13 +92,13 @@ namespace SyviRen.Core.View
             // replaces any plain Text on this element.
             ContactUsLink.AttributedText = helpCenter;
 
-            UIElementStackContainer mailUsContainer = new UIElementStackContainer() { WidthMode = SizeMode.Fill, HorizontalLayoutGravity = LayoutGravity.Center, MarginTop = MarginDimensions.SMALL_MARGIN, MarginBottom = MarginDimensions.SMALL_MARGIN };
+            UIElementStackContainer mailUsContainer = new UIElementStackContainer() { WidthMode = SizeMode.MatchParent, HorizontalLayoutGravity = LayoutGravity.Center, MarginTop = MarginDimensions.SMALL_MARGIN, MarginBottom = MarginDimensions.SMALL_MARGIN };
 
             scrollContainer.AddChild(mailUsContainer);
 
             TextElement contactUsByMailTitle = new TextElement()
             {
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 Font = Fonts.BOLD.WithSize(DeviceUtils.IsTablet ? FontDimensions.XXLARGE_FONT_SIZE : FontDimensions.LARGE_FONT_SIZE),
                 Text = Strings.ContactUsByMailTitle,
                 HorizontalLayoutGravity = LayoutGravity.Center,
@@ -110,7 +110,7 @@ namespace SyviRen.Core.View
 
             TextElement contactUsByMailValue = new TextElement()
             {
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 HorizontalLayoutGravity = LayoutGravity.Center,
                 TextAlignment = TextAlignment.Center,
                 Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
@@ -133,7 +133,7 @@ namespace SyviRen.Core.View
 
             mailUsContainer.AddChild(contactUsByMailValue);
 
-            FooterView = new TextElement() { WidthMode = SizeMode.Fill, TextColor = ContactUsInfoColors.Text };
+            FooterView = new TextElement() { WidthMode = SizeMode.MatchParent, TextColor = ContactUsInfoColors.Text };
 
             scrollContainer.AddChild(FooterView);
 

@@ -155,7 +155,7 @@ namespace SyviRen.Core.View
 
                 var segmentedControl = new SegmentedControlElement
                 {
-                    WidthMode = SizeMode.Expand,
+                    WidthMode = SizeMode.MatchParent,
                     HeightMode = SizeMode.Wrap,
                     MarginBottom = MarginDimensions.SMALL_MARGIN
                 };
@@ -182,7 +182,7 @@ namespace SyviRen.Core.View
         {
             var infoTextStyle = new TextElementStyle
             {
-                WidthMode = SizeMode.Expand,
+                WidthMode = SizeMode.MatchParent,
                 Font = Fonts.LIGHT.WithSize(FontDimensions.XLARGE_FONT_SIZE),
                 PaddingBottom = 10,
                 TextColor = Cyrodor.UI.Core.API.Graphic.Color.BLACK,
@@ -195,7 +195,7 @@ namespace SyviRen.Core.View
             {
                 Height = Dimensions.EDIT_TEXT_HEIGHT,
                 KeyboardType = KeyboardType.Text,
-                WidthMode = SizeMode.Expand,
+                WidthMode = SizeMode.MatchParent,
                 BackgroundColor = Cyrodor.UI.Core.API.Graphic.Color.WHITE,
                 TextColor = Colors.GrayDark,
                 HintColor = Cyrodor.UI.Core.API.Graphic.Color.FromRGB(210, 210, 210),
@@ -215,7 +215,7 @@ namespace SyviRen.Core.View
                 MarginTop = MarginDimensions.BUTTON_MARGIN,
                 MarginBottom = MarginDimensions.SMALL_MARGIN,
                 Text = Strings.DevSettingsApplyChanges,
-                WidthMode = SizeMode.Expand,
+                WidthMode = SizeMode.MatchParent,
                 MarginLeft = MarginDimensions.MEDIUM_MARGIN,
                 MarginRight = MarginDimensions.MEDIUM_MARGIN
             };
@@ -227,8 +227,8 @@ namespace SyviRen.Core.View
 
             var scroller = new VerticalScrollElement
             {
-                WidthMode = SizeMode.Expand,
-                HeightMode = SizeMode.Expand
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent
             };
 
             View.AddChild(scroller);
@@ -244,7 +244,7 @@ namespace SyviRen.Core.View
             Info = new TextElement
             {
                 HeightMode = SizeMode.Wrap,
-                WidthMode = SizeMode.Expand,
+                WidthMode = SizeMode.MatchParent,
                 Font = Fonts.LIGHT.WithSize(DeviceUtils.IsTablet
                     ? FontDimensions.LARGE_FONT_SIZE
                     : FontDimensions.MEDIUM_FONT_SIZE),
@@ -277,7 +277,7 @@ namespace SyviRen.Core.View
             MarketingCloudDeviceId = new TextElement
             {
                 HeightMode = SizeMode.Wrap,
-                WidthMode = SizeMode.Expand,
+                WidthMode = SizeMode.MatchParent,
                 Font = Fonts.LIGHT.WithSize(DeviceUtils.IsTablet
                     ? FontDimensions.LARGE_FONT_SIZE
                     : FontDimensions.MEDIUM_FONT_SIZE),
@@ -306,7 +306,7 @@ namespace SyviRen.Core.View
               // keeps the feature rows between the alert toggle and the ad toggles.
               forceFeatureContainer = new UIElementStackContainer
             {
-                WidthMode = SizeMode.Expand, Orientation = Orientation.Vertical, HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.MatchParent, Orientation = Orientation.Vertical, HeightMode = SizeMode.Wrap,
                 MarginBottom = MarginDimensions.LARGE_MARGIN
             };
             Container.AddChild(forceFeatureContainer);
@@ -347,8 +347,8 @@ namespace SyviRen.Core.View
             overrideContainer = new UIElementStackContainer
             {
                 HeightMode = SizeMode.Wrap,
-                WidthMode = SizeMode.Expand,
-                Distribution = Distribution.Equally,
+                WidthMode = SizeMode.MatchParent,
+                Distribution = Distribution.EqualSpacing,
                 Orientation = Orientation.Vertical
             };
             Container.AddChild(overrideContainer);
@@ -363,7 +363,7 @@ namespace SyviRen.Core.View
             AppRatingInfo = new TextElement(infoTextStyle)
             {
                 HeightMode = SizeMode.Wrap,
-                WidthMode = SizeMode.Expand,
+                WidthMode = SizeMode.MatchParent,
                 Font = Fonts.LIGHT.WithSize(DeviceUtils.IsTablet
                     ? FontDimensions.LARGE_FONT_SIZE
                     : FontDimensions.MEDIUM_FONT_SIZE),
@@ -423,11 +423,11 @@ namespace SyviRen.Core.View
             // The transaction clean-up section exists only on iOS. On other platforms
             // CleanupTransactionsButton stays null, so callers must check it before attaching a
             // handler.
-            if (DeviceUtils.Platform == Platform.iOS)
+            if (DeviceUtils.Platform == Platform.IOS)
             {
                 var transactionCleanLabelStyle = new TextElementStyle
                 {
-                    WidthMode = SizeMode.Expand,
+                    WidthMode = SizeMode.MatchParent,
                     Font = Fonts.BOLD.WithSize(FontDimensions.XLARGE_FONT_SIZE),
                     PaddingTop = PaddingDimensions.TOP_PADDING,
                     MarginTop = MarginDimensions.SMALL_MARGIN,
@@ -455,7 +455,7 @@ namespace SyviRen.Core.View
                 CleanupTransactionsButton = new ButtonElement(ButtonStyle.Important)
                 {
                     Text = "Clean Up Transactions",
-                    WidthMode = SizeMode.Expand,
+                    WidthMode = SizeMode.MatchParent,
                     MarginBottom = MarginDimensions.MEDIUM_MARGIN,
                     MarginLeft = MarginDimensions.MEDIUM_MARGIN,
                     MarginRight = MarginDimensions.MEDIUM_MARGIN,
@@ -468,7 +468,7 @@ namespace SyviRen.Core.View
             LogsButton = new ButtonElement(ButtonStyle.Important)
             {
                 Text = Strings.DevSettingsLogsSettingsButtonLabel,
-                WidthMode = SizeMode.Expand,
+                WidthMode = SizeMode.MatchParent,
                 MarginBottom = MarginDimensions.SMALL_MARGIN
             };
 
@@ -524,7 +524,7 @@ namespace SyviRen.Core.View
         {
             var propertyView = new PropertyOverrideView
             {
-                WidthMode = SizeMode.Expand,
+                WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.Wrap,
                 MarginTop = MarginDimensions.SMALL_MARGIN,
                 MarginBottom = MarginDimensions.SMALL_MARGIN

@@ -24,7 +24,7 @@ namespace SyviRen.Core.View
 			{
 				WidthMode = SizeMode.MatchParent,
 				HeightMode = SizeMode.MatchParent,
-				CollectionType = CollectionType.VERTICAL,
+				CollectionType = CollectionType.ListVertical,
 				PaddingBottom = 20,
 				HasStableIds = true,
 			};

@@ -107,13 +107,13 @@ namespace SyviRen.Core.View
 		/// </summary>
 		protected virtual void AddFooterComponents()
 		{
-			FooterContainer.HeightMode = SizeMode.MatchConstraints;
+			FooterContainer.HeightMode = SizeMode.MatchParent;
 			FooterContainer.Height = 0;
 		}
 
 		protected virtual void AddHeaderComponents()
 		{
-			HeaderContainer.HeightMode = SizeMode.MatchConstraints;
+			HeaderContainer.HeightMode = SizeMode.MatchParent;
 			HeaderContainer.Height = 0;
 		}
 
@@ -128,7 +128,7 @@ namespace SyviRen.Core.View
 		/// </summary>
 		protected virtual void ConnectTopItemList(SCConstraintSet constraintSet, IUIElement itemList, IUIElement header)
 		{
-			constraintSet.Connect(itemList, ConstraintSide.TOP, header, ConstraintSide.BOTTOM, 0);
+			constraintSet.Connect(itemList, ConstraintSide.Top, header, ConstraintSide.Bottom, 0);
 		}
 
 		protected virtual ICellController CreateCell(ICellModel cellModel)
@@ -170,8 +170,8 @@ namespace SyviRen.Core.View
 			var itemsContainer = new UIElementStackContainer
 			{
 				WidthMode = SizeMode.MatchParent,
-				HeightMode = SizeMode.WrapContent,
-				VerticalLayoutGravity = LayoutGravity.CENTER,
+				HeightMode = SizeMode.Wrap,
+				VerticalLayoutGravity = LayoutGravity.Center,
 			};
 			this.EmptyListContainer.AddChild(itemsContainer);
 
@@ -181,7 +181,7 @@ namespace SyviRen.Core.View
 				Height = (int)(DefaultStyles.ScreenShorterSide * 0.15f),
 				Image = Image.FromResource(image),
 				ContentMode = ContentMode.AspectFit,
-				HorizontalLayoutGravity = LayoutGravity.CENTER,
+				HorizontalLayoutGravity = LayoutGravity.Center,
 			};
 			itemsContainer.AddChild(emptyListImage);
 
@@ -191,7 +191,7 @@ namespace SyviRen.Core.View
 				PaddingTop = MarginDimensions.MEDIUM_MARGIN,
 				Width = width,
 				Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
-				HorizontalLayoutGravity = LayoutGravity.CENTER,
+				HorizontalLayoutGravity = LayoutGravity.Center,
 				TextColor = themeColors.EmptyListText,
 				Text = text
 			};
@@ -210,7 +210,7 @@ namespace SyviRen.Core.View
 			HeaderContainer = new UIElementAbsoluteContainer
 			{
 				WidthMode = SizeMode.MatchParent,
-				HeightMode = SizeMode.WrapContent
+				HeightMode = SizeMode.Wrap
 			};
 			this.View.AddChild(HeaderContainer);
 			AddHeaderComponents();
@@ -231,7 +231,7 @@ namespace SyviRen.Core.View
 			FooterContainer = new UIElementAbsoluteContainer
 			{
 				WidthMode = SizeMode.MatchParent,
-				HeightMode = SizeMode.WrapContent,
+				HeightMode = SizeMode.Wrap,
 				Visibility = Visibility.Gone,
 			};
 			this.View.AddChild(FooterContainer);
@@ -253,7 +253,7 @@ namespace SyviRen.Core.View
 			LoadingContainer = CreateLoadingContainer(LoaderStyle);
 			// Fixed mode so its height comes only from the constraints below, which tie it to the
 			// list.
-			LoadingContainer.HeightMode = SizeMode.Fixed;
+			LoadingContainer.HeightMode = SizeMode.Fix;
 			this.View.AddChild(LoadingContainer);
 
 			var constraintSet = new SCConstraintSet();
@@ -263,21 +263,21 @@ namespace SyviRen.Core.View
 			constraintSet.ConstrainHeight(ItemListElement, -1);
 
 			// HeaderContainer
-			constraintSet.Connect(HeaderContainer, ConstraintSide.TOP, null, ConstraintSide.TOP, 0);
+			constraintSet.Connect(HeaderContainer, ConstraintSide.Top, null, ConstraintSide.Top, 0);
 
 			// FooterContainer
-			constraintSet.Connect(FooterContainer, ConstraintSide.BOTTOM, null, ConstraintSide.BOTTOM, 0);
+			constraintSet.Connect(FooterContainer, ConstraintSide.Bottom, null, ConstraintSide.Bottom, 0);
 
 			// EmptyListContainer
-			constraintSet.Connect(ItemListElement, ConstraintSide.BOTTOM, FooterContainer, ConstraintSide.TOP, 0);
+			constraintSet.Connect(ItemListElement, ConstraintSide.Bottom, FooterContainer, ConstraintSide.Top, 0);
 			ConnectTopItemList(constraintSet, ItemListElement, HeaderContainer);
-			constraintSet.Connect(EmptyListContainer, ConstraintSide.TOP, ItemListElement, ConstraintSide.TOP, 0);
-			constraintSet.Connect(EmptyListContainer, ConstraintSide.BOTTOM, ItemListElement, ConstraintSide.BOTTOM, 0);
+			constraintSet.Connect(EmptyListContainer, ConstraintSide.Top, ItemListElement, ConstraintSide.Top, 0);
+			constraintSet.Connect(EmptyListContainer, ConstraintSide.Bottom, ItemListElement, ConstraintSide.Bottom, 0);
 			constraintSet.ConstrainHeight(EmptyListContainer, -1);
 
 			// LoadingContainer
-			constraintSet.Connect(LoadingContainer, ConstraintSide.TOP, ItemListElement, ConstraintSide.TOP, 0);
-			constraintSet.Connect(LoadingContainer, ConstraintSide.BOTTOM, ItemListElement, ConstraintSide.BOTTOM, 0);
+			constraintSet.Connect(LoadingContainer, ConstraintSide.Top, ItemListElement, ConstraintSide.Top, 0);
+			constraintSet.Connect(LoadingContainer, ConstraintSide.Bottom, ItemListElement, ConstraintSide.Bottom, 0);
 			constraintSet.ConstrainHeight(LoadingContainer, -1);
 
 			constraintSet.ApplyTo(this.View);

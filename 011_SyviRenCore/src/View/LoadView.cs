@@ -36,8 +36,8 @@ namespace SyviRen.Core.View
             };
             var loader = new LoaderElement
             {
-                HorizontalLayoutGravity = LayoutGravity.CENTER,
-                VerticalLayoutGravity = LayoutGravity.CENTER,
+                HorizontalLayoutGravity = LayoutGravity.Center,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Color = style.LoaderColor
             };
             container.AddChild(loader);

@@ -56,16 +56,16 @@ namespace SyviRen.Core.View
 			// the ListElement should have the same height as the parent layout
 			constraintSet.ConstrainHeight(ListView, -1);
 			//ListView constraints
-			constraintSet.Connect(ListView, ConstraintSide.TOP, null, ConstraintSide.TOP, 0);
+			constraintSet.Connect(ListView, ConstraintSide.Top, null, ConstraintSide.Top, 0);
 			// The list bottom is tied to the Reset button, so the list shrinks to make room for
 			// both buttons instead of running under them.
-			constraintSet.Connect(ListView, ConstraintSide.BOTTOM, ResetAllButton, ConstraintSide.TOP, MarginDimensions.BUTTON_MARGIN);
+			constraintSet.Connect(ListView, ConstraintSide.Bottom, ResetAllButton, ConstraintSide.Top, MarginDimensions.BUTTON_MARGIN);
 
 			//ResetAllButton constraints
-			constraintSet.Connect(ResetAllButton, ConstraintSide.BOTTOM, EnableAllButton, ConstraintSide.TOP, MarginDimensions.SMALL_MARGIN);
+			constraintSet.Connect(ResetAllButton, ConstraintSide.Bottom, EnableAllButton, ConstraintSide.Top, MarginDimensions.SMALL_MARGIN);
 
 			// EnableAllButton constraints
-			constraintSet.Connect(EnableAllButton, ConstraintSide.BOTTOM, null, ConstraintSide.BOTTOM, MarginDimensions.SMALL_MARGIN);
+			constraintSet.Connect(EnableAllButton, ConstraintSide.Bottom, null, ConstraintSide.Bottom, MarginDimensions.SMALL_MARGIN);
 
 			constraintSet.ApplyTo (this.View);
 		}

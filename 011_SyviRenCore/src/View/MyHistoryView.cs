@@ -39,7 +39,7 @@ namespace SyviRen.Core.View
 		protected override void AddFooterComponents()
 		{
 			var themeColors = SongListColors.GetInstance();
-			FooterContainer.HeightMode = SizeMode.WrapContent;
+			FooterContainer.HeightMode = SizeMode.Wrap;
 
 			ClearHistoryButton = new ButtonElement
 			{
@@ -54,8 +54,8 @@ namespace SyviRen.Core.View
 				CornerRadius =  0f,
 				Text = Strings.Clear
 			};
-			ClearHistoryButton.SetTextColorForState(themeColors.MyHistoryClearButtonTextNormal, ControlElementState.NORMAL);
-			ClearHistoryButton.SetTextColorForState(themeColors.MyHistoryClearButtonTextPressed, ControlElementState.PRESSED);
+			ClearHistoryButton.SetTextColorForState(themeColors.MyHistoryClearButtonTextNormal, ControlElementState.Normal);
+			ClearHistoryButton.SetTextColorForState(themeColors.MyHistoryClearButtonTextPressed, ControlElementState.Pressed);
 
 			FooterContainer.AddChild(ClearHistoryButton);
 		}

@@ -31,7 +31,7 @@ namespace SyviRen.Core.View
         {
             // Only this brand keeps the name's original casing and gets the gradient; other brands
             // upper-case the title and keep the plain PartyMixBackground colour.
-            var isSingStar = Settings.AppType.Brand == Communication.Galaxie.AppBrand.KaraokeStar;
+            var isSingStar = Settings.AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
             listTitle.Text = isSingStar ? item.Name : item.Name.ToUpper();
 
             // With no header image the logo keeps whatever image it already had, so reusing this
@@ -48,14 +48,14 @@ namespace SyviRen.Core.View
                 gradientContainer.GradientInfo = item.Gradient ?? DefaultGradient.BASIC_GRADIENT;
             }
 
-            HeaderContainer.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.VISIBLE;
+            HeaderContainer.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible;
         }
 
         public void SetSingAllVisibility(bool visible)
         {
             singAllNowButton.Visibility = visible
-                ? Cyrodor.UI.Core.API.Property.Interface.Visibility.VISIBLE
-                : Cyrodor.UI.Core.API.Property.Interface.Visibility.GONE;
+                ? Cyrodor.UI.Core.API.Property.Interface.Visibility.Visible
+                : Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
         }
 
         protected override void AddAdditionalViewElements()
@@ -63,11 +63,11 @@ namespace SyviRen.Core.View
             // The guideline is created only for this brand, so singAllGuideline stays null
             // otherwise; ConnectTopItemList reads it only under the same brand check, and the two
             // must stay in step.
-            if (Settings.AppType.Brand == Communication.Galaxie.AppBrand.KaraokeStar)
+            if (Settings.AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO)
             {
                 singAllGuideline = new UIElement
                 {
-                    WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                    WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
                     Height = 1
                 };
                 View.AddChild(singAllGuideline);
@@ -75,7 +75,7 @@ namespace SyviRen.Core.View
                 singAllNowButton = SingAllNowButtonSELLEZO(OnSingAllClicked);
                 // Starts hidden until SetSingAllVisibility is called; the other brand's container
                 // is created GONE inside SingAllNowButtonSk, so both start hidden.
-                singAllNowButton.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.GONE;
+                singAllNowButton.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
             }
             else
             {
@@ -89,21 +89,21 @@ namespace SyviRen.Core.View
 
         protected override void AddHeaderComponents()
         {
-            var isSingStar = Settings.AppType.Brand == Communication.Galaxie.AppBrand.KaraokeStar;
+            var isSingStar = Settings.AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
 
             ISongListColors colors = SongListColors.GetInstance();
 
-            HeaderContainer.HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.PERCENT;
+            HeaderContainer.HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Percent;
             HeaderContainer.HeightPercent = 0.2f;
 
             // The header stays hidden until SetHeaderInfo supplies real content, so an empty title
             // and logo are never shown.
-            HeaderContainer.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.GONE;
+            HeaderContainer.Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone;
 
             var headerBackground = new ConstraintContainer
             {
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
                 BackgroundColor = colors.PartyMixBackground
             };
 
@@ -113,9 +113,9 @@ namespace SyviRen.Core.View
             // background colour shows through wherever the gradient is not set.
             gradientContainer = new UIElementAbsoluteContainer
             {
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.TOP
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Start
             };
 
             headerBackground.AddChild(gradientContainer);
@@ -124,26 +124,26 @@ namespace SyviRen.Core.View
             // they fill the header width without overlap.
             listLogo = new ImageElement
             {
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.PERCENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Percent,
                 WidthPercent = 0.4f,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-                ContentMode = ContentMode.ASPECT_FIT,
-                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
-                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.END
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                ContentMode = ContentMode.AspectFit,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.End
             };
 
             gradientContainer.AddChild(listLogo);
 
             listTitle = new TextElement
             {
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.PERCENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Percent,
                 WidthPercent = 0.6f,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                 PaddingLeft = 20,
-                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
-                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.START,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Start,
                 TextColor = colors.PartyMixListTitleText,
-                TextAlignment = TextAlignment.RIGHT,
+                TextAlignment = TextAlignment.Right,
                 Font = (isSingStar
                 ? Fonts.BLACK
                 : Fonts.ITALIC_BLACK)
@@ -156,30 +156,30 @@ namespace SyviRen.Core.View
 
         protected override void ConnectTopItemList(SCConstraintSet constraintSet, IUIElement itemList, IUIElement header)
         {
-            if (Settings.AppType.Brand == Communication.Galaxie.AppBrand.KaraokeStar)
+            if (Settings.AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO)
             {
                 // The 1-pixel guideline pinned to the header's bottom edge lets the button be
                 // centred on it, so the button straddles the header border instead of taking its
                 // own row.
-                constraintSet.Connect(singAllGuideline, ConstraintSide.BOTTOM,
-                    header, ConstraintSide.BOTTOM, 0);
+                constraintSet.Connect(singAllGuideline, ConstraintSide.Bottom,
+                    header, ConstraintSide.Bottom, 0);
                 constraintSet.CenterVertically(singAllNowButton, singAllGuideline);
 
                 // For this brand the list starts directly under the header, because the button
                 // overlaps the header edge rather than pushing the list down.
-                constraintSet.Connect(itemList, ConstraintSide.TOP,
-                    header, ConstraintSide.BOTTOM, 0);
+                constraintSet.Connect(itemList, ConstraintSide.Top,
+                    header, ConstraintSide.Bottom, 0);
             }
             else
             {
                 // For other brands the button gets a full-width row between header and list, and
                 // the list is chained below it; when the button is GONE the list follows the
                 // header directly.
-                constraintSet.Connect(singAllNowButton, ConstraintSide.TOP,
-                    header, ConstraintSide.BOTTOM, 0);
+                constraintSet.Connect(singAllNowButton, ConstraintSide.Top,
+                    header, ConstraintSide.Bottom, 0);
 
-                constraintSet.Connect(itemList, ConstraintSide.TOP,
-                    singAllNowButton, ConstraintSide.BOTTOM, 0);
+                constraintSet.Connect(itemList, ConstraintSide.Top,
+                    singAllNowButton, ConstraintSide.Bottom, 0);
             }
         }
 
@@ -195,15 +195,15 @@ namespace SyviRen.Core.View
 
             var container = new UIElementAbsoluteContainer()
             {
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
                 Height = isTablet ? 50 : 40,
-                Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.GONE
+                Visibility = Cyrodor.UI.Core.API.Property.Interface.Visibility.Gone
             };
 
             var button = new ButtonElement
             {
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
                 BorderColor = colors.PartyMixSingAllButtonBorder,
                 BorderWidth = 0,
                 CornerRadius = 0
@@ -211,9 +211,9 @@ namespace SyviRen.Core.View
 
             button.SetClickAction(clickAction);
             button.SetBackgroundColorForState(colors.PartyMixSingAllButtonBackgroundNormal,
-                ControlElementState.NORMAL);
+                ControlElementState.Normal);
             button.SetBackgroundColorForState(colors.PartyMixSingAllButtonBackgroundPressed,
-                ControlElementState.PRESSED);
+                ControlElementState.Pressed);
 
             container.AddChild(button);
 
@@ -221,9 +221,9 @@ namespace SyviRen.Core.View
             // the button beneath.
             var textContainer = new ConstraintContainer()
             {
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
-                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
                 EnableClick = false
             };
 
@@ -231,8 +231,8 @@ namespace SyviRen.Core.View
 
             ITextElement textElement = new TextElement
             {
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                 Text = Resources.Strings.SingAllSongs.ToUpper(),
                 Font = Fonts.ITALIC_BLACK.WithSize(FontDimensions.SING_NOW_FONT_SIZE),
                 TextColor = colors.PartyMixSingAllButtonTextNormal,
@@ -243,8 +243,8 @@ namespace SyviRen.Core.View
 
             var playIcon = new ImageElement
             {
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                 Image = Image.FromResource(Constants.Images.PlayButton),
                 EnableClick = false
             };
@@ -257,8 +257,8 @@ namespace SyviRen.Core.View
             textSetProperties.Clone(textContainer);
             // The label sits 8 units to the right of the play icon; a null target centres both
             // within the container's height.
-            textSetProperties.Connect(textElement, ConstraintSide.LEFT,
-                playIcon, ConstraintSide.RIGHT,
+            textSetProperties.Connect(textElement, ConstraintSide.Left,
+                playIcon, ConstraintSide.Right,
                 8);
 
             textSetProperties.CenterVertically(playIcon, null);
@@ -281,7 +281,7 @@ namespace SyviRen.Core.View
 
             var button = new ImageTextButtonElement
             {
-                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                 BorderColor = colors.PartyMixSingAllButtonBorder,
                 BorderWidth = isTablet ? 2 : 1,
                 Height = isTablet ? 46 : 30,
@@ -289,24 +289,24 @@ namespace SyviRen.Core.View
                 PaddingRight = isTablet ? 15 : 12,
                 PaddingImageText = isTablet ? 8 : 5,
                 CornerRadius = (isTablet ? 46 : 30) / 2f,
-                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
-                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
                 Image = Constants.Images.PlayButton,
                 Text = Resources.Strings.SingAllSongs.ToUpper(),
                 Font = Fonts.BLACK.WithSize(FontDimensions.SING_NOW_FONT_SIZE)
             };
 
             button.SetBackgroundColorForState(colors.PartyMixSingAllButtonBackgroundNormal,
-                ControlElementState.NORMAL);
+                ControlElementState.Normal);
 
             button.SetBackgroundColorForState(colors.PartyMixSingAllButtonBackgroundPressed,
-                ControlElementState.PRESSED);
+                ControlElementState.Pressed);
 
             button.SetTextColorForState(colors.PartyMixSingAllButtonTextNormal,
-                ControlElementState.NORMAL);
+                ControlElementState.Normal);
 
             button.SetTextColorForState(colors.PartyMixSingAllButtonTextPressed,
-                ControlElementState.PRESSED);
+                ControlElementState.Pressed);
 
             button.SetClickAction(clickAction);
 

@@ -106,11 +106,11 @@ namespace SyviRen.Core.View
 
             Buffering = new LoaderElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 Color = colors.BufferingLoader,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.Center,
             };
 
             AddChild(Buffering);
@@ -212,9 +212,9 @@ namespace SyviRen.Core.View
             ConstraintContainer scMain = new ConstraintContainer
             {
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Exactly,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                HeightMode = SizeMode.Fix,
+                HorizontalLayoutGravity = LayoutGravity.Center,
+                VerticalLayoutGravity = LayoutGravity.End,
             };
 
             MainContainer.AddChild(scMain);
@@ -222,10 +222,10 @@ namespace SyviRen.Core.View
             // Starts Invisible; it is meant to hold the seek bar only in full-screen mode.
             SeekContainerFullScreen = new ConstraintContainer
             {
-                WidthMode = SizeMode.Inherit,
+                WidthMode = SizeMode.MatchParent,
                 Height = SEEK_BAR_ELEMENT_HEIGHT,
                 PaddingLeft = BIGGER_PADDING,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Visibility = Visibility.Invisible,
             };
 
@@ -233,19 +233,19 @@ namespace SyviRen.Core.View
 
             fullscreenButtonContainer = new ConstraintContainer
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 MarginBottom = 10,
-                HorizontalLayoutGravity = LayoutGravity.Right,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                HorizontalLayoutGravity = LayoutGravity.End,
+                VerticalLayoutGravity = LayoutGravity.End,
             };
 
             scMain.AddChild(fullscreenButtonContainer);
 
             FullScreen = new ImageElement
             {
-                HeightMode = SizeMode.Exactly,
-                WidthMode = SizeMode.Exactly,
+                HeightMode = SizeMode.Fix,
+                WidthMode = SizeMode.Fix,
                 PaddingRight = BIGGER_PADDING,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
@@ -259,8 +259,8 @@ namespace SyviRen.Core.View
             // to show only one of them at a time.
             NormalScreen = new ImageElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 PaddingRight = BIGGER_PADDING,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
@@ -314,8 +314,8 @@ namespace SyviRen.Core.View
                 WidthPercent = .5f,
                 HeightPercent = .2f,
                 Orientation = Orientation.Horizontal,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.Center,
             };
 
             ControlsContainer.AddChild(controlMenu);
@@ -412,10 +412,10 @@ namespace SyviRen.Core.View
         {
             SongTypeIcon = new ImageElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
-                HorizontalLayoutGravity = LayoutGravity.Left,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
+                VerticalLayoutGravity = LayoutGravity.End,
+                HorizontalLayoutGravity = LayoutGravity.Start,
                 MarginBottom = BIGGER_PADDING,
                 MarginLeft = BIGGER_PADDING,
                 ContentMode = ContentMode.Center,
@@ -433,11 +433,11 @@ namespace SyviRen.Core.View
             // non-full-screen position differ.
             timeContainer = new UIElementStackContainer
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 Orientation = Orientation.Horizontal,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                HorizontalLayoutGravity = LayoutGravity.Center,
+                VerticalLayoutGravity = LayoutGravity.End,
                 MarginBottom = BIGGER_PADDING + SMALLER_PADDING,
             };
 
@@ -459,7 +459,7 @@ namespace SyviRen.Core.View
 
             TextElement separatorTime = new TextElement
             {
-                WidthMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
                 Height = 20,
                 Text = " / ",
                 TextColor = colors.TimeSeparatorText,
@@ -485,10 +485,10 @@ namespace SyviRen.Core.View
         {
             topLeftMenu = new UIElementStackContainer
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
-                HorizontalLayoutGravity = LayoutGravity.Left,
-                VerticalLayoutGravity = LayoutGravity.Top,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
+                HorizontalLayoutGravity = LayoutGravity.Start,
+                VerticalLayoutGravity = LayoutGravity.Start,
                 Orientation = Orientation.Horizontal,
             };
 
@@ -496,8 +496,8 @@ namespace SyviRen.Core.View
 
             Favorite = new ImageButtonElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
                 PaddingLeft = BIGGER_PADDING,
@@ -516,10 +516,10 @@ namespace SyviRen.Core.View
             // by the menu's bounds.
             topRightMenu = new UIElementStackContainer
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
-                HorizontalLayoutGravity = LayoutGravity.Right,
-                VerticalLayoutGravity = LayoutGravity.Top,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
+                HorizontalLayoutGravity = LayoutGravity.End,
+                VerticalLayoutGravity = LayoutGravity.Start,
                 Orientation = Orientation.Horizontal,
                 ClipsToBounds = false,
             };
@@ -530,20 +530,20 @@ namespace SyviRen.Core.View
             // comes from CastButton itself.
             Cast = new CastButton
             {
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
+                VerticalLayoutGravity = LayoutGravity.Center,
             };
 
             ((IContainerProperty)topRightMenu).AddChild(Cast);
 
             LeadVocal = new ImageButtonElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
                 PaddingLeft = BIGGER_PADDING,
                 Image = Images.PlayerLeadvocalOff,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Visibility = Visibility.Visible,
             };
 
@@ -551,14 +551,14 @@ namespace SyviRen.Core.View
 
             Options = new ImageButtonElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 PaddingRight = BIGGER_PADDING,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
                 PaddingLeft = BIGGER_PADDING,
                 Image = Images.PlayerOptionsIcon,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Visibility = Visibility.Visible,
             };
 

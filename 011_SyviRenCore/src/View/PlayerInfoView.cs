@@ -24,14 +24,14 @@ namespace SyviRen.Core.View
 		{
 			IPlayerInfoColors colors = PlayerInfoColors.GetInstance();
 
-			WidthMode = SizeMode.MATCH_PARENT;
-			HeightMode = SizeMode.MATCH_PARENT;
+			WidthMode = SizeMode.MatchParent;
+			HeightMode = SizeMode.MatchParent;
 			BackgroundColor = colors.Background;
 
 			ConstraintContainer container = new ConstraintContainer()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.FIXED,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Fix,
 			};
 			AddChild(container);
 
@@ -49,14 +49,14 @@ namespace SyviRen.Core.View
 			// takes the space the footer leaves.
 			constraintSet.ConstrainHeight(container, Dimension.WRAP_CONSTRAINT);
 
-			constraintSet.Connect(container, ConstraintSide.TOP, null, ConstraintSide.TOP, 0);
-			constraintSet.Connect(container, ConstraintSide.BOTTOM, FooterElement, ConstraintSide.TOP, 0);
+			constraintSet.Connect(container, ConstraintSide.Top, null, ConstraintSide.Top, 0);
+			constraintSet.Connect(container, ConstraintSide.Bottom, FooterElement, ConstraintSide.Top, 0);
 
 			// The footer is tied back to the container as well as to the bottom, forming a
 			// vertical chain. Only the bottom edge carries a margin, so the footer sits
 			// SONG_INFO_MARGIN above the bottom of the view.
-			constraintSet.Connect(FooterElement, ConstraintSide.TOP, container, ConstraintSide.BOTTOM, 0);
-			constraintSet.Connect(FooterElement, ConstraintSide.BOTTOM, null, ConstraintSide.BOTTOM, SONG_INFO_MARGIN);
+			constraintSet.Connect(FooterElement, ConstraintSide.Top, container, ConstraintSide.Bottom, 0);
+			constraintSet.Connect(FooterElement, ConstraintSide.Bottom, null, ConstraintSide.Bottom, SONG_INFO_MARGIN);
 
 			constraintSet.ApplyTo(this);
 		}
@@ -88,112 +88,112 @@ namespace SyviRen.Core.View
 
 			TextElement labelGenre = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.NORMAL.WithSize(16),
 				Text = Resources.Strings.Genre,
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 				TextColor = colors.GenreLabelText,
 			};
 
 			Genre = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(20),
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 				TextColor = colors.GenreText,
 			};
 
 			UIElementStackContainer containerGenre = new UIElementStackContainer()
 			{
-				HeightMode = SizeMode.WRAP_CONTENT,
+				HeightMode = SizeMode.Wrap,
 				WidthPercent = ((Single)1) / 4,
-				Orientation = Orientation.VERTICAL,
+				Orientation = Orientation.Vertical,
 			};
 			containerGenre.AddChild(labelGenre);
 			containerGenre.AddChild(Genre);
 
 			TextElement labelKey = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.NORMAL.WithSize(16),
 				Text = Resources.Strings.Key,
 				TextColor = colors.KeyLabelText,
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 			};
 
 			Key = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(20),
 				TextColor = colors.KeyText,
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 			};
 
 			UIElementStackContainer containerKey = new UIElementStackContainer()
 			{
-				HeightMode = SizeMode.WRAP_CONTENT,
+				HeightMode = SizeMode.Wrap,
 				WidthPercent = ((Single)1) / 4,
-				Orientation = Orientation.VERTICAL,
+				Orientation = Orientation.Vertical,
 			};
 			containerKey.AddChild(labelKey);
 			containerKey.AddChild(Key);
 
 			TextElement labelDuration = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.NORMAL.WithSize(16),
 				Text = Resources.Strings.Duration,
 				TextColor = colors.DurationLabelText,
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 			};
 
 			Duration = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(20),
 				TextColor = colors.DurationText,
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 			};
 
 			UIElementStackContainer containerDuration = new UIElementStackContainer()
 			{
-				HeightMode = SizeMode.WRAP_CONTENT,
+				HeightMode = SizeMode.Wrap,
 				WidthPercent = ((Single)1) / 4,
-				Orientation = Orientation.VERTICAL,
+				Orientation = Orientation.Vertical,
 			};
 			containerDuration.AddChild(labelDuration);
 			containerDuration.AddChild(Duration);
 
 			TextElement labelYear = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.NORMAL.WithSize(16),
 				Text = Resources.Strings.Year,
 				TextColor = colors.YearLabelText,
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 			};
 
 			Year = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(20),
 				TextColor = colors.YearText,
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 			};
 
 			UIElementStackContainer containerYear = new UIElementStackContainer()
 			{
-				HeightMode = SizeMode.WRAP_CONTENT,
+				HeightMode = SizeMode.Wrap,
 				WidthPercent = ((Single)1) / 4,
-				Orientation = Orientation.VERTICAL,
+				Orientation = Orientation.Vertical,
 			};
 			containerYear.AddChild(labelYear);
 			containerYear.AddChild(Year);
@@ -202,9 +202,9 @@ namespace SyviRen.Core.View
 			// share.
 			UIElementStackContainer container = new UIElementStackContainer()
 			{
-				Orientation = Orientation.HORIZONTAL,
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				Orientation = Orientation.Horizontal,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				MarginRight = SONG_INFO_MARGIN,
 				MarginLeft = SONG_INFO_MARGIN,
 			};
@@ -226,9 +226,9 @@ namespace SyviRen.Core.View
 
 			ConstraintContainer container = new ConstraintContainer()
 			{
-				HeightMode = SizeMode.WRAP_CONTENT,
-				WidthMode = SizeMode.MATCH_PARENT,
-				VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
+				HeightMode = SizeMode.Wrap,
+				WidthMode = SizeMode.MatchParent,
+				VerticalLayoutGravity = LayoutGravity.Center,
 			};
 
 			Poster = new ImageElement()
@@ -239,37 +239,37 @@ namespace SyviRen.Core.View
 
 			Title = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(26),
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 				TextColor = colors.TitleText,
 			};
 
 			TextElement labelInTheStyleOf = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.NORMAL.WithSize(14),
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 				TextColor = colors.InTheStyleOfText,
 				Text = Resources.Strings.InTheStyleOf,
 			};
 
 			Author = new TextElement()
 			{
-				WidthMode = SizeMode.MATCH_PARENT,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Wrap,
 				Font = Fonts.SEMIBOLD.WithSize(20),
-				TextAlignment = TextAlignment.TEXT_ALIGNMENT_CENTER,
+				TextAlignment = TextAlignment.Center,
 				TextColor = colors.AuthorText,
 			};
 
 			UIElementStackContainer elementsContainer = new UIElementStackContainer()
 			{
-				HeightMode = SizeMode.WRAP_CONTENT,
-				WidthMode = SizeMode.FIXED,
-				VerticalLayoutGravity = LayoutGravity.CENTER_VERTICAL,
+				HeightMode = SizeMode.Wrap,
+				WidthMode = SizeMode.Fix,
+				VerticalLayoutGravity = LayoutGravity.Center,
 			};
 
 			elementsContainer.AddChild(Title);
@@ -285,11 +285,11 @@ namespace SyviRen.Core.View
 			constraintSet.Clone(container);
 			constraintSet.ConstrainWidth(elementsContainer, Dimension.WRAP_CONSTRAINT);
 
-			constraintSet.Connect(Poster, ConstraintSide.LEFT, null, ConstraintSide.LEFT, SONG_INFO_MARGIN);
+			constraintSet.Connect(Poster, ConstraintSide.Left, null, ConstraintSide.Left, SONG_INFO_MARGIN);
 			// The text column starts 20 to the right of the poster and extends to the right edge
 			// with no margin, which gives it the remaining width.
-			constraintSet.Connect(elementsContainer, ConstraintSide.LEFT, Poster, ConstraintSide.RIGHT, 20);
-			constraintSet.Connect(elementsContainer, ConstraintSide.RIGHT, null, ConstraintSide.RIGHT, 0);
+			constraintSet.Connect(elementsContainer, ConstraintSide.Left, Poster, ConstraintSide.Right, 20);
+			constraintSet.Connect(elementsContainer, ConstraintSide.Right, null, ConstraintSide.Right, 0);
 
 			constraintSet.ApplyTo(container);
 			return container;

@@ -128,7 +128,7 @@ namespace SyviRen.Core.View
                         subscribeButtonVisible = false;
                         // The Torsavio brand shows the label in its original case, and other brands
                         // show it in upper case.
-                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Torsavio
+                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
                             ? Strings.CreateAccountButtonText
                             : Strings.CreateAccountButtonText.ToUpper();
                     }
@@ -233,7 +233,7 @@ namespace SyviRen.Core.View
                     if (subscribeButtonVisible)
                     {
                         createAccountButtonVisible = false;
-                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Torsavio
+                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
                             ? Strings.SubscribeNowButtonText
                             : Strings.SubscribeNowButtonText.ToUpper();
                     }
@@ -308,8 +308,8 @@ namespace SyviRen.Core.View
             // panel is hidden because it would occupy that same area.
             if (rotationService.DeviceConfig.Orientation == DeviceOrientation.Landscape)
             {
-                songQueueContainer.VerticalLayoutGravity = LayoutGravity.Bottom;
-                songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Left;
+                songQueueContainer.VerticalLayoutGravity = LayoutGravity.End;
+                songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Start;
 
                 songQueueContainer.Width = width;
                 songQueueContainer.HeightMode = SizeMode.MatchParent;
@@ -326,7 +326,7 @@ namespace SyviRen.Core.View
                 {
                     songQueueContainer.Width = sidePanelWidth;
                     songQueueContainer.HeightMode = SizeMode.MatchParent;
-                    songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Right;
+                    songQueueContainer.HorizontalLayoutGravity = LayoutGravity.End;
                     songQueueContainer.MarginTop = 0;
 
                     playerInfo.MarginTop = totalHeight;
@@ -405,7 +405,7 @@ namespace SyviRen.Core.View
 
         protected override void CreateUIElements()
         {
-            var isTorsavio = AppType.Brand == Communication.Galaxie.AppBrand.Torsavio;
+            var isTorsavio = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
             var playerColors = PlayerColors.GetInstance();
 
             PlayerControlView = new PlayerControlView();
@@ -429,14 +429,14 @@ namespace SyviRen.Core.View
                 WidthMode = SizeMode.Percent,
                 WidthPercent = 0.65f,
                 Text = string.Empty,
-                VerticalLayoutGravity = LayoutGravity.Top
+                VerticalLayoutGravity = LayoutGravity.Start
             };
 
             // The command is chosen at click time from the current flag, because the same button
             // serves both prompts.
             createSubscribeButton.SetClickAction(() => OnCommand(createAccountButtonVisible
                 ? PlayerViewCommand.CreateAccount
-                : PlayerViewCommand.SubscribeNow));
+                : PlayerViewCommand.Subscribe));
 
             createSubscribeButtonContainer.AddChild(createSubscribeButton);
 
@@ -487,7 +487,7 @@ namespace SyviRen.Core.View
             {
                 WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.MatchParent,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
+                HorizontalLayoutGravity = LayoutGravity.Center,
                 BackgroundColor = playerColors.VideoPlayerBackground,
                 UseDefaultControls = true
             };
@@ -510,8 +510,8 @@ namespace SyviRen.Core.View
                 TextAlignment = TextAlignment.Left,
                 MarginTop = SUBCRIPTION_BUTTON_MARGIN,
                 MarginLeft = SUBCRIPTION_BUTTON_MARGIN,
-                VerticalLayoutGravity = LayoutGravity.Top,
-                HorizontalLayoutGravity = LayoutGravity.Left
+                VerticalLayoutGravity = LayoutGravity.Start,
+                HorizontalLayoutGravity = LayoutGravity.Start
             };
 
             songQueueInfosContainer.AddChild(songQueueInfoTextElement);
@@ -524,8 +524,8 @@ namespace SyviRen.Core.View
                 PaddingLeft = 8,
                 PaddingRight = 8,
                 MarginLeft = 7,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
-                HorizontalLayoutGravity = LayoutGravity.Left
+                VerticalLayoutGravity = LayoutGravity.End,
+                HorizontalLayoutGravity = LayoutGravity.Start
             };
 
             recenterIconElement.SetClickAction(() => OnCommand(PlayerViewCommand.Recenter));
@@ -533,11 +533,11 @@ namespace SyviRen.Core.View
 
             var subQueueInfosContainer = new UIElementStackContainer
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Wrap,
                 Orientation = Orientation.Horizontal,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal
+                VerticalLayoutGravity = LayoutGravity.End,
+                HorizontalLayoutGravity = LayoutGravity.Center
             };
 
             repeatIconElement = new ImageElement
@@ -575,7 +575,7 @@ namespace SyviRen.Core.View
                 WidthMode = SizeMode.MatchParent,
                 BackgroundColor = colors.ControlsContainerBackground
             };
-            var clearQueueButton = CreateSongQueueControlButton(Strings.Clear, LayoutGravity.CenterHorizontal);
+            var clearQueueButton = CreateSongQueueControlButton(Strings.Clear, LayoutGravity.Center);
             clearQueueButton.SetClickAction(() => OnCommand(PlayerViewCommand.ClearQueue));
 
             songQueueControlsContainer.AddChild(clearQueueButton);
@@ -584,7 +584,7 @@ namespace SyviRen.Core.View
             {
                 Width = sidePanelWidth,
                 HeightMode = SizeMode.MatchParent,
-                HorizontalLayoutGravity = LayoutGravity.Right,
+                HorizontalLayoutGravity = LayoutGravity.End,
                 BackgroundColor = colors.ContainerBackground
             };
             songQueueContainer.AddChild(songQueueInfosContainer);
@@ -595,8 +595,8 @@ namespace SyviRen.Core.View
             // until Rotate runs.
             if (!DeviceUtils.IsTablet)
             {
-                songQueueContainer.VerticalLayoutGravity = LayoutGravity.Bottom;
-                songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Left;
+                songQueueContainer.VerticalLayoutGravity = LayoutGravity.End;
+                songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Start;
 
                 songQueueContainer.Width = width;
                 songQueueContainer.HeightMode = SizeMode.MatchParent;
@@ -608,8 +608,8 @@ namespace SyviRen.Core.View
                 playerInfo = new PlayerInfoView()
                 {
                     Width = width,
-                    VerticalLayoutGravity = LayoutGravity.Bottom,
-                    HorizontalLayoutGravity = LayoutGravity.Left,
+                    VerticalLayoutGravity = LayoutGravity.End,
+                    HorizontalLayoutGravity = LayoutGravity.Start,
                     HeightMode = SizeMode.MatchParent,
                     MarginTop = playerTotalHeight
                 };
@@ -657,7 +657,7 @@ namespace SyviRen.Core.View
             // AddSeekToNormal reverses this.
             playerContainer.RemoveChild(PlayerControlView.Seek);
             PlayerControlView.SeekContainerFullScreen.AddChild(PlayerControlView.Seek);
-            PlayerControlView.Seek.VerticalLayoutGravity = LayoutGravity.Bottom;
+            PlayerControlView.Seek.VerticalLayoutGravity = LayoutGravity.End;
             PlayerControlView.SeekContainerFullScreen.Visibility = Visibility.Visible;
         }
 
@@ -667,7 +667,7 @@ namespace SyviRen.Core.View
             // RemoveChild tolerating that.
             PlayerControlView.SeekContainerFullScreen.RemoveChild(PlayerControlView.Seek);
             playerContainer.AddChild(PlayerControlView.Seek);
-            PlayerControlView.Seek.VerticalLayoutGravity = LayoutGravity.FillVertical;
+            PlayerControlView.Seek.VerticalLayoutGravity = LayoutGravity.None;
 
             var cs = new SCConstraintSet();
             cs.Clone(playerContainer);
@@ -785,7 +785,7 @@ namespace SyviRen.Core.View
             if (CreateAccountButtonVisible || SubscribeButtonVisible)
             {
                 createSubscribeButtonContainer.Visibility = Visibility.Visible;
-                createSubscribeButtonContainer.HeightMode = SizeMode.WrapContent;
+                createSubscribeButtonContainer.HeightMode = SizeMode.Wrap;
                 // The player container is the prompt area plus the video plus the 20 for the seek
                 // bar. The info panel and the landscape queue are placed below it.
                 playerContainerHeight = createSubscribeButtonElementTotalHeight + playerTotalHeight + 20;

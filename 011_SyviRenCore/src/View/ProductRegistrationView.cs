@@ -17,8 +17,8 @@ namespace SyviRen.Core.View
 	        WebView = new WebViewElement
 	        {
 		        BackgroundColor = Colors.Black,
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-		        HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+		        HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent
 			};
 
 	        // The web view fills the whole view, so the loader and anything added later by the

@@ -37,15 +37,15 @@ namespace SyviRen.Core.View
 		{
 			// Only the Karaoke brand keeps the default input font and the regular search image;
 			// other brands get a semibold input and the alternative image.
-			bool canUpdate = AppType.Brand == AppBrand.Karaoke;
+			bool canUpdate = AppType.Brand == AppBrand.SELLEZO;
 			ISearchColors colors = SearchColors.GetInstance();
 
 			View.BackgroundColor = colors.Background;
 			UIElementAbsoluteContainer container = new UIElementAbsoluteContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
-				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.TOP,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Start,
 				PaddingTop = PADDING,
 				PaddingBottom = PADDING,
 				PaddingLeft = PADDING,
@@ -56,9 +56,9 @@ namespace SyviRen.Core.View
 			UIElementStackContainer stackContainer = new UIElementStackContainer
 			{
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal,
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 				BackgroundColor = colors.TextContainerBackground
 			};
 			container.AddChild(stackContainer);
@@ -69,10 +69,10 @@ namespace SyviRen.Core.View
 				TextColor = colors.FilterText,
 				BorderColor = colors.FilterBorder,
 				BackgroundColor = colors.FilterBackground,
-				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
 				HintColor = colors.FilterHint,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
-				KeyboardAppearance = KeyboardAppearance.Alert,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
+				KeyboardAppearance = KeyboardAppearance.Dark,
 				KeyboardReturnType = KeyboardReturnType.Search
 			};
 			if (!canUpdate)
@@ -85,27 +85,27 @@ namespace SyviRen.Core.View
 			ClearButton = new ImageElement
 			{
 				Image = Image.FromResource(Images.SearchCleartext),
-				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
 				MarginRight = MarginDimensions.XSMALL_MARGIN
 			};
 			stackContainer.AddChild(ClearButton);
 
 			// The input takes all the width left after the clear button.
-			stackContainer.AddSizeRelation(FilterText, null, SpacingRelation.FILL);
+			stackContainer.AddSizeRelation(FilterText, null, SpacingRelation.FillRemainingSpace);
 
 			ListContainer = new ListResultContainer
 			{
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_DEFINED,
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_HORIZONTAL,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Fix,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
 				BackgroundColor = colors.ListBackground
 			};
 			View.AddChild(ListContainer);
 
 			EmptyListContainer = new UIElementAbsoluteContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
 				BackgroundColor = colors.EmptyListBackground
 			};
 			// The empty-state container sits inside the list container, so it covers only the area
@@ -114,19 +114,19 @@ namespace SyviRen.Core.View
 
 			UIElementAbsoluteContainer noResultContainer = new UIElementAbsoluteContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.PERCENT_HEIGHT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Percent,
 				HeightPercent = 0.6f,
-				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.TOP
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Start
 			};
 			EmptyListContainer.AddChild(noResultContainer);
 
 			ConstraintContainer emptyListContainer = new ConstraintContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
 				PaddingLeft = PADDING,
 				PaddingRight = PADDING,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent
 			};
 			noResultContainer.AddChild(emptyListContainer);
 
@@ -134,7 +134,7 @@ namespace SyviRen.Core.View
 			{
 				Image = Image.FromResource(canUpdate ? Images.SearchImage : Images.SearchImageSk),
 				ContentMode = ContentMode.AspectFit,
-				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.BOTTOM
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.End
 			};
 			emptyListContainer.AddChild(BackgroundImage);
 
@@ -142,7 +142,7 @@ namespace SyviRen.Core.View
 			{
 				Font = Fonts.BOLD.WithSize(FontDimensions.XXLARGE_FONT_SIZE),
 				TextColor = colors.EmptyListText,
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent
 			};
 			emptyListContainer.AddChild(EmptyListBoldText);
 

@@ -23,7 +23,7 @@ namespace SyviRen.Core.View
 
 			UIElementStackContainer header = new UIElementStackContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
 				Height = Dimensions.SEARCH_HEADER_HEIGHT,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal,
 				BackgroundColor = colors.HeaderBackground
@@ -32,23 +32,23 @@ namespace SyviRen.Core.View
 
 			UIElementStackContainer stackContainer = new UIElementStackContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
-				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
 				PaddingLeft = 20
 			};
 			header.AddChild(stackContainer);
 
 			HeaderLabel = new TextElement
 				{
-					WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-					HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+					WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+					HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 					Font = Fonts.BOLD.WithSize(14),
 					TextColor = colors.HeaderText,
 					TextAlignment = TextAlignment.Left,
 					Lines = 1,
-					LineBreak = LineBreak.TruncatingTail
+					LineBreak = LineBreak.End
 				};
 			// Title and query are single line and truncated at the end, so long queries never grow
 			// the fixed-height header.
@@ -56,19 +56,19 @@ namespace SyviRen.Core.View
 
 			QueryTextLabel = new TextElement
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(18),
 				TextColor = colors.QueryText,
 				TextAlignment = TextAlignment.Left,
 				Lines = 1,
-				LineBreak = LineBreak.TruncatingTail
+				LineBreak = LineBreak.End
 			};
 			stackContainer.AddChild(QueryTextLabel);
 
 			ArtistListElement = new ListElement
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
 				BackgroundColor = colors.ListBackground,
 				AddSeparator = true,
 				SeparatorColor = colors.ListSeparator

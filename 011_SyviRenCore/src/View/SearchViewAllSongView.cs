@@ -24,7 +24,7 @@ namespace SyviRen.Core.View
 
 			UIElementStackContainer header = new UIElementStackContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
 				Height = Dimensions.SEARCH_HEADER_HEIGHT,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal,
 				BackgroundColor = colors.ViewAllBackground
@@ -33,35 +33,35 @@ namespace SyviRen.Core.View
 
 			UIElementStackContainer stackContainer = new UIElementStackContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
-				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
 				PaddingLeft = 20
 			};
 			header.AddChild(stackContainer);
 
 			HeaderLabel = new TextElement
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(14),
 				TextColor = colors.ViewAllHeaderText,
 				TextAlignment = TextAlignment.Left,
 				Lines = 1,
-				LineBreak = LineBreak.TruncatingTail
+				LineBreak = LineBreak.End
 			};
 			stackContainer.AddChild(HeaderLabel);
 
 			QueryTextLabel = new TextElement
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(18),
 				TextColor = colors.ViewAllQueryText,
 				TextAlignment = TextAlignment.Left,
 				Lines = 1,
-				LineBreak = LineBreak.TruncatingTail
+				LineBreak = LineBreak.End
 			};
 			stackContainer.AddChild(QueryTextLabel);
 		}

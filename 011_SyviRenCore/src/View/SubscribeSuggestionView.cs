@@ -24,8 +24,8 @@ namespace SyviRen.Core.View
 			
 			content = new OnboardingElement(OnboardingType.Upgrade, Images.Onboarding4, null)
 			{
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent
 			};
 			// Single page, so the pager is fixed at its first position.
 			content.UpdatePagerPosition(0, 0);

@@ -111,22 +111,22 @@ namespace SyviRen.Core.View
 		/// </summary>
 		protected override void CreateViewContent()
 		{
-			var isSellezo = AppType.Brand == AppBrand.Sellezo;
+			var isSellezo = AppType.Brand == AppBrand.SELLEZO;
 			var colors = SubscriptionColors.GetInstance();
 
 			View.BackgroundColor = colors.Background;
 
 			var scrollContainer = new VerticalScrollElement
 			{
-				HeightMode = SizeMode.Expend,
-				WidthMode = SizeMode.Expend,
+				HeightMode = SizeMode.MatchParent,
+				WidthMode = SizeMode.MatchParent,
 			};
 
 			View.AddChild(scrollContainer);
 
 			var uiContainer = new ConstraintContainer
 			{
-				HeightMode = SizeMode.Expend,
+				HeightMode = SizeMode.MatchParent,
 				Width = viewWidth,
 				PaddingTop = PADDING_TOP,
 				PaddingBottom = PADDING_BOTTOM,
@@ -142,20 +142,20 @@ namespace SyviRen.Core.View
 
 			var topSpacer = new ChainElement
 			{
-				WidthMode = SizeMode.Expend,
+				WidthMode = SizeMode.MatchParent,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal,
-				ChainSpread = ChainSpread.Equal
+				ChainSpread = ChainSpread.Spread
 			};
 
 			uiContainer.AddChild(topSpacer);
 
 			var bottomSpacer = new ChainElement
 			{
-				WidthMode = SizeMode.Expend,
-				HeightMode = SizeMode.Fixed,
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Fix,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
-				ChainSpread = ChainSpread.Equal,
-				Alignement = Gravity.Bottom
+				ChainSpread = ChainSpread.Spread,
+				Alignement = Gravity.End
 			};
 
 			uiContainer.AddChild(bottomSpacer);
@@ -173,7 +173,7 @@ namespace SyviRen.Core.View
 			var productTitle = new TextElement
 			{
 				HeightMode = SizeMode.Wrap,
-				WidthMode = SizeMode.Expend,
+				WidthMode = SizeMode.MatchParent,
 				Text = Strings.SubscribeTitle,
 				TextAlignment = TextAlignment.Center,
 				Font = Fonts.ITALIC_BLACK.WithSize(FontDimensions.XXXLARGE_FONT_SIZE),
@@ -188,8 +188,8 @@ namespace SyviRen.Core.View
 				HeightMode = SizeMode.Wrap,
 				WidthMode = SizeMode.Wrap,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
-				Gravity = Gravity.Left,
-				Distribution = Distribution.Packed,
+				Gravity = Gravity.Start,
+				Distribution = Distribution.None,
 				PaddingBottom = SIDE_PADDING
 			};
 
@@ -201,22 +201,22 @@ namespace SyviRen.Core.View
 				TextAlignment = TextAlignment.Center,
 				Font = isSellezo ? Fonts.NORMAL.WithSize(FontDimensions.SMALL_FONT_SIZE) : Fonts.BOLD.WithSize(FontDimensions.MEDIUM_FONT_SIZE),
 				TextColor = colors.PriceInfoText,
-				WidthMode = SizeMode.Expend,
+				WidthMode = SizeMode.MatchParent,
 				HeightMode = SizeMode.Wrap,
-				VerticalLayoutGravity = LayoutGravity.Bottom
+				VerticalLayoutGravity = LayoutGravity.End
 			};
 
 			uiContainer.AddChild(taxesText);
 
 			otherInfoText = new TextElement
 			{
-				Text = DeviceUtils.Platform == Platform.iOS ? Strings.SubscribeLegalInfoIOS : Strings.SubscribeLegalInfoAndroid,
+				Text = DeviceUtils.Platform == Platform.IOS ? Strings.SubscribeLegalInfoIOS : Strings.SubscribeLegalInfoAndroid,
 				TextAlignment = isSellezo ? TextAlignment.Center : TextAlignment.Left,
 				Font = (isSellezo ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.XXSMALL_FONT_SIZE),
 				TextColor = colors.OtherInfoText,
-				WidthMode = SizeMode.Expend,
+				WidthMode = SizeMode.MatchParent,
 				HeightMode = SizeMode.Wrap,
-				VerticalLayoutGravity = LayoutGravity.Bottom,
+				VerticalLayoutGravity = LayoutGravity.End,
 				MarginBottom = PADDING
 			};
 
@@ -249,7 +249,7 @@ namespace SyviRen.Core.View
 
 			productContainer = new UIElementStackContainer
 			{
-				WidthMode = SizeMode.Expend,
+				WidthMode = SizeMode.MatchParent,
 				HeightMode = SizeMode.Wrap,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
 			};
@@ -299,12 +299,12 @@ namespace SyviRen.Core.View
 		private void AddFeature(string feature)
 		{
 			var colors = SubscriptionColors.GetInstance();
-			var isSellezo = AppType.Brand == AppBrand.Sellezo;
+			var isSellezo = AppType.Brand == AppBrand.SELLEZO;
 			var container = new UIElementStackContainer
 			{
 				WidthMode = SizeMode.Wrap,
 				HeightMode = SizeMode.Wrap,
-				HorizontalLayoutGravity = LayoutGravity.Left,
+				HorizontalLayoutGravity = LayoutGravity.Start,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal
 			};
 
@@ -313,7 +313,7 @@ namespace SyviRen.Core.View
 			var image = new ImageElement
 			{
 				Image = Image.FromResource(isSellezo ? Images.DotSellezo : Images.DotSk),
-				ContentMode = ContentMode.ScaleAspectFit,
+				ContentMode = ContentMode.AspectFit,
 				Width = FontDimensions.XXSMALL_FONT_SIZE,
 				Height = FontDimensions.XXSMALL_FONT_SIZE,
 				VerticalLayoutGravity = LayoutGravity.Center

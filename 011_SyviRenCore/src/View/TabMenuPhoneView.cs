@@ -33,21 +33,21 @@ namespace SyviRen.Core.View
 		protected override void CreateLayout()
 		{
 			var colors = TabMenuColors.GetInstance();
-			var isSellezo = AppType.Brand == AppBrand.Sellezo;
+			var isSellezo = AppType.Brand == AppBrand.SELLEZO;
 
 			View.BackgroundColor = colors.PhoneTabContainerBackground;
 			
 			ViewContainer = new UIElementAbsoluteContainer
 			{
-				WidthMode = SizeMode.Expend,
-				HeightMode = SizeMode.Fixed
+				WidthMode = SizeMode.MatchParent,
+				HeightMode = SizeMode.Fix
 			};
 
 			View.AddChild(ViewContainer);
 			
 			TabContainer = new UIElementStackContainer
 			{
-				WidthMode = SizeMode.Expend,
+				WidthMode = SizeMode.MatchParent,
 				Height = Dimensions.TAB_HEIGHT,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal
 			};
@@ -65,7 +65,7 @@ namespace SyviRen.Core.View
 			// Each of the four tabs takes a quarter of the tab row width.
 			HomeTab = new TabMenuItem
 			{
-				HeightMode = SizeMode.Expend,
+				HeightMode = SizeMode.MatchParent,
 				WidthPercent = 0.25f
 			};
 
@@ -74,7 +74,7 @@ namespace SyviRen.Core.View
 
 			PlayerTab = new TabMenuItem
 			{
-				HeightMode = SizeMode.Expend,
+				HeightMode = SizeMode.MatchParent,
 				WidthPercent = 0.25f
 			};
 
@@ -83,7 +83,7 @@ namespace SyviRen.Core.View
 
 			SearchTab = new TabMenuItem
 			{
-				HeightMode = SizeMode.Expend,
+				HeightMode = SizeMode.MatchParent,
 				WidthPercent = 0.25f
 			};
 
@@ -92,7 +92,7 @@ namespace SyviRen.Core.View
 
 			MyKaraokeTab = new TabMenuItem
 			{
-				HeightMode = SizeMode.Expend,
+				HeightMode = SizeMode.MatchParent,
 				WidthPercent = 0.25f
 			};
 

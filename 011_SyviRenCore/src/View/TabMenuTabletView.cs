@@ -70,14 +70,14 @@ namespace SyviRen.Core.View
                 Width = Dimensions.TAB_HEIGHT,
                 HeightMode = SizeMode.MatchParent,
                 Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
-                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Left,
+                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Start,
                 MarginTop = HeaderElement.Style.Height,
             };
 
             // Starts hidden. It holds each tab's Title element, so the titles stack in the same
             // order and at the same TAB_HEIGHT rows as the icons.
             TabTitleContainer = new UIElementStackContainer {
-                WidthMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
                 BackgroundColor = tabMenuColors.TabletTabTitleContainerBackground,
                 HeightMode = SizeMode.MatchParent,
                 Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
@@ -99,16 +99,16 @@ namespace SyviRen.Core.View
                 Height = 90,
                 WidthMode = SizeMode.MatchParent,
                 BackgroundColor = Color.BLACK,
-                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Bottom,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.End,
                 PaddingTop = BANNER_AD_SPACING
             };
 
             BannerAdElement = new BannerAdElement
             {
                 Height = 90,
-                WidthMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
                 HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
-                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Bottom,
+                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.End,
                 PaddingTop = BANNER_AD_SPACING
             };
 

@@ -86,8 +86,8 @@ namespace SyviRen.Core.Component.BoxMenu
 				mainContainer = value;
 				fullcontainer = new UIElementAbsoluteContainer()
 				{
-					WidthMode = SizeMode.MATCH_PARENT,
-					HeightMode = SizeMode.MATCH_PARENT,
+					WidthMode = SizeMode.MatchParent,
+					HeightMode = SizeMode.MatchParent,
 				};
 
 				mainContainer.AddChild(fullcontainer);
@@ -127,13 +127,13 @@ namespace SyviRen.Core.Component.BoxMenu
 			ContextualMenuContainer = new UIElementAbsoluteContainer()
 			{
 				Width = 400,
-				HeightMode = SizeMode.WRAP_CONTENT,
+				HeightMode = SizeMode.Wrap,
 
 				BackgroundColor = colors.Background,
 				BorderWidth = 2,
 				BorderColor = colors.Border,
 
-				Visibility = Visibility.HIDE,
+				Visibility = Visibility.Gone,
 			};
 
 			ContextualMenuContainer.SetPadding(2, 2, 2, 2);
@@ -141,7 +141,7 @@ namespace SyviRen.Core.Component.BoxMenu
 			indicator = new ShapeElement()
 			{
 				UseAbsolutePositioning = true,
-				Visibility = Visibility.HIDE
+				Visibility = Visibility.Gone
 			};
 
 			fullcontainer.AddChild(indicator);
@@ -278,7 +278,7 @@ namespace SyviRen.Core.Component.BoxMenu
 			hideMenuAnimation = new FloatPropertyAnimation(MenuCanvas)
 			{
 				Duration = ANIMATION_DURATION,
-				Interpolator = AnimationEasing.LINEAR,
+				Interpolator = AnimationEasing.Linear,
 				PropertyGetter = () => MenuCanvas.Opacity,
 				PropertySetter = opacity => MenuCanvas.Opacity = opacity,
 				ToValue = 0f,
@@ -292,11 +292,11 @@ namespace SyviRen.Core.Component.BoxMenu
 					}
 
 					state = State.Hidden;
-					MenuCanvas.Visibility = Visibility.HIDE;
-					ContextualMenuContainer.Visibility = Visibility.HIDE;
+					MenuCanvas.Visibility = Visibility.Gone;
+					ContextualMenuContainer.Visibility = Visibility.Gone;
 					// This is turned back on by InternalLayout before the next positioning.
 					ContextualMenuContainer.UseAbsolutePositioning = false;
-					indicator.Visibility = Visibility.HIDE;
+					indicator.Visibility = Visibility.Gone;
 
 					// This also clears the computer's anchor, so ShowMenu does nothing until a new
 					// anchor is set.
@@ -312,20 +312,20 @@ namespace SyviRen.Core.Component.BoxMenu
 			var alpha = new AlphaAnimation(MenuCanvas)
 			{
 				Duration = ANIMATION_DURATION,
-				Interpolator = AnimationEasing.LINEAR,
+				Interpolator = AnimationEasing.Linear,
 				ToAlpha = 1f
 			};
 
 			indicatorAnimation = new TranslateAnimation(indicator)
 			{
 				Duration = ANIMATION_DURATION,
-				Interpolator = AnimationEasing.LINEAR
+				Interpolator = AnimationEasing.Linear
 			};
 
 			contextMenuAnimation = new TranslateAnimation(ContextualMenuContainer)
 			{
 				Duration = ANIMATION_DURATION,
-				Interpolator = AnimationEasing.LINEAR
+				Interpolator = AnimationEasing.Linear
 			};
 
 			showMenuAnimation = new AnimationSet
@@ -350,8 +350,8 @@ namespace SyviRen.Core.Component.BoxMenu
 		private void InternalLayout()
 		{
 			ContextualMenuContainer.UseAbsolutePositioning = true;
-			ContextualMenuContainer.Visibility = Visibility.VISIBLE;
-			indicator.Visibility = Visibility.VISIBLE;
+			ContextualMenuContainer.Visibility = Visibility.Visible;
+			indicator.Visibility = Visibility.Visible;
 			computer.UpdatePositionsValue();
 			computer.DrawIndicator();
 
@@ -396,7 +396,7 @@ namespace SyviRen.Core.Component.BoxMenu
 			}
 
 			state = State.Showing;
-			MenuCanvas.Visibility = Visibility.VISIBLE;
+			MenuCanvas.Visibility = Visibility.Visible;
 
 			// After a rotation, wait one animation length so the new layout settles before
 			// measuring; a direct show only needs a short wait.

@@ -64,8 +64,8 @@ namespace SyviRen.Core.Controller.CellController
       var isVisible = value != null && value.Value;
       // Hidden elements use ToInvisible rather than Gone, so the header layout does not shift when
       // they disappear.
-      viewAllLabel.Visibility = isVisible ? Visibility.Visible : Visibility.ToInvisible;
-      accessoryButton.Visibility = isVisible ? Visibility.Visible : Visibility.ToInvisible;
+      viewAllLabel.Visibility = isVisible ? Visibility.Visible : Visibility.Invisible;
+      accessoryButton.Visibility = isVisible ? Visibility.Visible : Visibility.Invisible;
       // The click action is replaced with null when "view all" is hidden, so only headers that
       // show it respond to taps; the model is read on tap, not at bind time.
       searchHeaderCellViewHolder.Cell.SetClickAction(!isVisible ? (Action) null : () =>

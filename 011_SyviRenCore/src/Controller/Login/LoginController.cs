@@ -47,10 +47,10 @@ namespace SyviRen.Core.Controller.Login
       get
       {
         if (LoginViewMode == LoginViewMode.CreateAccount)
-          return AppType.Brand == Communication.Galaxie.AppBrand.SD
+          return AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
             ? Strings.LoginCreateAccount
             : Strings.LoginCreateAccount.ToUpper();
-        return AppType.Brand == Communication.Galaxie.AppBrand.SD
+        return AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
           ? Strings.AccountLogin
           : Strings.AccountLogin.ToUpper();
       }
@@ -92,7 +92,7 @@ namespace SyviRen.Core.Controller.Login
       keyboardBehavior.Controller = this;
       keyboardBehavior.OnKeyboardVisibilityChanged += OnKeyboardVisibilityChanged;
       keyboardBehavior.HeightAjustingElement = ViewHolder.AdjustElement;
-      keyboardBehavior.AdjustMode = KeyboardAdjustMode.Margin;
+      keyboardBehavior.AdjustMode = KeyboardAdjustMode.AdjustResize;
       AddBehaviour(keyboardBehavior);
     }
 
@@ -179,7 +179,7 @@ namespace SyviRen.Core.Controller.Login
 
     private void OnLogOnButtonTextChanged(string text)
     {
-      var isCyrodor = AppType.Brand == Communication.Galaxie.AppBrand.SD;
+      var isCyrodor = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
       ViewHolder.SetFacebookButtonText(isCyrodor ? text : text.ToUpper());
     }
 
@@ -189,14 +189,14 @@ namespace SyviRen.Core.Controller.Login
     /// </summary>
     private void OnPopupEvent(PopupEventType type)
     {
-      var defaultButton = new DialogButton(Strings.OKLabel, DialogButtonStyle.DefaultStyle, null);
+      var defaultButton = new DialogButton(Strings.OKLabel, DialogButtonStyle.Normal, null);
       var builder = new StyledDialogBuilder().SetIsDismissible(false);
       switch (type)
       {
         case PopupEventType.InvalidCredentials:
           // The bold button flips the screen to the other mode, letting a user with failed
           // credentials switch to account creation.
-          var button = new DialogButton(Strings.LoginCreateAccount, DialogButtonStyle.BoldStyle,
+          var button = new DialogButton(Strings.LoginCreateAccount, DialogButtonStyle.Important,
             SwitchLoginViewMode);
           builder.SetTitle(Strings.Error).SetMessage(Strings.LoginMissingInfo).AddButtons(button, defaultButton);
           break;
@@ -220,9 +220,9 @@ namespace SyviRen.Core.Controller.Login
           break;
         case PopupEventType.FacebookLoginError:
           builder.SetTitle(Strings.Error).SetMessage(Strings.FacebookMissingEmailPermissionMessage)
-            .AddButton(new DialogButton(Strings.OKLabel, DialogButtonStyle.DefaultStyle,
+            .AddButton(new DialogButton(Strings.OKLabel, DialogButtonStyle.Normal,
               () => uiThread.PostDelayed(Model.LogInWithFacebook, 300L)))
-            .AddButton(new DialogButton(Strings.CancelLabel, DialogButtonStyle.NormalStyle,
+            .AddButton(new DialogButton(Strings.CancelLabel, DialogButtonStyle.Normal,
               Model.CancelFacebookLogIn));
           break;
       }

@@ -38,7 +38,7 @@ namespace SyviRen.Core.Controller.Login
     protected override void OnCreateHeaderComponents()
     {
       base.OnCreateHeaderComponents();
-      HeaderComponents.Visibility = Visibility.ToInvisible;
+      HeaderComponents.Visibility = Visibility.Invisible;
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ namespace SyviRen.Core.Controller.Login
     {
       base.SetupView();
 
-      var brand = AppType.Brand == AppBrand.SD;
+      var brand = AppType.Brand == AppBrand.Cyrodor;
       var reconnectButton = ViewHolder.ReconnectButton;
       reconnectButton.Text = brand ? Strings.ReconnectButtonLabel : Strings.ReconnectButtonLabel.ToUpper();
       reconnectButton.SetClickAction(Model.CommandConnect);

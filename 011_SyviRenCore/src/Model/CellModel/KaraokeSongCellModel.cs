@@ -128,7 +128,7 @@ namespace SyviRen.Core.Model.CellModel
             {
                 // Only Like counts as a favorite. Any other status clears the flag, and the song's
                 // LikeStatus is updated to match.
-                IsFavorite = (favoriteChangedEventArgs.LikeStatus == LikeStatus.Like);
+                IsFavorite = (favoriteChangedEventArgs.LikeStatus == LikeStatus.Liked);
                 karaokeSong.LikeStatus = favoriteChangedEventArgs.LikeStatus;
             }
         }

@@ -74,8 +74,8 @@ namespace SyviRen.Core.Model.Login
                 this.Status = LoadingStatus.Loading;
                 this.UIThread.Post(() =>
                 {
-                    var karaokeNewsletterInfo = new MailingListInfo { IsSubscribed = karaokeNewsletterAgreement, MailingList = MailingListType.KaraokeCompanyNewsAgreement };
-                    var karaokeOffersInfo = new MailingListInfo { IsSubscribed = karaokeOffersAgreement, MailingList = MailingListType.KaraokeCompanyOfferAgreement };
+                    var karaokeNewsletterInfo = new MailingListInfo { IsSubscribed = karaokeNewsletterAgreement, MailingList = MailingListType.KaraokeNewsletter };
+                    var karaokeOffersInfo = new MailingListInfo { IsSubscribed = karaokeOffersAgreement, MailingList = MailingListType.KaraokeSpecialOffers };
                     // The SK screen has no third-party choice, so that field is logged as
                     // "NotApplicable" to keep the event's keys the same as on SELLEZO.
                     this.LogEvent(karaokeNewsletterAgreement.ToString(), karaokeOffersAgreement.ToString(), "NotApplicable");
@@ -101,9 +101,9 @@ namespace SyviRen.Core.Model.Login
                 this.Status = LoadingStatus.Loading;
                 this.UIThread.Post(() =>
                 {
-                    var karaokeNewsletterInfo = new MailingListInfo { IsSubscribed = karaokeNewsletterAgreement, MailingList = MailingListType.KaraokeCompanyNewsAgreement };
-                    var karaokeOffersInfo = new MailingListInfo { IsSubscribed = karaokeOffersAgreement, MailingList = MailingListType.KaraokeCompanyOfferAgreement };
-                    var cyrodorOffersInfo = new MailingListInfo { IsSubscribed = cyrodorOffersAgreement, MailingList = MailingListType.BusinessPartnersNotice };
+                    var karaokeNewsletterInfo = new MailingListInfo { IsSubscribed = karaokeNewsletterAgreement, MailingList = MailingListType.KaraokeNewsletter };
+                    var karaokeOffersInfo = new MailingListInfo { IsSubscribed = karaokeOffersAgreement, MailingList = MailingListType.KaraokeSpecialOffers };
+                    var cyrodorOffersInfo = new MailingListInfo { IsSubscribed = cyrodorOffersAgreement, MailingList = MailingListType.Sd3RdPartyNewAndOffers };
                     this.LogEvent(karaokeNewsletterAgreement.ToString(), karaokeOffersAgreement.ToString(), cyrodorOffersAgreement.ToString());
                     // SELLEZO adds the business-partner notice as a third list alongside the two
                     // Karaoke lists.
@@ -121,7 +121,7 @@ namespace SyviRen.Core.Model.Login
         {
             if (this.TryToExecuteCommand())
             {
-                this.commandManager.NavigateToContactUsInfo(Communication.Galaxie.ContactUsGoBackPage.CommunicationAgreementPage);
+                this.commandManager.NavigateToContactUsInfo(Communication.Galaxie.ContactUsGoBackPage.CommunicationAgreement);
             }
             
         }

@@ -442,7 +442,7 @@ namespace SyviRen.Core.Model.Login
                 this.ResetConnect();
                 // A guest's Facebook sign-in upgrades the guest account instead of starting a new
                 // session.
-                var promise = this.account.LogOnType == LogOnType.Guest
+                var promise = this.account.LogOnType == LogOnType.GuestMode
                     ? this.accountManager.GuestUpgradeToFacebook(logOnEventArgs.Token)
                     : this.accountManager.FacebookLogOn(logOnEventArgs.Token);
                 this.loginPromise = promise;
@@ -518,7 +518,7 @@ namespace SyviRen.Core.Model.Login
                 {
                     // As with Facebook, a guest is upgraded with the Apple code instead of being
                     // logged on afresh.
-                    Promise<CyrodorVoid, Error> appleLoginPromise = this.account.LogOnType == LogOnType.Guest
+                    Promise<CyrodorVoid, Error> appleLoginPromise = this.account.LogOnType == LogOnType.GuestMode
                         ? this.accountManager.GuestUpgradeToApple(code)
                         : this.accountManager.AppleLogOn(code);
 

@@ -61,22 +61,22 @@ namespace SyviRen.Core.Navigation.Flow
 
         private bool CheckIfGuest()
         {
-            return account.LogOnType == LogOnType.Guest;
+            return account.LogOnType == LogOnType.GuestMode;
         }
 
         private bool CheckEula()
         {
-            return account.SessionProperties.HasFlag(SessionProperties.EulaAgreement);
+            return account.SessionProperties.HasFlag(SessionProperties.AgreementsApprovalRequired);
         }
 
         private bool CheckCommunicationAgreement()
         {
-            return account.SessionProperties.HasFlag(SessionProperties.CommunicationAgreement);
+            return account.SessionProperties.HasFlag(SessionProperties.MailingListSelectionRequired);
         }
 
         private bool HaveSubscription()
         {
-            return account.SubscriptionPlan != SubscriptionPlan.Free;
+            return account.SubscriptionPlan != SubscriptionPlan.None;
         }
 
         /// <summary>

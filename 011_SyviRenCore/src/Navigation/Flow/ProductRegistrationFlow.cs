@@ -27,7 +27,7 @@ namespace SyviRen.Core.Navigation.Flow
         
         private bool CheckIfGuest()
         {
-            return account.LogOnType == LogOnType.Guest;
+            return account.LogOnType == LogOnType.GuestMode;
         }
     }
 }

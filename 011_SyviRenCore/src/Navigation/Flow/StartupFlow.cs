@@ -60,12 +60,12 @@ namespace SyviRen.Core.Navigation.Flow
 
         private bool CheckCommunicationAgreement()
         {
-            return account.SessionProperties.HasFlag(SessionProperties.CommunicationAgreement);
+            return account.SessionProperties.HasFlag(SessionProperties.MailingListSelectionRequired);
         }
 
         private bool CheckEula()
         {
-            return account.SessionProperties.HasFlag(SessionProperties.EulaAgreement);
+            return account.SessionProperties.HasFlag(SessionProperties.AgreementsApprovalRequired);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace SyviRen.Core.Navigation.Flow
 
         private bool CheckOnboarding()
         {
-            return account.LogOnType == LogOnType.Guest && !onboardingDone;
+            return account.LogOnType == LogOnType.GuestMode && !onboardingDone;
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace SyviRen.Core.Navigation.Flow
 
             // Stored as a user property so later logged events carry the plan as "free" or "paid".
             logEvents.SetUserProperties("subscription_status",
-                account.SubscriptionPlan == SubscriptionPlan.Free
+                account.SubscriptionPlan == SubscriptionPlan.None
                     ? "free"
                     : "paid");
             var tcs = new TaskCompletionSource<bool>();

@@ -49,7 +49,7 @@ namespace SyviRen.Core.Navigation.Flow
 
         private bool CheckIfGuest()
         {
-            return account.LogOnType == LogOnType.Guest;
+            return account.LogOnType == LogOnType.GuestMode;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace SyviRen.Core.Values.ColorGetters {
         /// </summary>
         public static IAccountAndSettingsColors GetInstance() {
             if (_instance == null) {
-                if (AppType.Brand == Communication.Galaxie.AppBrand.Sellezo) {
+                if (AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO) {
                     _instance = new SellezoColors();
                 }
                 else {

@@ -21,7 +21,7 @@ namespace SyviRen.Core.Values.ColorGetters
             // brand.
             if (_instance == null)
             {
-                if (AppType.Brand == AppBrand.SongMyKaraoke)
+                if (AppType.Brand == AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }

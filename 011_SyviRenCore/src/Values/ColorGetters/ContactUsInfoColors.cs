@@ -20,7 +20,7 @@ namespace SyviRen.Core.Values.ColorGetters
         {
             if (_instance == null)
             {
-                if (AppType.Brand == AppBrand.SongMyKaraoke)
+                if (AppType.Brand == AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }

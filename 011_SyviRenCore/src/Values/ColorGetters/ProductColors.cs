@@ -20,7 +20,7 @@ namespace SyviRen.Core.Values.ColorGetters
         {
             if (_instance == null)
             {
-                if (AppType.Brand == AppBrand.SongMyKaraoke)
+                if (AppType.Brand == AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }
@@ -49,7 +49,7 @@ namespace SyviRen.Core.Values.ColorGetters
                         Color.FromHex("FFA43A"),
                         Color.FromHex("F04F81"),
                     },
-                    Orientation = GradientOrientation.BR_TL
+                    Orientation = GradientOrientation.TopLeftBottomRight
                 },
                 new GradientInfo
                 {
@@ -58,7 +58,7 @@ namespace SyviRen.Core.Values.ColorGetters
                         Color.FromHex("F4507E"),
                         Color.FromHex("7038E7"),
                     },
-                    Orientation = GradientOrientation.BR_TL
+                    Orientation = GradientOrientation.TopLeftBottomRight
                 },
                 new GradientInfo
                 {
@@ -67,7 +67,7 @@ namespace SyviRen.Core.Values.ColorGetters
                         Color.FromHex("B945AC"),
                         Color.FromHex("4A13BD"),
                     },
-                    Orientation = GradientOrientation.BR_TL
+                    Orientation = GradientOrientation.TopLeftBottomRight
                 },
             };
             
@@ -100,7 +100,7 @@ namespace SyviRen.Core.Values.ColorGetters
                         Color.FromHex("FFA43A"),
                         Color.FromHex("F04F81"),
                     },
-                    Orientation = GradientOrientation.BR_TL
+                    Orientation = GradientOrientation.TopLeftBottomRight
                 },
                 new GradientInfo
                 {
@@ -109,7 +109,7 @@ namespace SyviRen.Core.Values.ColorGetters
                         Color.FromHex("F4507E"),
                         Color.FromHex("7038E7"),
                     },
-                    Orientation = GradientOrientation.BR_TL
+                    Orientation = GradientOrientation.TopLeftBottomRight
                 },
                 new GradientInfo
                 {
@@ -118,7 +118,7 @@ namespace SyviRen.Core.Values.ColorGetters
                         Color.FromHex("B945AC"),
                         Color.FromHex("4A13BD"),
                     },
-                    Orientation = GradientOrientation.BR_TL
+                    Orientation = GradientOrientation.TopLeftBottomRight
                 },
             };
             

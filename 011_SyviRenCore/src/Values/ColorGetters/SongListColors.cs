@@ -23,7 +23,7 @@ namespace SyviRen.Core.Values.ColorGetters
             {
                 // Any brand other than SingMagicClub falls through to the orange palette, so
                 // adding a brand needs no change here unless it needs its own colours.
-                if (AppType.Brand == Communication.Galaxie.AppBrand.SingMagicClub)
+                if (AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }

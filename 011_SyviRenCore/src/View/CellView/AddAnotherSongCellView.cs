@@ -58,34 +58,34 @@ namespace SyviRen.Core.View.CellView
         {
             // The title font depends on the brand, 18 point black for Woi and 16 point bold
             // otherwise.
-            bool isWoi = AppType.Brand == AppBrand.Woi;
+            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
             IAddSongCellColors colors = AddSongCellColors.GetInstance();
 
             CellView.BackgroundColor = colors.Background;
 
             AddAnotherSongTextElement = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 WidthMode = SizeMode.MatchParent,
                 Font = isWoi ? Fonts.BLACK.WithSize(18) : Fonts.BOLD.WithSize(16),
                 TextColor = colors.AddSongText,
                 PaddingLeft = SIDE_PADDING,
                 PaddingRight = SIDE_PADDING,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             CellView.AddChild(AddAnotherSongTextElement);
 
             AddAnotherSongInfosTextElement = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 WidthMode = SizeMode.MatchParent,
                 Font = Fonts.SEMIBOLD.WithSize(12),
                 TextColor = colors.SongInfoText,
                 PaddingLeft = SIDE_PADDING,
                 PaddingRight = SIDE_PADDING,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             CellView.AddChild(AddAnotherSongInfosTextElement);
 
@@ -94,7 +94,7 @@ namespace SyviRen.Core.View.CellView
             textChain = new ChainElement
             {
                 HeightMode = SizeMode.MatchParent,
-                Gravity = Gravity.FILL_VERTICAL,
+                Gravity = Gravity.Center,
                 Orientation = Orientation.Vertical,
                 ChainSpread = ChainSpread.SpreadInside,
             };

@@ -29,7 +29,7 @@ namespace SyviRen.Core.View.CellView
 
         protected override void CreateCellComponents()
         {
-            bool isWoi = AppType.Brand == AppBrand.Woi;
+            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
             IArtistCellColors colors = ArtistCellColors.GetInstance();
 
             Cell = CellView;
@@ -38,20 +38,20 @@ namespace SyviRen.Core.View.CellView
             // it does not fit.
             ArtistName = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.Fixed,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Fix,
                 Font = (isWoi ? Fonts.BOLD : Fonts.SEMIBOLD).WithSize(18),
                 TextColor = colors.ArtistNameText,
                 TextAlignment = TextAlignment.Left,
                 VerticalLayoutGravity = LayoutGravity.Center,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             CellView.AddChild(ArtistName);
 
             SongCount = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Wrap,
                 Font = Fonts.SEMIBOLD.WithSize(18),
                 TextColor = colors.SongCountText,
                 VerticalLayoutGravity = LayoutGravity.Center,

@@ -110,7 +110,7 @@ namespace SyviRen.Core.View.CellView
             var translateIn = new TranslateAnimation(feedbackToast)
             {
                 Duration = PERMANENT_DURATION,
-                Interpolator = AnimationEasing.EaseInEaseOut,
+                Interpolator = AnimationEasing.EaseInOut,
             };
             // Offsets are fractions of the parent size, so the toast moves from one full width
             // left (-1) to its own place (0).
@@ -122,7 +122,7 @@ namespace SyviRen.Core.View.CellView
             {
                 StartDelay = PERMANENT_DURATION + 1000,
                 Duration = PERMANENT_DURATION,
-                Interpolator = AnimationEasing.EaseOutQuad,
+                Interpolator = AnimationEasing.EaseOut,
             };
             translateOut.TranslateFromToRelativeView(parentContainer, 0f, parentContainer, 0f,
                                                         parentContainer, 0f, parentContainer, -1f);
@@ -166,7 +166,7 @@ namespace SyviRen.Core.View.CellView
 
         protected override void CreateCellComponents()
         {
-            bool isWoi = AppType.Brand == AppBrand.Woi;
+            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
             IKaraokeSongCellColors colors = KaraokeSongCellColors.GetInstance();
 
             // Clipping hides the feedback toast while it sits outside the cell bounds during the
@@ -192,54 +192,54 @@ namespace SyviRen.Core.View.CellView
 
             songName = new TextElement
             {
-                WidthMode = SizeMode.Fixed,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Wrap,
                 Font = Fonts.BOLD.WithSize(SONG_NAME_FONT_SIZE),
                 TextColor = (ColorTheme == ColorTheme.Dark) ?
                     colors.SongNameThemeDarkText : colors.SongNameThemeLightText,
                 TextAlignment = TextAlignment.Left,
                 Lines = 1,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             CellView.AddChild(songName);
 
             // The "in the style of" line exists only without the Tritonus feature; the code
             // further down checks it for null.
-            if (!FeatureService.Service.HasFeature(Feature.Tritonus))
+            if (!FeatureService.Service.HasFeature(Feature.KaraokeShowMinimalInTheStyleOf))
             {
                 inTheStyleOf = new TextElement
                 {
-                    WidthMode = SizeMode.Fixed,
-                    HeightMode = SizeMode.WrapContent,
+                    WidthMode = SizeMode.Fix,
+                    HeightMode = SizeMode.Wrap,
                     Font = Fonts.SEMIBOLD.WithSize(IN_THE_STYLE_OF_FONT_SIZE),
                     TextColor = ColorTheme == ColorTheme.Dark ?
                         colors.InStyleOfThemeDarkText : colors.InStyleOfThemeLightText,
                     TextAlignment = TextAlignment.Left,
                     Text = Strings.InTheStyleOf.ToUpper(),
                     Lines = 1,
-                    LineBreak = LineBreak.Truncate
+                    LineBreak = LineBreak.End
                 };
                 CellView.AddChild(inTheStyleOf);
             }
 
             artistName = new TextElement
             {
-                WidthMode = SizeMode.Fixed,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Wrap,
                 Font = isWoi ? Fonts.SEMIBOLD.WithSize(ARTIST_NAME_FONT_SIZE) :
                     Fonts.NORMAL.WithSize(ARTIST_NAME_FONT_SIZE),
                 TextColor = (ColorTheme == ColorTheme.Dark) ?
                     colors.ArtistNameThemeDarkText : colors.ArtistNameThemeLightText,
                 TextAlignment = TextAlignment.Left,
                 Lines = 1,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             CellView.AddChild(artistName);
 
             songIcon = new ImageElement
             {
-                WidthMode = SizeMode.WrapContent,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
+                HeightMode = SizeMode.Wrap,
                 VerticalLayoutGravity = LayoutGravity.Center,
                 ContentMode = ContentMode.Center,
             };
@@ -255,7 +255,7 @@ namespace SyviRen.Core.View.CellView
             {
                 VerticalLayoutGravity = LayoutGravity.Center,
                 Image = Image.FromResource(
-                    (AppType.Brand == AppBrand.Sk) ? Images.OptionsIconSk : Images.OptionsIcon),
+                    (AppType.Brand == AppBrand.SELLEZO) ? Images.OptionsIconSk : Images.OptionsIcon),
                 ContentMode = ContentMode.Center,
                 PaddingLeft = (int)(Dimensions.CELL_ACCESSORY_PADDING * 0.15),
             };
@@ -266,7 +266,7 @@ namespace SyviRen.Core.View.CellView
             textChain = new ChainElement
             {
                 HeightMode = SizeMode.MatchParent,
-                Gravity = Gravity.FILL_VERTICAL,
+                Gravity = Gravity.Center,
                 Orientation = Orientation.Vertical,
                 ChainSpread = ChainSpread.SpreadInside,
             };
@@ -313,8 +313,8 @@ namespace SyviRen.Core.View.CellView
 
             feedbackToastTextElement = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Wrap,
                 PaddingLeft = INBETWEEN_ELEMENT_SPACING,
                 PaddingRight = INBETWEEN_ELEMENT_SPACING,
                 HorizontalLayoutGravity = LayoutGravity.Center,
@@ -322,14 +322,14 @@ namespace SyviRen.Core.View.CellView
                 TextColor = colors.FeedbackToastText,
                 Font = Fonts.BLACK.WithSize(INBETWEEN_ELEMENT_SPACING),
                 Lines = 1,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             feedbackToast.AddChild(feedbackToastTextElement);
         }
 
         private void ApplyConstraints()
         {
-            bool isWoi = AppType.Brand == AppBrand.Woi;
+            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
 
 			var constraintSet = new SCConstraintSet ();
 
@@ -391,7 +391,7 @@ namespace SyviRen.Core.View.CellView
             {
                 songIconType = iconType;
 
-                bool isWoi = AppType.Brand == AppBrand.Woi;
+                bool isWoi = AppType.Brand == AppBrand.Cyrodor;
 
                 switch (songIconType)
                 {
@@ -401,8 +401,8 @@ namespace SyviRen.Core.View.CellView
                                                         Images.FreeSong : Images.FreeSongSk);
                     if (DeviceUtils.Platform == Platform.Android)
                     {
-                        songIcon.WidthMode = SizeMode.WrapContent;
-                        songIcon.HeightMode = SizeMode.WrapContent;
+                        songIcon.WidthMode = SizeMode.Wrap;
+                        songIcon.HeightMode = SizeMode.Wrap;
                     }
                     break;
 
@@ -411,8 +411,8 @@ namespace SyviRen.Core.View.CellView
                                                         Images.PurchasedSong : Images.PurchasedSongSk);
                     if (DeviceUtils.Platform == Platform.Android)
                     {
-                        songIcon.WidthMode = SizeMode.WrapContent;
-                        songIcon.HeightMode = SizeMode.WrapContent;
+                        songIcon.WidthMode = SizeMode.Wrap;
+                        songIcon.HeightMode = SizeMode.Wrap;
                     }
                     break;
 

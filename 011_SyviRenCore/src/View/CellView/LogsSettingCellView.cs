@@ -29,7 +29,7 @@ namespace SyviRen.Core.View.CellView
             LogChannelLabel = new TextElement
             {
                 HeightMode = SizeMode.MatchParent,
-                WidthMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
                 Font = Fonts.BLACK.WithSize(FontDimensions.MEDIUM_FONT_SIZE),
                 TextColor = Color.DARK_GRAY,
                 HorizontalLayoutGravity = LayoutGravity.Start,
@@ -39,7 +39,7 @@ namespace SyviRen.Core.View.CellView
             LogLevelLabel = new TextElement
             {
                 HeightMode = SizeMode.MatchParent,
-                WidthMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
                 Font = Fonts.BLACK.WithSize(FontDimensions.MEDIUM_FONT_SIZE),
                 TextColor = Color.DARK_GRAY,
                 HorizontalLayoutGravity = LayoutGravity.End,

@@ -30,7 +30,7 @@ namespace SyviRen.Core.View.CellView
         {
             // The brand decides the link text only; colours come from the shared cell colour
             // getter.
-            bool isGalaxieBrand = AppType.Brand == AppBrand.Galaxie;
+            bool isGalaxieBrand = AppType.Brand == AppBrand.Cyrodor;
             ISearchHeaderCellColors colors = SearchHeaderCellColors.GetInstance();
 
             Cell = CellView;
@@ -40,32 +40,32 @@ namespace SyviRen.Core.View.CellView
             // instead of pushing the link off the row.
             HeaderLabel = new TextElement
             {
-                WidthMode = SizeMode.MatchConstraint,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.Wrap,
                 Font = Fonts.BOLD.WithSize(14),
                 TextColor = colors.HeaderText,
-                TextAlignment = TextAlignment.TextStart,
+                TextAlignment = TextAlignment.Left,
                 Lines = 1,
-                LineBreak = LineBreak.TruncateTail
+                LineBreak = LineBreak.End
             };
             CellView.AddChild(HeaderLabel);
 
             QueryTextLabel = new TextElement
             {
-                WidthMode = SizeMode.MatchConstraint,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.Wrap,
                 Font = Fonts.BOLD.WithSize(18),
                 TextColor = colors.QueryText,
-                TextAlignment = TextAlignment.TextStart,
+                TextAlignment = TextAlignment.Left,
                 Lines = 1,
-                LineBreak = LineBreak.TruncateTail
+                LineBreak = LineBreak.End
             };
             CellView.AddChild(QueryTextLabel);
 
             ViewMoreLabel = new TextElement
             {
-                WidthMode = SizeMode.WrapContent,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
+                HeightMode = SizeMode.Wrap,
                 Font = Fonts.NORMAL.WithSize(14),
                 TextColor = colors.ViewMoreText,
                 TextAlignment = TextAlignment.Center,
@@ -77,8 +77,8 @@ namespace SyviRen.Core.View.CellView
 
             AccessoryButton = new ImageElement
             {
-                WidthMode = SizeMode.WrapContent,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
+                HeightMode = SizeMode.Wrap,
                 Image = Image.FromResource(Constants.Images.ArrowViewAllDark),
                 VerticalLayoutGravity = LayoutGravity.Center,
                 ContentMode = ContentMode.Center
@@ -90,7 +90,7 @@ namespace SyviRen.Core.View.CellView
             textChain = new ChainElement
             {
                 HeightMode = SizeMode.MatchParent,
-                WidthMode = SizeMode.MatchConstraint,
+                WidthMode = SizeMode.MatchParent,
                 Gravity = Gravity.Center,
                 Orientation = Orientation.Vertical,
                 ChainSpread = ChainSpread.Packed

@@ -84,7 +84,7 @@ namespace SyviRen.Core.View.Filter
 
             ISongListColors fontColor = SongListColors.GetInstance();
 
-            WidthMode      = SizeMode.Exact;
+            WidthMode      = SizeMode.Fix;
             Height         = FILTER_COLLAPSED_SIZE;
             BackgroundColor = fontColor.FilterBoxBackground;
             BorderWidth    = 0;
@@ -115,14 +115,14 @@ namespace SyviRen.Core.View.Filter
         protected void AddFilterComponents()
         {
             // Both branches load the same arrow image, so the brand does not change the icon here.
-            bool    isKaraoke = AppType.Brand == AppBrand.Karaoke;
+            bool    isKaraoke = AppType.Brand == AppBrand.SELLEZO;
             ISongListColors fontColor = SongListColors.GetInstance();
             
             filterBox = new UIElementStackContainer
             {
                 HeightMode = SizeMode.Wrap,
-                WidthMode = SizeMode.Exact,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                WidthMode = SizeMode.Fix,
+                VerticalLayoutGravity = LayoutGravity.End,
                 Orientation = Orientation.Vertical,
                 MarginBottom = MarginDimensions.XSMALL_MARGIN,
                 MarginLeft = MarginDimensions.LARGE_MARGIN
@@ -134,7 +134,7 @@ namespace SyviRen.Core.View.Filter
 
             filterToggleContainer = new ConstraintContainer
             {
-                WidthMode = SizeMode.Exact,
+                WidthMode = SizeMode.Fix,
                 Height = FILTER_COLLAPSED_SIZE
             };
             AddChild(filterToggleContainer);
@@ -166,8 +166,8 @@ namespace SyviRen.Core.View.Filter
                 MarginLeft = 10,
                 MarginTop = 10,
                 AdjustFontSizeToWidth = true,
-                LineBreak = LineBreak.SingleLine,
-                TextAlignment = TextAlignment.CenterVertical,
+                LineBreak = LineBreak.End,
+                TextAlignment = TextAlignment.Center,
                 Font = Fonts.LIGHT.WithSize(15),
                 TextColor = fontColor.FilterTitle,
                 Visibility = Visibility.Visible
@@ -194,7 +194,7 @@ namespace SyviRen.Core.View.Filter
         
         protected FilterBoxData CreateFilter(FilterTypes filterType)
         {
-            bool    isKaraoke = AppType.Brand == AppBrand.Karaoke;
+            bool    isKaraoke = AppType.Brand == AppBrand.SELLEZO;
             ISongListColors fontColor = SongListColors.GetInstance();
             
             // Rows start fully transparent. They are still laid out and clickable, and
@@ -202,8 +202,8 @@ namespace SyviRen.Core.View.Filter
             ConstraintContainer filterContainer = new ConstraintContainer
             {
                 Height = 55,
-                WidthMode = SizeMode.Exact,
-                HorizontalLayoutGravity = LayoutGravity.Stretch,
+                WidthMode = SizeMode.Fix,
+                HorizontalLayoutGravity = LayoutGravity.None,
                 Opacity   = 0f,
                 Visibility = Visibility.Visible
             };
@@ -222,9 +222,9 @@ namespace SyviRen.Core.View.Filter
             
             UIElementStackContainer filterTextContainer = new UIElementStackContainer
             {
-                HeightMode = SizeMode.Exact,
+                HeightMode = SizeMode.Fix,
                 WidthMode = SizeMode.Wrap,
-                HorizontalLayoutGravity = LayoutGravity.Stretch,
+                HorizontalLayoutGravity = LayoutGravity.None,
             };
             // This 55 must stay equal to the row height set above, or the expanded panel will not
             // match the rows.
@@ -241,8 +241,8 @@ namespace SyviRen.Core.View.Filter
             {
                 Height = 25,
                 WidthMode = SizeMode.Wrap,
-                HorizontalLayoutGravity = LayoutGravity.Stretch,
-                VerticalLayoutGravity = LayoutGravity.Stretch,
+                HorizontalLayoutGravity = LayoutGravity.None,
+                VerticalLayoutGravity = LayoutGravity.None,
                 Text  = GetFilterName(filterType),
                 TextColor = fontColor.FilterTitle,
                 Font = Fonts.LIGHT.WithSize(15),
@@ -254,8 +254,8 @@ namespace SyviRen.Core.View.Filter
             {
                 Height = 30,
                 WidthMode = SizeMode.Wrap,
-                HorizontalLayoutGravity = LayoutGravity.Stretch,
-                VerticalLayoutGravity = LayoutGravity.Stretch,
+                HorizontalLayoutGravity = LayoutGravity.None,
+                VerticalLayoutGravity = LayoutGravity.None,
                 Text  = filterType != FilterTypes.Sort ? Strings.FilterAll : Strings.FilterMostPopular,
                 TextColor = fontColor.FilterTitle,
                 Font = Fonts.SEMIBOLD.WithSize(20),
@@ -340,7 +340,7 @@ namespace SyviRen.Core.View.Filter
         /// </summary>
         protected void OnExpandClick()
         {
-            bool isKaraoke = AppType.Brand == AppBrand.Karaoke;
+            bool isKaraoke = AppType.Brand == AppBrand.SELLEZO;
             // A tap in the middle of an animation cancels the height animation and starts a new
             // one from the current height, so fast repeated taps reverse it smoothly.
             filterContainerExpansion?.Cancel();

@@ -29,10 +29,10 @@ namespace SyviRen.Core.View.Filter
             ISongListColors fontColor = SongListColors.GetInstance();
             
             Height = CELL_HEIGHT;
-            WidthMode = SizeMode.Exact;
+            WidthMode = SizeMode.Fix;
             checkBox = new ImageElement
             {
-                HeightMode = SizeMode.Exact,
+                HeightMode = SizeMode.Fix,
                 WidthMode  = SizeMode.Wrap,
                 PaddingTop = 7,
                 PaddingBottom = 7
@@ -41,11 +41,11 @@ namespace SyviRen.Core.View.Filter
 
             filterName = new TextElement
             {
-                HeightMode = SizeMode.Exact,
+                HeightMode = SizeMode.Fix,
                 Font       = Fonts.SEMIBOLD.WithSize(18),
                 TextAlignment = TextAlignment.Left,
                 TextColor = fontColor.FilterNotCurrentlySelected,
-                LineBreak = LineBreak.SingleLine,
+                LineBreak = LineBreak.End,
                 Lines      = 1
             };
             AddChild(filterName);
@@ -63,7 +63,7 @@ namespace SyviRen.Core.View.Filter
 
         public void UpdateView(FilterData filterInfo)
         {
-            bool isKaraoke = AppType.Brand == AppBrand.Karaoke;
+            bool isKaraoke = AppType.Brand == AppBrand.SELLEZO;
             ISongListColors fontColor = SongListColors.GetInstance();
             
             // Unselected rows get a null image, so a reused cell never keeps a check mark from an

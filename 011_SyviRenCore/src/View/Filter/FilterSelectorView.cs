@@ -34,8 +34,8 @@ namespace SyviRen.Core.View.Filter
             // each side.
             int        UI_MARGIN = DefaultStyles.ScreenShorterSide / 10;
 
-            HeightMode  = SizeMode.Exact;
-            WidthMode   = SizeMode.Exact;
+            HeightMode  = SizeMode.Fix;
+            WidthMode   = SizeMode.Fix;
             // Clicks are enabled on the full-screen container itself, so taps outside the panel
             // are taken by this view.
             EnableClick = true;
@@ -53,8 +53,8 @@ namespace SyviRen.Core.View.Filter
             
             ConstraintContainer filterContainer = new ConstraintContainer
             {
-                WidthMode      = SizeMode.Exact,
-                HeightMode     = SizeMode.Fixed,
+                WidthMode      = SizeMode.Fix,
+                HeightMode     = SizeMode.Fix,
                 Height         = 110,
                 BackgroundColor = fontColor.FilterBoxBackground,
             };
@@ -70,7 +70,7 @@ namespace SyviRen.Core.View.Filter
                 CornerRadius = 5f,
                 VerticalLayoutGravity = LayoutGravity.Center,
                 HorizontalLayoutGravity  = LayoutGravity.Center,
-                TextAlignment = TextAlignment.CenterHorizontal,
+                TextAlignment = TextAlignment.Center,
                 TextColor = fontColor.FilterTitle,
                 Font      = Fonts.SEMIBOLD.WithSize(20),
                 BorderWidth = 0,
@@ -80,8 +80,8 @@ namespace SyviRen.Core.View.Filter
 
             filterCollectionElement = new CollectionElement
             {
-                WidthMode      = SizeMode.Exact,
-                CollectionType = CollectionType.Vertical,
+                WidthMode      = SizeMode.Fix,
+                CollectionType = CollectionType.ListVertical,
                 BackgroundColor = fontColor.ListBackground
             };
             uiClipping.AddChild(filterCollectionElement);
@@ -164,14 +164,14 @@ namespace SyviRen.Core.View.Filter
             {
                 return new CollectionItemLayoutParams
                 {
-                    WidthMode  = SizeMode.Exact,
+                    WidthMode  = SizeMode.Fix,
                     Height     = CELL_HEIGHT
                 };
             }
             else return new CollectionItemLayoutParams
             {
-                WidthMode  = SizeMode.Exact,
-                HeightMode = SizeMode.Exact
+                WidthMode  = SizeMode.Fix,
+                HeightMode = SizeMode.Fix
             };
         }
 
@@ -193,7 +193,7 @@ namespace SyviRen.Core.View.Filter
 
             collectionLoaderContainer.AddChild(new LoaderElement
             {
-                WidthMode  = SizeMode.Exact,
+                WidthMode  = SizeMode.Fix,
                 Height     = 72,
                 HorizontalLayoutGravity  = LayoutGravity.Center,
                 VerticalLayoutGravity = LayoutGravity.Center

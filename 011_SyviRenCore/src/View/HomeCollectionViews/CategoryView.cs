@@ -23,12 +23,12 @@ namespace SyviRen.Core.View.HomeCollectionViews
         /// </summary>
         public void CreateView(int collectionHeight)
         {
-			WidthMode = SizeMode.MATCH_PARENT;
-			HeightMode = SizeMode.WRAP_CONTENT;
+			WidthMode = SizeMode.MatchParent;
+			HeightMode = SizeMode.Wrap;
 
             CategoryTitle = new SectionTitleElement
             {
-                WidthMode = SizeMode.MATCH_PARENT,
+                WidthMode = SizeMode.MatchParent,
                 Height = Dimensions.SECTION_TITLE_HEIGHT,
                 PaddingLeft = Dimensions.GetHomePaddingItems() * 2,
                 PaddingRight = 15,
@@ -38,14 +38,14 @@ namespace SyviRen.Core.View.HomeCollectionViews
 
             CategoryCollection = new CollectionElement
             {
-                WidthMode = SizeMode.MATCH_PARENT,
+                WidthMode = SizeMode.MatchParent,
                 Height = collectionHeight,
-                CollectionType = CollectionType.HORIZONTAL,
+                CollectionType = CollectionType.ListHorizontal,
                 InitialPrefetchItemCount = 4,
-                SnappingMode = SnappingMode.ITEM,
+                SnappingMode = SnappingMode.SnapToPosition,
                 PaddingLeft = (int)(Dimensions.GetHomePaddingItems() * 1.5f),
                 PaddingRight = (int)(Dimensions.GetHomePaddingItems() * 1.5f),
-                VerticalLayoutGravity = LayoutGravity.BOTTOM,
+                VerticalLayoutGravity = LayoutGravity.End,
                 HasStableIds = true
             };
 

@@ -18,10 +18,10 @@ namespace SyviRen.Core.View.HomeCollectionViews
 
             ImageElement = new ImageElement()
             {
-                HeightMode = SizeMode.MATCH_PARENT,
-                WidthMode = SizeMode.MATCH_PARENT,
+                HeightMode = SizeMode.MatchParent,
+                WidthMode = SizeMode.MatchParent,
                 BackgroundColor = Colors.ImageLoadingColor,
-                ContentMode = ContentMode.CENTER_CROP,
+                ContentMode = ContentMode.AspectFill,
             };
 
 			AddChild(ImageElement);

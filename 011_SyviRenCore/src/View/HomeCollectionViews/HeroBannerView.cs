@@ -28,11 +28,11 @@ namespace SyviRen.Core.View.HomeCollectionViews
 
             HeroBannerPager = new CollectionElement
             {
-                WidthMode = SizeMode.MATCH_PARENT,
-                HeightMode = SizeMode.MATCH_PARENT,
-				CollectionType = CollectionType.HORIZONTAL,
-                SnappingMode = SnappingMode.ELEMENT,
-                ScrollDecelerationRate = ScrollDecelerationRate.LOW,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent,
+				CollectionType = CollectionType.ListHorizontal,
+                SnappingMode = SnappingMode.SinglePage,
+                ScrollDecelerationRate = ScrollDecelerationRate.Normal,
                 MarginBottom = PADDING_BOTTOM,
 				OnSnap = pos =>
                 {
@@ -46,13 +46,13 @@ namespace SyviRen.Core.View.HomeCollectionViews
 
             PagerIndicator = new UIElementStackContainer
             {
-                Orientation = Orientation.HORIZONTAL,
+                Orientation = Orientation.Horizontal,
 				Height = 14,
-                WidthMode = SizeMode.WRAP_CONTENT,
+                WidthMode = SizeMode.Wrap,
                 MarginBottom = PADDING_BOTTOM + 5,
                 PaddingLeft = 3,
-                VerticalLayoutGravity = LayoutGravity.BOTTOM,
-                HorizontalLayoutGravity = LayoutGravity.CENTER
+                VerticalLayoutGravity = LayoutGravity.End,
+                HorizontalLayoutGravity = LayoutGravity.Center
             };
 
             AddChild(PagerIndicator);
@@ -95,7 +95,7 @@ namespace SyviRen.Core.View.HomeCollectionViews
                     BorderColor = colors.PagerIndicatorBorder,
                     BorderWidth = 1,
                     CornerRadius = 4,
-                    VerticalLayoutGravity = LayoutGravity.CENTER
+                    VerticalLayoutGravity = LayoutGravity.Center
                 });
             }
 

@@ -50,7 +50,7 @@ namespace SyviRen.Core.View.Login
             UIElementStackContainer scrollContainer = new UIElementStackContainer(ContainerStyle.LoginMainContainer)
             {
                 Orientation = Orientation.Vertical,
-                Distribution = Distribution.Top
+                Distribution = Distribution.None
             };
 
             scrollElement.AddChild(scrollContainer);
@@ -69,7 +69,7 @@ namespace SyviRen.Core.View.Login
             {
                 WidthPercent = Dimensions.LOGIN_WIDTH_PERCENTAGE,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 Orientation = Orientation.Vertical,
                 PaddingTop = 20,
                 PaddingBottom = 20,
@@ -80,7 +80,7 @@ namespace SyviRen.Core.View.Login
             SKNewsletterCheckBox = new CheckboxItem
             {
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
             };
 
             SKNewsletterCheckBox.CreateView(Strings.CommunicationSKNewsletterText);
@@ -89,7 +89,7 @@ namespace SyviRen.Core.View.Login
             SKOffersCheckBox = new CheckboxItem
             {
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 MarginTop = MarginDimensions.MEDIUM_MARGIN
             };
 
@@ -102,7 +102,7 @@ namespace SyviRen.Core.View.Login
                 CyrodorOffersCheckBox = new CheckboxItem
                 {
                     WidthMode = SizeMode.MatchParent,
-                    HeightMode = SizeMode.WrapContent,
+                    HeightMode = SizeMode.Wrap,
                     MarginTop = MarginDimensions.MEDIUM_MARGIN
                 };
 
@@ -128,7 +128,7 @@ namespace SyviRen.Core.View.Login
             {
                 Orientation = Orientation.Vertical,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                VerticalLayoutGravity = LayoutGravity.End,
                 WidthPercent = Dimensions.LOGIN_WIDTH_PERCENTAGE
             };
 

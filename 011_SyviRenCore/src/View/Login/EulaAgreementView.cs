@@ -39,7 +39,7 @@ namespace SyviRen.Core.View.Login
             UIElementStackContainer scrollContainer = new UIElementStackContainer(ContainerStyle.LoginMainContainer)
             {
                 Orientation = Orientation.Vertical,
-                Distribution = Distribution.Top
+                Distribution = Distribution.None
             };
 
             scrollElement.AddChild(scrollContainer);

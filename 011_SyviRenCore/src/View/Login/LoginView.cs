@@ -123,20 +123,20 @@ namespace SyviRen.Core.View.Login
             newGuidelines.Clone(container);
             // The old bottom link must be cleared first, otherwise the submit button would carry
             // both bottom anchors at once.
-            newGuidelines.Clear(submitButton, ConstraintSide.SCBottom);
+            newGuidelines.Clear(submitButton, ConstraintSide.Bottom);
 
             if (isKeyboardVisible)
             {
                 // With the keyboard up, the submit button is pinned to the container's bottom with
                 // a medium margin, so it stays above the keyboard while the bottom controls are
                 // hidden.
-                newGuidelines.Connect(submitButton, ConstraintSide.SCBottom, null, ConstraintSide.SCBottom, MarginDimensions.MEDIUM_MARGIN);
+                newGuidelines.Connect(submitButton, ConstraintSide.Bottom, null, ConstraintSide.Bottom, MarginDimensions.MEDIUM_MARGIN);
             }
             else
             {
                 // With the keyboard down, the submit button goes back into the vertical chain,
                 // just above the padding element that sits over the forgot password button.
-                newGuidelines.Connect(submitButton, ConstraintSide.SCBottom, submitAfterPaddingElement, ConstraintSide.SCTop, 0);
+                newGuidelines.Connect(submitButton, ConstraintSide.Bottom, submitAfterPaddingElement, ConstraintSide.Top, 0);
             }
 
             newGuidelines.ApplyTo(container);
@@ -153,12 +153,12 @@ namespace SyviRen.Core.View.Login
 
             View.BackgroundColor = colors.Background;
 
-            var isSystemBrand = AppType.Brand == AppBrand.System;
+            var isSystemBrand = AppType.Brand == AppBrand.Cyrodor;
 
             var VSElement = new VerticalScrollElement
             {
-                HeightMode = SizeMode.Exact,
-                WidthMode = SizeMode.Match
+                HeightMode = SizeMode.Fix,
+                WidthMode = SizeMode.MatchParent
             };
 
             View.AddChild(VSElement);
@@ -168,7 +168,7 @@ namespace SyviRen.Core.View.Login
             AdjustElement = new UIElement
             {
                 Height = 1,
-                WidthMode = SizeMode.Match
+                WidthMode = SizeMode.MatchParent
             };
 
             View.AddChild(AdjustElement);
@@ -182,10 +182,10 @@ namespace SyviRen.Core.View.Login
             // AdjustElement is anchored to the bottom, so moving or resizing AdjustElement changes
             // the scrollable height.
             constraintSet.ConstrainHeight(VSElement, -1);
-            constraintSet.Connect(VSElement, ConstraintSide.SCTop, null, ConstraintSide.SCTop, 0);
-            constraintSet.Connect(VSElement, ConstraintSide.SCBottom, AdjustElement, ConstraintSide.SCTop, 0);
+            constraintSet.Connect(VSElement, ConstraintSide.Top, null, ConstraintSide.Top, 0);
+            constraintSet.Connect(VSElement, ConstraintSide.Bottom, AdjustElement, ConstraintSide.Top, 0);
 
-            constraintSet.Connect(AdjustElement, ConstraintSide.SCBottom, null, ConstraintSide.SCBottom, 0);
+            constraintSet.Connect(AdjustElement, ConstraintSide.Bottom, null, ConstraintSide.Bottom, 0);
             constraintSet.ApplyTo(View);
 
             // The width comes from the shorter screen side, so it is the same in portrait and
@@ -231,7 +231,7 @@ namespace SyviRen.Core.View.Login
             legalText = new TextElement
             {
                 HeightMode = SizeMode.Wrap,
-                WidthMode = SizeMode.Match,
+                WidthMode = SizeMode.MatchParent,
                 Text = Strings.CreateAccountLegalText,
                 TextColor = colors.LegalTextColor,
                 Lines = 1,
@@ -313,7 +313,7 @@ namespace SyviRen.Core.View.Login
             orText = new TextElement
             {
                 HeightMode = SizeMode.Wrap,
-                WidthMode = SizeMode.Match,
+                WidthMode = SizeMode.MatchParent,
                 Text = Strings.OrText,
                 TextColor = colors.OrText,
                 Font = Fonts.NORMAL.WithSize(FontDimensions.XLARGE_FONT_SIZE)
@@ -337,7 +337,7 @@ namespace SyviRen.Core.View.Login
             {
                 // The theme is a static property on AppleSignInElement, so it has to be set before
                 // the instance is constructed.
-                AppleSignInElement.AppleButtonTheme = isSystemBrand ? AppleButtonTheme.Black : AppleButtonTheme.White;
+                AppleSignInElement.AppleButtonTheme = isSystemBrand ? AppleButtonTheme.Dark : AppleButtonTheme.Light;
 
                 appleButton = new AppleSignInElement()
                 {
@@ -414,40 +414,40 @@ namespace SyviRen.Core.View.Login
                 constraintSet.ConstrainMaxWidth(switchViewModeButton, MAX_APPLE_LOGIN_BUTTON_WIDTH);
             }
 
-            constraintSet.Connect(emailEditText, ConstraintSide.SCBottom, passwordEditText, ConstraintSide.SCTop,
+            constraintSet.Connect(emailEditText, ConstraintSide.Bottom, passwordEditText, ConstraintSide.Top,
                 MarginDimensions.MEDIUM_MARGIN);
 
-            constraintSet.Connect(passwordEditText, ConstraintSide.SCBottom, legalText, ConstraintSide.SCTop,
+            constraintSet.Connect(passwordEditText, ConstraintSide.Bottom, legalText, ConstraintSide.Top,
                 MarginDimensions.SMALL_MARGIN);
-            constraintSet.Connect(legalText, ConstraintSide.SCBottom, eulaButtonText, ConstraintSide.SCTop, 0);
-            constraintSet.Connect(eulaButtonText, ConstraintSide.SCBottom, privacyPolicyButtonText, ConstraintSide.SCTop, 0);
-            constraintSet.Connect(privacyPolicyButtonText, ConstraintSide.SCBottom, submitBeforePaddingElement, ConstraintSide.SCTop, 0);
-            constraintSet.Connect(submitBeforePaddingElement, ConstraintSide.SCBottom, submitButton, ConstraintSide.SCTop,0);
-            constraintSet.Connect(submitButton, ConstraintSide.SCBottom, submitAfterPaddingElement, ConstraintSide.SCTop,0);
-            constraintSet.Connect(submitAfterPaddingElement, ConstraintSide.SCBottom, forgotPasswordButton, ConstraintSide.SCTop, 0);
+            constraintSet.Connect(legalText, ConstraintSide.Bottom, eulaButtonText, ConstraintSide.Top, 0);
+            constraintSet.Connect(eulaButtonText, ConstraintSide.Bottom, privacyPolicyButtonText, ConstraintSide.Top, 0);
+            constraintSet.Connect(privacyPolicyButtonText, ConstraintSide.Bottom, submitBeforePaddingElement, ConstraintSide.Top, 0);
+            constraintSet.Connect(submitBeforePaddingElement, ConstraintSide.Bottom, submitButton, ConstraintSide.Top,0);
+            constraintSet.Connect(submitButton, ConstraintSide.Bottom, submitAfterPaddingElement, ConstraintSide.Top,0);
+            constraintSet.Connect(submitAfterPaddingElement, ConstraintSide.Bottom, forgotPasswordButton, ConstraintSide.Top, 0);
             // The vertical chain from the email box down to the forgot password button ends at the
             // top guideline, so the form is laid out upward from the "or" band.
-            constraintSet.Connect(forgotPasswordButton, ConstraintSide.SCBottom, topGuideline, ConstraintSide.SCTop,0);
+            constraintSet.Connect(forgotPasswordButton, ConstraintSide.Bottom, topGuideline, ConstraintSide.Top,0);
 
             // The 4 unit gaps on both sides keep the "or" text just inside the band between the
             // guidelines.
-            constraintSet.Connect(orText, ConstraintSide.SCTop, topGuideline, ConstraintSide.SCBottom, 4);
-            constraintSet.Connect(orText, ConstraintSide.SCBottom, bottomGuideline, ConstraintSide.SCTop, 4);
+            constraintSet.Connect(orText, ConstraintSide.Top, topGuideline, ConstraintSide.Bottom, 4);
+            constraintSet.Connect(orText, ConstraintSide.Bottom, bottomGuideline, ConstraintSide.Top, 4);
 
-            constraintSet.Connect(facebookButton, ConstraintSide.SCTop, bottomGuideline, ConstraintSide.SCBottom, 0);
+            constraintSet.Connect(facebookButton, ConstraintSide.Top, bottomGuideline, ConstraintSide.Bottom, 0);
 
             if (CanSignInWithApple)
             {
                 constraintSet.CenterHorizontally(appleButton, null);
-                constraintSet.Connect(appleButton, ConstraintSide.SCTop, facebookButton, ConstraintSide.SCBottom,
+                constraintSet.Connect(appleButton, ConstraintSide.Top, facebookButton, ConstraintSide.Bottom,
                     MarginDimensions.SMALL_MARGIN);
-                constraintSet.Connect(switchViewModeButton, ConstraintSide.SCTop, appleButton,
-                    ConstraintSide.SCBottom,
+                constraintSet.Connect(switchViewModeButton, ConstraintSide.Top, appleButton,
+                    ConstraintSide.Bottom,
                     MarginDimensions.MEDIUM_MARGIN);
             }
             else
             {
-                constraintSet.Connect(switchViewModeButton, ConstraintSide.SCTop, facebookButton, ConstraintSide.SCBottom, MarginDimensions.MEDIUM_MARGIN);
+                constraintSet.Connect(switchViewModeButton, ConstraintSide.Top, facebookButton, ConstraintSide.Bottom, MarginDimensions.MEDIUM_MARGIN);
             }
 
             constraintSet.ApplyTo(container);
@@ -455,7 +455,7 @@ namespace SyviRen.Core.View.Login
 
         private void AdjustViewToViewMode()
         {
-            var isSystemBrand = AppType.Brand == AppBrand.System;
+            var isSystemBrand = AppType.Brand == AppBrand.Cyrodor;
             var colors = LoginColors.GetInstance();
             var isIOS = DeviceUtils.Platform == Platform.IOS;
 
@@ -467,8 +467,8 @@ namespace SyviRen.Core.View.Login
                     privacyPolicyButtonText.Visibility = Visibility.Visible;
                     // Inactive, unlike Invisible, takes these elements out of the layout, so the
                     // submit button moves up to take their place.
-                    submitAfterPaddingElement.Visibility = Visibility.Inactive;
-                    forgotPasswordButton.Visibility = Visibility.Inactive;
+                    submitAfterPaddingElement.Visibility = Visibility.Gone;
+                    forgotPasswordButton.Visibility = Visibility.Gone;
 
                     // On iOS, Inactive alone does not free the space, so heights are also set
                     // explicitly; Login mode puts these heights back.
@@ -486,9 +486,9 @@ namespace SyviRen.Core.View.Login
 
                     break;
                 case LoginViewMode.Login:
-                    legalText.Visibility = Visibility.Inactive;
-                    eulaButtonText.Visibility = Visibility.Inactive;
-                    privacyPolicyButtonText.Visibility = Visibility.Inactive;
+                    legalText.Visibility = Visibility.Gone;
+                    eulaButtonText.Visibility = Visibility.Gone;
+                    privacyPolicyButtonText.Visibility = Visibility.Gone;
                     submitAfterPaddingElement.Visibility = Visibility.Visible;
                     forgotPasswordButton.Visibility = Visibility.Visible;
 

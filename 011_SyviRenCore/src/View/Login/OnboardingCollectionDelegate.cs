@@ -54,8 +54,8 @@ public class OnboardingCollectionDelegate : ICollectionDelegate
     {
         return new CollectionItemLayoutParams
         {
-            WidthMode = SizeMode.MatchConstraint,
-            HeightMode = SizeMode.MatchConstraint
+            WidthMode = SizeMode.MatchParent,
+            HeightMode = SizeMode.MatchParent
         };
     }
 
@@ -69,7 +69,7 @@ public class OnboardingCollectionDelegate : ICollectionDelegate
 
     public IUIElement GetView(int itemViewType)
     {
-        var isSellezo = AppType.Brand == AppBrand.Sellezo;
+        var isSellezo = AppType.Brand == AppBrand.SELLEZO;
         var pageType = (OnboardingType) itemViewType;
         string logoResource = null;
         string infoText = null;
@@ -106,8 +106,8 @@ public class OnboardingCollectionDelegate : ICollectionDelegate
 
         var element = new OnboardingElement(pageType, logoResource, infoText)
         {
-            WidthMode = SizeMode.MatchConstraint,
-            HeightMode = SizeMode.MatchConstraint,
+            WidthMode = SizeMode.MatchParent,
+            HeightMode = SizeMode.MatchParent,
             GradientInfo = gradientInfo
         };
         // This adds OnCommand's handlers as they are right now. Anything subscribed to this object

@@ -59,8 +59,8 @@ public sealed class OnboardingElement : ConstraintContainer, IOnboardingElement
 
         var logo = new ImageElement
         {
-            WidthMode = SizeMode.WrapContent,
-            HeightMode = SizeMode.Fixed,
+            WidthMode = SizeMode.Wrap,
+            HeightMode = SizeMode.Fix,
             HorizontalLayoutGravity = LayoutGravity.Center,
             ContentMode = ContentMode.AspectFit,
             Image = Image.FromResource(logoResource)
@@ -85,8 +85,8 @@ public sealed class OnboardingElement : ConstraintContainer, IOnboardingElement
                 {
                     Orientation = Orientation.Horizontal,
                     Height = 14,
-                    WidthMode = SizeMode.WrapContent,
-                    HeightMode = SizeMode.WrapContent
+                    WidthMode = SizeMode.Wrap,
+                    HeightMode = SizeMode.Wrap
                 };
                 break;
             case OnboardingType.Upgrade:
@@ -96,7 +96,7 @@ public sealed class OnboardingElement : ConstraintContainer, IOnboardingElement
                 navigation = new TextElement
                 {
                     HorizontalLayoutGravity = LayoutGravity.Center,
-                    WidthMode = SizeMode.MatchConstraint,
+                    WidthMode = SizeMode.MatchParent,
                     Height = SKIP_BUTTON_HEIGHT,
                     TextAlignment = TextAlignment.Center,
                     Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
@@ -113,8 +113,8 @@ public sealed class OnboardingElement : ConstraintContainer, IOnboardingElement
                 {
                     Orientation = Orientation.Horizontal,
                     Height = 14,
-                    WidthMode = SizeMode.WrapContent,
-                    HeightMode = SizeMode.WrapContent
+                    WidthMode = SizeMode.Wrap,
+                    HeightMode = SizeMode.Wrap
                 };
                 break;
             case OnboardingType.Registration:
@@ -124,13 +124,13 @@ public sealed class OnboardingElement : ConstraintContainer, IOnboardingElement
                 {
                     Orientation = Orientation.Horizontal,
                     Height = 14,
-                    WidthMode = SizeMode.WrapContent,
-                    HeightMode = SizeMode.WrapContent
+                    WidthMode = SizeMode.Wrap,
+                    HeightMode = SizeMode.Wrap
                 };
                 navigation = new TextElement
                 {
                     HorizontalLayoutGravity = LayoutGravity.Center,
-                    WidthMode = SizeMode.MatchConstraint,
+                    WidthMode = SizeMode.MatchParent,
                     Height = SKIP_BUTTON_HEIGHT,
                     TextAlignment = TextAlignment.Center,
                     Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
@@ -285,12 +285,12 @@ public sealed class OnboardingElement : ConstraintContainer, IOnboardingElement
     private IUIElement CreateFeatureItem(string feature)
     {
         var onboardingColors = OnboardingColors.GetInstance();
-        var isSellezo = AppType.Brand == AppBrand.Sellezo;
+        var isSellezo = AppType.Brand == AppBrand.SELLEZO;
 
         var stack = new UIElementStackContainer
         {
-            WidthMode = SizeMode.WrapContent,
-            HeightMode = SizeMode.WrapContent,
+            WidthMode = SizeMode.Wrap,
+            HeightMode = SizeMode.Wrap,
             HorizontalLayoutGravity = LayoutGravity.Center,
             Orientation = Orientation.Horizontal
         };
@@ -332,11 +332,11 @@ public sealed class OnboardingElement : ConstraintContainer, IOnboardingElement
         {
             var container = new UIElementStackContainer
             {
-                HeightMode = SizeMode.Fixed,
-                WidthMode = SizeMode.MatchConstraint,
+                HeightMode = SizeMode.Fix,
+                WidthMode = SizeMode.MatchParent,
                 Orientation = Orientation.Vertical,
                 Gravity = Gravity.Center,
-                Distribution = Distribution.Left,
+                Distribution = Distribution.None,
             };
             
             var title = new TextElement
@@ -365,8 +365,8 @@ public sealed class OnboardingElement : ConstraintContainer, IOnboardingElement
             Text = infoText,
             TextColor = onboardingColors.InfoText,
             Font = Fonts.BOLD.WithSize(FontDimensions.XXLARGE_FONT_SIZE),
-            WidthMode = SizeMode.MatchConstraint,
-            HeightMode = SizeMode.Fixed,
+            WidthMode = SizeMode.MatchParent,
+            HeightMode = SizeMode.Fix,
             PaddingRight = 20,
             PaddingLeft = 20,
             AdjustFontSizeToWidth = true,

@@ -50,13 +50,13 @@ public class OnboardingView : LoadView, IOnboardingView
     {
         stepCollection = new CollectionElement
         {
-            CollectionType = CollectionType.Horizontal,
+            CollectionType = CollectionType.ListHorizontal,
             BackgroundColor = Color.BLUE,
             InitialPrefetchItemCount = 0,
             HasStableIds = true,
-            HeightMode = SizeMode.MatchConstraint,
-            WidthMode = SizeMode.MatchConstraint,
-            SnappingMode = SnappingMode.SnapToBlock,
+            HeightMode = SizeMode.MatchParent,
+            WidthMode = SizeMode.MatchParent,
+            SnappingMode = SnappingMode.SinglePage,
             CollectionDelegate = collectionDelegate
         };
         collectionDelegate.OnCommand += OnElementCommand;

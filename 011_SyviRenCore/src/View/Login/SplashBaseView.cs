@@ -36,13 +36,13 @@ namespace SyviRen.Core.View.Login
 			var splashColors = SplashColors.GetInstance();
 			// Branding decides both the logo image and its width: full width for this brand, 80%
 			// for the other.
-			bool isCyrodor = AppType.Brand == Communication.Galaxie.AppBrand.CYRODOR;
+			bool isCyrodor = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
 
 			View.BackgroundColor = splashColors.Background;
 
 			Container = new ConstraintContainer(ContainerStyle.LoginMainContainer)
 			{
-				HeightMode = SizeMode.MATCH_PARENT,
+				HeightMode = SizeMode.MatchParent,
 				PaddingTop = Dimensions.HEADER_HEIGHT
 			};
 
@@ -54,7 +54,7 @@ namespace SyviRen.Core.View.Login
 				Image = image,
 				HeightPercent = 0.4f,
 				WidthPercent = isCyrodor ? 1 : 0.8f,
-				ContentMode = ContentMode.CENTER_INSIDE
+				ContentMode = ContentMode.AspectFit
 			};
 
 			if (DeviceUtils.IsTablet)
@@ -76,7 +76,7 @@ namespace SyviRen.Core.View.Login
 			LoadingContainer = CreateLoadingContainer(LoaderStyle);
 			// The loader is given a fixed height so the constraints below can place it between the
 			// logo and the bottom.
-			LoadingContainer.HeightMode = SizeMode.FIXED;
+			LoadingContainer.HeightMode = SizeMode.Fix;
 			Container.AddChild(LoadingContainer);
 
 			SCConstraintSet constraintSet = new SCConstraintSet();
@@ -89,11 +89,11 @@ namespace SyviRen.Core.View.Login
 			// container, not the whole screen.
 			constraintSet.CenterVertically(MainLogo, buttonBottom);
 
-			constraintSet.Connect(buttonBottom, ConstraintSide.TOP, null, ConstraintSide.TOP);
-			constraintSet.Connect(buttonBottom, ConstraintSide.BOTTOM, guideline, ConstraintSide.TOP);
+			constraintSet.Connect(buttonBottom, ConstraintSide.Top, null, ConstraintSide.Top);
+			constraintSet.Connect(buttonBottom, ConstraintSide.Bottom, guideline, ConstraintSide.Top);
 
-			constraintSet.Connect(LoadingContainer, ConstraintSide.TOP, MainLogo, ConstraintSide.BOTTOM);
-			constraintSet.Connect(LoadingContainer, ConstraintSide.BOTTOM, null, ConstraintSide.BOTTOM);
+			constraintSet.Connect(LoadingContainer, ConstraintSide.Top, MainLogo, ConstraintSide.Bottom);
+			constraintSet.Connect(LoadingContainer, ConstraintSide.Bottom, null, ConstraintSide.Bottom);
 
 			constraintSet.ApplyTo(Container);
 		}

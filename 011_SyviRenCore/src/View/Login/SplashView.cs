@@ -22,7 +22,7 @@ namespace SyviRen.Core.View.Login
 
             var colors = SplashColors.GetInstance();
 
-            ReconnectButton = new ButtonElement(colors.ReconnectButtonStyle) { WidthMode = SizeMode.MATCH_PARENT };
+            ReconnectButton = new ButtonElement(colors.ReconnectButtonStyle) { WidthMode = SizeMode.MatchParent };
 
             EmailButton = new ButtonElement(colors.EmailButtonStyle)
             {
@@ -34,10 +34,10 @@ namespace SyviRen.Core.View.Login
             UIElementStackContainer stackContainerMail = new UIElementStackContainer
             {
                 WidthPercent = Dimensions.LOGIN_WIDTH_PERCENTAGE,
-                HorizontalLayoutGravity = LayoutGravity.CENTER,
+                HorizontalLayoutGravity = LayoutGravity.Center,
                 PaddingLeft = PaddingDimensions.LOGIN_SIDE_PADDING,
                 PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING,
-                VerticalLayoutGravity = LayoutGravity.BOTTOM
+                VerticalLayoutGravity = LayoutGravity.End
             };
 
             stackContainerMail.AddChild(ReconnectButton);

@@ -22,7 +22,7 @@ namespace SyviRen.Core.Values.ColorGetters.Cells
             {
                 // Only Sellezo gets its own palette; every other brand, including ones added later,
                 // falls back to SkColors.
-                if (AppType.Brand == AppBrand.Sellezo)
+                if (AppType.Brand == AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }

@@ -16,7 +16,7 @@ namespace SyviRen.Core.Values.ColorGetters.Cells
             if (_instance == null)
             {
                 // Any brand other than Sellezo gets SkColors.
-                if (AppType.Brand == AppBrand.Sellezo)
+                if (AppType.Brand == AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }

@@ -27,7 +27,7 @@ namespace SyviRen.Core.Values.ColorGetters.Login
 			// Lazy creation without a lock; duplicates from a race are equivalent.
 			if (_instance == null)
 			{
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

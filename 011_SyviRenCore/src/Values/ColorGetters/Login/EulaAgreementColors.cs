@@ -26,7 +26,7 @@ namespace SyviRen.Core.Values.ColorGetters.Login
 			// Not locked; a first-call race only builds another instance of the same class.
 			if (_instance == null)
 			{
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

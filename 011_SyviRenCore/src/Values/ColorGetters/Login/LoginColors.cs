@@ -28,7 +28,7 @@ namespace SyviRen.Core.Values.ColorGetters.Login
 			// results.
 			if (_instance == null)
 			{
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

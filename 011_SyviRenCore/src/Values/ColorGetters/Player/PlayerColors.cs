@@ -22,7 +22,7 @@ namespace SyviRen.Core.Values.ColorGetters.Player
 			// Not locked; a concurrent first call can replace the instance with an identical one.
 			if (_instance == null)
 			{
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

@@ -23,7 +23,7 @@ namespace SyviRen.Core.Values.ColorGetters.Player
 			// Lazy creation without a lock; both racing callers produce equivalent objects.
 			if (_instance == null)
 			{
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

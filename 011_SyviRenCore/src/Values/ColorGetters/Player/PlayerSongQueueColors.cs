@@ -23,7 +23,7 @@ namespace SyviRen.Core.Values.ColorGetters.Player
 			// Not synchronised; a race during first use only creates an extra, identical instance.
 			if (_instance == null)
 			{
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

@@ -17,7 +17,7 @@ namespace SyviRen.Core.Values.ColorGetters.Styles
         {
             if (_instance == null)
             {
-                if (AppType.Brand == Communication.Galaxie.AppBrand.SingMagicClub)
+                if (AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }

@@ -28,7 +28,7 @@ namespace SyviRen.Core.Values.ColorGetters.Styles
 			if (_instance == null)
 			{
 				// Any brand other than Sellezo falls through to the default SkColors.
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

@@ -25,7 +25,7 @@ namespace SyviRen.Core.Values.ColorGetters.Styles
 			// values.
 			if (_instance == null)
 			{
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

@@ -24,7 +24,7 @@ namespace SyviRen.Core.Values.ColorGetters.Styles
 			// equivalent.
 			if (_instance == null)
 			{
-				if (AppType.Brand == AppBrand.Sellezo)
+				if (AppType.Brand == AppBrand.SELLEZO)
 				{
 					_instance = new SellezoColors();
 				}

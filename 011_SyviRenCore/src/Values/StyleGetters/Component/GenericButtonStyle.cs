@@ -14,7 +14,7 @@ namespace SyviRen.Core.Values.StyleGetters.Component {
         /// </summary>
         public static IGenericButtonStyle GetInstance() {
             if (_instance == null) {
-                if (AppType.Brand == Communication.Galaxie.AppBrand.Sellezo) {
+                if (AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO) {
                     _instance = new SellezoStyles();
                 }
                 else {
