@@ -7,6 +7,7 @@ using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller
 {

@@ -1,6 +1,7 @@
 using SyviRen.Core.Component;
 using SyviRen.Core.Model;
 using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller
 {

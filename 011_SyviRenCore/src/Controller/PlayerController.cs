@@ -17,6 +17,7 @@ using Cyrodor.UI.Core.API.List;
 using Cyrodor.UI.Core.API.List.Controller;
 using Cyrodor.UI.Core.API.List.Model;
 using Cyrodor.UI.Core.API.Utils;
+using SyviRen.Core.Controller.CellController;
 
 namespace SyviRen.Core.Controller
 {

@@ -18,6 +18,7 @@ using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller
 {

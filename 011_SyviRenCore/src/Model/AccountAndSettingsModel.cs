@@ -311,7 +311,7 @@ namespace SyviRen.Core.Model
 				{
 					// Anonymous accounts have no server session, so completion runs at once
 					// without a LogOff call.
-					if (account.LogOnType != AuthenticationType.AnonymousAccount)
+					if (account.LogOnType != LogOnType.GuestMode)
 					{
 						var promise = accountManager.LogOff();
 						promise.OnAlways += LogOffCompleted;
@@ -406,7 +406,7 @@ namespace SyviRen.Core.Model
 		{
 			var tcsPurchaseResult = new TaskCompletionSource<ValidationResult>();
 
-			if (account != null && account.LogOnType != AuthenticationType.AnonymousAccount)
+			if (account != null && account.LogOnType != LogOnType.GuestMode)
 			{
 				var validatePromise = accountManager.ValidateReceipt(signedData, signature, product);
 

@@ -40,7 +40,7 @@ namespace SyviRen.Core.Model
 			foreach (LogItem item in settings.LogsSettingsList)
 			{
 				LogCellModel logItem = new LogCellModel();
-				logItem.ItemType = CellModelType.SettingItem;
+				logItem.ItemType = ItemType.SettingItem;
 				logItem.LogItem = item;
 
 				// The lambda captures this iteration's logItem, so each cell toggles its own

@@ -621,7 +621,7 @@ namespace SyviRen.Core.Model
 					KaraokeSong = song,
 					IsCurrentSong = ReferenceEquals(song, songQueue.CurrentSong),
 					WasPlayed = false,
-					ItemType = (int) SongQueueItemType.Song
+					ItemType = (int) ItemType.Song
 				};
 				songQueueList.Add(cell);
 				if (cell.IsCurrentSong)
@@ -644,7 +644,7 @@ namespace SyviRen.Core.Model
 				{
 					SongQueueCount = songQueue.Songs.Count,
 					MaxSongQueueSongs = songQueue.MaxSongs,
-					ItemType = (int) SongQueueItemType.AddSong
+					ItemType = (int) ItemType.AddSong
 				});
 			}
 

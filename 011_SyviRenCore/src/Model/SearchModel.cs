@@ -90,7 +90,7 @@ namespace SyviRen.Core.Model
 
             account.PropertyChanged += OnAccountPropertyChanged;
 
-            isSubscribed = account.SubscriptionPlan != SubPlan.Normal;
+            isSubscribed = account.SubscriptionPlan != SubscriptionPlan.None;
             SearchState = SearchResultState.Initial;
             Status = LoadingStatus.Done;
         }
@@ -254,7 +254,7 @@ namespace SyviRen.Core.Model
                     var karaokeSong = (KaraokeSong)paginatedListItem.Data;
                     var karaokeSongModel = new KaraokeSongCellModel(favoriteManager)
                     {
-                        ItemType = SellezoItemType.KaraokeSong,
+                        ItemType = ItemType.Song,
                         KaraokeSong = karaokeSong
                     };
                     return karaokeSongModel;
@@ -262,7 +262,7 @@ namespace SyviRen.Core.Model
                     var artist = (Artist)paginatedListItem.Data;
                     var artistModel = new ArtistCellModel
                     {
-                        ItemType = SellezoItemType.Artist,
+                        ItemType = ItemType.Artist,
                         Artist = artist
                     };
                     return artistModel;
@@ -277,7 +277,7 @@ namespace SyviRen.Core.Model
                 CreateResultTitle(type),
                 searchResults.SearchQuery,
                 paginatedList,
-                SellezoItemType.Search,
+                ItemType.Search,
                 showViewAll,
                 type
             );
@@ -338,7 +338,7 @@ namespace SyviRen.Core.Model
             if (propertyChangedEventArgs.PropertyName == "SubscriptionPlan" ||
                 propertyChangedEventArgs.PropertyName == "SubscriptionType")
             {
-                isSubscribed = (account.SubscriptionPlan != SubPlan.Normal);
+                isSubscribed = (account.SubscriptionPlan != SubscriptionPlan.None);
                 UpdateSongTypeIcon();
             }
         }

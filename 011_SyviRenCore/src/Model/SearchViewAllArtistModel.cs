@@ -56,7 +56,7 @@ namespace SyviRen.Core.Model
 
             var result = new ArtistCellModel
             {
-                ItemType = (int)MobileListItemType.Artist,
+                ItemType = (int)ItemType.Artist,
                 Artist = fetchedArtist
             };
             

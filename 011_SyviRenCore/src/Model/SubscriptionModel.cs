@@ -550,7 +550,7 @@ namespace SyviRen.Core.Model
 
             // An account that is still of the initial logon type cannot validate a receipt. It
             // gets ValidationResult.None without any server call.
-            if (account != null && account.LogOnType != CyrodorAccount.AccountInitialType)
+            if (account != null && account.LogOnType != LogOnType.GuestMode)
             {
                 var validationPromise = accountManager
                     .ValidateReceipt(signedData, signature, product, null, null, null);

@@ -20,6 +20,7 @@ namespace SyviRen.Core.Popup {
     using System;
     using System.Collections.Generic;
     using System.Globalization;
+    using Cyrodor.UI.Core.API.UIElement.Component;
 
     /// <summary>
     /// This class builds the popup menu trees for songs, party mixes and the player settings. Brand

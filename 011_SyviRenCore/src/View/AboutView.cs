@@ -12,6 +12,7 @@ using Cyrodor.UI.Core.API.View;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.Extension;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View
 {

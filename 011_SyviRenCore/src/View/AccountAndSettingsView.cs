@@ -344,7 +344,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
         // Clone captures the current children. Elements added later would have no constraints.
         var layoutConstraintSet = new SCConstraintSet();
         layoutConstraintSet.Clone(settingsLine);
-        layoutConstraintSet.ConstrainWidth(textElement, IUIElement.MATCH_CONSTRAINT);
+        layoutConstraintSet.ConstrainWidth(textElement, SCConstraintSet.MATCH_CONSTRAINT);
         layoutConstraintSet.Connect(leftIcon, ConstraintSide.Start, null, ConstraintSide.Start, 0);
         layoutConstraintSet.Connect(rightIcon, ConstraintSide.End, null, ConstraintSide.End, 0);
         layoutConstraintSet.Connect(textElement, ConstraintSide.Start, leftIcon, ConstraintSide.End, 0);

@@ -11,6 +11,7 @@ using SyviRen.Core.Controller;
 using Cyrodor.UI.Core.API.Extension;
 using System.Globalization;
 using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View
 {

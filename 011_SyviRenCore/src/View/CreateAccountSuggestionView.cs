@@ -41,21 +41,21 @@ namespace SyviRen.Core.View
 
             var CreateAccountSuggestionView = CreateAccountSuggestionColors.GetInstance();
 
-            ConstraintContainer parent = new ConstraintContainer(ContainerStyle.LoginMainContainer) { WidthMode = Property.Interface.SizeMode.Fill, BackgroundColor = CreateAccountSuggestionView.Background };
+            ConstraintContainer parent = new ConstraintContainer(ContainerStyle.LoginMainContainer) { WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent, BackgroundColor = CreateAccountSuggestionView.Background };
 
             View.AddChild(parent);
 
             // Together with the second guideline this frames the content vertically between 10%
             // and 80% of the parent height.
-            GuidelineElement lowKeyline = new GuidelineElement() { Orientation = Property.Interface.Orientation.Horizontal, PercentMargin = 0.1f };
+            GuidelineElement lowKeyline = new GuidelineElement() { Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal, PercentMargin = 0.1f };
             parent.AddChild(lowKeyline);
 
-            GuidelineElement highKeyline = new GuidelineElement() { Orientation = Property.Interface.Orientation.Horizontal, PercentMargin = 0.8f };
+            GuidelineElement highKeyline = new GuidelineElement() { Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal, PercentMargin = 0.8f };
             parent.AddChild(highKeyline);
 
             TextElement titleText = new TextElement()
             {
-                HeightMode = Property.Interface.SizeMode.Auto,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Auto,
                 WidthPercent = DeviceUtils.IsTablet ? 0.7f : 1f,
                 Lines = 5,
                 Text = Strings.CreateAccountSuggestionTitle,
@@ -76,7 +76,7 @@ namespace SyviRen.Core.View
 
             parent.AddChild(createAccountButton);
 
-            TextElement dontCreateAccountButton = new TextElement() { HeightMode = Property.Interface.SizeMode.WrapContent, WidthMode = Property.Interface.SizeMode.Fill };
+            TextElement dontCreateAccountButton = new TextElement() { HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent, WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent };
 
             TextAttributes dontCreateAccountTextStyle = new TextAttributes()
             {

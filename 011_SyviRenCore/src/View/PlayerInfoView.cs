@@ -47,7 +47,7 @@ namespace SyviRen.Core.View
 			// The FIXED height set on the container is replaced here by a constraint-driven
 			// height. The container spans from the top of the parent down to the footer, so it
 			// takes the space the footer leaves.
-			constraintSet.ConstrainHeight(container, Dimension.WRAP_CONSTRAINT);
+			constraintSet.ConstrainHeight(container, SCConstraintSet.WRAP);
 
 			constraintSet.Connect(container, ConstraintSide.Top, null, ConstraintSide.Top, 0);
 			constraintSet.Connect(container, ConstraintSide.Bottom, FooterElement, ConstraintSide.Top, 0);
@@ -283,7 +283,7 @@ namespace SyviRen.Core.View
 			// that both are covered by the constraints.
 			SCConstraintSet constraintSet = new SCConstraintSet();
 			constraintSet.Clone(container);
-			constraintSet.ConstrainWidth(elementsContainer, Dimension.WRAP_CONSTRAINT);
+			constraintSet.ConstrainWidth(elementsContainer, SCConstraintSet.WRAP);
 
 			constraintSet.Connect(Poster, ConstraintSide.Left, null, ConstraintSide.Left, SONG_INFO_MARGIN);
 			// The text column starts 20 to the right of the poster and extends to the right edge

@@ -10,6 +10,7 @@ using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.Style.Interface;
+using SyviRen.Core.Component;
 namespace SyviRen.Core.View
 {
 	/// <summary>
@@ -163,7 +164,7 @@ namespace SyviRen.Core.View
 			SCConstraintSet constraints = new SCConstraintSet();
 			constraints.Clone(View);
 			// Height comes from the top and bottom connections below, not from content.
-			constraints.ConstrainHeight(ListContainer, Dimension.MatchContraint);
+			constraints.ConstrainHeight(ListContainer, SCConstraintSet.MATCH_CONSTRAINT);
 			// Pins the search row to the top of the view.
 			constraints.Connect(container, ConstraintSide.Bottom, null, ConstraintSide.Top);
 			constraints.Connect(ListContainer, ConstraintSide.Top, container, ConstraintSide.Bottom);

@@ -80,7 +80,7 @@ namespace SyviRen.Core.View
 			constraints.Clone(View);
 			// Fills the space between header and bottom, so the list scrolls instead of pushing
 			// past the screen.
-			constraints.ConstrainHeight(ArtistListElement, Dimension.MatchContraint);
+			constraints.ConstrainHeight(ArtistListElement, SCConstraintSet.MATCH_CONSTRAINT);
 
 			constraints.Connect(header, ConstraintSide.Bottom, null, ConstraintSide.Top);
 			constraints.Connect(ArtistListElement, ConstraintSide.Top, header, ConstraintSide.Bottom);

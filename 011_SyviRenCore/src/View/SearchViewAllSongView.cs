@@ -3,6 +3,7 @@ using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View
 {

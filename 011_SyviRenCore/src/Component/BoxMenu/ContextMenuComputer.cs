@@ -11,6 +11,7 @@ namespace SyviRen.Core.Component.BoxMenu
     using Cyrodor.UI.Core.API.Structure;
     using Cyrodor.UI.Core.API.UIElement;
     using Cyrodor.UI.Core.API.UIElement.Container;
+    using SyviRen.Core.Values.ColorGetters.Component;
 
     /// <summary>
     /// Places a context menu beside its anchor, with a triangular arrow between them. All

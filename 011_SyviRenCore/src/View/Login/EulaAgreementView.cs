@@ -9,6 +9,7 @@ using Cyrodor.UI.Core.API.Behavior.Style;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View.Login
 {

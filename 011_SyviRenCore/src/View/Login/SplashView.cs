@@ -4,6 +4,7 @@ using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Login;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Controller.Login;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View.Login
 {
