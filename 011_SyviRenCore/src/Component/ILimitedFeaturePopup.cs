@@ -12,6 +12,6 @@ namespace SyviRen.Core.Component
 		/// Shows the paid feature popup.
 		/// </summary>
 		/// <param name="type">Type.</param>
-		void ShowPaidFeaturePopup (LimitedPaidFeatureType type, Action onSubscriptionClickAction);
+		void ShowPaidFeaturePopup (LimitedPaidFeatureType type, Action onSubscriptionClickAction = null);
 	}
 }

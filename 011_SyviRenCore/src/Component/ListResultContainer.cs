@@ -46,7 +46,7 @@ namespace SyviRen.Core.Component
                 PaddingLeft = 12,
                 PaddingRight = 12,
                 TextAlignment = TextAlignment.Center,
-                Visibility = Visibility.INVISIBLE
+                Visibility = Visibility.Invisible
             };
 
             emptyMessageContainer.AddChild(EmptyMessage);

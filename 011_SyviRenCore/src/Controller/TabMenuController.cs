@@ -345,7 +345,7 @@ namespace SyviRen.Core.Controller
 
             overlay.AddItemAction(OverlayMenuItem.ContactUs, () =>
             {
-                flowNavigationHelper.CommandManager.NavigateToContactUsInfo();
+                flowNavigationHelper.CommandManager.NavigateToContactUsInfo(ContactUsGoBackPage.MainPage);
                 overlay.FadeMenuOut();
             });
 

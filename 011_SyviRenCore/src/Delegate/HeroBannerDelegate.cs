@@ -4,6 +4,7 @@ using SyviRen.Core.Values;
 using SyviRen.Core.View.HomeCollectionViews;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.Delegate
 {

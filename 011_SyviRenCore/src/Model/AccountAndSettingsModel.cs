@@ -195,7 +195,7 @@ namespace SyviRen.Core.Model
 
 				UIThread.Post(() =>
 				{
-					var openPromise = remoteQuery.GetUserPreferenceCenterUri();
+					var openPromise = remoteQuery.GetUserPreferenceCenterUri(null);
 
 					// This binds to the private overload that takes UserPreferenceCenterData, not
 					// to this public method.
@@ -408,7 +408,7 @@ namespace SyviRen.Core.Model
 
 			if (account != null && account.LogOnType != LogOnType.GuestMode)
 			{
-				var validatePromise = accountManager.ValidateReceipt(signedData, signature, product);
+				var validatePromise = accountManager.ValidateReceipt(signedData, signature, product, null, null, null);
 
 				validatePromise.OnThen += (arg) =>
 				{

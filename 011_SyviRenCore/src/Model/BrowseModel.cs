@@ -19,7 +19,7 @@ namespace SyviRen.Core.Model
 	/// </summary>
 	public class BrowseModel : PaginatedSongListModel
 	{
-		public SortCriteria SortCriteria { get; set; } = SortCriteria.MostRecent;
+		public SortCriteria SortCriteria { get; set; } = SortCriteria.DateAdded;
 		public string ArtistID { get; set; }
 		public string EraFilter { get; set; }
 		public string GenreFilter { get; set; }

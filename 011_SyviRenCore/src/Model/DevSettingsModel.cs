@@ -16,6 +16,7 @@ namespace SyviRen.Core.Model
     using Cyrodor.UI.Core.API.Dialog;
     using Cyrodor.UI.Core.API.Rating;
     using Cyrodor.UI.Core.API.Threading;
+    using Account = SyviRen.Core.Accounts.Account;
 
     /// <summary>
     /// Hidden developer screen. Edits to URL and rating flags are held locally until ApplyChanges,

@@ -9,6 +9,7 @@ namespace SyviRen.Core.Model
     using Cyrodor.UI.Core.API.Dialog;
     using Cyrodor.UI.Core.API.Threading;
     using Cyrodor.UI.Core.API.Utils;
+    using Account = SyviRen.Core.Accounts.Account;
 
     /// <summary>
     /// Model for the home screen

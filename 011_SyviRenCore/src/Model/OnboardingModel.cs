@@ -60,7 +60,7 @@ namespace SyviRen.Core.Model
                 var result = await flowTask;
                 // An existing plan finishes the walkthrough even if the subscription flow was
                 // cancelled rather than completed.
-                if(result == FlowResult.Completed || account.SubscriptionPlan != SubscriptionPlan.None)
+                if(result == FlowResult.Completed || account.SubscriptionPlan != Communication.Galaxie.SubscriptionPlan.None)
                 {
                     OnBoardingCompleted();
                 }
@@ -81,7 +81,7 @@ namespace SyviRen.Core.Model
                 var result = await flowTask;
                 // Checked before the result, so upgrade pages go even when registration was not
                 // completed but a plan was granted.
-                if(account.SubscriptionPlan != SubscriptionPlan.None)
+                if(account.SubscriptionPlan != Communication.Galaxie.SubscriptionPlan.None)
                 {
                     RemoveUpgradePage();
                 }

@@ -50,7 +50,7 @@ namespace SyviRen.Core.Model
             private set
             {
                 searchState = value;
-                NotifyPropertyChanged();
+                NotifyPropertyChanged(nameof(SearchState));
             }
         }
 

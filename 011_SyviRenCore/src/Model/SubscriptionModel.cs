@@ -483,7 +483,7 @@ namespace SyviRen.Core.Model
             StyledDialogBuilder builder = new StyledDialogBuilder()
                 .SetIsDismissible(false)
                 .SetMessage(Resource.AppStoreReceiptRefresh)
-                .AddButton(new DialogButton(Resource.OKLabel, style: DialogButtonStyle.Normal, onClick: StartRefreshReceipt));
+                .AddButton(new DialogButton(Resource.OKLabel, style: DialogButtonStyle.Normal, callback: StartRefreshReceipt));
             dialogPresenter.Show(builder.Build());
         }
 

@@ -21,6 +21,7 @@ namespace SyviRen.Core.Popup {
     using System.Collections.Generic;
     using System.Globalization;
     using Cyrodor.UI.Core.API.UIElement.Component;
+    using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
     /// <summary>
     /// This class builds the popup menu trees for songs, party mixes and the player settings. Brand

@@ -229,7 +229,7 @@ namespace SyviRen.Core.Settings
             // Splits "a,b,c" into ["a","b","c"]. RemoveEmptyEntries makes the default "" an empty
             // list rather than a list holding one empty ID.
             return userPreference.GetString(SONG_QUEUE_SERIALIZED_SONG_LIST, "")
-                .Split( SONG_QUEUE_SONG_LIST_TOKEN_SEPARATOR, StringSplitOptions.RemoveEmptyEntries )
+                .Split( new[] { SONG_QUEUE_SONG_LIST_TOKEN_SEPARATOR }, StringSplitOptions.RemoveEmptyEntries )
                 .ToList();
         }
 

@@ -57,10 +57,10 @@ namespace SyviRen.Core.Setup
             switch (platform)
             {
                 case PlatformType.Android:
-                case PlatformType.RemoteControl:
+                case PlatformType.AndroidTablet:
                     return Platform.Android;
                 case PlatformType.Iphone:
-                case PlatformType.MediaPlayer:
+                case PlatformType.Ipad:
                     return Platform.IOS;
                 default:
                     throw new ArgumentOutOfRangeException("platform", platform, null);

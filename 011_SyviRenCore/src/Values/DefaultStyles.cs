@@ -6,6 +6,7 @@ using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Core.API.UIElement.Component;
 using Cyrodor.UI.Core.API.Style.Interface;
 using SyviRen.Core.Values.ColorGetters.Styles;
 

@@ -17,6 +17,7 @@ using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.Style.Interface;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.View;
 

@@ -16,6 +16,7 @@ using SyviRen.Core.Values;
 using SyviRen.Core.Resources;
 using Cyrodor.UI.Core.API.Utils;
 using SyviRen.Core.Constants;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.View
 {

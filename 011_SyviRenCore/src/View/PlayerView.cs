@@ -21,6 +21,7 @@ using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Style.Interface;
 using Cyrodor.Video.Core;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.View
 {

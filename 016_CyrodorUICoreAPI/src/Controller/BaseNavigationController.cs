@@ -97,7 +97,7 @@ namespace Cyrodor.UI.Core.API.Controller
 
         public abstract void Push(IController controller, bool animated);
 
-        public void Push<T>(bool animated) where T : class, IController
+        public void Push<T>(bool animated = true) where T : class, IController
         {
             T controllerInstance = CreateControllerInstance<T>();
             Push(controllerInstance, animated);
@@ -121,7 +121,7 @@ namespace Cyrodor.UI.Core.API.Controller
 
         public abstract void SetRoot(IController controller, AnimationDirection direction);
 
-        public void SetRoot<T>(AnimationDirection direction) where T : class, IController
+        public void SetRoot<T>(AnimationDirection direction = AnimationDirection.None) where T : class, IController
         {
             var controllerInstance = CreateControllerInstance<T>();
             SetRoot(controllerInstance, direction);

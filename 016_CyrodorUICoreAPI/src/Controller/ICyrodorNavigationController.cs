@@ -52,12 +52,12 @@ namespace Cyrodor.UI.Core.API.Controller
         /// <summary>
         /// Removes the top controller.
         /// </summary>
-        void Pop(bool animated);
+        void Pop(bool animated = true);
         /// <summary>
         /// Pops down to the controller of type T; removeDestinationFromStack also removes that
         /// controller, and the bool returns the result.
         /// </summary>
-        bool PopTo<T>(bool animated, bool removeDestinationFromStack) where T : class, IController;
+        bool PopTo<T>(bool animated = true, bool removeDestinationFromStack = false) where T : class, IController;
         bool PopTo(Type controllerType, bool animated, bool removeDestinationFromStack);
         /// <summary>
         /// The Safe variants take the same arguments as PopTo.
@@ -67,9 +67,9 @@ namespace Cyrodor.UI.Core.API.Controller
         /// <summary>
         /// Leaves only the bottom controller of the stack.
         /// </summary>
-        void PopToRoot(bool animated);
+        void PopToRoot(bool animated = true);
 
-        void Push<T>(bool animated) where T : class, IController;
+        void Push<T>(bool animated = true) where T : class, IController;
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         void Push(IController controller, bool animated);
@@ -86,15 +86,15 @@ namespace Cyrodor.UI.Core.API.Controller
         /// Pushes T as a unique instance; replaceAnimated selects whether a replacement is
         /// animated.
         /// </summary>
-        void PushUnique<T>(bool animated, bool replaceAnimated) where T : class, IController;
+        void PushUnique<T>(bool animated = true, bool replaceAnimated = false) where T : class, IController;
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        void PushUnique(IController controller, bool animated, bool replaceAnimated);
+        void PushUnique(IController controller, bool animated = true, bool replaceAnimated = false);
 
         /// <summary>
         /// Replaces the whole stack with a new root, transitioning in the given direction.
         /// </summary>
-        void SetRoot<T>(AnimationDirection direction) where T : class, IController;
+        void SetRoot<T>(AnimationDirection direction = AnimationDirection.None) where T : class, IController;
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         void SetRoot(IController controller, AnimationDirection direction);

@@ -284,7 +284,7 @@ namespace Cyrodor.UI.Core.API.Controller
 		/// The old top is taken off the stack before the others are disposed, so it can still
 		/// animate out and is disposed afterwards.
 		/// </summary>
-		public override void SetRoot(IController newRootController, AnimationDirection direction)
+		public override void SetRoot(IController newRootController, AnimationDirection direction = AnimationDirection.None)
 		{
 			SetNavigationController(newRootController);
 			IController currentTopController = controllers.Count > 0 ? RemoveTop() : null;
@@ -299,7 +299,7 @@ namespace Cyrodor.UI.Core.API.Controller
 		}
 
 		public void TransitionHeaderComponents(HeaderComponents headerComponents, bool animated,
-			AnimationDirection animationDirection)
+			AnimationDirection animationDirection = AnimationDirection.None)
 		{
 			Header.SetLeftElement(headerComponents.LeftNavigationItem, animated);
 			if (headerComponents.Title != null)

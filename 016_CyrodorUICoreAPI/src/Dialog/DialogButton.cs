@@ -27,7 +27,7 @@ namespace Cyrodor.UI.Core.API.Dialog
         /// <param name="text">The text that will to be displayed on the button.</param>
         /// <param name="style">The <see cref="DialogButtonStyle"/> that will be used for this button.</param>
         /// <param name="callback">The action to perform when the button is pressed.</param>
-        public DialogButton(string text, DialogButtonStyle style, Action callback)
+        public DialogButton(string text, DialogButtonStyle style = DialogButtonStyle.Normal, Action callback = null)
         {
             // No argument is checked here, and default(DialogButton) leaves Text and Callback
             // null, so consumers must handle a null callback or null text.

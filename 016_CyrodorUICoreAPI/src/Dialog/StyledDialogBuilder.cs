@@ -56,7 +56,7 @@ namespace Cyrodor.UI.Core.API.Dialog
             return this;
         }
 
-        public new StyledDialogBuilder AddButtons(DialogButton[] buttons)
+        public new StyledDialogBuilder AddButtons(params DialogButton[] buttons)
         {
             base.AddButtons(buttons);
             return this;

@@ -82,7 +82,7 @@ namespace Cyrodor.UI.Core.API.Dialog
             return this;
         }
 
-        public SystemDialogBuilder AddButtons(DialogButton[] buttons)
+        public SystemDialogBuilder AddButtons(params DialogButton[] buttons)
         {
             // A null array throws, and AddRange does not check for duplicate buttons.
             Buttons.AddRange(buttons);

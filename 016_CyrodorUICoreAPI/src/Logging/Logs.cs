@@ -8,7 +8,7 @@ namespace Cyrodor.UI.Core.API.Logging
     /// </summary>
     public static class Logs
     {
-        public static void Critical(string message, string channel)
+        public static void Critical(string message, string channel = null)
         {
             LOGGER.Critical(message, channel);
         }

@@ -16,7 +16,7 @@ namespace Cyrodor.UI.Core.API.Menu
 
         public string Text { get; private set; }
 
-        public PopupMenuItem(string aText, Action aExecActionDelegate, int menuItemType, string id)
+        public PopupMenuItem(string aText, Action aExecActionDelegate, int menuItemType, string id = null)
         {
             Text = aText;
             executeAction = aExecActionDelegate;

@@ -88,7 +88,7 @@ namespace Cyrodor.UI.Core.API.UIElement
         /// Without animation a shown title only changes its text; otherwise a new title fades in
         /// over the old one, which is disposed once it has faded out.
         /// </summary>
-        public void SetTitle(string title, bool animated)
+        public void SetTitle(string title, bool animated = false)
         {
             if (!animated && titleElement != null && centerElement == titleElement)
             {

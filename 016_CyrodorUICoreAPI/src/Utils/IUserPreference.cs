@@ -11,6 +11,6 @@ namespace Cyrodor.UI.Core.API.Utils
         bool GetBool(string key, bool defaultValue);
         DateTime GetDate(string key, DateTime defaultValue);
         int GetInt(string key, int defaultValue);
-        string GetString(string key, string defaultValue);
+        string GetString(string key, string defaultValue = null);
     }
 }

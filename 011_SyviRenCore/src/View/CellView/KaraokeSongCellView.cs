@@ -21,6 +21,7 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Cells;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.View.CellView
 {

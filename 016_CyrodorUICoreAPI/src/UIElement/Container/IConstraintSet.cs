@@ -11,8 +11,8 @@ namespace Cyrodor.UI.Core.API.UIElement.Container
         /// Writes the set onto the container, while Clone reads from it.
         /// </summary>
         void ApplyTo(ConstraintContainer constraintContainer);
-        void CenterHorizontally(IUIElement element, IUIElement toElement);
-        void CenterVertically(IUIElement element, IUIElement toElement);
+        void CenterHorizontally(IUIElement element, IUIElement toElement = null);
+        void CenterVertically(IUIElement element, IUIElement toElement = null);
         void Clear(IUIElement element);
         /// <summary>
         /// Clears only one side, whereas the overload without a side clears the whole element.

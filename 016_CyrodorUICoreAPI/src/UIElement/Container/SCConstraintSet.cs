@@ -32,13 +32,13 @@ namespace Cyrodor.UI.Core.API.UIElement.Container
         }
 
         public void CenterHorizontally(IUIElement element,
-            IUIElement toElement)
+            IUIElement toElement = PARENT)
         {
             constraintSetImp.CenterHorizontally(element, toElement);
         }
 
         public void CenterVertically(IUIElement element,
-            IUIElement toElement)
+            IUIElement toElement = PARENT)
         {
             constraintSetImp.CenterVertically(element, toElement);
         }
