@@ -320,7 +320,7 @@ namespace SyviRen.Core.Accounts
 		void OnErrorNotifier(Error error)
 		{
 			// An invalid token starts a session refresh. Its promise is not observed here.
-			if (error.ErrorType == ErrorType.INVALID_TOKEN)
+			if (error.ErrorType == ErrorType.InvalidSessionToken)
 			{
 				login.RefreshSession(false);
 			}

@@ -423,8 +423,8 @@ namespace SyviRen.Core.Model
 					var validationResult = ValidationResult.RetryLater;
 					switch (error.ErrorType)
 					{
-						case ErrorType.InvalidSignature: validationResult = ValidationResult.Invalid; break;
-						case ErrorType.SubscriptionExpired: validationResult = ValidationResult.Expired; break;
+						case ErrorType.InvalidReceipt: validationResult = ValidationResult.Invalid; break;
+						case ErrorType.ReceiptExpired: validationResult = ValidationResult.Expired; break;
 					}
 					Logs.Error("ValidateRestore - ErrorType:" + error.ErrorType + ", " + error.Message, "payment");
 					var exceptionLog = new LogEventStringItem("exception", error.ErrorType + " validationResult:" + validationResult);

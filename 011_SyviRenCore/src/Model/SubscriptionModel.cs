@@ -571,11 +571,11 @@ namespace SyviRen.Core.Model
                         //The purchase is started, so if not finishing, let it go for the next one
                         switch (error.ErrorType)
                         {
-                            case ErrorType.EReceiptBelongToOtherCyrodorAccount:
+                            case ErrorType.HasBeenUsedInPreviousSubscription:
                                 //Spent it
                                 validationResult = ValidationResult.CancelConsume;
                                 break;
-                            case ErrorType.EReceiptAlreadyUsed:
+                            case ErrorType.InvalidReceipt:
                                 //Retry
                                 validationResult = ValidationResult.CancelRetry;
                                 break;

@@ -211,11 +211,11 @@ namespace SyviRen.Core.Setup
                         break;
                     // Falls back to a guest sign-in on the same tcs, so the attempt stays open
                     // until that finishes; the return skips the completion below.
-                    case ErrorType.AUTHENTICATION_FAILED:
-                    case ErrorType.GUEST_DISABLED_ON_BACKEND:
+                    case ErrorType.NoValidSession:
+                    case ErrorType.UnsupportedLogOnMode:
                         DoCreateGuestAccountIfPossible(tcs);
                         return;
-                    case ErrorType.TOO_MANY_CONNECTION:
+                    case ErrorType.TooManyOpenSessions:
                         result = ResultType.TooManySession;
                         break;
                     default:
