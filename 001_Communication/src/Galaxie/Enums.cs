@@ -383,6 +383,9 @@ namespace Communication.Galaxie
         WasCanceled,
 
         // Kinds the app's alert messages name; the app sets the client ones (SplashScreen, GenericError, ParserError) itself.
+        SplashScreen,
+        GenericError,
+        ParserError,
         DefaultErrorType,
         AmazonError,
         NoDJError,

@@ -287,7 +287,7 @@ namespace SyviRen.Core.Component
 				karaokeLogoContainer.AddChild(partnerLabel);
 				var singingLogoImage = new ImageElement()
 				{
-					Image = Image.FromResource(Constants.Images.TordaRexLogoHeader),
+					Image = Image.FromResource(Constants.Images.SingingMachineLogoHeader),
 					WidthMode = SizeMode.Wrap,
 					HeightMode = SizeMode.MatchParent,
 					PaddingTop = 10,

@@ -308,6 +308,15 @@ namespace SyviRen.Core.Model
             localUrl = settings.ApiBaseUrl;
         }
 
+        /// <summary>
+        /// The app rating counters as the developer screen shows them.
+        /// </summary>
+        public string GetAppRatingPointsText()
+        {
+            var info = appRatingService.GetAppRatingInfo();
+            return $"Points: {info.NumberOfPoints}, launches: {info.NumberOfLaunches}, days since first launch: {(int)info.ElapsedSinceFirstLaunch.TotalDays}, attempts: {info.NumberOfAttempts}";
+        }
+
         public void ResetAppRating()
         {
             appRatingService.SetDontAskAgain(false);

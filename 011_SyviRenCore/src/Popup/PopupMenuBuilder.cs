@@ -81,7 +81,7 @@ namespace SyviRen.Core.Popup
                 {
                     PopupMenuItem removeFromFavorite = new PopupMenuItem(Strings.RemoveFromFavorites.ToUpper(), () =>
                     {
-                        this.favoriteManager.SetFavorite(LikeableType.KaraokeSong, karaokeSong.ID, LikeStatus.None);
+                        this.favoriteManager.SetFavorite(LikeableType.KaraokeSong, karaokeSong.ID, LikeStatus.Unsetted);
                     }, (int)ContextMenuItemType.RemoveFromFavorite);
                     menuItems.Add(removeFromFavorite);
                 }
@@ -238,7 +238,7 @@ namespace SyviRen.Core.Popup
                 {
                     PopupMenuItem removeFromFavorite = new PopupMenuItem(Strings.RemoveFromFavorites.ToUpper(), () =>
                     {
-                        this.favoriteManager.SetFavorite(LikeableType.KaraokeSong, karaokeSong.ID, LikeStatus.None);
+                        this.favoriteManager.SetFavorite(LikeableType.KaraokeSong, karaokeSong.ID, LikeStatus.Unsetted);
                     }, (int)ContextMenuItemType.RemoveFromFavorite);
                     menuItems.Add(removeFromFavorite);
                 }

@@ -55,7 +55,7 @@ namespace SyviRen.Core.View
 
             TextElement titleText = new TextElement()
             {
-                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Auto,
+                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
                 WidthPercent = DeviceUtils.IsTablet ? 0.7f : 1f,
                 Lines = 5,
                 Text = Strings.CreateAccountSuggestionTitle,
@@ -76,7 +76,7 @@ namespace SyviRen.Core.View
 
             parent.AddChild(createAccountButton);
 
-            TextElement dontCreateAccountButton = new TextElement() { HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WrapContent, WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent };
+            TextElement dontCreateAccountButton = new TextElement() { HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap, WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent };
 
             TextAttributes dontCreateAccountTextStyle = new TextAttributes()
             {
