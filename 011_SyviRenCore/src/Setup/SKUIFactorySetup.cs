@@ -83,11 +83,11 @@ namespace SyviRen.Core.Setup
             // repeated keys.
             CommunicationFactory.Setup(container);
 
-            UIFactory.Setup(container);
-            ChromecastFactory.Setup(container);
+            Cyrodor.UI.Android.API.Factory.FactorySetup.Setup(container);
+            Cyrodor.Chromecast.Android.API.Factory.ChromecastFactorySetup.Setup(container);
             PaymentFactory.Setup(container);
-            VideoFactory.Setup(container);
-            AudioFactory.Setup(container);
+            Cyrodor.Video.Android.FactorySetup.Setup(container);
+            Cyrodor.Audio.Android.Factory.AudioFactory.Setup(container);
             // No scope is given, unlike the Chromecast managers above, so this initializer follows
             // the container's default scope.
             container.Register<IChromecastAppIdInitializer, ChromecastAppIdInitializer>();
