@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Android.Content;
 using Android.Views;
 using Android.Views.InputMethods;
-using AndroidX.AppCompat.App;
 using Cyrodor.Chromecast.Context;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Utils;
@@ -277,7 +276,7 @@ namespace SyviRen.Core.Cast {
                     return true;
                 case PlaybackType.DLNA: {
                         try {
-                            Player resultPlayer = await dlnaConnectionManager.Connect(SelectedDevice?.Device);
+                            VeldaVo.Control.Player resultPlayer = await dlnaConnectionManager.Connect(SelectedDevice?.Device);
                             dlnaPlayerManager.CurrentPlayer = resultPlayer;
 
                             CastState = CastState.SessionEstablished;

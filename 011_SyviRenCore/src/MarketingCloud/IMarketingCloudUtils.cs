@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using Android.App;
-using Salesforce.ExactTargetSDK;
 
 namespace SyviRen.Core.MarketingCloud
 {

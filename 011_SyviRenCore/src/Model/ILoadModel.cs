@@ -1,4 +1,3 @@
-using PropertyChanged;
 using System.ComponentModel;
 
 namespace SyviRen.Core.Model

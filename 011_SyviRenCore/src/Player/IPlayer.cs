@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using PropertyChanged;
 using Communication.Galaxie.Model;
 
 namespace SyviRen.Core.Player

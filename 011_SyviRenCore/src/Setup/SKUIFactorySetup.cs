@@ -86,7 +86,7 @@ namespace SyviRen.Core.Setup
             Cyrodor.UI.Android.API.Factory.FactorySetup.Setup(container);
             Cyrodor.Chromecast.Android.API.Factory.ChromecastFactorySetup.Setup(container);
             PaymentFactory.Setup(container);
-            Cyrodor.Video.Android.FactorySetup.Setup(container);
+            Cyrodor.Video.Android.VideoFactory.Setup(container);
             Cyrodor.Audio.Android.Factory.AudioFactory.Setup(container);
             // No scope is given, unlike the Chromecast managers above, so this initializer follows
             // the container's default scope.

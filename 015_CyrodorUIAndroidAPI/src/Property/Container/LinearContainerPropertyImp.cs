@@ -50,6 +50,11 @@ namespace Cyrodor.UI.Android.API.Property.Container
             set => NativeLinearLayout.Orientation = value == Orientation.Vertical ? global::Android.Widget.Orientation.Vertical : global::Android.Widget.Orientation.Horizontal;
         }
 
+        public void Reset()
+        {
+            sizeConstraints.Clear();
+        }
+
         public void AddSizeRelation(SizeConstraint sizeConstraint)
         {
             sizeConstraints.Add(sizeConstraint);

@@ -15,5 +15,10 @@ namespace Cyrodor.UI.Core.API.Property.Interface
         /// Adds a size constraint.
         /// </summary>
         void AddSizeRelation(SizeConstraint sizeConstraint);
+
+        /// <summary>
+        /// Drops the size relations added so far, e.g. once the children they name are removed.
+        /// </summary>
+        void Reset();
     }
 }

@@ -56,6 +56,11 @@ namespace Cyrodor.UI.Core.API.UIElement.Container
         /// <summary>
         /// Children get a linear layout that follows this container's orientation.
         /// </summary>
+        public void Reset()
+        {
+            linearContainerImp.Reset();
+        }
+
         protected override void SetElementLayoutImp(IUIElement element)
         {
             var layout = LayoutImplementorFactory.Instance.MakeLinearLayoutProperty(element);
