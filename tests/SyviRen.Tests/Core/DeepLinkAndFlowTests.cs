@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Communication.Galaxie.Request.Parameters;
+using SyviRen.Core;
+using SyviRen.Core.Accounts;
+using SyviRen.Core.DeepLink;
+using SyviRen.Core.Navigation;
+using SyviRen.Core.Navigation.Flow;
+using SyviRen.Core.Player;
+using SyviRen.Tests.UICore;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using Xunit;
+
+namespace SyviRen.Tests.Core
+{
+    public class DeepLinkAndFlowTests
+    {
+        public DeepLinkAndFlowTests()
+        {
+            FakeProvider.Install();
+        }
+
+        private static T F<T>() => (T)Fake.Create(typeof(T));
+
+        private static DeepLinkManager Manager() =>
+            new DeepLinkManager(F<IFlowNavigationHelper>(), F<ISingManager>(), F<IRemoteQuery>(), F<IDeviceId>(),
+                F<IRequestDefaultValues>(), F<IUIThreadQueue>(), F<IAccount>());
+
+        [Fact]
+        public void ArtistLinkGivesTheArtistAndItsCampaign()
+        {
+            var action = Manager().HandleUrl("https://sing.example/en/artist/42?name=The%20Band&utm_source=mail");
+
+            var artist = Assert.IsType<DeepLinkArtist>(action);
+            Assert.Equal("42", artist.ArtistsID);
+            Assert.Equal("The Band", artist.ArtistName);
+            Assert.Equal("mail", artist.UtmSource);
+        }
+
+        [Fact]
+        public void UnknownOrShortLinksOpenOutsideAndBrokenOnesDoNothing()
+        {
+            Assert.IsType<DeepLinkUnknown>(Manager().HandleUrl("https://sing.example/en/nothing/here"));
+            Assert.IsType<DeepLinkUnknown>(Manager().HandleUrl("https://sing.example/en"));
+            // A known keyword without its id is not opened at all.
+            Assert.Null(Manager().HandleUrl("https://sing.example/en/artist"));
+        }
+
+        private sealed class Step : ITransition
+        {
+            private readonly Queue<bool> results;
+            private readonly List<string> log;
+            private readonly string name;
+
+            public Step(string name, List<string> log, params bool[] results)
+            {
+                this.name = name;
+                this.log = log;
+                this.results = new Queue<bool>(results);
+            }
+
+            public bool ShouldTransition { get; set; } = true;
+            public CancellationFlow CancellationFlow { get; set; } = CancellationFlow.StopFlow;
+            public bool GoBackEnabled { get; set; }
+
+            public Task<bool> ExecuteTransition(FlowContext context)
+            {
+                log.Add(name);
+                return Task.FromResult(results.Count > 1 ? results.Dequeue() : results.Peek());
+            }
+        }
+
+        private sealed class TestFlow : Flow
+        {
+            public TestFlow(params ITransition[] steps)
+            {
+                Transitions = steps;
+            }
+        }
+
+        private static Task<FlowResult> Run(params ITransition[] steps) =>
+            new FlowNavigator(F<ICommandManager>(), F<IFlowFactory>()).StartFlow(new TestFlow(steps));
+
+        [Fact]
+        public async Task FlowRunsItsStepsInOrderSkippingThoseNotDue()
+        {
+            var log = new List<string>();
+            FlowResult result = await Run(new Step("a", log, true), new Step("b", log, true) { ShouldTransition = false }, new Step("c", log, true));
+
+            Assert.Equal(FlowResult.Completed, result);
+            Assert.Equal(new[] { "a", "c" }, log);
+        }
+
+        [Fact]
+        public async Task CancelledStepStopsGoesBackOrContinuesAsItSays()
+        {
+            var log = new List<string>();
+            Assert.Equal(FlowResult.Cancelled, await Run(new Step("a", log, false), new Step("b", log, true)));
+            Assert.Equal(new[] { "a" }, log);
+
+            log.Clear();
+            FlowResult back = await Run(new Step("a", log, true) { GoBackEnabled = true },
+                new Step("b", log, false, true) { CancellationFlow = CancellationFlow.GoBack });
+            Assert.Equal(FlowResult.Completed, back);
+            Assert.Equal(new[] { "a", "b", "a", "b" }, log);
+
+            log.Clear();
+            Assert.Equal(FlowResult.Completed, await Run(new Step("a", log, false) { CancellationFlow = CancellationFlow.ContinueFlow }, new Step("b", log, true)));
+            Assert.Equal(new[] { "a", "b" }, log);
+        }
+    }
+}
