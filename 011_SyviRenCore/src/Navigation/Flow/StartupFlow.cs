@@ -98,6 +98,9 @@ namespace SyviRen.Core.Navigation.Flow
                 account.SubscriptionPlan == SubscriptionPlan.None
                     ? "free"
                     : "paid");
+            // The server sets how many songs the queue may hold; until it answers the queue is
+            // not limited.
+            remoteQuery.GetSongQueueLimit().OnThen += limit => songQueue.MaxSongs = limit.Value > 0 ? limit.Value : int.MaxValue;
             var tcs = new TaskCompletionSource<bool>();
             // Fetches the songs for the saved id list; the saved current index is applied after
             // the reply arrives.
