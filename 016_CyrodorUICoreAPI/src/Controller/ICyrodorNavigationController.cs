@@ -97,6 +97,6 @@ namespace Cyrodor.UI.Core.API.Controller
         void SetRoot<T>(AnimationDirection direction = AnimationDirection.None) where T : class, IController;
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        void SetRoot(IController controller, AnimationDirection direction);
+        void SetRoot(IController controller, AnimationDirection direction = AnimationDirection.None);
     }
 }
