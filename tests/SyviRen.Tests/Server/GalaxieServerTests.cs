@@ -18,6 +18,7 @@ using Cyrodor.UI.Core.API.Utils.Time;
 using GalaxieServer;
 using MobileAPI.Model;
 using Xunit;
+using static SyviRen.Tests.Communication.GalaxieClientWiring;
 
 namespace SyviRen.Tests.Server
 {
@@ -30,18 +31,7 @@ namespace SyviRen.Tests.Server
         public GalaxieServerTests()
         {
             server.Start();
-            Communicator.HttpsEnabled = false;
-            var uiThread = new PoolThreadQueue();
-            container.Register<IUserPreference>(() => new MemoryPreference(), Scope.Singleton);
-            container.Register<ISystemTimeProvider, DefaultSystemTimeProvider>(Scope.Singleton);
-            container.Register<ILogsImpl, LogsImpl>(Scope.Transient);
-            container.Register<IUIThreadQueue>(() => uiThread, Scope.Singleton);
-            container.Register<IHttpClientFactory>(() => new HttpClientFactory(new CyrodorThreads(uiThread, new PoolThreadQueue())), Scope.Singleton);
-            container.Register<IServerConfig>(() => new ServerConfig { ApiBase = server.Url.Substring("http://".Length) + "api/" }, Scope.Singleton);
-            container.Register<IErrorNotifier, ErrorNotifier>(Scope.Singleton);
-            ServiceLocator.SetServiceProvider(container);
-            CommunicationFactory.Setup(container);
-            container.Register<IPhoenixLogger, NoPhoenixLogger>(Scope.Singleton);
+            SyviRen.Tests.Communication.GalaxieClientWiring.Setup(container, server.Url.Substring("http://".Length) + "api/", "karaoke");
         }
 
         public void Dispose()
@@ -115,81 +105,5 @@ namespace SyviRen.Tests.Server
         }
 
         private static string[] Titles(PaginatedList list) => list.Items.Select(i => ((KaraokeSong)i.Data).Name).ToArray();
-
-        private static Task<T> Await<T>(Promise<T, Error> promise)
-        {
-            var completion = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
-            promise.OnThen += completion.SetResult;
-            promise.OnOtherwise += error => completion.SetException(new ErrorException(error));
-            return completion.Task.WaitAsync(TimeSpan.FromSeconds(20));
-        }
-
-        private sealed class ErrorException : Exception
-        {
-            public ErrorException(Error error) : base(error.Message) => Error = error;
-
-            public Error Error { get; }
-        }
-
-        private sealed class ServerConfig : IServerConfig
-        {
-            public string ClientVersion => "1.0";
-            public string DeviceId => "device-1";
-            public string DeviceModel => "test";
-            public string OsType => "android";
-            public string OsVersion => "14";
-            public string ApiBase { get; set; }
-            public string ClientApp => "test-app";
-            public string Language => "en";
-            public PlatformType Platform => default;
-            public string Product => "karaoke";
-            public IEnumerable<Feature> SupportedFeatures => Enumerable.Empty<Feature>();
-            public long Timeout => 10;
-        }
-
-        private sealed class ErrorNotifier : IErrorNotifier
-        {
-            public event Action<Error> OnError = _ => { };
-
-            public void NotifyError(Error error) => OnError(error);
-        }
-
-        private sealed class NoPhoenixLogger : IPhoenixLogger
-        {
-            public void Log(ILogInfo logInfo) { }
-
-            public void SetSessionInfo(SessionInfo sessionInfo) { }
-        }
-
-        private sealed class MemoryPreference : IUserPreference, IUserPreferenceEditor
-        {
-            private readonly Dictionary<string, object> values = new Dictionary<string, object>();
-
-            public IUserPreferenceEditor Edit() => this;
-            public bool ApplyChanges() => true;
-            public bool GetBool(string key, bool defaultValue) => Get(key, defaultValue);
-            public DateTime GetDate(string key, DateTime defaultValue) => Get(key, defaultValue);
-            public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
-            public string GetString(string key, string defaultValue) => Get(key, defaultValue);
-            public void RemoveValue(string key) => values.Remove(key);
-            public void SetBool(string key, bool value) => values[key] = value;
-            public void SetDate(string key, DateTime value) => values[key] = value;
-            public void SetInt(string key, int value) => values[key] = value;
-            public void SetString(string key, string value) => values[key] = value;
-
-            private T Get<T>(string key, T defaultValue) => values.TryGetValue(key, out var value) ? (T)value : defaultValue;
-        }
-
-        /// <summary>Runs posted work on the thread pool; delayed work is dropped (no session refresh timer).</summary>
-        private sealed class PoolThreadQueue : IUIThreadQueue, IWorkerThreadQueue
-        {
-            public int ThreadId => 0;
-            public void Call(Action action) => action();
-            public void Cancel(Action action) { }
-            public bool IsOnSameThread() => true;
-            public void Post(Action action) => Task.Run(action);
-            public void PostDelayed(Action action, long delayInMs) { }
-            public void Dispose() { }
-        }
     }
 }
