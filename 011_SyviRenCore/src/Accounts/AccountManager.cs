@@ -180,14 +180,14 @@ namespace SyviRen.Core.Accounts
 		}
 
 		public Promise<CyrodorVoid, Error> ValidateReceipt(string purchaseData, string purchaseSignature,
-			Payment.IProduct product, string appsflyerId, string advertisingId, string vendorId)
+			BeldeFen.IProduct product, string appsflyerId, string advertisingId, string vendorId)
 		{
 			var platformParameter = new StoreSubscriptionParameter{PurchaseData = purchaseData, Signature = purchaseSignature};
 
 			switch (DeviceUtils.Platform)
 			{
-				case Cyrodor.UI.Core.API.Utils.Platform.ANDROID:
-					platformParameter.Platform = Communication.Galaxie.Request.Parameters.Platform.ANDROID;
+				case Cyrodor.UI.Core.API.Utils.Platform.Android:
+					platformParameter.Platform = Communication.Galaxie.Request.Parameters.Platform.Android;
 					break;
 
 				case Cyrodor.UI.Core.API.Utils.Platform.IOS:
@@ -320,7 +320,7 @@ namespace SyviRen.Core.Accounts
 		void OnErrorNotifier(Error error)
 		{
 			// An invalid token starts a session refresh. Its promise is not observed here.
-			if (error.ErrorType == ErrorType.INVALID_TOKEN)
+			if (error.ErrorType == ErrorType.InvalidSessionToken)
 			{
 				login.RefreshSession(false);
 			}
@@ -328,7 +328,7 @@ namespace SyviRen.Core.Accounts
 
 		void OnLogout()
 		{
-			account.LogOnType = LogOnType.GUEST_MODE;
+			account.LogOnType = LogOnType.GuestMode;
 			account.SubscriptionPlan = SubscriptionPlan.None;
 
 			marketingCloudUtils.EnableInAppMessaging(false);
@@ -338,7 +338,7 @@ namespace SyviRen.Core.Accounts
 		{
 			// A log off reported by the session resets the state only when the account is not
 			// already a guest. This avoids running the logout steps again.
-			if (account.LogOnType != LogOnType.GUEST_MODE)
+			if (account.LogOnType != LogOnType.GuestMode)
 			{
 				OnLogout();
 			}

@@ -1,5 +1,5 @@
-using Cyrodor.UI.Graphic.Style;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Component
 {

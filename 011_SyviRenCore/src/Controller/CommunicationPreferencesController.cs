@@ -1,6 +1,5 @@
 using System;
 using Communication.Galaxie;
-using SyviRen.Core.Behaviors;
 using SyviRen.Core.Component;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
@@ -8,6 +7,7 @@ using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Component;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.Controller
 {
@@ -30,7 +30,7 @@ namespace SyviRen.Core.Controller
 		/// Only the Tradi brand keeps the title's original case; every other brand shows it in
 		/// upper case.
 		/// </summary>
-		public override string Title => AppType.Brand == AppBrand.Tradi ? Resources.Strings.CommunicationPreferences : Resources.Strings.CommunicationPreferences.ToUpper();
+		public override string Title => AppType.Brand == AppBrand.Cyrodor ? Resources.Strings.CommunicationPreferences : Resources.Strings.CommunicationPreferences.ToUpper();
 
 		public Communication.Galaxie.Model.UserPreferenceCenterData PrefCenterData { get; internal set; }
 

@@ -1,5 +1,4 @@
 using Communication.Galaxie;
-using SyviRen.Core.Behaviors;
 using SyviRen.Core.Component;
 using SyviRen.Core.Model;
 using SyviRen.Core.Settings;
@@ -19,7 +18,7 @@ namespace SyviRen.Core.Controller
 		/// <summary>
 		/// Tradi keeps the label's case; other brands upper-case it.
 		/// </summary>
-		public override string Title => AppType.Brand == AppBrand.Tradi ? Resources.Strings.ContactUsLabel : Resources.Strings.ContactUsLabel.ToUpper();
+		public override string Title => AppType.Brand == AppBrand.Cyrodor ? Resources.Strings.ContactUsLabel : Resources.Strings.ContactUsLabel.ToUpper();
 
 		public ContactUsGoBackPage GoBackPage
 		{

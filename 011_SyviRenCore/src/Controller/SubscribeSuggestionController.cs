@@ -1,11 +1,8 @@
 using Communication.Galaxie;
-using SyviRen.Core.Analytics;
 using SyviRen.Core.Component;
-using SyviRen.Core.Localization;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
-using SyviRen.Core.Services.Promotion;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Service;
@@ -27,7 +24,7 @@ namespace SyviRen.Core.Controller
 			this.rotationService.OnRotation += OnRotation;
 		}
 
-		public override string Title => AppType.Brand.Equals(AppBrand.FreshTv) ? Strings.Subscription : Strings.Subscription.ToUpper();
+		public override string Title => AppType.Brand.Equals(AppBrand.Cyrodor) ? Strings.Subscription : Strings.Subscription.ToUpper();
 
 		public SubscribeSuggestionChoices UserChoice => Model.UserChoice;
 

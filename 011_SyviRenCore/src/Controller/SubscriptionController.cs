@@ -2,23 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Communication.Galaxie;
-using Communication.Galaxie.Entities;
-using Communication.Galaxie.Entities.Payment;
 using SyviRen.Core.Component;
-using SyviRen.Core.Localization;
 using SyviRen.Core.Features;
 using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
-using SyviRen.Core.Route.Parameters;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.Utils;
-using Cyrodor.UI.Widget.Interface;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
-using Cyrodor.UI.Context;
 using Cyrodor.UI.Core.API.Service;
-using Cyrodor.Video.Dash.Config;
 using Strings = SyviRen.Core.Resources.Strings;
 using SyviRen.Core.Resources;
 
@@ -38,7 +31,7 @@ namespace SyviRen.Core.Controller
 			this.featureService = InstanceHolder.Hold(featureService);
 		}
 
-		public override string Title => AppType.Brand.Equals(AppBrand.FreshTv) ? Strings.Subscription : Strings.Subscription.ToUpper();
+		public override string Title => AppType.Brand.Equals(AppBrand.Cyrodor) ? Strings.Subscription : Strings.Subscription.ToUpper();
 
 		public override bool OnBackPressed()
 		{
@@ -80,7 +73,7 @@ namespace SyviRen.Core.Controller
 				// Selecting a product in the view writes it straight to the model's
 				// SelectedProduct.
 				ViewHolder.AddProducts(Model.Products, product => Model.SelectedProduct = product);
-				ViewHolder.Container.Visibility = Visibility.VISIBLE;
+				ViewHolder.Container.Visibility = Visibility.Visible;
 
 				var features = new List<string>
 				{
@@ -90,7 +83,7 @@ namespace SyviRen.Core.Controller
 					Strings.QueueLimitFeature
 				};
 
-				if (featureService.HasFeature(Feature.NoAds))
+				if (featureService.HasFeature(Feature.AdsBanner))
 				{
 					// The no-ads benefit is listed first, and only when that feature is enabled.
 					features.Insert(0, Strings.NoAdsFeature);

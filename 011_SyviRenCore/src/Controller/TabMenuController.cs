@@ -1,7 +1,5 @@
 using System;
 using Communication.Galaxie;
-using Galaxie.Api.Managers.SubscriptionManager;
-using Galaxie.Api.Types;
 using SyviRen.Core.Ads;
 using SyviRen.Core.Component;
 using SyviRen.Core.Controller.Login;
@@ -18,11 +16,9 @@ using Cyrodor.UI.Core.API.Animation.Implementation;
 using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Service;
-using Cyrodor.UI.Images;
 using Cyrodor.UI.Core.API.Property.Interface;
-using Cyrodor.UI.Values;
 using Cyrodor.UI.Core.API.UIElement;
-using Screen = Cyrodor.UI.Device.Screen;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller
 {
@@ -69,7 +65,7 @@ namespace SyviRen.Core.Controller
 
             // Cached so banner visibility can be decided without asking the feature service again;
             // OnFeaturesChanged keeps it in step.
-            hasBannerAds = featureService.HasFeature(Feature.BannerAd);
+            hasBannerAds = featureService.HasFeature(Feature.AdsBanner);
             this.featureService.FeaturesChanged += OnFeaturesChanged;
         }
 
@@ -349,7 +345,7 @@ namespace SyviRen.Core.Controller
 
             overlay.AddItemAction(OverlayMenuItem.ContactUs, () =>
             {
-                flowNavigationHelper.CommandManager.NavigateToContactUsInfo();
+                flowNavigationHelper.CommandManager.NavigateToContactUsInfo(ContactUsGoBackPage.MainPage);
                 overlay.FadeMenuOut();
             });
 
@@ -457,7 +453,7 @@ namespace SyviRen.Core.Controller
             return new TranslateAnimation(ViewHolder.TabTitleContainer)
             {
                 Duration = 250,
-                Interpolator = AnimationEasing.EaseInOutQuint
+                Interpolator = AnimationEasing.EaseInOut
             };
         }
 
@@ -482,7 +478,7 @@ namespace SyviRen.Core.Controller
                     }
                 },
                 Duration = 150,
-                Interpolator = tabExpanded ? AnimationEasing.DecelerateToSlowest : AnimationEasing.EaseInOutQuint,
+                Interpolator = tabExpanded ? AnimationEasing.EaseOut : AnimationEasing.EaseInOut,
                 ToValue = tabExpanded ? 1f : 0f,
                 StartDelay = tabExpanded ? 100 : 0
             };
@@ -557,7 +553,7 @@ namespace SyviRen.Core.Controller
 
         private void OnFeaturesChanged()
         {
-            bool hasFeature = featureService.HasFeature(Feature.BannerAd);
+            bool hasFeature = featureService.HasFeature(Feature.AdsBanner);
 
             // Visibility changes only when the flag actually flips, so repeated events cause no
             // churn.

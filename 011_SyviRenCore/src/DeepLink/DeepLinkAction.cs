@@ -8,7 +8,6 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core.API.Network;
 using Communication.Galaxie.Request.Parameters;
-using Cyrodor.UI.Database;
 using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.DeepLink

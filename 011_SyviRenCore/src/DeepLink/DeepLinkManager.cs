@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core.Accounts;
-using SyviRen.Core.NavigationFilter;
 using SyviRen.Core.Settings;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Logging;

@@ -4,6 +4,7 @@ using SyviRen.Core.Values;
 using SyviRen.Core.View.HomeCollectionViews;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.Delegate
 {
@@ -30,8 +31,8 @@ namespace SyviRen.Core.Delegate
         {
             return new CollectionItemLayoutParams
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Wrap,
             };
         }
 
@@ -48,8 +49,8 @@ namespace SyviRen.Core.Delegate
         {
             var view = new HeroBannerItemView()
             {
-                WidthMode = SizeMode.WrapContent,
-                HeightMode = SizeMode.WrapContent,
+                WidthMode = SizeMode.Wrap,
+                HeightMode = SizeMode.Wrap,
                 BackgroundColor = Colors.Black,
             };
             view.CreateView();

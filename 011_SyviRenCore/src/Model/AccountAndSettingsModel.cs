@@ -8,8 +8,6 @@ using SyviRen.Core.Accounts;
 using SyviRen.Core.Ads;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Errors;
-using SyviRen.Core.GlobalBinding;
-using SyviRen.Core.Localization;
 using SyviRen.Core.Logging;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Navigation.Flow;
@@ -91,13 +89,13 @@ namespace SyviRen.Core.Model
 
 		public void GoToDeleteAccount()
 		{
-			bool isSELLEZO = AppType.Brand == AppBrand.SmartMusicCompanion;
+			bool isSELLEZO = AppType.Brand == AppBrand.Cyrodor;
 
 			var dialogBuilder = new StyledDialogBuilder()
 				.SetIsDismissible(false)
 				.SetTitle(SyviRen.Core.Resources.Strings.DeleteAccount)
 				.SetMessage(isSELLEZO ? SyviRen.Core.Resources.Strings.DeleteAccountConfirmationTextSellezo : SyviRen.Core.Resources.Strings.DeleteAccountConfirmationTextSk)
-				.AddButton(new DialogButton(SyviRen.Core.Resources.Strings.DeleteAccount, DialogButtonStyle.Delete,
+				.AddButton(new DialogButton(SyviRen.Core.Resources.Strings.DeleteAccount, DialogButtonStyle.Destructive,
 					() =>
 					{
 						var apiBaseUrl = this.userPreference.GetString("AppsSettings_ApiBaseUrl", "test-vip-api.media-service.example/api/");
@@ -138,8 +136,8 @@ namespace SyviRen.Core.Model
 			// Any subscription type not listed leaves this method doing nothing.
 			switch (AccountMembershipType)
 			{
-				case SubscriptionType.iOS: GoToIOSStore(); break;
-				case SubscriptionType.Android: GoToAndroidStore(); break;
+				case SubscriptionType.AppStore: GoToIOSStore(); break;
+				case SubscriptionType.PlayStore: GoToAndroidStore(); break;
 				case SubscriptionType.Recurly: GoToRecurly(); break;
 			}
 		}
@@ -172,7 +170,7 @@ namespace SyviRen.Core.Model
 
 		public void NavigateToSplashScreen()
 		{
-			commandManager.NavigateToSplash(AnimationDirection.SlideDown);
+			commandManager.NavigateToSplash(AnimationDirection.TopToBottom);
 		}
 
 		public override void OnCreate()
@@ -197,7 +195,7 @@ namespace SyviRen.Core.Model
 
 				UIThread.Post(() =>
 				{
-					var openPromise = remoteQuery.GetUserPreferenceCenterUri();
+					var openPromise = remoteQuery.GetUserPreferenceCenterUri(null);
 
 					// This binds to the private overload that takes UserPreferenceCenterData, not
 					// to this public method.
@@ -270,7 +268,7 @@ namespace SyviRen.Core.Model
 		private void GoToIOSStore()
 		{
 			// On any platform other than iPhone this does nothing.
-			if (DeviceUtils.Platform == Platform.iPhone)
+			if (DeviceUtils.Platform == Platform.IOS)
 			{
 				commandManager.GoToIosManageSubscription();
 			}
@@ -313,7 +311,7 @@ namespace SyviRen.Core.Model
 				{
 					// Anonymous accounts have no server session, so completion runs at once
 					// without a LogOff call.
-					if (account.LogOnType != AuthenticationType.AnonymousAccount)
+					if (account.LogOnType != LogOnType.GuestMode)
 					{
 						var promise = accountManager.LogOff();
 						promise.OnAlways += LogOffCompleted;
@@ -330,7 +328,7 @@ namespace SyviRen.Core.Model
 		{
 			logEvents.MakeSimpleLogEvent("LogOut");
 
-			commandManager.NavigateToSplash(AnimationDirection.SlideDown);
+			commandManager.NavigateToSplash(AnimationDirection.TopToBottom);
 			Status = LoadingStatus.Done;
 		}
 
@@ -408,9 +406,9 @@ namespace SyviRen.Core.Model
 		{
 			var tcsPurchaseResult = new TaskCompletionSource<ValidationResult>();
 
-			if (account != null && account.LogOnType != AuthenticationType.AnonymousAccount)
+			if (account != null && account.LogOnType != LogOnType.GuestMode)
 			{
-				var validatePromise = accountManager.ValidateReceipt(signedData, signature, product);
+				var validatePromise = accountManager.ValidateReceipt(signedData, signature, product, null, null, null);
 
 				validatePromise.OnThen += (arg) =>
 				{
@@ -425,8 +423,8 @@ namespace SyviRen.Core.Model
 					var validationResult = ValidationResult.RetryLater;
 					switch (error.ErrorType)
 					{
-						case ErrorType.InvalidSignature: validationResult = ValidationResult.Invalid; break;
-						case ErrorType.SubscriptionExpired: validationResult = ValidationResult.Expired; break;
+						case ErrorType.InvalidReceipt: validationResult = ValidationResult.Invalid; break;
+						case ErrorType.ReceiptExpired: validationResult = ValidationResult.Expired; break;
 					}
 					Logs.Error("ValidateRestore - ErrorType:" + error.ErrorType + ", " + error.Message, "payment");
 					var exceptionLog = new LogEventStringItem("exception", error.ErrorType + " validationResult:" + validationResult);

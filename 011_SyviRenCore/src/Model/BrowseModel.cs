@@ -7,6 +7,7 @@ using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Utils;
+using SyviRen.UI.Core.API.Model;
 
 #endregion
 
@@ -18,7 +19,7 @@ namespace SyviRen.Core.Model
 	/// </summary>
 	public class BrowseModel : PaginatedSongListModel
 	{
-		public SortCriteria SortCriteria { get; set; } = SortCriteria.MostRecent;
+		public SortCriteria SortCriteria { get; set; } = SortCriteria.DateAdded;
 		public string ArtistID { get; set; }
 		public string EraFilter { get; set; }
 		public string GenreFilter { get; set; }

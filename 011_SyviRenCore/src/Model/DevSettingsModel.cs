@@ -16,6 +16,7 @@ namespace SyviRen.Core.Model
     using Cyrodor.UI.Core.API.Dialog;
     using Cyrodor.UI.Core.API.Rating;
     using Cyrodor.UI.Core.API.Threading;
+    using Account = SyviRen.Core.Accounts.Account;
 
     /// <summary>
     /// Hidden developer screen. Edits to URL and rating flags are held locally until ApplyChanges,
@@ -275,7 +276,7 @@ namespace SyviRen.Core.Model
             dialogPresenter.Show(new StyledDialogBuilder()
             .SetTitle("Are you sure?")
             .SetMessage("This will clean up all the pending transactions on the device.")
-            .AddButton(new DialogButton(Cyrodor.UI.Core.Resources.CyrodorStrings.Yes, DialogButtonStyle.Default, () =>
+            .AddButton(new DialogButton(Cyrodor.UI.Core.Resources.CyrodorStrings.Yes, DialogButtonStyle.Normal, () =>
             {
                 transactionCleaner.CleanTransactions();
             }))
@@ -305,6 +306,15 @@ namespace SyviRen.Core.Model
             appRatingDisableLaunches = settings.AppRatingDisableLaunches;
             appRatingDisablePoints = settings.AppRatingDisablePoints;
             localUrl = settings.ApiBaseUrl;
+        }
+
+        /// <summary>
+        /// The app rating counters as the developer screen shows them.
+        /// </summary>
+        public string GetAppRatingPointsText()
+        {
+            var info = appRatingService.GetAppRatingInfo();
+            return $"Points: {info.NumberOfPoints}, launches: {info.NumberOfLaunches}, days since first launch: {(int)info.ElapsedSinceFirstLaunch.TotalDays}, attempts: {info.NumberOfAttempts}";
         }
 
         public void ResetAppRating()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Communication.Big.Logger;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Controller.Login;
 using SyviRen.Core.Features;
@@ -61,7 +60,7 @@ namespace SyviRen.Core.Model
                 var result = await flowTask;
                 // An existing plan finishes the walkthrough even if the subscription flow was
                 // cancelled rather than completed.
-                if(result == FlowResult.Completed || account.SubscriptionPlan != AccountSubscriptionPlan.None)
+                if(result == FlowResult.Completed || account.SubscriptionPlan != Communication.Galaxie.SubscriptionPlan.None)
                 {
                     OnBoardingCompleted();
                 }
@@ -82,7 +81,7 @@ namespace SyviRen.Core.Model
                 var result = await flowTask;
                 // Checked before the result, so upgrade pages go even when registration was not
                 // completed but a plan was granted.
-                if(account.SubscriptionPlan != AccountSubscriptionPlan.None)
+                if(account.SubscriptionPlan != Communication.Galaxie.SubscriptionPlan.None)
                 {
                     RemoveUpgradePage();
                 }
@@ -132,8 +131,8 @@ namespace SyviRen.Core.Model
         {
             // Registration page only for this brand; it always sits before the upgrade page, which
             // the advance logic in ContinueToProductRegistration relies on.
-            bool DARBrand = AppType.Brand == Communication.Galaxie.AppBrand.DiscoAzul;
-            bool eligibleForSubscriptionTrial = featureService.HasFeature(Communication.Galaxie.Feature.FreeSubscriptionAndDevice);
+            bool DARBrand = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+            bool eligibleForSubscriptionTrial = featureService.HasFeature(Communication.Galaxie.Feature.FreeMode);
             List<OnboardingType> pages = new List<OnboardingType>()
             {
                 OnboardingType.Browse,

@@ -50,7 +50,7 @@ namespace SyviRen.Core.Model
             private set
             {
                 searchState = value;
-                NotifyPropertyChanged();
+                NotifyPropertyChanged(nameof(SearchState));
             }
         }
 
@@ -90,7 +90,7 @@ namespace SyviRen.Core.Model
 
             account.PropertyChanged += OnAccountPropertyChanged;
 
-            isSubscribed = account.SubscriptionPlan != SubPlan.Normal;
+            isSubscribed = account.SubscriptionPlan != SubscriptionPlan.None;
             SearchState = SearchResultState.Initial;
             Status = LoadingStatus.Done;
         }
@@ -246,7 +246,7 @@ namespace SyviRen.Core.Model
             base.UIThread.Cancel(TypingTimerOnElapsed);
         }
 
-        private CellModel CreateActionItem(PaginatedListItem paginatedListItem, DataType type)
+        private Cyrodor.UI.Core.API.List.Model.CellModel CreateActionItem(PaginatedListItem paginatedListItem, DataType type)
         {
             switch (type)
             {
@@ -254,7 +254,7 @@ namespace SyviRen.Core.Model
                     var karaokeSong = (KaraokeSong)paginatedListItem.Data;
                     var karaokeSongModel = new KaraokeSongCellModel(favoriteManager)
                     {
-                        ItemType = SellezoItemType.KaraokeSong,
+                        ItemType = ItemType.Song,
                         KaraokeSong = karaokeSong
                     };
                     return karaokeSongModel;
@@ -262,7 +262,7 @@ namespace SyviRen.Core.Model
                     var artist = (Artist)paginatedListItem.Data;
                     var artistModel = new ArtistCellModel
                     {
-                        ItemType = SellezoItemType.Artist,
+                        ItemType = ItemType.Artist,
                         Artist = artist
                     };
                     return artistModel;
@@ -277,7 +277,7 @@ namespace SyviRen.Core.Model
                 CreateResultTitle(type),
                 searchResults.SearchQuery,
                 paginatedList,
-                SellezoItemType.Search,
+                ItemType.Search,
                 showViewAll,
                 type
             );
@@ -338,7 +338,7 @@ namespace SyviRen.Core.Model
             if (propertyChangedEventArgs.PropertyName == "SubscriptionPlan" ||
                 propertyChangedEventArgs.PropertyName == "SubscriptionType")
             {
-                isSubscribed = (account.SubscriptionPlan != SubPlan.Normal);
+                isSubscribed = (account.SubscriptionPlan != SubscriptionPlan.None);
                 UpdateSongTypeIcon();
             }
         }
@@ -404,20 +404,20 @@ namespace SyviRen.Core.Model
             // published.
             UIThread.Post(() =>
             {
-                promiseSongTitleSearch =  remoteQuery.Search(textToSearch, SearchType.Songs, SearchField.SongTitle);
+                promiseSongTitleSearch =  remoteQuery.Search(textToSearch, SearchType.KaraokeSong, SearchField.Title);
                 promiseSongTitleSearch.OnThen += collection => OnSearchResult(SearchItemType.SongFromTitle, collection);
                 promiseSongTitleSearch.OnOtherwise += OnFail;
 
-                promiseSongArtistSearch = remoteQuery.Search(textToSearch, SearchType.Songs, SearchField.ArtistOfSong);
+                promiseSongArtistSearch = remoteQuery.Search(textToSearch, SearchType.KaraokeSong, SearchField.Artists);
                 promiseSongArtistSearch.OnThen += collection => OnSearchResult(SearchItemType.SongFromArtist, collection);
                 promiseSongArtistSearch.OnOtherwise += OnFail;
 
-                promiseSongLyricsSearch = remoteQuery.Search(textToSearch, SearchType.Songs, SearchField.SongLyrics);
+                promiseSongLyricsSearch = remoteQuery.Search(textToSearch, SearchType.KaraokeSong, SearchField.Lyrics);
                 promiseSongLyricsSearch.OnThen += collection => OnSearchResult(SearchItemType.SongFromLyrics, collection);
                 promiseSongLyricsSearch.OnOtherwise += OnFail;
 
                 // The artist search passes SearchField.SongTitle together with SearchType.Artist.
-                promiseArtistNameSearch = remoteQuery.Search(textToSearch, SearchType.Artist, SearchField.SongTitle);
+                promiseArtistNameSearch = remoteQuery.Search(textToSearch, SearchType.Artist, SearchField.Title);
                 promiseArtistNameSearch.OnThen += collection => OnSearchResult(SearchItemType.Artist, collection);
                 promiseArtistNameSearch.OnOtherwise += OnFail;
             });
@@ -467,7 +467,7 @@ namespace SyviRen.Core.Model
         private void UpdateStateOnDone()
         {
             SearchState = (ItemList != null && ItemList.Count != 0 ) ?
-                SearchResultState.ResultsFound : SearchResultState.NoResult;
+                SearchResultState.ShowList : SearchResultState.NoResults;
 
             Status = LoadingStatus.Done;
         }

@@ -2,8 +2,6 @@ using Android.Graphics.Drawables;
 using Communication;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
-using Communication.Http;
-using Communication.Server.Helpers;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Logging;
 using BeldeFen;
@@ -485,7 +483,7 @@ namespace SyviRen.Core.Model
             StyledDialogBuilder builder = new StyledDialogBuilder()
                 .SetIsDismissible(false)
                 .SetMessage(Resource.AppStoreReceiptRefresh)
-                .AddButton(new DialogButton(Resource.OKLabel, style: DialogButtonStyle.Normal, onClick: StartRefreshReceipt));
+                .AddButton(new DialogButton(Resource.OKLabel, style: DialogButtonStyle.Normal, callback: StartRefreshReceipt));
             dialogPresenter.Show(builder.Build());
         }
 
@@ -552,7 +550,7 @@ namespace SyviRen.Core.Model
 
             // An account that is still of the initial logon type cannot validate a receipt. It
             // gets ValidationResult.None without any server call.
-            if (account != null && account.LogOnType != CyrodorAccount.AccountInitialType)
+            if (account != null && account.LogOnType != LogOnType.GuestMode)
             {
                 var validationPromise = accountManager
                     .ValidateReceipt(signedData, signature, product, null, null, null);
@@ -573,11 +571,11 @@ namespace SyviRen.Core.Model
                         //The purchase is started, so if not finishing, let it go for the next one
                         switch (error.ErrorType)
                         {
-                            case ErrorType.EReceiptBelongToOtherCyrodorAccount:
+                            case ErrorType.HasBeenUsedInPreviousSubscription:
                                 //Spent it
                                 validationResult = ValidationResult.CancelConsume;
                                 break;
-                            case ErrorType.EReceiptAlreadyUsed:
+                            case ErrorType.InvalidReceipt:
                                 //Retry
                                 validationResult = ValidationResult.CancelRetry;
                                 break;

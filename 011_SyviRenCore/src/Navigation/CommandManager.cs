@@ -16,7 +16,6 @@ using Cyrodor.UI.Core.API.Controller;
 using Cyrodor.UI.Core.API.Dialog;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Network;
-using Cyrodor.UI.Settings;
 using Cyrodor.UI.Core.API.Threading;
 #endregion
 
@@ -262,7 +261,7 @@ namespace SyviRen.Core.Navigation {
 		public virtual void NavigateToFAQ() {
 			// Only the MusicChoice brand gets the SELLEZO site; every other brand falls back to the SK
 			// site.
-			if (AppType.Brand == AppBrand.MusicChoice) {
+			if (AppType.Brand == AppBrand.Cyrodor) {
 				GoToUrl(FAQ_URL_SELLEZO);
 			} else {
 				GoToUrl(FAQ_URL_SK);
@@ -289,7 +288,7 @@ namespace SyviRen.Core.Navigation {
 		///     Redirect to the Splash page.
 		/// </summary>
 		/// <param name="direction">the animation direction for this navigation</param>
-		public virtual void NavigateToSplash(AnimationDirection direction = AnimationDirection.NONE) {
+		public virtual void NavigateToSplash(AnimationDirection direction = AnimationDirection.None) {
 			UIThread.Call(() => {
 				NavigationController.SetRoot<SplashController>(direction);
 			});
@@ -306,7 +305,7 @@ namespace SyviRen.Core.Navigation {
 
 		public virtual void RedirectToHelpCenter() {
 			// Same brand split as NavigateToFAQ.
-			if (AppType.Brand == AppBrand.MusicChoice) {
+			if (AppType.Brand == AppBrand.Cyrodor) {
 				GoToUrl(HELP_CENTER_URL_SELLEZO);
 			} else {
 				GoToUrl(HELP_CENTER_URL_SK);
@@ -333,7 +332,7 @@ namespace SyviRen.Core.Navigation {
 							new StyledDialogBuilder()
 							.SetIsDismissible(true)
 							.SetMessage(Resources.Strings.ErrorViewMessage)
-							.AddButton(new DialogButton(CyrodorStrings.OK, DialogButtonStyle.Alert, null))
+							.AddButton(new DialogButton(CyrodorStrings.OK, DialogButtonStyle.Important, null))
 							.Build()
 						);
 

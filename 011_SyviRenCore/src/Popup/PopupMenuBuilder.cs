@@ -7,7 +7,7 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Features;
 using SyviRen.Core.Player;
 using Cyrodor.UI.Core.API.Menu;
-using SyviRen.Core.Model.PlayerModel;
+using static SyviRen.Core.Model.PlayerModel;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Constants;
 
@@ -67,7 +67,7 @@ namespace SyviRen.Core.Popup
 
             // The favourite item reflects LikeStatus when the menu is built. The action does not
             // check it again when tapped.
-            if (FeatureService.Service.HasFeature(Feature.FavoriteSong))
+            if (FeatureService.Service.HasFeature(Feature.MyPreferences))
             {
                 if (karaokeSong.LikeStatus != LikeStatus.Liked)
                 {
@@ -81,7 +81,7 @@ namespace SyviRen.Core.Popup
                 {
                     PopupMenuItem removeFromFavorite = new PopupMenuItem(Strings.RemoveFromFavorites.ToUpper(), () =>
                     {
-                        this.favoriteManager.SetFavorite(LikeableType.KaraokeSong, karaokeSong.ID, LikeStatus.None);
+                        this.favoriteManager.SetFavorite(LikeableType.KaraokeSong, karaokeSong.ID, LikeStatus.Unsetted);
                     }, (int)ContextMenuItemType.RemoveFromFavorite);
                     menuItems.Add(removeFromFavorite);
                 }
@@ -224,7 +224,7 @@ namespace SyviRen.Core.Popup
             menuItems.Add(removeFromQueue);
 
             // These favourite items follow the same rules as in GetKaraokeSongMenuItems.
-            if (FeatureService.Service.HasFeature(Feature.FavoriteSong))
+            if (FeatureService.Service.HasFeature(Feature.MyPreferences))
             {
                 if (karaokeSong.LikeStatus != LikeStatus.Liked)
                 {
@@ -238,7 +238,7 @@ namespace SyviRen.Core.Popup
                 {
                     PopupMenuItem removeFromFavorite = new PopupMenuItem(Strings.RemoveFromFavorites.ToUpper(), () =>
                     {
-                        this.favoriteManager.SetFavorite(LikeableType.KaraokeSong, karaokeSong.ID, LikeStatus.None);
+                        this.favoriteManager.SetFavorite(LikeableType.KaraokeSong, karaokeSong.ID, LikeStatus.Unsetted);
                     }, (int)ContextMenuItemType.RemoveFromFavorite);
                     menuItems.Add(removeFromFavorite);
                 }

@@ -57,11 +57,11 @@ namespace SyviRen.Core.Setup
             switch (platform)
             {
                 case PlatformType.Android:
-                case PlatformType.RemoteControl:
+                case PlatformType.AndroidTablet:
                     return Platform.Android;
-                case PlatformType.Ios:
-                case PlatformType.MediaPlayer:
-                    return Platform.Ios;
+                case PlatformType.Iphone:
+                case PlatformType.Ipad:
+                    return Platform.IOS;
                 default:
                     throw new ArgumentOutOfRangeException("platform", platform, null);
             }

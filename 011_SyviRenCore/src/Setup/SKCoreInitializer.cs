@@ -206,16 +206,16 @@ namespace SyviRen.Core.Setup
                 switch (error.ErrorType)
                 {
                     // Invalid credentials still count as a success, leaving the session as it is.
-                    case ErrorType.INVALID_CREDENTIALS:
+                    case ErrorType.InvalidCredentials:
                         AnalyzeSession(tcs);
                         break;
                     // Falls back to a guest sign-in on the same tcs, so the attempt stays open
                     // until that finishes; the return skips the completion below.
-                    case ErrorType.AUTHENTICATION_FAILED:
-                    case ErrorType.GUEST_DISABLED_ON_BACKEND:
+                    case ErrorType.NoValidSession:
+                    case ErrorType.UnsupportedLogOnMode:
                         DoCreateGuestAccountIfPossible(tcs);
                         return;
-                    case ErrorType.TOO_MANY_CONNECTION:
+                    case ErrorType.TooManyOpenSessions:
                         result = ResultType.TooManySession;
                         break;
                     default:

@@ -6,9 +6,7 @@ using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Rating;
 using Communication.AppServer;
 using SyviRen.Core.Ads;
-using Cyrodor.UI.Navigation;
-using Cyrodor.Video;
-using Cyrodor.UI.Global;
+using Cyrodor.Video.Core;
 using Android.Util;
 using BeldeFen;
 using SyviRen.Core.Features;
@@ -29,7 +27,6 @@ using SyviRen.Core.Model;
 using SyviRen.Core.Errors;
 using SyviRen.Core.DeepLink;
 using Cyrodor.UI.Core.API.Service;
-using Cyrodor.UI.Http;
 using Communication;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
 
@@ -86,11 +83,11 @@ namespace SyviRen.Core.Setup
             // repeated keys.
             CommunicationFactory.Setup(container);
 
-            UIFactory.Setup(container);
-            ChromecastFactory.Setup(container);
+            Cyrodor.UI.Android.API.Factory.FactorySetup.Setup(container);
+            Cyrodor.Chromecast.Android.API.Factory.ChromecastFactorySetup.Setup(container);
             PaymentFactory.Setup(container);
-            VideoFactory.Setup(container);
-            AudioFactory.Setup(container);
+            Cyrodor.Video.Android.VideoFactory.Setup(container);
+            Cyrodor.Audio.Android.Factory.AudioFactory.Setup(container);
             // No scope is given, unlike the Chromecast managers above, so this initializer follows
             // the container's default scope.
             container.Register<IChromecastAppIdInitializer, ChromecastAppIdInitializer>();

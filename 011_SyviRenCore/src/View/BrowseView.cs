@@ -5,13 +5,11 @@ using Communication.Galaxie.Model;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.CellController;
-using SyviRen.Core.Device;
 using SyviRen.Core.Filter;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
 using SyviRen.Core.View.Filter;
-using Cyrodor.UI.Behavior.Action.Dispatcher;
 using Cyrodor.UI.Core.API.Behavior.Style;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Property.Interface;
@@ -19,6 +17,7 @@ using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.Style.Interface;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.View;
 
@@ -49,7 +48,7 @@ public class BrowseView : ListBaseView, IBrowseView
             listLogo.Image = Image.FromUrl(listItem.HeaderImage);
         }
 
-        if (AppType.Brand == AppBrand.Sony)
+        if (AppType.Brand == AppBrand.Cyrodor)
         {
             gradientContainer.GradientInfo = listItem.Gradient;
         }
@@ -73,7 +72,7 @@ public class BrowseView : ListBaseView, IBrowseView
     {
         if (HasHeader)
         {
-            var isSonyBrand = AppType.Brand == AppBrand.Sony;
+            var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
             var colors = SongListColors.GetInstance();
             HeaderContainer.HeightMode = SizeMode.Percent;
             // The header takes 18% of the screen height.
@@ -81,16 +80,16 @@ public class BrowseView : ListBaseView, IBrowseView
 
             var headerContainer = new ConstraintContainer
             {
-                WidthMode = SizeMode.Fill, HeightMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent, HeightMode = SizeMode.MatchParent,
                 BackgroundColor = colors.BrowseBackground
             };
             HeaderContainer.AddChild(headerContainer);
 
             gradientContainer = new UIElementAbsoluteContainer
             {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.Fill,
-                VerticalLayoutGravity = LayoutGravity.Top
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent,
+                VerticalLayoutGravity = LayoutGravity.Start
             };
             headerContainer.AddChild(gradientContainer);
 
@@ -98,10 +97,10 @@ public class BrowseView : ListBaseView, IBrowseView
             listLogo = new ImageElement
             {
                 WidthPercent = .4f,
-                HeightMode = SizeMode.Fill,
-                ContentMode = ContentMode.Fit,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
-                HorizontalLayoutGravity = LayoutGravity.Right
+                HeightMode = SizeMode.MatchParent,
+                ContentMode = ContentMode.AspectFit,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.End
             };
             gradientContainer.AddChild(listLogo);
 
@@ -110,10 +109,10 @@ public class BrowseView : ListBaseView, IBrowseView
                 WidthPercent = .6f,
                 HeightMode = SizeMode.Wrap,
                 PaddingLeft = 20,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
-                HorizontalLayoutGravity = LayoutGravity.Left,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.Start,
                 TextColor = colors.BrowseListTitleText,
-                TextAlignment = TextAlignment.CenterVertical,
+                TextAlignment = TextAlignment.Center,
                 Font = (isSonyBrand ? Fonts.BLACK : Fonts.ITALIC_BLACK)
                     .WithSize(DeviceUtils.IsTablet ? 32 : 24)
             };

@@ -1,7 +1,6 @@
 using SyviRen.Core.Resources;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
-using Cyrodor.UI.Controller.Interface;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.View;
@@ -12,6 +11,7 @@ using SyviRen.Core.Controller;
 using Cyrodor.UI.Core.API.Extension;
 using System.Globalization;
 using Cyrodor.UI.Core.API.Property.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View
 {
@@ -36,11 +36,11 @@ namespace SyviRen.Core.View
             var ContactUsInfoColors = Values.ColorGetters.ContactUsInfoColors.GetInstance();
 
             View.BackgroundColor = ContactUsInfoColors.Background;
-            VerticalScrollElement scroll = new VerticalScrollElement() { WidthMode = SizeMode.Fill, HeightMode = SizeMode.Fill };
+            VerticalScrollElement scroll = new VerticalScrollElement() { WidthMode = SizeMode.MatchParent, HeightMode = SizeMode.MatchParent };
 
             // Side padding reuses the login screen values, so this page lines up with the login
             // screens.
-            UIElementStackContainer scrollContainer = new UIElementStackContainer() { Orientation = Orientation.Vertical, Distribution = Distribution.Center, WidthMode = SizeMode.Fill, HorizontalLayoutGravity = LayoutGravity.Center, PaddingTop = PaddingDimensions.TOP_PADDING, PaddingBottom = PaddingDimensions.BOTTOM_PADDING, PaddingLeft = PaddingDimensions.LOGIN_SIDE_PADDING, PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING };
+            UIElementStackContainer scrollContainer = new UIElementStackContainer() { Orientation = Orientation.Vertical, Distribution = Distribution.EqualSpacing, WidthMode = SizeMode.MatchParent, HorizontalLayoutGravity = LayoutGravity.Center, PaddingTop = PaddingDimensions.TOP_PADDING, PaddingBottom = PaddingDimensions.BOTTOM_PADDING, PaddingLeft = PaddingDimensions.LOGIN_SIDE_PADDING, PaddingRight = PaddingDimensions.LOGIN_SIDE_PADDING };
 
             //Resize the dialog if needed (only for tablets)
             if (DeviceUtils.IsTablet)
@@ -48,13 +48,13 @@ namespace SyviRen.Core.View
                 // On tablets the content column is fixed to a share of the shorter screen side, so
                 // its width stays the same in portrait and landscape instead of stretching across
                 // the whole screen.
-                scrollContainer.WidthMode = SizeMode.Fixed;
+                scrollContainer.WidthMode = SizeMode.Fix;
                 scrollContainer.Width = (int)(DefaultStyles.ScreenShorterSide * Dimensions.TABLET_VIEW_PERCENT);
             }
 
             // The content height depends on the platform: the first action sets Auto and the
             // second sets Fill, so the two platforms size the scroll content differently.
-            DeviceUtils.OnPlatform(() => scrollContainer.HeightMode = SizeMode.Auto, () => scrollContainer.HeightMode = SizeMode.Fill);
+            DeviceUtils.OnPlatform(() => scrollContainer.HeightMode = SizeMode.Wrap, () => scrollContainer.HeightMode = SizeMode.MatchParent);
 
             View.AddChild(scroll);
             scroll.AddChild(scrollContainer);
@@ -62,7 +62,7 @@ namespace SyviRen.Core.View
             // Phone without top space
             scrollContainer.AddChild(new UIElement() { Height = 0 });
 
-            UIElementStackContainer container = new UIElementStackContainer() { WidthMode = SizeMode.Fill, HorizontalLayoutGravity = LayoutGravity.Center };
+            UIElementStackContainer container = new UIElementStackContainer() { WidthMode = SizeMode.MatchParent, HorizontalLayoutGravity = LayoutGravity.Center };
             scrollContainer.AddChild(container);
 
             TextElement contactUsLink = new TextElement()
@@ -71,7 +71,7 @@ namespace SyviRen.Core.View
                 Text = Strings.ContactUsVia,
                 HorizontalLayoutGravity = LayoutGravity.Center,
                 TextColor = ContactUsInfoColors.Text,
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 MarginBottom = MarginDimensions.SMALL_MARGIN
             };
 
@@ -81,7 +81,7 @@ namespace SyviRen.Core.View
             {
                 HorizontalLayoutGravity = LayoutGravity.Center,
                 TextColor = ContactUsInfoColors.Text,
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 TextAlignment = TextAlignment.Center
             };
 
@@ -93,13 +93,13 @@ namespace SyviRen.Core.View
             // replaces any plain Text on this element.
             ContactUsLink.AttributedText = helpCenter;
 
-            UIElementStackContainer mailUsContainer = new UIElementStackContainer() { WidthMode = SizeMode.Fill, HorizontalLayoutGravity = LayoutGravity.Center, MarginTop = MarginDimensions.SMALL_MARGIN, MarginBottom = MarginDimensions.SMALL_MARGIN };
+            UIElementStackContainer mailUsContainer = new UIElementStackContainer() { WidthMode = SizeMode.MatchParent, HorizontalLayoutGravity = LayoutGravity.Center, MarginTop = MarginDimensions.SMALL_MARGIN, MarginBottom = MarginDimensions.SMALL_MARGIN };
 
             scrollContainer.AddChild(mailUsContainer);
 
             TextElement contactUsByMailTitle = new TextElement()
             {
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 Font = Fonts.BOLD.WithSize(DeviceUtils.IsTablet ? FontDimensions.XXLARGE_FONT_SIZE : FontDimensions.LARGE_FONT_SIZE),
                 Text = Strings.ContactUsByMailTitle,
                 HorizontalLayoutGravity = LayoutGravity.Center,
@@ -111,7 +111,7 @@ namespace SyviRen.Core.View
 
             TextElement contactUsByMailValue = new TextElement()
             {
-                WidthMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
                 HorizontalLayoutGravity = LayoutGravity.Center,
                 TextAlignment = TextAlignment.Center,
                 Font = Fonts.NORMAL.WithSize(FontDimensions.LARGE_FONT_SIZE),
@@ -134,7 +134,7 @@ namespace SyviRen.Core.View
 
             mailUsContainer.AddChild(contactUsByMailValue);
 
-            FooterView = new TextElement() { WidthMode = SizeMode.Fill, TextColor = ContactUsInfoColors.Text };
+            FooterView = new TextElement() { WidthMode = SizeMode.MatchParent, TextColor = ContactUsInfoColors.Text };
 
             scrollContainer.AddChild(FooterView);
 

@@ -11,7 +11,7 @@ namespace SyviRen.Core.View
     using Cyrodor.UI.Core.API.UIElement.Container;
     using Cyrodor.UI.Core.API.UIElement;
     using Cyrodor.UI.Core.API.Style.Interface;
-    using Cyrodor.Video;
+    using Cyrodor.Video.Core;
 
     /// <summary>
     /// Full-screen overlay of player controls, drawn above the video. Owns its show and hide
@@ -32,6 +32,8 @@ namespace SyviRen.Core.View
         /// uses for its margin offsets.
         /// </summary>
         public const int SEEK_BAR_ELEMENT_HEIGHT = 40;
+
+        public string Name { get; set; }
         private const int BAR_HEIGHT = 4;
         private const int SCRUBBER_SIZE = 14;
         private const int TIMETEXT_FONT_SIZE = 12;
@@ -104,11 +106,11 @@ namespace SyviRen.Core.View
 
             Buffering = new LoaderElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 Color = colors.BufferingLoader,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.Center,
             };
 
             AddChild(Buffering);
@@ -210,9 +212,9 @@ namespace SyviRen.Core.View
             ConstraintContainer scMain = new ConstraintContainer
             {
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.Exactly,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                HeightMode = SizeMode.Fix,
+                HorizontalLayoutGravity = LayoutGravity.Center,
+                VerticalLayoutGravity = LayoutGravity.End,
             };
 
             MainContainer.AddChild(scMain);
@@ -220,10 +222,10 @@ namespace SyviRen.Core.View
             // Starts Invisible; it is meant to hold the seek bar only in full-screen mode.
             SeekContainerFullScreen = new ConstraintContainer
             {
-                WidthMode = SizeMode.Inherit,
+                WidthMode = SizeMode.MatchParent,
                 Height = SEEK_BAR_ELEMENT_HEIGHT,
                 PaddingLeft = BIGGER_PADDING,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Visibility = Visibility.Invisible,
             };
 
@@ -231,19 +233,19 @@ namespace SyviRen.Core.View
 
             fullscreenButtonContainer = new ConstraintContainer
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 MarginBottom = 10,
-                HorizontalLayoutGravity = LayoutGravity.Right,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                HorizontalLayoutGravity = LayoutGravity.End,
+                VerticalLayoutGravity = LayoutGravity.End,
             };
 
             scMain.AddChild(fullscreenButtonContainer);
 
             FullScreen = new ImageElement
             {
-                HeightMode = SizeMode.Exactly,
-                WidthMode = SizeMode.Exactly,
+                HeightMode = SizeMode.Fix,
+                WidthMode = SizeMode.Fix,
                 PaddingRight = BIGGER_PADDING,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
@@ -257,8 +259,8 @@ namespace SyviRen.Core.View
             // to show only one of them at a time.
             NormalScreen = new ImageElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 PaddingRight = BIGGER_PADDING,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
@@ -312,8 +314,8 @@ namespace SyviRen.Core.View
                 WidthPercent = .5f,
                 HeightPercent = .2f,
                 Orientation = Orientation.Horizontal,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
+                VerticalLayoutGravity = LayoutGravity.Center,
+                HorizontalLayoutGravity = LayoutGravity.Center,
             };
 
             ControlsContainer.AddChild(controlMenu);
@@ -410,10 +412,10 @@ namespace SyviRen.Core.View
         {
             SongTypeIcon = new ImageElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
-                HorizontalLayoutGravity = LayoutGravity.Left,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
+                VerticalLayoutGravity = LayoutGravity.End,
+                HorizontalLayoutGravity = LayoutGravity.Start,
                 MarginBottom = BIGGER_PADDING,
                 MarginLeft = BIGGER_PADDING,
                 ContentMode = ContentMode.Center,
@@ -431,11 +433,11 @@ namespace SyviRen.Core.View
             // non-full-screen position differ.
             timeContainer = new UIElementStackContainer
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 Orientation = Orientation.Horizontal,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                HorizontalLayoutGravity = LayoutGravity.Center,
+                VerticalLayoutGravity = LayoutGravity.End,
                 MarginBottom = BIGGER_PADDING + SMALLER_PADDING,
             };
 
@@ -457,7 +459,7 @@ namespace SyviRen.Core.View
 
             TextElement separatorTime = new TextElement
             {
-                WidthMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
                 Height = 20,
                 Text = " / ",
                 TextColor = colors.TimeSeparatorText,
@@ -483,10 +485,10 @@ namespace SyviRen.Core.View
         {
             topLeftMenu = new UIElementStackContainer
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
-                HorizontalLayoutGravity = LayoutGravity.Left,
-                VerticalLayoutGravity = LayoutGravity.Top,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
+                HorizontalLayoutGravity = LayoutGravity.Start,
+                VerticalLayoutGravity = LayoutGravity.Start,
                 Orientation = Orientation.Horizontal,
             };
 
@@ -494,8 +496,8 @@ namespace SyviRen.Core.View
 
             Favorite = new ImageButtonElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
                 PaddingLeft = BIGGER_PADDING,
@@ -514,10 +516,10 @@ namespace SyviRen.Core.View
             // by the menu's bounds.
             topRightMenu = new UIElementStackContainer
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
-                HorizontalLayoutGravity = LayoutGravity.Right,
-                VerticalLayoutGravity = LayoutGravity.Top,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
+                HorizontalLayoutGravity = LayoutGravity.End,
+                VerticalLayoutGravity = LayoutGravity.Start,
                 Orientation = Orientation.Horizontal,
                 ClipsToBounds = false,
             };
@@ -528,20 +530,20 @@ namespace SyviRen.Core.View
             // comes from CastButton itself.
             Cast = new CastButton
             {
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
+                VerticalLayoutGravity = LayoutGravity.Center,
             };
 
             ((IContainerProperty)topRightMenu).AddChild(Cast);
 
             LeadVocal = new ImageButtonElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
                 PaddingLeft = BIGGER_PADDING,
                 Image = Images.PlayerLeadvocalOff,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Visibility = Visibility.Visible,
             };
 
@@ -549,14 +551,14 @@ namespace SyviRen.Core.View
 
             Options = new ImageButtonElement
             {
-                WidthMode = SizeMode.Exactly,
-                HeightMode = SizeMode.Exactly,
+                WidthMode = SizeMode.Fix,
+                HeightMode = SizeMode.Fix,
                 PaddingRight = BIGGER_PADDING,
                 PaddingBottom = BIGGER_PADDING,
                 PaddingTop = BIGGER_PADDING,
                 PaddingLeft = BIGGER_PADDING,
                 Image = Images.PlayerOptionsIcon,
-                VerticalLayoutGravity = LayoutGravity.CenterVertical,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Visibility = Visibility.Visible,
             };
 

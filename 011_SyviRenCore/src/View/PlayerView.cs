@@ -3,7 +3,7 @@ using Android.Animation;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Controller;
-using SyviRen.Core.Model.PlayerModel;
+using static SyviRen.Core.Model.PlayerModel;
 using SyviRen.Core.Player;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
@@ -12,7 +12,6 @@ using SyviRen.Core.Values.ColorGetters.Player;
 using BeldeFen;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Extension;
-using Cyrodor.UI.Notification;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API;
 using Cyrodor.UI.Core.API.Service;
@@ -21,7 +20,8 @@ using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Style.Interface;
-using Cyrodor.Video;
+using Cyrodor.Video.Core;
+using Image = Cyrodor.UI.Core.API.UIElement.Image;
 
 namespace SyviRen.Core.View
 {
@@ -129,7 +129,7 @@ namespace SyviRen.Core.View
                         subscribeButtonVisible = false;
                         // The Torsavio brand shows the label in its original case, and other brands
                         // show it in upper case.
-                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Torsavio
+                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
                             ? Strings.CreateAccountButtonText
                             : Strings.CreateAccountButtonText.ToUpper();
                     }
@@ -234,7 +234,7 @@ namespace SyviRen.Core.View
                     if (subscribeButtonVisible)
                     {
                         createAccountButtonVisible = false;
-                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Torsavio
+                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
                             ? Strings.SubscribeNowButtonText
                             : Strings.SubscribeNowButtonText.ToUpper();
                     }
@@ -309,8 +309,8 @@ namespace SyviRen.Core.View
             // panel is hidden because it would occupy that same area.
             if (rotationService.DeviceConfig.Orientation == DeviceOrientation.Landscape)
             {
-                songQueueContainer.VerticalLayoutGravity = LayoutGravity.Bottom;
-                songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Left;
+                songQueueContainer.VerticalLayoutGravity = LayoutGravity.End;
+                songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Start;
 
                 songQueueContainer.Width = width;
                 songQueueContainer.HeightMode = SizeMode.MatchParent;
@@ -327,7 +327,7 @@ namespace SyviRen.Core.View
                 {
                     songQueueContainer.Width = sidePanelWidth;
                     songQueueContainer.HeightMode = SizeMode.MatchParent;
-                    songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Right;
+                    songQueueContainer.HorizontalLayoutGravity = LayoutGravity.End;
                     songQueueContainer.MarginTop = 0;
 
                     playerInfo.MarginTop = totalHeight;
@@ -406,7 +406,7 @@ namespace SyviRen.Core.View
 
         protected override void CreateUIElements()
         {
-            var isTorsavio = AppType.Brand == Communication.Galaxie.AppBrand.Torsavio;
+            var isTorsavio = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
             var playerColors = PlayerColors.GetInstance();
 
             PlayerControlView = new PlayerControlView();
@@ -430,14 +430,14 @@ namespace SyviRen.Core.View
                 WidthMode = SizeMode.Percent,
                 WidthPercent = 0.65f,
                 Text = string.Empty,
-                VerticalLayoutGravity = LayoutGravity.Top
+                VerticalLayoutGravity = LayoutGravity.Start
             };
 
             // The command is chosen at click time from the current flag, because the same button
             // serves both prompts.
             createSubscribeButton.SetClickAction(() => OnCommand(createAccountButtonVisible
                 ? PlayerViewCommand.CreateAccount
-                : PlayerViewCommand.SubscribeNow));
+                : PlayerViewCommand.Subscribe));
 
             createSubscribeButtonContainer.AddChild(createSubscribeButton);
 
@@ -488,7 +488,7 @@ namespace SyviRen.Core.View
             {
                 WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.MatchParent,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal,
+                HorizontalLayoutGravity = LayoutGravity.Center,
                 BackgroundColor = playerColors.VideoPlayerBackground,
                 UseDefaultControls = true
             };
@@ -511,8 +511,8 @@ namespace SyviRen.Core.View
                 TextAlignment = TextAlignment.Left,
                 MarginTop = SUBCRIPTION_BUTTON_MARGIN,
                 MarginLeft = SUBCRIPTION_BUTTON_MARGIN,
-                VerticalLayoutGravity = LayoutGravity.Top,
-                HorizontalLayoutGravity = LayoutGravity.Left
+                VerticalLayoutGravity = LayoutGravity.Start,
+                HorizontalLayoutGravity = LayoutGravity.Start
             };
 
             songQueueInfosContainer.AddChild(songQueueInfoTextElement);
@@ -525,8 +525,8 @@ namespace SyviRen.Core.View
                 PaddingLeft = 8,
                 PaddingRight = 8,
                 MarginLeft = 7,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
-                HorizontalLayoutGravity = LayoutGravity.Left
+                VerticalLayoutGravity = LayoutGravity.End,
+                HorizontalLayoutGravity = LayoutGravity.Start
             };
 
             recenterIconElement.SetClickAction(() => OnCommand(PlayerViewCommand.Recenter));
@@ -534,11 +534,11 @@ namespace SyviRen.Core.View
 
             var subQueueInfosContainer = new UIElementStackContainer
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Wrap,
                 Orientation = Orientation.Horizontal,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
-                HorizontalLayoutGravity = LayoutGravity.CenterHorizontal
+                VerticalLayoutGravity = LayoutGravity.End,
+                HorizontalLayoutGravity = LayoutGravity.Center
             };
 
             repeatIconElement = new ImageElement
@@ -576,7 +576,7 @@ namespace SyviRen.Core.View
                 WidthMode = SizeMode.MatchParent,
                 BackgroundColor = colors.ControlsContainerBackground
             };
-            var clearQueueButton = CreateSongQueueControlButton(Strings.Clear, LayoutGravity.CenterHorizontal);
+            var clearQueueButton = CreateSongQueueControlButton(Strings.Clear, LayoutGravity.Center);
             clearQueueButton.SetClickAction(() => OnCommand(PlayerViewCommand.ClearQueue));
 
             songQueueControlsContainer.AddChild(clearQueueButton);
@@ -585,7 +585,7 @@ namespace SyviRen.Core.View
             {
                 Width = sidePanelWidth,
                 HeightMode = SizeMode.MatchParent,
-                HorizontalLayoutGravity = LayoutGravity.Right,
+                HorizontalLayoutGravity = LayoutGravity.End,
                 BackgroundColor = colors.ContainerBackground
             };
             songQueueContainer.AddChild(songQueueInfosContainer);
@@ -596,8 +596,8 @@ namespace SyviRen.Core.View
             // until Rotate runs.
             if (!DeviceUtils.IsTablet)
             {
-                songQueueContainer.VerticalLayoutGravity = LayoutGravity.Bottom;
-                songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Left;
+                songQueueContainer.VerticalLayoutGravity = LayoutGravity.End;
+                songQueueContainer.HorizontalLayoutGravity = LayoutGravity.Start;
 
                 songQueueContainer.Width = width;
                 songQueueContainer.HeightMode = SizeMode.MatchParent;
@@ -609,8 +609,8 @@ namespace SyviRen.Core.View
                 playerInfo = new PlayerInfoView()
                 {
                     Width = width,
-                    VerticalLayoutGravity = LayoutGravity.Bottom,
-                    HorizontalLayoutGravity = LayoutGravity.Left,
+                    VerticalLayoutGravity = LayoutGravity.End,
+                    HorizontalLayoutGravity = LayoutGravity.Start,
                     HeightMode = SizeMode.MatchParent,
                     MarginTop = playerTotalHeight
                 };
@@ -658,7 +658,7 @@ namespace SyviRen.Core.View
             // AddSeekToNormal reverses this.
             playerContainer.RemoveChild(PlayerControlView.Seek);
             PlayerControlView.SeekContainerFullScreen.AddChild(PlayerControlView.Seek);
-            PlayerControlView.Seek.VerticalLayoutGravity = LayoutGravity.Bottom;
+            PlayerControlView.Seek.VerticalLayoutGravity = LayoutGravity.End;
             PlayerControlView.SeekContainerFullScreen.Visibility = Visibility.Visible;
         }
 
@@ -668,7 +668,7 @@ namespace SyviRen.Core.View
             // RemoveChild tolerating that.
             PlayerControlView.SeekContainerFullScreen.RemoveChild(PlayerControlView.Seek);
             playerContainer.AddChild(PlayerControlView.Seek);
-            PlayerControlView.Seek.VerticalLayoutGravity = LayoutGravity.FillVertical;
+            PlayerControlView.Seek.VerticalLayoutGravity = LayoutGravity.None;
 
             var cs = new SCConstraintSet();
             cs.Clone(playerContainer);
@@ -786,7 +786,7 @@ namespace SyviRen.Core.View
             if (CreateAccountButtonVisible || SubscribeButtonVisible)
             {
                 createSubscribeButtonContainer.Visibility = Visibility.Visible;
-                createSubscribeButtonContainer.HeightMode = SizeMode.WrapContent;
+                createSubscribeButtonContainer.HeightMode = SizeMode.Wrap;
                 // The player container is the prompt area plus the video plus the 20 for the seek
                 // bar. The info panel and the landscape queue are placed below it.
                 playerContainerHeight = createSubscribeButtonElementTotalHeight + playerTotalHeight + 20;

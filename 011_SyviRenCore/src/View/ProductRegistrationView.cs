@@ -1,4 +1,3 @@
-using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values;
 using Cyrodor.UI.Core.API.UIElement;
@@ -18,8 +17,8 @@ namespace SyviRen.Core.View
 	        WebView = new WebViewElement
 	        {
 		        BackgroundColor = Colors.Black,
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-		        HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+		        HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent
 			};
 
 	        // The web view fills the whole view, so the loader and anything added later by the
@@ -30,6 +29,6 @@ namespace SyviRen.Core.View
 		/// <summary>
 		/// White-on-black loader so it stays visible over the black web view background.
 		/// </summary>
-		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = LoadingStyle.WhiteLoaderOnBlackBackground;
+		protected override Cyrodor.UI.Core.API.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = LoadingStyle.WhiteLoaderOnBlackBackground;
 	}
 }

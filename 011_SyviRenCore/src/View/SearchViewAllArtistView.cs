@@ -1,4 +1,3 @@
-using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters;
@@ -24,7 +23,7 @@ namespace SyviRen.Core.View
 
 			UIElementStackContainer header = new UIElementStackContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
 				Height = Dimensions.SEARCH_HEADER_HEIGHT,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Horizontal,
 				BackgroundColor = colors.HeaderBackground
@@ -33,23 +32,23 @@ namespace SyviRen.Core.View
 
 			UIElementStackContainer stackContainer = new UIElementStackContainer
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 				Orientation = Cyrodor.UI.Core.API.Property.Interface.Orientation.Vertical,
-				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER_VERTICAL,
+				VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.Center,
 				PaddingLeft = 20
 			};
 			header.AddChild(stackContainer);
 
 			HeaderLabel = new TextElement
 				{
-					WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-					HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+					WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+					HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 					Font = Fonts.BOLD.WithSize(14),
 					TextColor = colors.HeaderText,
 					TextAlignment = TextAlignment.Left,
 					Lines = 1,
-					LineBreak = LineBreak.TruncatingTail
+					LineBreak = LineBreak.End
 				};
 			// Title and query are single line and truncated at the end, so long queries never grow
 			// the fixed-height header.
@@ -57,19 +56,19 @@ namespace SyviRen.Core.View
 
 			QueryTextLabel = new TextElement
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.WRAP_CONTENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.Wrap,
 				Font = Fonts.BOLD.WithSize(18),
 				TextColor = colors.QueryText,
 				TextAlignment = TextAlignment.Left,
 				Lines = 1,
-				LineBreak = LineBreak.TruncatingTail
+				LineBreak = LineBreak.End
 			};
 			stackContainer.AddChild(QueryTextLabel);
 
 			ArtistListElement = new ListElement
 			{
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
 				BackgroundColor = colors.ListBackground,
 				AddSeparator = true,
 				SeparatorColor = colors.ListSeparator
@@ -81,7 +80,7 @@ namespace SyviRen.Core.View
 			constraints.Clone(View);
 			// Fills the space between header and bottom, so the list scrolls instead of pushing
 			// past the screen.
-			constraints.ConstrainHeight(ArtistListElement, Dimension.MatchContraint);
+			constraints.ConstrainHeight(ArtistListElement, SCConstraintSet.MATCH_CONSTRAINT);
 
 			constraints.Connect(header, ConstraintSide.Bottom, null, ConstraintSide.Top);
 			constraints.Connect(ArtistListElement, ConstraintSide.Top, header, ConstraintSide.Bottom);
@@ -89,6 +88,6 @@ namespace SyviRen.Core.View
 			constraints.ApplyTo(View);
 		}
 
-		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SearchViewAllArtistsColors.GetInstance().LoadingStyle;
+		protected override Cyrodor.UI.Core.API.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SearchViewAllArtistsColors.GetInstance().LoadingStyle;
 	}
 }

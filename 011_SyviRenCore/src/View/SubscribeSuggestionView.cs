@@ -1,4 +1,3 @@
-using SyviRen.Core.Behavior.Style.Loading;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Controller;
 using SyviRen.Core.Controller.Login;
@@ -25,8 +24,8 @@ namespace SyviRen.Core.View
 			
 			content = new OnboardingElement(OnboardingType.Upgrade, Images.Onboarding4, null)
 			{
-				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT,
-				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MATCH_PARENT
+				HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent,
+				WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.MatchParent
 			};
 			// Single page, so the pager is fixed at its first position.
 			content.UpdatePagerPosition(0, 0);
@@ -60,6 +59,6 @@ namespace SyviRen.Core.View
 			}
 		}
 
-		protected override UI.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SubscribeSuggestionColors.GetInstance().LoadingStyle;
+		protected override Cyrodor.UI.Core.API.Behavior.Style.ILoadingBehaviourStyle LoaderStyle { get; } = SubscribeSuggestionColors.GetInstance().LoadingStyle;
 	}
 }

@@ -12,7 +12,7 @@ namespace Cyrodor.UI.Core.API.UIElement
     /// <summary>
     /// A scrolling list or row of cells made by its collection delegate.
     /// </summary>
-    public class CollectionElement : UIElement, ICollectionProperty
+    public class CollectionElement : UIElement, ICollectionElement
     {
         private ICollectionPropertyImp collectionImp;
 

@@ -1,14 +1,17 @@
 namespace SyviRen.Core.Component.BoxMenu
 {
     using System;
-    using Karaoke.Core.Values.ColorGetters.Component;
-    using UI.Device;
-    using UI.Extension;
-    using UI.Graphic;
-    using UI.Menu;
-    using UI.Property.Interface;
-    using UI.Rotation;
-    using UI.Widget;
+    using Cyrodor.UI.Core.API.Utils;
+    using Cyrodor.UI.Core.API.Extension;
+    using Cyrodor.UI.Core.API.Graphic;
+    using Cyrodor.UI.Core.API.Menu;
+    using Cyrodor.UI.Core.API.Property.Interface;
+    using Cyrodor.UI.Core.API.Component.ContextualMenu;
+    using Cyrodor.UI.Core.API.Service;
+    using Cyrodor.UI.Core.API.Structure;
+    using Cyrodor.UI.Core.API.UIElement;
+    using Cyrodor.UI.Core.API.UIElement.Container;
+    using SyviRen.Core.Values.ColorGetters.Component;
 
     /// <summary>
     /// Places a context menu beside its anchor, with a triangular arrow between them. All
@@ -257,7 +260,7 @@ namespace SyviRen.Core.Component.BoxMenu
 
             // Only on this platform is the indicator given an explicit size. The size is rounded
             // up so the fractional triangle is not cut off.
-            if (DeviceUtils.Platform == Platform.Tplus)
+            if (DeviceUtils.Platform == Platform.Android)
             {
                 Indicator.Width = (int)Math.Ceiling(this.arrowRight - this.arrowLeft);
                 Indicator.Height = (int)Math.Ceiling(this.arrowBottom - this.arrowTop);

@@ -1,13 +1,13 @@
 using System;
 using Android.Views;
 using Communication.Galaxie.Model;
-using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.View.CellView;
 using Cyrodor.UI.Core.API.Animation;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.List.View;
+using Cyrodor.UI.Core.API.List.Controller;
 
 namespace SyviRen.Core.Controller.CellController
 {

@@ -1,11 +1,11 @@
 using System;
 using Communication.Galaxie.Model;
-using SyviRen.Core.Login.ViewComponent.CellComponent;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Model;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.List.View;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.List.Controller;
 
 namespace SyviRen.Core.Controller.CellController
 {
@@ -28,7 +28,7 @@ namespace SyviRen.Core.Controller.CellController
 
     protected override ICellViewHolder CellViewHolder => searchHeaderCellViewHolder;
 
-    protected override void DoBinding(UI.Utils.Binding bindingView)
+    protected override void DoBinding(Cyrodor.UI.Core.API.Utils.Binding bindingView)
     {
       bindingView.Bind<SearchResultCellModel, string>(c => c.PropertyName, UpdateHeader);
       bindingView.Bind<SearchResultCellModel, string>(c => c.PropertyValue, UpdateQueryText);
@@ -64,8 +64,8 @@ namespace SyviRen.Core.Controller.CellController
       var isVisible = value != null && value.Value;
       // Hidden elements use ToInvisible rather than Gone, so the header layout does not shift when
       // they disappear.
-      viewAllLabel.Visibility = isVisible ? Visibility.Visible : Visibility.ToInvisible;
-      accessoryButton.Visibility = isVisible ? Visibility.Visible : Visibility.ToInvisible;
+      viewAllLabel.Visibility = isVisible ? Visibility.Visible : Visibility.Invisible;
+      accessoryButton.Visibility = isVisible ? Visibility.Visible : Visibility.Invisible;
       // The click action is replaced with null when "view all" is hidden, so only headers that
       // show it respond to taps; the model is read on tap, not at bind time.
       searchHeaderCellViewHolder.Cell.SetClickAction(!isVisible ? (Action) null : () =>

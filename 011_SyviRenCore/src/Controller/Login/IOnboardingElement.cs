@@ -1,9 +1,8 @@
 using System;
-using SyviRen.Core.DataInterpreter;
 using SyviRen.Core.Model;
-using SyviRen.Core.View.iPad.CustomView;
 using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.UIElement;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.Controller.Login
 {

@@ -5,30 +5,20 @@ using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.Animation;
 using Cyrodor.UI.Core.API.Animation.Implementation;
 using Cyrodor.UI.Core.API.Menu;
-using Cyrodor.UI.Model;
 using Cyrodor.UI.Core.API.Property.Interface;
-using Cyrodor.UI.Simulation.Widget;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.List.View;
 using Cyrodor.UI.Core.API.Style.Interface;
-using Cyrodor.UI.Widget.Style.Model;
-using Cyrodor.UI.Widget.Style.Value;
-using Cyrodor.UI.Widget.Style.Value.Position;
-using Galaxie.Api.Widget.ImageLoader.Model;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Features;
-using SyviRen.Core.Connection;
 using SyviRen.Core.Constants;
-using SyviRen.Core.Controller.Menu.Factory.Interface;
 using SyviRen.Core.Controller.CellController;
 using SyviRen.Core.Model.CellModel;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
-using SyviRen.Core.Utilities.Event;
-using SyviRen.Core.View.SettingsPage;
 using SyviRen.Core.Values;
 using SyviRen.Core.Values.ColorGetters.Cells;
 
@@ -68,34 +58,34 @@ namespace SyviRen.Core.View.CellView
         {
             // The title font depends on the brand, 18 point black for Woi and 16 point bold
             // otherwise.
-            bool isWoi = AppType.Brand == AppBrand.Woi;
+            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
             IAddSongCellColors colors = AddSongCellColors.GetInstance();
 
             CellView.BackgroundColor = colors.Background;
 
             AddAnotherSongTextElement = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 WidthMode = SizeMode.MatchParent,
                 Font = isWoi ? Fonts.BLACK.WithSize(18) : Fonts.BOLD.WithSize(16),
                 TextColor = colors.AddSongText,
                 PaddingLeft = SIDE_PADDING,
                 PaddingRight = SIDE_PADDING,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             CellView.AddChild(AddAnotherSongTextElement);
 
             AddAnotherSongInfosTextElement = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 WidthMode = SizeMode.MatchParent,
                 Font = Fonts.SEMIBOLD.WithSize(12),
                 TextColor = colors.SongInfoText,
                 PaddingLeft = SIDE_PADDING,
                 PaddingRight = SIDE_PADDING,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             CellView.AddChild(AddAnotherSongInfosTextElement);
 
@@ -104,7 +94,7 @@ namespace SyviRen.Core.View.CellView
             textChain = new ChainElement
             {
                 HeightMode = SizeMode.MatchParent,
-                Gravity = Gravity.FILL_VERTICAL,
+                Gravity = Gravity.Center,
                 Orientation = Orientation.Vertical,
                 ChainSpread = ChainSpread.SpreadInside,
             };

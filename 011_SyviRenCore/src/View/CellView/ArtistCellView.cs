@@ -8,9 +8,6 @@ using Cyrodor.UI.Core.API.UIElement.Container;
 using Cyrodor.UI.Core.API.List.View;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style.Interface;
-using Cyrodor.UI.Widget.Style.Model;
-using Cyrodor.UI.Widget.Style.Value;
-using Cyrodor.UI.Widget.Style.Value.Position;
 using SyviRen.Core.Values;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Controller.CellController;
@@ -32,7 +29,7 @@ namespace SyviRen.Core.View.CellView
 
         protected override void CreateCellComponents()
         {
-            bool isWoi = AppType.Brand == AppBrand.Woi;
+            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
             IArtistCellColors colors = ArtistCellColors.GetInstance();
 
             Cell = CellView;
@@ -41,20 +38,20 @@ namespace SyviRen.Core.View.CellView
             // it does not fit.
             ArtistName = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.Fixed,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Fix,
                 Font = (isWoi ? Fonts.BOLD : Fonts.SEMIBOLD).WithSize(18),
                 TextColor = colors.ArtistNameText,
                 TextAlignment = TextAlignment.Left,
                 VerticalLayoutGravity = LayoutGravity.Center,
-                LineBreak = LineBreak.Truncate,
+                LineBreak = LineBreak.End,
             };
             CellView.AddChild(ArtistName);
 
             SongCount = new TextElement
             {
-                HeightMode = SizeMode.WrapContent,
-                WidthMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
+                WidthMode = SizeMode.Wrap,
                 Font = Fonts.SEMIBOLD.WithSize(18),
                 TextColor = colors.SongCountText,
                 VerticalLayoutGravity = LayoutGravity.Center,

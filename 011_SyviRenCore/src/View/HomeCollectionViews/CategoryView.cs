@@ -2,10 +2,9 @@ using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using SyviRen.Core.Component;
 using SyviRen.Core.Values;
-using SyviRen.Core.Values.ColorGetters.HomeCollectionViews;
 using SyviRen.Core.Values.ColorGetters.Component;
-using SyviRen.Core.Values.Styles;
 using Cyrodor.UI.Core.API.Utils;
+using Cyrodor.UI.Core.API.UIElement;
 
 namespace SyviRen.Core.View.HomeCollectionViews
 {
@@ -24,12 +23,12 @@ namespace SyviRen.Core.View.HomeCollectionViews
         /// </summary>
         public void CreateView(int collectionHeight)
         {
-			WidthMode = SizeMode.MATCH_PARENT;
-			HeightMode = SizeMode.WRAP_CONTENT;
+			WidthMode = SizeMode.MatchParent;
+			HeightMode = SizeMode.Wrap;
 
             CategoryTitle = new SectionTitleElement
             {
-                WidthMode = SizeMode.MATCH_PARENT,
+                WidthMode = SizeMode.MatchParent,
                 Height = Dimensions.SECTION_TITLE_HEIGHT,
                 PaddingLeft = Dimensions.GetHomePaddingItems() * 2,
                 PaddingRight = 15,
@@ -39,14 +38,14 @@ namespace SyviRen.Core.View.HomeCollectionViews
 
             CategoryCollection = new CollectionElement
             {
-                WidthMode = SizeMode.MATCH_PARENT,
+                WidthMode = SizeMode.MatchParent,
                 Height = collectionHeight,
-                CollectionType = CollectionType.HORIZONTAL,
+                CollectionType = CollectionType.ListHorizontal,
                 InitialPrefetchItemCount = 4,
-                SnappingMode = SnappingMode.ITEM,
+                SnappingMode = SnappingMode.SnapToPosition,
                 PaddingLeft = (int)(Dimensions.GetHomePaddingItems() * 1.5f),
                 PaddingRight = (int)(Dimensions.GetHomePaddingItems() * 1.5f),
-                VerticalLayoutGravity = LayoutGravity.BOTTOM,
+                VerticalLayoutGravity = LayoutGravity.End,
                 HasStableIds = true
             };
 

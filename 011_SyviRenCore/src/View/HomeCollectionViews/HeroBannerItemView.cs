@@ -2,7 +2,6 @@ using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using SyviRen.Core.Values;
-using SyviRen.Core.Values.ColorGetters.HomeCollectionViews;
 
 namespace SyviRen.Core.View.HomeCollectionViews
 {
@@ -19,10 +18,10 @@ namespace SyviRen.Core.View.HomeCollectionViews
 
             ImageElement = new ImageElement()
             {
-                HeightMode = SizeMode.MATCH_PARENT,
-                WidthMode = SizeMode.MATCH_PARENT,
+                HeightMode = SizeMode.MatchParent,
+                WidthMode = SizeMode.MatchParent,
                 BackgroundColor = Colors.ImageLoadingColor,
-                ContentMode = ContentMode.CENTER_CROP,
+                ContentMode = ContentMode.AspectFill,
             };
 
 			AddChild(ImageElement);

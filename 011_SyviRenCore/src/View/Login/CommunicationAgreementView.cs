@@ -9,6 +9,7 @@ using Cyrodor.UI.Core.API.Behavior.Style;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.Style.Interface;
+using Cyrodor.UI.Core.API.UIElement.Container;
 
 namespace SyviRen.Core.View.Login
 {
@@ -50,7 +51,7 @@ namespace SyviRen.Core.View.Login
             UIElementStackContainer scrollContainer = new UIElementStackContainer(ContainerStyle.LoginMainContainer)
             {
                 Orientation = Orientation.Vertical,
-                Distribution = Distribution.Top
+                Distribution = Distribution.None
             };
 
             scrollElement.AddChild(scrollContainer);
@@ -69,7 +70,7 @@ namespace SyviRen.Core.View.Login
             {
                 WidthPercent = Dimensions.LOGIN_WIDTH_PERCENTAGE,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 Orientation = Orientation.Vertical,
                 PaddingTop = 20,
                 PaddingBottom = 20,
@@ -80,7 +81,7 @@ namespace SyviRen.Core.View.Login
             SKNewsletterCheckBox = new CheckboxItem
             {
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
             };
 
             SKNewsletterCheckBox.CreateView(Strings.CommunicationSKNewsletterText);
@@ -89,7 +90,7 @@ namespace SyviRen.Core.View.Login
             SKOffersCheckBox = new CheckboxItem
             {
                 WidthMode = SizeMode.MatchParent,
-                HeightMode = SizeMode.WrapContent,
+                HeightMode = SizeMode.Wrap,
                 MarginTop = MarginDimensions.MEDIUM_MARGIN
             };
 
@@ -102,7 +103,7 @@ namespace SyviRen.Core.View.Login
                 CyrodorOffersCheckBox = new CheckboxItem
                 {
                     WidthMode = SizeMode.MatchParent,
-                    HeightMode = SizeMode.WrapContent,
+                    HeightMode = SizeMode.Wrap,
                     MarginTop = MarginDimensions.MEDIUM_MARGIN
                 };
 
@@ -128,7 +129,7 @@ namespace SyviRen.Core.View.Login
             {
                 Orientation = Orientation.Vertical,
                 HorizontalLayoutGravity = LayoutGravity.Center,
-                VerticalLayoutGravity = LayoutGravity.Bottom,
+                VerticalLayoutGravity = LayoutGravity.End,
                 WidthPercent = Dimensions.LOGIN_WIDTH_PERCENTAGE
             };
 
