@@ -89,11 +89,12 @@ namespace SyviRen.Core.Settings
         }
 
         /// <summary>
-        /// Every feature flag this build knows is declared to the server.
+        /// Every feature flag this build knows is declared to the server, except the honeymoon and
+        /// pre-roll periods, which have no name on the wire (a request cannot carry them).
         /// </summary>
         public IEnumerable<Feature> SupportedFeatures
         {
-            get { return ((Feature[])Enum.GetValues(typeof(Feature))).Where(feature => feature != Feature.None); }
+            get { return ((Feature[])Enum.GetValues(typeof(Feature))).Where(feature => feature != Feature.None && feature != Feature.HoneymoonPeriod && feature != Feature.AdsPrerollPeriod); }
         }
 
         public long Timeout

@@ -68,7 +68,7 @@ namespace SyviRen.Tests.AudioAndroid
             player.Ended += (sender, item) => events.Add("ended " + item.Id);
             player.Error += (sender, e) => { events.Add("error"); error = e; };
 
-            var dataSpec = new DataSpec(Android.Net.Uri.Parse(second.Url));
+            var dataSpec = new DataSpec(global::Android.Net.Uri.Parse(second.Url));
             exoPlayer.Fail(ExoPlaybackException.CreateForSource(new HttpDataSourceInvalidResponseCodeException(404, "Not Found", dataSpec)));
 
             Assert.Equal(new[] { "ended 1", "error" }, events);

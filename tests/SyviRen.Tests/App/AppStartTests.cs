@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading.Tasks;
+using GalaxieServer;
+using SyviRen.Core.Resources;
+using Xunit;
+
+namespace SyviRen.Tests.App
+{
+    /// <summary>
+    /// The program's start (examples/AndroidHost: SKApplication, then MainActivity) in a process of
+    /// its own, as the app has one, against the backend stand-in on this machine.
+    /// </summary>
+    public class AppStartTests
+    {
+        [Fact]
+        public void TheProgramSignsInAsAGuestBehindItsSplashAndOpensOnTheOnboarding()
+        {
+            using (var server = new GalaxieServer.Server(Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json"))))
+            {
+                server.Start();
+                var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet",
+                    $"\"{Path.Combine(AppContext.BaseDirectory, "AndroidHost.dll")}\" {new Uri(server.Url).Port}")
+                {
+                    RedirectStandardInput = true,
+                    RedirectStandardOutput = true,
+                    UseShellExecute = false
+                };
+                using (var program = Process.Start(start))
+                {
+                    var reading = Task.Run(() => ReadScreen(program.StandardOutput));
+                    if (!reading.Wait(120000))
+                    {
+                        program.Kill();
+                    }
+                    var screen = reading.Result;
+                    program.StandardInput.WriteLine("quit");
+                    Assert.True(program.WaitForExit(30000));
+
+                    Assert.Contains(Strings.OnboardingInfoFindSong, screen);
+                    Assert.Contains(Strings.NextButtonText.ToUpper(), screen);
+                    Assert.Contains(Strings.SkipRegistration, screen);
+                    Assert.True(server.Galaxie.NavigationEvents > 0);
+                }
+            }
+        }
+
+        private static List<string> ReadScreen(StreamReader output)
+        {
+            var screen = new List<string>();
+            string line;
+            while ((line = output.ReadLine()) != null && line != "---- screen")
+            {
+            }
+            while ((line = output.ReadLine()) != null && line != "----")
+            {
+                screen.Add(line);
+            }
+            return screen;
+        }
+    }
+}
