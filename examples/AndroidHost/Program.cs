@@ -9,10 +9,13 @@ namespace AndroidHost
     /// The app's start: runs the backend stand-in unless one answers on the port (argument or
     /// GALAXIE_SERVER_PORT, else a free port), starts the app and shows its screen as text. Reads
     /// "tap TEXT", "type TEXT", "back", "screen" and "quit" from standard input; the main looper
-    /// keeps running while it waits for them.
+    /// keeps running while it waits for them. The screen goes to standard output, the app's own
+    /// log to standard error.
     /// </summary>
     public static class Program
     {
+        private static System.IO.TextWriter Screen;
+
         public static int Main(string[] args)
         {
             var portText = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GALAXIE_SERVER_PORT");
@@ -22,8 +25,10 @@ namespace AndroidHost
                 Console.Error.WriteLine("Usage: AndroidHost [port]");
                 return 2;
             }
+            Screen = Console.Out;
+            Console.SetOut(Console.Error);
             var serverUrl = Host.EnsureServer(port, out var server);
-            Console.WriteLine("backend " + serverUrl);
+            Screen.WriteLine("backend " + serverUrl);
 
             var lines = new BlockingCollection<string>();
             new Thread(() =>
@@ -50,10 +55,10 @@ namespace AndroidHost
                 switch (command)
                 {
                     case "tap":
-                        if (!host.Tap(argument)) Console.WriteLine("no such text: " + argument);
+                        if (!host.Tap(argument)) Screen.WriteLine("no such text: " + argument);
                         break;
                     case "type":
-                        if (!host.Type(argument)) Console.WriteLine("no text field");
+                        if (!host.Type(argument)) Screen.WriteLine("no text field");
                         break;
                     case "back":
                         host.Back();
@@ -66,7 +71,7 @@ namespace AndroidHost
                     case "":
                         continue;
                     default:
-                        Console.WriteLine("commands: tap TEXT, type TEXT, back, screen, quit");
+                        Screen.WriteLine("commands: tap TEXT, type TEXT, back, screen, quit");
                         continue;
                 }
                 host.Settle();
@@ -78,12 +83,13 @@ namespace AndroidHost
 
         private static void Print(Host host)
         {
-            Console.WriteLine("---- screen");
+            Screen.WriteLine("---- screen");
             foreach (var text in host.ScreenTexts())
             {
-                Console.WriteLine(text);
+                Screen.WriteLine(text);
             }
-            Console.WriteLine("----");
+            Screen.WriteLine("----");
+            Screen.Flush();
         }
     }
 }

@@ -26,10 +26,13 @@ namespace SyviRen.Tests.App
                 {
                     RedirectStandardInput = true,
                     RedirectStandardOutput = true,
+                    RedirectStandardError = true,
                     UseShellExecute = false
                 };
                 using (var program = Process.Start(start))
                 {
+                    // The app's own log is not looked at.
+                    program.BeginErrorReadLine();
                     var reading = Task.Run(() => ReadScreen(program.StandardOutput));
                     if (!reading.Wait(120000))
                     {
