@@ -57,7 +57,7 @@ namespace SyviRen.Core.Component
                     // maxSongs of 10 puts 10 into the message.
                     warningText = Strings.SongQueueFullWarningWithAccountOption;
                 }
-                else if (account.SubscriptionPlan == SubscriptionPlan.None)
+                else if (account.SubscriptionPlan == SubscriptionPlan.Basic)
                 {
                     DialogButton subscribeButton = new DialogButton(Strings.SubscribeNow,
                                                                     DialogButtonStyle.Important,

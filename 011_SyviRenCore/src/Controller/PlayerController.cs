@@ -203,7 +203,7 @@ namespace SyviRen.Core.Controller
         private void UpdateAccountButtons()
         {
             bool isGuest = account.LogOnType == LogOnType.GuestMode;
-            bool isSubscribed = account.SubscriptionPlan != SubscriptionPlan.None && account.SubscriptionPlan != SubscriptionPlan.Guest;
+            bool isSubscribed = account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial;
             ViewHolder.CreateAccountButtonVisible = isGuest;
             ViewHolder.SubscribeButtonVisible = !isGuest && !isSubscribed;
         }

@@ -771,7 +771,7 @@ namespace SyviRen.Core.Model
 				{
 					if (cell is KaraokeSongCellModel songCellModel)
 					{
-						songCellModel.IconType = SongIconTypeHelper.GetIconType(account.SubscriptionPlan != SubscriptionPlan.None, songCellModel.KaraokeSong.AssetAccess);
+						songCellModel.IconType = SongIconTypeHelper.GetIconType(account.SubscriptionPlan != SubscriptionPlan.Basic, songCellModel.KaraokeSong.AssetAccess);
 					}
 				}
 			}

@@ -95,7 +95,7 @@ namespace SyviRen.Core.Navigation.Flow
 
             // Stored as a user property so later logged events carry the plan as "free" or "paid".
             logEvents.SetUserProperties("subscription_status",
-                account.SubscriptionPlan == SubscriptionPlan.None
+                account.SubscriptionPlan == SubscriptionPlan.Basic
                     ? "free"
                     : "paid");
             // The server sets how many songs the queue may hold; until it answers the queue is
