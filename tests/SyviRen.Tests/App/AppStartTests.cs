@@ -16,7 +16,7 @@ namespace SyviRen.Tests.App
     public class AppStartTests
     {
         [Fact]
-        public void TheProgramSignsInAsAGuestBehindItsSplashAndOpensOnTheOnboarding()
+        public void TheProgramSignsInAsAGuestAndOpensOnTheOnboarding()
         {
             using (var server = new GalaxieServer.Server(Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json"))))
             {
