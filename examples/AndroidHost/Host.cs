@@ -101,6 +101,20 @@ namespace AndroidHost
         }
 
         /// <summary>
+        /// Settles as above, again while the screen shows no text yet (a loading screen), for at
+        /// most maxMs.
+        /// </summary>
+        public void SettleUntilShown(int maxMs = 30000)
+        {
+            var total = Stopwatch.StartNew();
+            Settle();
+            while (ScreenTexts().Count == 0 && total.ElapsedMilliseconds < maxMs)
+            {
+                Settle(500, 2000);
+            }
+        }
+
+        /// <summary>
         /// What the display does each frame: the activity's window and the windows added over it
         /// are measured to the screen, laid out and drawn.
         /// </summary>

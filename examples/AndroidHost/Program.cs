@@ -39,7 +39,7 @@ namespace AndroidHost
             }) { IsBackground = true }.Start();
 
             var host = Host.Start(serverUrl);
-            host.Settle();
+            host.SettleUntilShown();
             Print(host);
             while (!lines.IsCompleted)
             {
