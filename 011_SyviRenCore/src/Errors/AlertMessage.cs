@@ -116,12 +116,16 @@ namespace SyviRen.Core.Errors
                     /* no popups, etc */
                     break;
 
+                case ErrorType.SplashScreen:
+                case ErrorType.GenericError:
+                case ErrorType.ParserError:
                 case ErrorType.JSONFormatError:
                 case ErrorType.ServerUnavailableError:
                 case ErrorType.OfflineError:
                     break;
                 case ErrorType.UnexpectedStatusCode:
                 case ErrorType.NetworkError:
+                case ErrorType.HttpRequestFailed:
                     // Network and application errors may get a details button, but it is added
                     // below only when LogErrorInfo is present.
                     styledDialogBuilder = new StyledDialogBuilder().SetTitle(Strings.NetworkErrorTitle).SetMessage(Strings.NetworkErrorMessageWithDetails).AddButton(okButton);

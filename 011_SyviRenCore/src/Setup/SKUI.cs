@@ -1,5 +1,6 @@
 using Communication.Galaxie;
 using SyviRen.Core.Errors;
+using Cyrodor.UI.Core.API.Rating;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Threading;
 
@@ -34,6 +35,11 @@ namespace SyviRen.Core.Setup
             }
 
             initialized = true;
+            // The rating service takes the registered settings before any launch or points are
+            // counted; the app has no feedback action, so the prompt goes straight to the review.
+            var ratingSettings = container.GetService<AppRatingSettings>();
+            ratingSettings.PromptForFeedback = false;
+            container.GetService<IAppRatingService>().Initialize(ratingSettings);
             // Errors may come from any thread; dialogs are shown on the UI thread.
             errorNotifier.OnError += error => uiThread.Post(() => alertMessage.Display(error));
         }
