@@ -1,13 +1,15 @@
 namespace SyviRen.Android
 {
 	/// <summary>
-	/// Drawable ids the code reads that no generated Resource file holds; numbered after the ids
-	/// SectionTitleAndroid names (0x7f08007d, 0x7f08007e), in name order.
+	/// Drawable ids the code reads that no generated Resource file holds, in name order from the
+	/// section title's arrow icons, whose ids SectionTitleAndroid reads as numbers.
 	/// </summary>
 	public partial class Resource
 	{
 		public partial class Drawable
 		{
+			public const int ic_arrow_section = 0x7f08007d;
+			public const int ic_arrow_section_sk = 0x7f08007e;
 			public const int ic_notification_new_rckr_small = 0x7f08007f;
 			public const int ic_notification_new_sk_small = 0x7f080080;
 			public const int icon_free_song = 0x7f080081;

@@ -370,8 +370,25 @@ namespace Android.Content.Res
                 {
                     if (0x7f080000 + ++index == id) return value;
                 }
-                throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
             }
+            // A drawable the app's own Resource class declares is there, blank: no images ship here.
+            if (IsAppDrawable(id)) return new Android.Graphics.Drawables.ColorDrawable();
+            throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+        }
+
+        private static bool IsAppDrawable(int id)
+        {
+            var application = Android.App.Application.Context;
+            if (application == null) return false;
+            foreach (var type in application.GetType().Assembly.GetTypes())
+            {
+                if (type.Name != "Drawable" || type.DeclaringType?.Name != "Resource") continue;
+                foreach (var field in type.GetFields(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Static))
+                {
+                    if (field.IsLiteral && field.GetRawConstantValue() is int value && value == id) return true;
+                }
+            }
+            return false;
         }
 
         public class NotFoundException : Java.Lang.RuntimeException
