@@ -52,6 +52,12 @@ namespace Cyrodor.UI.Android.API.Property
             {
                 imageView.SetImageDrawable(states);
             }
+            else if (NativeView is TextView textView)
+            {
+                // A button with text keeps its background for the element's colours; the images
+                // sit beside the text.
+                textView.SetCompoundDrawablesWithIntrinsicBounds(states, null, null, null);
+            }
             else
             {
                 NativeView.Background = states;
