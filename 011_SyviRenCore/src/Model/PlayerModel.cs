@@ -110,6 +110,8 @@ namespace SyviRen.Core.Model
 			VideoPlayer = InstanceHolder.Hold(new VideoPlayer(UIThread, logPlaySystem));
 			ChromecastPlayer = InstanceHolder.Hold(new ChromecastPlayer(chromecastContext, logPlaySystem));
 			DLNAPlayer = InstanceHolder.Hold(new DLNAPlayer(dlnaPlayerManager, logPlaySystem, deviceId, uiThread));
+			// The device's own player plays until a cast device takes over.
+			CurrentPlayer = VideoPlayer;
 		}
 
 		#endregion

@@ -203,7 +203,7 @@ namespace Cyrodor.UI.Android.API.Style
             set
             {
                 bufferingTrackColor = value;
-                NativeSeekBar.BufferTrackColor = value.ToNative();
+                if (value != null) NativeSeekBar.BufferTrackColor = value.ToNative();
             }
         }
 
@@ -213,7 +213,7 @@ namespace Cyrodor.UI.Android.API.Style
             set
             {
                 maximumTrackColor = value;
-                NativeSeekBar.MaximumTrackColor = value.ToNative();
+                if (value != null) NativeSeekBar.MaximumTrackColor = value.ToNative();
             }
         }
 
@@ -223,7 +223,7 @@ namespace Cyrodor.UI.Android.API.Style
             set
             {
                 minimumTrackColor = value;
-                NativeSeekBar.MinimumTrackColor = value.ToNative();
+                if (value != null) NativeSeekBar.MinimumTrackColor = value.ToNative();
             }
         }
 
