@@ -17,8 +17,8 @@ namespace Cyrodor.UI.Core.API.Service
         }
 
         /// <summary>
-        /// Returns the instance unchanged; it is tracked only when T is registered as a singleton
-        /// and implements IDisposable.
+        /// Returns the instance unchanged; it is tracked only when T is not registered as a
+        /// singleton (the container keeps those for the whole app) and implements IDisposable.
         /// </summary>
         public T Hold<T>(T instance) where T : class
         {
@@ -28,9 +28,9 @@ namespace Cyrodor.UI.Core.API.Service
                 throw new ArgumentNullException(nameof(T));
             }
 
-            if (ServiceLocator.GetServiceScope(typeof(T)) == Scope.Singleton && disposable != null)
+            if (ServiceLocator.GetServiceScope(typeof(T)) != Scope.Singleton && disposable != null)
             {
-                // A singleton is held only once so it cannot be disposed twice.
+                // An instance is held only once so it cannot be disposed twice.
                 if (disposableList.Contains(disposable))
                 {
                     throw new InvalidOperationException("InstanceHolder should not hold two copies of the same instance");
