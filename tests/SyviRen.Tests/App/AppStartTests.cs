@@ -39,6 +39,14 @@ namespace SyviRen.Tests.App
                         program.Kill();
                     }
                     var screen = reading.Result;
+                    // Skipping every onboarding page ends the onboarding on the home screen's tabs.
+                    var after = screen;
+                    for (var page = 0; page < 4; page++)
+                    {
+                        program.StandardInput.WriteLine("tap " + Strings.SkipUpgradeText);
+                        var next = Task.Run(() => ReadScreen(program.StandardOutput));
+                        after = next.Wait(60000) ? next.Result : new List<string>();
+                    }
                     program.StandardInput.WriteLine("quit");
                     Assert.True(program.WaitForExit(30000));
 
@@ -46,6 +54,7 @@ namespace SyviRen.Tests.App
                     Assert.Contains(Strings.NextButtonText.ToUpper(), screen);
                     Assert.Contains(Strings.SkipRegistration, screen);
                     Assert.True(server.Galaxie.NavigationEvents > 0);
+                    Assert.Contains(Strings.MyKaraokeTitle, after);
                 }
             }
         }
