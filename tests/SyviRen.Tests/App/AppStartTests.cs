@@ -16,7 +16,7 @@ namespace SyviRen.Tests.App
     public class AppStartTests
     {
         [Fact]
-        public void TheProgramSignsInAsAGuestAndOpensOnTheOnboarding()
+        public void TheProgramSignsInAsAGuestOpensOnTheOnboardingAndSkippingItReachesHome()
         {
             using (var server = new GalaxieServer.Server(Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json"))))
             {
