@@ -741,20 +741,26 @@ namespace Android.Widget
             }
         }
 
+        /// <summary>The view type of each row built, so that a row is reused only for its own type, as Android does.</summary>
+        readonly List<KeyValuePair<View, int>> rows = new List<KeyValuePair<View, int>>();
+
         void BuildRows()
         {
-            var old = new List<View>();
-            for (var i = 0; i < ChildCount; i++) old.Add(GetChildAt(i));
+            var old = new List<KeyValuePair<View, int>>(rows);
+            rows.Clear();
             RemoveAllViews();
             if (adapter == null) return;
             for (var i = 0; i < adapter.Count; i++)
             {
-                var convert = i < old.Count ? old[i] : null;
-                if (convert != null && adapter.GetItemViewType(i) < 0) convert = null;
+                var type = adapter.GetItemViewType(i);
+                var reuse = type < 0 ? -1 : i < old.Count && old[i].Value == type ? i : old.FindIndex(r => r.Value == type);
+                var convert = reuse < 0 ? null : old[reuse].Key;
+                if (reuse >= 0) old[reuse] = new KeyValuePair<View, int>(null, -1);
                 var row = adapter.GetView(i, convert, this);
                 if (row == null) continue;
                 if (row.Parent is ViewGroup p) p.RemoveView(row);
                 AddView(row);
+                rows.Add(new KeyValuePair<View, int>(row, type));
             }
             scrollListener?.OnScroll(this, 0, ChildCount, adapter.Count);
         }

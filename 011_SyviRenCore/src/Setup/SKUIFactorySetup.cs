@@ -55,6 +55,7 @@ namespace SyviRen.Core.Setup
             container.Register<ILogPlayStrategy, LogToServerStrategy>(Scope.Singleton);
             container.Register<PlayerOnAudioFocusChangedBehavior>(Scope.Singleton);
             container.Register<PlayerOnRouteChangedBehavior>(Scope.Singleton);
+            container.Register<PlayerModel>(Scope.Singleton);
             container.Register<ILogEventLogger, CyrodorLogEventLogger>(Scope.Singleton);
 
             container.Register<IGuestID, GuestID>(Scope.Singleton);
