@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using SyviRen.Core.Accounts;
@@ -12,6 +13,7 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Values;
 using Cyrodor.UI.Core.API;
 using Cyrodor.UI.Core.API.Behavior;
+using Cyrodor.UI.Core.API.Component;
 using Cyrodor.UI.Core.API.Component.ContextualMenu;
 using Cyrodor.UI.Core.API.List;
 using Cyrodor.UI.Core.API.List.Controller;
@@ -100,6 +102,9 @@ namespace SyviRen.Core.Controller
         {
             base.SetupView();
             skPlayerController.Initialize(ViewHolder.PlayerControlView, Model);
+            ViewHolder.PlayerControlView.Favorite.SetClickAction(ToggleCurrentSongFavorite, true);
+            ViewHolder.PlayerControlView.LeadVocal.SetClickAction(Model.ChangeLeadVocal, true);
+            ViewHolder.PlayerControlView.Options.SetClickAction(ShowPlayerMenu, true);
             ViewHolder.SetVideoPlayer(Model.VideoPlayer.NativeVideoPlayer);
             ViewHolder.OnCommand += OnCommand;
             account.PropertyChanged += OnAccountPropertyChanged;
@@ -188,6 +193,26 @@ namespace SyviRen.Core.Controller
             {
                 ViewHolder.SongQueueListElement.FirstVisiblePosition = Model.SongQueueListIndexOfCurrentSong;
             }
+        }
+
+        /// <summary>
+        /// The player's settings menu (lead vocal and theme); Save reloads the song with them.
+        /// </summary>
+        private void ShowPlayerMenu()
+        {
+            contextualMenuHelper.ShowPlayerContextualMenu(new AnchorElement(ViewHolder.PlayerControlView.Options), Model.KaraokeMixType,
+                Model.KaraokeThemeType, Model.ChangeVideoSettings, null);
+        }
+
+        /// <summary>
+        /// Runs the current song's favourite item of its queue menu: add or remove it, or the
+        /// paid-feature popup where favourites are not in the plan.
+        /// </summary>
+        private void ToggleCurrentSongFavorite()
+        {
+            popupMenuBuilder.GetSongQueueCellMenuItems(Model.CurrentSong, Model.SongQueueRepeatState)
+                .First(item => item.MenuItemType == (int) ContextMenuItemType.AddToFavorite || item.MenuItemType == (int) ContextMenuItemType.RemoveFromFavorite)
+                .ExecuteAction();
         }
 
         private void ShowSongMenu(KaraokeSong karaokeSong, IAnchor anchor)
