@@ -61,6 +61,9 @@ namespace AndroidHost
                 .PutBoolean(HttpsEnabledKey, false)
                 .Commit();
             application.OnCreate();
+            // One DLNA renderer is on the network: a stand-in TV that logs the commands it gets.
+            Com.Connectsdk.Discovery.DiscoveryManager.Instance.AddDevice(new Com.Connectsdk.Device.ConnectableDevice(
+                "uuid:living-room-tv", "Living room singcast", new Com.Connectsdk.Service.StandInRenderer()));
             // A production build reads no server address from the preferences, so the same two
             // settings are also set on the loaded AppSettings, as the app's developer settings do.
             var settings = application.Container.GetService<AppSettings>();

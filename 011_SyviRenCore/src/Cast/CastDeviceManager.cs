@@ -31,7 +31,7 @@ namespace SyviRen.Core.Cast {
         private readonly InstanceHolder instanceHolder = new InstanceHolder();
 
         /// <summary>
-        /// Stays NoDevicesAvailable until a connection attempt starts. Connect sets
+        /// NoDevicesAvailable until a device is found, then DevicesAvailable. Connect sets
         /// DevicesAvailable first and only moves to SessionEstablished on success.
         /// </summary>
         private CastState currentCastState = CastState.NoDevicesAvailable;
@@ -254,6 +254,9 @@ namespace SyviRen.Core.Cast {
                     devices[index] = device;
                 } else {
                     devices.Add(device);
+                }
+                if(CastState == CastState.NoDevicesAvailable) {
+                    CastState = CastState.DevicesAvailable;
                 }
 
                 // Every mutation republishes a full copy, so readers of Devices never see a list

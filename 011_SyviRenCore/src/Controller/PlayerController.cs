@@ -173,6 +173,8 @@ namespace SyviRen.Core.Controller
 
         private void OnCurrentPlayerChanged()
         {
+            // The controls act on, and show, whichever player plays now.
+            skPlayerController.Player = Model.CurrentPlayer;
             ViewHolder.CastingType = Model.CastingType;
             // The video is drawn on the device only while nothing is cast.
             ViewHolder.VideoPlayerVisible = Model.CastingType == CastingType.None;

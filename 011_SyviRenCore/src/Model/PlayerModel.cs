@@ -429,6 +429,7 @@ namespace SyviRen.Core.Model
 			KaraokeMixType = settings.HasLeadVocal ? KaraokeMixType.CMix : KaraokeMixType.AMix;
 			KaraokeThemeType = settings.UseBlackBackground ? KaraokeThemeType.Black : KaraokeThemeType.Animated;
 			account.PropertyChanged += OnAccountPropertyChanged;
+			castDeviceManager.PropertyChanged += OnCastDeviceManagerPropertyChanged;
 			appBackgroundManager.IsInBackgroundChanged += OnAppBackgroundStateChange;
 			InitializeBindings();
 			InitializeSongQueue();
@@ -481,6 +482,7 @@ namespace SyviRen.Core.Model
 				appBackgroundManager.IsInBackgroundChanged -= OnAppBackgroundStateChange;
 				songQueue.PropertyChanged -= SongQueuePropertyChanged;
 				account.PropertyChanged -= OnAccountPropertyChanged;
+				castDeviceManager.PropertyChanged -= OnCastDeviceManagerPropertyChanged;
 				favoriteManager.FavoriteChanged -= FavoriteChanged;
 				audioFocusChangedBehavior?.Dispose();
 				routeChangedBehavior?.Dispose();
@@ -573,6 +575,35 @@ namespace SyviRen.Core.Model
 						castDeviceManager.Disconnect();
 					});
 				}
+			}
+		}
+
+		/// <summary>
+		/// A session with the selected cast device plays there, and without one the device's own
+		/// player plays. The song goes on at its position, playing or paused, as ReloadCurrentSong
+		/// reloads it.
+		/// </summary>
+		private void OnCastDeviceManagerPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
+		{
+			if (propertyChangedEventArgs.PropertyName != nameof(ICastDeviceManager.CastState))
+			{
+				return;
+			}
+
+			var device = castDeviceManager.CastState == CastState.SessionEstablished ? castDeviceManager.SelectedDevice : null;
+			IPlayer nextPlayer = device == null ? VideoPlayer : device.PlaybackType == PlaybackType.DLNA ? DLNAPlayer : ChromecastPlayer;
+			if (ReferenceEquals(nextPlayer, CurrentPlayer))
+			{
+				return;
+			}
+
+			var playWhenReady = CurrentPlayer.IsPaused == false;
+			var position = CurrentPlayer.CurrentTime;
+			CurrentPlayer.Pause();
+			CurrentPlayer = nextPlayer;
+			if (CurrentSong != null && CurrentPlayInfo != null)
+			{
+				LoadVideo(CurrentSong, CurrentPlayInfo, playWhenReady, position);
 			}
 		}
 

@@ -9,6 +9,7 @@ using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Style;
 using Cyrodor.UI.Core.API.Style.Interface.Implementor;
 using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.Video.Core;
 
 namespace SyviRen.Tests.UICore
 {
@@ -76,6 +77,7 @@ namespace SyviRen.Tests.UICore
             if (serviceType == typeof(IContainerPropertyImp)) return new ListContainerImp();
             if (serviceType == typeof(IUIThreadQueue)) return uiQueue;
             if (serviceType == typeof(IUIElementStyleImplementor)) return new UIElementStyleImp();
+            if (serviceType == typeof(VideoPlayerController)) return new VideoPlayerController((IVideoPlayerImp) Fake.Create(typeof(IVideoPlayerImp)));
             return Fake.Create(serviceType);
         }
 

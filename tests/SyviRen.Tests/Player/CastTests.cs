@@ -1,0 +1,89 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Com.Connectsdk.Device;
+using Com.Connectsdk.Discovery;
+using Com.Connectsdk.Service;
+using Communication.Galaxie;
+using Communication.Galaxie.Model;
+using Cyrodor.Audio.Core.Route;
+using Cyrodor.Audio.Core.Session;
+using Cyrodor.Chromecast.Context;
+using Cyrodor.UI.Core.API.Threading;
+using Cyrodor.UI.Core.API.Utils;
+using SyviRen.Core;
+using SyviRen.Core.Accounts;
+using SyviRen.Core.Ads;
+using SyviRen.Core.Cast;
+using SyviRen.Core.Component;
+using SyviRen.Core.Errors;
+using SyviRen.Core.Features;
+using SyviRen.Core.Logging.Play;
+using SyviRen.Core.Model;
+using SyviRen.Core.Player;
+using SyviRen.Core.Settings;
+using SyviRen.Tests.Core;
+using SyviRen.Tests.UICore;
+using VeldaVo.Discovery;
+using Xunit;
+
+namespace SyviRen.Tests.Player
+{
+    /// <summary>
+    /// Casting as the app joins it: the cast device manager's DLNA discovery and connection over the
+    /// ConnectSDK stand-in with one renderer on the network, and the player model that follows it.
+    /// </summary>
+    public class CastTests
+    {
+        private static T F<T>() => (T) Fake.Create(typeof(T));
+
+        [Fact]
+        public void PickingAFoundRendererMovesTheSongThereAndThePlayerButtonsReachIt()
+        {
+            FakeProvider.Install();
+            DiscoveryService.InitDiscovery(null);
+            DiscoveryManager.Instance.AddDevice(new ConnectableDevice("uuid:tv", "Living room singcast", new StandInRenderer()));
+            var dlnaPlayerManager = new DLNAPlayerManager();
+            var castDeviceManager = new CastDeviceManager(F<IChromecastManager>(), dlnaPlayerManager, new ReconnectionManager(new MemoryPreferences()));
+            var songQueue = new SongQueue();
+            var uiThread = F<IUIThreadQueue>();
+            var model = new PlayerModel(uiThread, F<IAccount>(), F<IAlertMessage>(), F<IAppBackgroundManager>(), F<IAppRatingManager>(),
+                new PlayerOnAudioFocusChangedBehavior(F<IAudioFocusManager>()), F<IAudioFocusManager>(), F<ISingManager>(), F<IFavoriteManager>(),
+                F<ILogPlaySystem>(), F<IRemoteQuery>(), new PlayerOnRouteChangedBehavior(F<IRouteChangeDetector>()), songQueue,
+                new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), F<IChromecastContext>(), F<IAdsManager>(),
+                F<IFeatureService>(), F<ILimitedFeaturePopup>(), F<IDeviceId>(), dlnaPlayerManager, castDeviceManager);
+            model.OnCreate();
+            model.CurrentSong = new KaraokeSong { ID = "k01", Name = "Summer on Paper" };
+            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = "http://127.0.0.1/media/k01" };
+            var log = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                castDeviceManager.StartDiscovery();
+                Assert.Equal(CastState.DevicesAvailable, castDeviceManager.CastState);
+                castDeviceManager.Connect("uuid:tv");
+                for (var wait = Stopwatch.StartNew(); model.CurrentPlayer != model.DLNAPlayer && wait.ElapsedMilliseconds < 5000;)
+                {
+                    Thread.Sleep(20);
+                }
+                var buttons = new PlayerButtonManager(model, songQueue);
+                buttons.OnPause();
+                model.CurrentPlayer.SeekTo(30000);
+
+                castDeviceManager.Disconnect();
+                Assert.Same(model.VideoPlayer, model.CurrentPlayer);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            Assert.Equal(CastingType.None, model.CastingType);
+            Assert.Equal(new[] { "load http://127.0.0.1/media/k01", "pause", "seek 30000" },
+                log.ToString().Split('\n').Where(line => line.StartsWith("I/dlna-renderer: ")).Select(line => line.Substring(17).Trim()));
+        }
+    }
+}
