@@ -90,7 +90,7 @@ namespace com.cyrodor.galaxie.api.proto
     public class GAccount : Extensible
     {
         [ProtoMember(1)] public string operator_id { get; set; }
-        [ProtoMember(2)] public string email_address { get; set; }
+        [ProtoMember(2)] public string email_address { get; set; } = "";
         [ProtoMember(3)] public GSubscription subscription { get; set; }
     }
 

@@ -88,6 +88,8 @@ namespace SyviRen.Tests.Communication
 
             Assert.Equal("token-1", session.Token);
             Assert.Equal("token-1", container.GetService<IGetSession>().SessionToken);
+            // The answer holds no e-mail (as for a guest): it reads as the protocol gives it, empty.
+            Assert.Equal("", session.Account.Email);
         }
 
         [Fact]
