@@ -302,7 +302,7 @@ namespace SyviRen.Core
 
         private void CheckUserSubscriptionPlan()
         {
-            if (account.SubscriptionPlan != SubscriptionPlan.None)
+            if (account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial)
             {
                 AddSenderAction(Sender.Member);
             }

@@ -78,9 +78,9 @@ namespace SyviRen.Core.Controller
         private void OnAccountMembershipChanged()
         {
             string membership;
-            // Basic is the free plan. It offers Subscribe and hides the expiry date and the manage
-            // button.
-            if (Model.AccountMembership == SubscriptionPlan.Basic)
+            // Every plan but Premium or PremiumTrial is free. It offers Subscribe and hides the expiry
+            // date and the manage button.
+            if (Model.AccountMembership != SubscriptionPlan.Premium && Model.AccountMembership != SubscriptionPlan.PremiumTrial)
             {
                 membership = Strings.Free;
                 ViewHolder.ValidUntilDateElementVisible = false;

@@ -155,8 +155,8 @@ namespace SyviRen.Core.Controller
                 homeCollectionDelegate.OnSectionNavigate = OnSectionNavigate;
                 homeCollectionDelegate.NavigateToSimpleSongList = NavigateToSimpleSongList;
                 // Read on each call, not captured once, so a plan change shows without rebinding.
-                // A null account counts as subscribed here.
-                homeCollectionDelegate.IsSubscribed = () => account?.SubscriptionPlan != SubscriptionPlan.None;
+                // A null account counts as not subscribed here.
+                homeCollectionDelegate.IsSubscribed = () => account?.SubscriptionPlan == SubscriptionPlan.Premium || account?.SubscriptionPlan == SubscriptionPlan.PremiumTrial;
 
                 ViewHolder.CollectionElement.CollectionDelegate = homeCollectionDelegate;
 
@@ -245,7 +245,7 @@ namespace SyviRen.Core.Controller
             if (header != null)
             {
                 // Show Create Account Button
-                if (account.SubscriptionPlan != SubscriptionPlan.None && account.LogOnType == LogOnType.UserNamePassword)
+                if ((account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial) && account.LogOnType == LogOnType.GuestMode)
                 {
                     header.CreateAccountButtonVisible = true;
                     header.SubscribeButtonVisible = false;
@@ -253,7 +253,7 @@ namespace SyviRen.Core.Controller
                 }
 
                 // Show Subscribe Button
-                else if (account?.SubscriptionPlan == SubscriptionPlan.None)
+                else if (account?.SubscriptionPlan != SubscriptionPlan.Premium && account?.SubscriptionPlan != SubscriptionPlan.PremiumTrial)
                 {
                     header.CreateAccountButtonVisible = false;
                     header.SubscribeButtonVisible = true;

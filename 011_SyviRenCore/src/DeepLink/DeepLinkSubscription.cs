@@ -6,8 +6,8 @@ using Communication.Galaxie;
 namespace SyviRen.Core.DeepLink
 {
     /// <summary>
-    /// Needs no arguments. It sends Basic-plan users into the subscription flow and everyone else
-    /// to account settings.
+    /// Needs no arguments. It sends users without a subscription into the subscription flow and
+    /// subscribers to account settings.
     /// </summary>
     public class DeepLinkSubscription : DeepLinkAction
     {
@@ -28,9 +28,9 @@ namespace SyviRen.Core.DeepLink
 
         public override void Execute()
         {
-            // Any plan other than Basic counts as already subscribed, so those users are taken to
+            // Premium and PremiumTrial count as already subscribed, so those users are taken to
             // manage their account instead of buying again.
-            if (account.SubscriptionPlan != SubscriptionPlan.Basic)
+            if (account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial)
             {
                 CommandManager.NavigateToAccountAndSettings();
             }

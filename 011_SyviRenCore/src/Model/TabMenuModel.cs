@@ -140,8 +140,8 @@ namespace SyviRen.Core.Model
         {
             base.OnCreate();
             this.account.PropertyChanged += this.OnAccountPropertyChanged;
-            // Any plan other than None counts as subscribed.
-            this.IsSubscribed = this.account.SubscriptionPlan != SubscriptionPlan.None;
+            // Only Premium and PremiumTrial count as subscribed.
+            this.IsSubscribed = this.account.SubscriptionPlan == SubscriptionPlan.Premium || this.account.SubscriptionPlan == SubscriptionPlan.PremiumTrial;
             this.IsGuest = this.account.LogOnType == LogOnType.GuestMode;
         }
 
@@ -174,7 +174,7 @@ namespace SyviRen.Core.Model
             switch (propertyChangedEventArgs.PropertyName)
             {
                 case nameof(this.account.SubscriptionPlan):
-                    this.IsSubscribed = this.account.SubscriptionPlan != SubscriptionPlan.None;
+                    this.IsSubscribed = this.account.SubscriptionPlan == SubscriptionPlan.Premium || this.account.SubscriptionPlan == SubscriptionPlan.PremiumTrial;
                     break;
                 case nameof(this.account.LogOnType):
                     this.IsGuest = this.account.LogOnType == LogOnType.GuestMode;

@@ -81,8 +81,8 @@ namespace SyviRen.Core.Popup
         public void ShowSongPopup(IList<PopupMenuItem> popupMenuItems, IAnchor anchorView, KaraokeSong song,
             Action subscribeNowAction)
         {
-            // The subscribe action is offered only to users without a plan; all others get null.
-            var mySubscribeNowAction = account.SubscriptionPlan == SubscriptionPlan.None ? subscribeNowAction : null;
+            // The subscribe action is offered only to non-subscribers; all others get null.
+            var mySubscribeNowAction = account.SubscriptionPlan != SubscriptionPlan.Premium && account.SubscriptionPlan != SubscriptionPlan.PremiumTrial ? subscribeNowAction : null;
 
             // Tablets show an anchored contextual menu, and other devices show a full-screen menu.
             var popupMenu =  DeviceUtils.IsTablet ?

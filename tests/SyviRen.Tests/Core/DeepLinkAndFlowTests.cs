@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading.Tasks;
+using Communication.Galaxie;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core;
 using SyviRen.Core.Accounts;
@@ -45,6 +48,43 @@ namespace SyviRen.Tests.Core
             Assert.IsType<DeepLinkUnknown>(Manager().HandleUrl("https://sing.example/en"));
             // A known keyword without its id is not opened at all.
             Assert.Null(Manager().HandleUrl("https://sing.example/en/artist"));
+        }
+
+        [Theory]
+        [InlineData(SubscriptionPlan.Guest, "StartSubscriptionFlowWithLog", "NavigateToAccountAndSettings")]
+        [InlineData(SubscriptionPlan.PremiumTrial, "NavigateToAccountAndSettings", "StartSubscriptionFlowWithLog")]
+        public void SubscriptionLinkOffersTheSubscriptionToAllButSubscribers(SubscriptionPlan plan, string made, string notMade)
+        {
+            Recorder.Calls.Clear();
+            Recorder.Answers["get_SubscriptionPlan"] = plan;
+            var manager = new DeepLinkManager(Recorder.For<IFlowNavigationHelper>(), F<ISingManager>(), F<IRemoteQuery>(), F<IDeviceId>(),
+                F<IRequestDefaultValues>(), F<IUIThreadQueue>(), Recorder.For<IAccount>());
+
+            manager.ExecuteAction("https://app.example/app/subscription");
+
+            Assert.Contains(made, Recorder.Calls);
+            Assert.DoesNotContain(notMade, Recorder.Calls);
+        }
+
+        /// <summary>Records each call made on it; a member named in Answers gives that answer.</summary>
+        public class Recorder : DispatchProxy
+        {
+            public static readonly List<string> Calls = new List<string>();
+            public static readonly Dictionary<string, object> Answers = new Dictionary<string, object>();
+
+            public static T For<T>() => (T)For(typeof(T));
+
+            private static object For(Type type) => typeof(DispatchProxy).GetMethod(nameof(Create), 2, Type.EmptyTypes)
+                .MakeGenericMethod(type, typeof(Recorder)).Invoke(null, null);
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                Calls.Add(method.Name);
+                var type = method.ReturnType;
+                if (Answers.TryGetValue(method.Name, out var answer)) return answer;
+                if (type.IsInterface) return For(type);
+                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+            }
         }
 
         private sealed class Step : ITransition
