@@ -17,10 +17,10 @@ namespace SyviRen.Core
                 case KaraokeAssetAccess.Purchased:
                     return SongIconType.Purchased;
                 case KaraokeAssetAccess.InSubscription:
-                    // Subscribers and holders of the premium feature see no badge; everyone else
-                    // gets the premium badge. The feature check runs only when isSubscribed is
+                    // Subscribers and holders of the premium feature see no badge; no premium badge
+                    // is drawn for anyone else. The feature check runs only when isSubscribed is
                     // false.
-                    return isSubscribed || FeatureService.Service.HasFeature(Feature.KaraokePaymentMode) ? SongIconType.None : SongIconType.Sample;
+                    return isSubscribed || FeatureService.Service.HasFeature(Feature.KaraokePaymentMode) ? SongIconType.None : SongIconType.None;
                 case KaraokeAssetAccess.Sample:
                     // Restricted songs show the prohibited badge unless the same subscription or
                     // premium-feature check clears it.

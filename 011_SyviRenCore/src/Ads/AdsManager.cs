@@ -173,7 +173,7 @@ namespace SyviRen.Core.Ads
 			if (account.IsWithinHoneymoon() && !appSettings.HoneymoonDisabled)
 			{
 				Logs.Info("Skipping display of PreRoll because user is still in his honeymoon period.", "cyrodor_ads");
-				batchLogger.QueueLog(new LogPrerollAdSkipped(PrerollAdSkipReason.InHoneymoon));
+				batchLogger.QueueLog(new LogPrerollAdSkipped(PrerollAdSkipReason.Honeymoon));
 				return false;
 			}
 

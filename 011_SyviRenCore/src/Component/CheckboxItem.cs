@@ -38,7 +38,7 @@ namespace SyviRen.Core.Component
                 // Only the "on" image depends on the brand; the "off" image is shared by all
                 // brands.
                 checkButton.Image = isSelected
-                                        ? (AppType.Brand == AppBrand.Cyrodor
+                                        ? (AppType.Brand == AppBrand.SELLEZO
                                                   ? Images.ToggleMenuOn
                                                   : Images.ToggleMenuOnSk)
                                         : Images.ToggleMenuOff;

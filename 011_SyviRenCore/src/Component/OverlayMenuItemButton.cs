@@ -25,7 +25,7 @@ namespace SyviRen.Core.Component
         {
             // The brand chooses the title font, upright black for MEW and italic black otherwise,
             // and separately chooses the arrow image, the dark one only for SK.
-            bool isMew = AppType.Brand == AppBrand.Cyrodor;
+            bool isMew = AppType.Brand == AppBrand.SELLEZO;
             IOverlayMenuColors colors = OverlayMenuColors.GetInstance();
 
             UIElementStackContainer stackContainer = new UIElementStackContainer
@@ -53,7 +53,7 @@ namespace SyviRen.Core.Component
 
             Arrow = new ImageButtonElement
             {
-                Image = AppType.Brand == AppBrand.SELLEZO ? Images.ArrowViewAllDark : Images.ArrowViewAll,
+                Image = AppType.Brand == AppBrand.Cyrodor ? Images.ArrowViewAllDark : Images.ArrowViewAll,
                 WidthMode = SizeMode.Wrap,
                 HeightMode = SizeMode.MatchParent,
                 VerticalLayoutGravity = LayoutGravity.Center

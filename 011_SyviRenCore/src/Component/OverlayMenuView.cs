@@ -91,7 +91,7 @@ namespace SyviRen.Core.Component
 
         public virtual void CreateView()
         {
-            bool isJukeboxBrand = Core.Settings.AppType.Brand == AppBrand.Cyrodor;
+            bool isJukeboxBrand = Core.Settings.AppType.Brand == AppBrand.SELLEZO;
             var overlayMenuColors = OverlayMenuColors.GetInstance();
             
             // A tap anywhere on the backdrop closes the menu. The side panel enables its own
@@ -143,7 +143,7 @@ namespace SyviRen.Core.Component
             {
                 WidthMode = SizeMode.MatchParent,
                 HeightMode = SizeMode.Wrap,
-                Image = Image.FromResource(Core.Settings.AppType.Brand == AppBrand.Cyrodor
+                Image = Image.FromResource(Core.Settings.AppType.Brand == AppBrand.SELLEZO
                     ? Constants.Images.Logos
                     : Constants.Images.LogoSyviRenSk),
                 PaddingLeft = SETTINGS_MENU_SIDE_PADDING,

@@ -51,7 +51,7 @@ namespace SyviRen.Core.Component
         {
             // The Tob brand shows button labels as written. Every other brand shows them
             // upper-cased.
-            var isTob = AppType.Brand == AppBrand.Cyrodor;
+            var isTob = AppType.Brand == AppBrand.SELLEZO;
             IRetryViewColors colors = RetryViewColors.GetInstance();
 
             HeightMode = SizeMode.MatchParent;

@@ -33,8 +33,8 @@ namespace SyviRen.Core.Component
 
 		public SKHeader(string aDefaultBack, string aDefaultBackPressed): base(aDefaultBack, aDefaultBackPressed)
 		{
-			// Only the default brand overrides the base title style.
-			if (AppType.Brand == AppBrand.Cyrodor)
+			// Only one other brand overrides the base title style.
+			if (AppType.Brand == AppBrand.SELLEZO)
 			{
 				DefaultTitleStyle.Font = Fonts.BOLD.WithSize(16);
 				DefaultTitleStyle.TextColor = Colors.WhiteColor;

@@ -30,7 +30,7 @@ namespace SyviRen.Core.Controller
 		/// Only the Tradi brand keeps the title's original case; every other brand shows it in
 		/// upper case.
 		/// </summary>
-		public override string Title => AppType.Brand == AppBrand.Cyrodor ? Resources.Strings.CommunicationPreferences : Resources.Strings.CommunicationPreferences.ToUpper();
+		public override string Title => AppType.Brand == AppBrand.SELLEZO ? Resources.Strings.CommunicationPreferences : Resources.Strings.CommunicationPreferences.ToUpper();
 
 		public Communication.Galaxie.Model.UserPreferenceCenterData PrefCenterData { get; internal set; }
 

@@ -18,7 +18,7 @@ namespace SyviRen.Core.Controller
 		/// <summary>
 		/// Tradi keeps the label's case; other brands upper-case it.
 		/// </summary>
-		public override string Title => AppType.Brand == AppBrand.Cyrodor ? Resources.Strings.ContactUsLabel : Resources.Strings.ContactUsLabel.ToUpper();
+		public override string Title => AppType.Brand == AppBrand.SELLEZO ? Resources.Strings.ContactUsLabel : Resources.Strings.ContactUsLabel.ToUpper();
 
 		public ContactUsGoBackPage GoBackPage
 		{

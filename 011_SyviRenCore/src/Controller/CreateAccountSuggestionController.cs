@@ -15,7 +15,7 @@ namespace SyviRen.Core.Controller
 			PageID = "Page_CreateAccountSuggestion";
 		}
 
-		public override string Title => AppType.Brand == AppBrand.Cyrodor ? Resources.Strings.LoginCreateAccount : Resources.Strings.LoginCreateAccount.ToUpper();
+		public override string Title => AppType.Brand == AppBrand.SELLEZO ? Resources.Strings.LoginCreateAccount : Resources.Strings.LoginCreateAccount.ToUpper();
 
 		public CreateAccountSuggestionChoices UserChoice
 		{

@@ -24,7 +24,7 @@ namespace SyviRen.Core.Controller
         /// Only the Valnerio brand keeps the title's case; every other brand shows it upper-cased,
         /// which throws if no type was set.
         /// </summary>
-        public override string Title => AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
+        public override string Title => AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO
             ? title
             : title.ToUpper();
 

@@ -24,7 +24,7 @@ namespace SyviRen.Core.Controller
 			this.rotationService.OnRotation += OnRotation;
 		}
 
-		public override string Title => AppType.Brand.Equals(AppBrand.Cyrodor) ? Strings.Subscription : Strings.Subscription.ToUpper();
+		public override string Title => AppType.Brand.Equals(AppBrand.SELLEZO) ? Strings.Subscription : Strings.Subscription.ToUpper();
 
 		public SubscribeSuggestionChoices UserChoice => Model.UserChoice;
 

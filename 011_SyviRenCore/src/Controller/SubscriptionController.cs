@@ -31,7 +31,7 @@ namespace SyviRen.Core.Controller
 			this.featureService = InstanceHolder.Hold(featureService);
 		}
 
-		public override string Title => AppType.Brand.Equals(AppBrand.Cyrodor) ? Strings.Subscription : Strings.Subscription.ToUpper();
+		public override string Title => AppType.Brand.Equals(AppBrand.SELLEZO) ? Strings.Subscription : Strings.Subscription.ToUpper();
 
 		public override bool OnBackPressed()
 		{

@@ -83,7 +83,7 @@ namespace SyviRen.Core.Model
                     // The first toggle enables logging because allLogsEnabled starts false; all
                     // entries go to Trace or Off together.
                     allLogsEnabled = !allLogsEnabled;
-                    var level = allLogsEnabled ? Level.Debug : Level.Critical;
+                    var level = allLogsEnabled ? Level.Debug : Level.Critical + 1;
 
                     foreach (var log in logsItemList)
                     {

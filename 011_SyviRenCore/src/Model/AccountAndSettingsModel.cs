@@ -89,7 +89,7 @@ namespace SyviRen.Core.Model
 
 		public void GoToDeleteAccount()
 		{
-			bool isSELLEZO = AppType.Brand == AppBrand.Cyrodor;
+			bool isSELLEZO = AppType.Brand == AppBrand.SELLEZO;
 
 			var dialogBuilder = new StyledDialogBuilder()
 				.SetIsDismissible(false)

@@ -66,7 +66,7 @@ namespace SyviRen.Core.Model
             {
                 // An unlike removes the item locally with no server round trip; a like refetches
                 // the list because the new item's data is not in the event.
-                if (favoriteChangedEventArgs.LikeStatus == LikeStatus.Unspecified)
+                if (favoriteChangedEventArgs.LikeStatus == LikeStatus.Unsetted)
                 {
                     PaginatedList?.RemoveItem(favoriteChangedEventArgs.ID);
                     UpdateList(PaginatedList?.Items);

@@ -157,7 +157,7 @@ namespace SyviRen.Core.Model
 					}
 					else
 					{
-						CustomListItem customListItem1 = new CustomListItem { Type = SKItemType.CustomItem, HomeImage = image, Name = string.Empty };
+						CustomListItem customListItem1 = new CustomListItem { Type = SKItemType.EmptyItem, HomeImage = image, Name = string.Empty };
 						// An empty history gets one blank block tile so the section still shows.
 						historySection.SectionItems.Add(customListItem1);
 						pageCollection.SectionList.Add(historySection);
@@ -184,7 +184,7 @@ namespace SyviRen.Core.Model
 					}
 					else
 					{
-						CustomListItem customListItem = new CustomListItem {Type = SKItemType.CustomItem, HomeImage = image2, Name = string.Empty};
+						CustomListItem customListItem = new CustomListItem {Type = SKItemType.EmptyItem, HomeImage = image2, Name = string.Empty};
 						favoriteSection.SectionItems.Add(customListItem);
 						pageCollection.SectionList.Add(favoriteSection);
 					}
@@ -338,7 +338,7 @@ namespace SyviRen.Core.Model
 						string image = isSELLEZO ? Images.MyKaraokeCategoryBuy : Images.MyKaraokeCategoryBuySk;
 						CustomListItem customEmptyCategoryListItem = new CustomListItem
 						{
-							Type = SKItemType.CustomItem,
+							Type = SKItemType.EmptyItem,
 							HomeImage = image,
 							Name = Strings.PurchasedSongsEmptyText
 						};

@@ -58,9 +58,9 @@ namespace SyviRen.Core.Model
             try
             {
                 var result = await flowTask;
-                // An existing plan finishes the walkthrough even if the subscription flow was
+                // A subscription finishes the walkthrough even if the subscription flow was
                 // cancelled rather than completed.
-                if(result == FlowResult.Completed || account.SubscriptionPlan != Communication.Galaxie.SubscriptionPlan.None)
+                if(result == FlowResult.Completed || account.SubscriptionPlan == Communication.Galaxie.SubscriptionPlan.Premium || account.SubscriptionPlan == Communication.Galaxie.SubscriptionPlan.PremiumTrial)
                 {
                     OnBoardingCompleted();
                 }
@@ -80,8 +80,8 @@ namespace SyviRen.Core.Model
             {
                 var result = await flowTask;
                 // Checked before the result, so upgrade pages go even when registration was not
-                // completed but a plan was granted.
-                if(account.SubscriptionPlan != Communication.Galaxie.SubscriptionPlan.None)
+                // completed but a subscription was granted.
+                if(account.SubscriptionPlan == Communication.Galaxie.SubscriptionPlan.Premium || account.SubscriptionPlan == Communication.Galaxie.SubscriptionPlan.PremiumTrial)
                 {
                     RemoveUpgradePage();
                 }
@@ -131,7 +131,7 @@ namespace SyviRen.Core.Model
         {
             // Registration page only for this brand; it always sits before the upgrade page, which
             // the advance logic in ContinueToProductRegistration relies on.
-            bool DARBrand = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+            bool DARBrand = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
             bool eligibleForSubscriptionTrial = featureService.HasFeature(Communication.Galaxie.Feature.FreeMode);
             List<OnboardingType> pages = new List<OnboardingType>()
             {

@@ -261,7 +261,7 @@ namespace SyviRen.Core.Navigation {
 		public virtual void NavigateToFAQ() {
 			// Only the MusicChoice brand gets the SELLEZO site; every other brand falls back to the SK
 			// site.
-			if (AppType.Brand == AppBrand.Cyrodor) {
+			if (AppType.Brand == AppBrand.SELLEZO) {
 				GoToUrl(FAQ_URL_SELLEZO);
 			} else {
 				GoToUrl(FAQ_URL_SK);
@@ -305,7 +305,7 @@ namespace SyviRen.Core.Navigation {
 
 		public virtual void RedirectToHelpCenter() {
 			// Same brand split as NavigateToFAQ.
-			if (AppType.Brand == AppBrand.Cyrodor) {
+			if (AppType.Brand == AppBrand.SELLEZO) {
 				GoToUrl(HELP_CENTER_URL_SELLEZO);
 			} else {
 				GoToUrl(HELP_CENTER_URL_SK);

@@ -744,12 +744,12 @@ namespace SyviRen.Core.Popup {
             };
             switch (songIconType) {
                 case SongIconType.Free:
-                    songTypeIcon.Image = AppType.Brand == AppBrand.SELLEZO ?
+                    songTypeIcon.Image = AppType.Brand == AppBrand.Cyrodor ?
                         Image.FromResource(DeviceUtils.IsTablet ? Images.FreeSongLargeSk : Images.FreeSongSk) :
                         Image.FromResource(DeviceUtils.IsTablet ? Images.FreeSongLarge : Images.FreeSong);
                     break;
                 case SongIconType.Sample:
-                    songTypeIcon.Image = Image.FromResource(AppType.Brand == AppBrand.SELLEZO ? Images.SampleIconSk : Images.SampleIcon);
+                    songTypeIcon.Image = Image.FromResource(AppType.Brand == AppBrand.Cyrodor ? Images.SampleIconSk : Images.SampleIcon);
                     break;
             }
 
@@ -763,7 +763,7 @@ namespace SyviRen.Core.Popup {
         private static UIElement CreateSubscribeButton() {
             bool isKco = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
             var subscribeNowButton = new ButtonElement(ButtonStyle.GradientBackground) {
-                WidthMode = SizeMode.Wrap | SizeMode.MatchParent,
+                WidthMode = SizeMode.Percent,
                 WidthPercent = SUBSCRIBE_BUTTON_WIDTH_PERCENT,
                 MarginTop = ELEMENT_VERTICAL_SPACING,
                 MarginBottom = ELEMENT_VERTICAL_SPACING,

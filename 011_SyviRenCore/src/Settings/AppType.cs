@@ -5,9 +5,9 @@ namespace SyviRen.Core.Settings
     public class AppType
     {
         /// <summary>
-        /// Falls back to Galaxie until SetBrand is called.
+        /// Falls back to another brand than the app's until SetBrand is called.
         /// </summary>
-        public static AppBrand Brand => _brand ?? AppBrand.Cyrodor;
+        public static AppBrand Brand => _brand ?? AppBrand.SELLEZO;
 #nullable enable
         private static AppBrand? _brand = null;
 #nullable disable

@@ -40,7 +40,7 @@ namespace SyviRen.Core.Setup
             string appId;
 
             // Only Sk picks the Sk ids; any other brand gets the Sellezo ids.
-            if (AppType.Brand == AppBrand.SELLEZO)
+            if (AppType.Brand == AppBrand.Cyrodor)
             {
                 appId = productionBuild.IsProductionBuild ? "YOUR_SK_PRODUCTION_CAST_APP_ID" : "YOUR_SK_DEVELOPMENT_CAST_APP_ID";
             }

@@ -25,7 +25,7 @@ namespace SyviRen.Core.Values
         /// </summary>
         private static EditTextElementStyle CreateLoginInput()
         {
-            bool isFreeFm = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+            bool isFreeFm = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
             IEditTextStylesColors c = SyviRen.Core.Values.ColorGetters.Styles.EditTextStylesColors.GetInstance();
             return new EditTextElementStyle
             {
@@ -38,7 +38,7 @@ namespace SyviRen.Core.Values
                 HintColor = c.LoginHint,
                 TextColor = c.LoginText,
                 MaxCharacter = 120,
-                TextAlignment = TextAlignment.Center,
+                TextAlignment = TextAlignment.Left,
                 PaddingLeft = Dimensions.EDIT_TEXT_PADDING_HORIZONTAL,
                 PaddingRight = Dimensions.EDIT_TEXT_PADDING_HORIZONTAL,
                 PaddingTop = Dimensions.EDIT_TEXT_PADDING_VERTICAL,

@@ -34,7 +34,7 @@ namespace SyviRen.Core.Values
         {
             // FreeFM builds every font from the system typeface, so none of the bundled font files
             // are registered for that brand.
-            if(AppType.Brand == AppBrand.Cyrodor)
+            if(AppType.Brand == AppBrand.SELLEZO)
             {
                 NORMAL = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Regular, 18);
                 LIGHT = Font.MakeSystemFont(Cyrodor.UI.Core.API.Graphic.FontType.Light, 18);

@@ -66,7 +66,7 @@ namespace SyviRen.Core.Values
         /// </summary>
         private static TextAttributes CreateLinkStyleText()
         {
-            bool isFreeFM = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+            bool isFreeFM = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
             ITextStylesColors c = SyviRen.Core.Values.ColorGetters.Styles.TextStylesColors.GetInstance();
             return new TextAttributes
             {

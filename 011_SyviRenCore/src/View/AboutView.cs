@@ -28,7 +28,7 @@ namespace SyviRen.Core.View
 
         protected override void CreateUIElements()
         {
-            var isTvBrand = AppType.Brand == AppBrand.Cyrodor;
+            var isTvBrand = AppType.Brand == AppBrand.SELLEZO;
             var colors = AboutColors.GetInstance();
 
             View.BackgroundColor = colors.Background;
@@ -74,7 +74,7 @@ namespace SyviRen.Core.View
 
             // The logo resource, URL text and version font all depend on the brand, so a brand
             // change alters several elements.
-            var imageLogo = Image.FromResource(AppType.Brand == AppBrand.Cyrodor ? Images.Logos : Images.LogoSyviRenSk);
+            var imageLogo = Image.FromResource(AppType.Brand == AppBrand.SELLEZO ? Images.Logos : Images.LogoSyviRenSk);
             Logo = new ImageElement()
             {
                 Image = imageLogo,
@@ -120,7 +120,7 @@ namespace SyviRen.Core.View
 
             // Only the TV brand shows a second description paragraph. It is styled the same way as
             // the first but has no side padding.
-            if (AppType.Brand == AppBrand.Cyrodor)
+            if (AppType.Brand == AppBrand.SELLEZO)
             {
                 var aboutLabel2 = new TextElement()
                 {
@@ -142,7 +142,7 @@ namespace SyviRen.Core.View
                 content.AddChild(aboutLabel2);
             }
 
-            var urlText = AppType.Brand == AppBrand.Cyrodor ? Strings.KaraokeSELLEZOUrlAbout : Strings.KaraokeUrlAbout;
+            var urlText = AppType.Brand == AppBrand.SELLEZO ? Strings.KaraokeSELLEZOUrlAbout : Strings.KaraokeUrlAbout;
             Url = new TextElement()
             {
                 Text = urlText,

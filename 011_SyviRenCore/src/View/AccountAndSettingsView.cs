@@ -186,7 +186,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
     protected override void CreateViewContent()
     {
         var colors = AccountAndSettingsColors.GetInstance();
-        var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
+        var isSonyBrand = AppType.Brand == AppBrand.SELLEZO;
 
         View.BackgroundColor = colors.Background;
 
@@ -249,7 +249,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
 
         // The product registration row exists only for the Sony brand and has no visibility
         // property. On other brands productRegistrationElement stays null.
-        if (AppType.Brand == AppBrand.Cyrodor)
+        if (AppType.Brand == AppBrand.SELLEZO)
         {
             productRegistrationElement =
                 CreateAccountSettingElement(Images.ContextualIconsProductRegistration,
@@ -386,7 +386,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
 
     private ITextElement CreateAccountInfoTextElement(int paddingTop, int paddingBottom)
     {
-        var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
+        var isSonyBrand = AppType.Brand == AppBrand.SELLEZO;
         var colors = AccountAndSettingsColors.GetInstance();
         return new TextElement
         {
@@ -400,7 +400,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
             TextColor = colors.AccountInfoLeftText,
             Font = (isSonyBrand ? Fonts.NORMAL : Fonts.ITALIC_BLACK)
                 .WithSize(ACCOUNT_INFOS_FONT_SIZE),
-            TextAlignment = TextAlignment.Center,
+            TextAlignment = TextAlignment.Left,
             Lines = 1,
             LineBreak = LineBreak.None
         };
@@ -408,7 +408,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
 
     private ITextElement CreateAccountSettingTextElement(string settingText)
     {
-        var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
+        var isSonyBrand = AppType.Brand == AppBrand.SELLEZO;
         var colors = AccountAndSettingsColors.GetInstance();
         return new TextElement
         {
@@ -419,7 +419,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
             Font = isSonyBrand ? Fonts.NORMAL.WithSize(ACCOUNT_SETTINGS_FONT_SIZE) : Fonts.ITALIC_BLACK.WithSize(18),
             Lines = 2,
             LineBreak = LineBreak.End,
-            TextAlignment = TextAlignment.Center,
+            TextAlignment = TextAlignment.Left,
             VerticalLayoutGravity = LayoutGravity.Center
         };
     }
@@ -431,7 +431,7 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
     /// </summary>
     private void UpdateAccountInfoText(ITextElement textElement, string label, string value)
     {
-        var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
+        var isSonyBrand = AppType.Brand == AppBrand.SELLEZO;
         var colors = AccountAndSettingsColors.GetInstance();
         ((IAttributedTextProperty)textElement).AttributedText =
             textElement.MakeAttributedText(label + value, new[] { value },

@@ -48,7 +48,7 @@ public class BrowseView : ListBaseView, IBrowseView
             listLogo.Image = Image.FromUrl(listItem.HeaderImage);
         }
 
-        if (AppType.Brand == AppBrand.Cyrodor)
+        if (AppType.Brand == AppBrand.SELLEZO)
         {
             gradientContainer.GradientInfo = listItem.Gradient;
         }
@@ -72,7 +72,7 @@ public class BrowseView : ListBaseView, IBrowseView
     {
         if (HasHeader)
         {
-            var isSonyBrand = AppType.Brand == AppBrand.Cyrodor;
+            var isSonyBrand = AppType.Brand == AppBrand.SELLEZO;
             var colors = SongListColors.GetInstance();
             HeaderContainer.HeightMode = SizeMode.Percent;
             // The header takes 18% of the screen height.
@@ -112,7 +112,7 @@ public class BrowseView : ListBaseView, IBrowseView
                 VerticalLayoutGravity = LayoutGravity.Center,
                 HorizontalLayoutGravity = LayoutGravity.Start,
                 TextColor = colors.BrowseListTitleText,
-                TextAlignment = TextAlignment.Center,
+                TextAlignment = TextAlignment.Left,
                 Font = (isSonyBrand ? Fonts.BLACK : Fonts.ITALIC_BLACK)
                     .WithSize(DeviceUtils.IsTablet ? 32 : 24)
             };

@@ -37,7 +37,7 @@ namespace SyviRen.Core.View
         {
             // The Channels brand keeps the button label in its original case, and every other
             // brand shows it upper-cased.
-            bool isChannels = AppType.Brand == AppBrand.Cyrodor;
+            bool isChannels = AppType.Brand == AppBrand.SELLEZO;
 
             var CreateAccountSuggestionView = CreateAccountSuggestionColors.GetInstance();
 

@@ -129,7 +129,7 @@ namespace SyviRen.Core.View
                         subscribeButtonVisible = false;
                         // The Torsavio brand shows the label in its original case, and other brands
                         // show it in upper case.
-                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
+                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO
                             ? Strings.CreateAccountButtonText
                             : Strings.CreateAccountButtonText.ToUpper();
                     }
@@ -234,7 +234,7 @@ namespace SyviRen.Core.View
                     if (subscribeButtonVisible)
                     {
                         createAccountButtonVisible = false;
-                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
+                        createSubscribeButton.Text = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO
                             ? Strings.SubscribeNowButtonText
                             : Strings.SubscribeNowButtonText.ToUpper();
                     }
@@ -406,7 +406,7 @@ namespace SyviRen.Core.View
 
         protected override void CreateUIElements()
         {
-            var isTorsavio = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+            var isTorsavio = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
             var playerColors = PlayerColors.GetInstance();
 
             PlayerControlView = new PlayerControlView();

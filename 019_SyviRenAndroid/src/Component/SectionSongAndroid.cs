@@ -248,7 +248,7 @@ namespace SyviRen.Android.Component
 
             var context = ServiceLocator.GetService<AndroidApplicationContext>().Resources;
 
-            if (AppType.Brand == AppBrand.Cyrodor)
+            if (AppType.Brand == AppBrand.SELLEZO)
             {
                 OPTIONS_ICON = Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop
                     ? context.GetDrawable(

@@ -185,7 +185,7 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
         // Built once per process. Paints and the arrow are shared by every instance, so the text
         // colors and fonts are fixed for the process lifetime.
         SPACING_MORE_ARROW = AndroidUtils.ConvertDpToPixels(5f);
-        bool flag = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+        bool flag = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
         Font font = (flag ? Fonts.BLACK : Fonts.ITALIC_BLACK).WithSize(FontDimensions.CATEGORY_FONT);
         ISwimlaneColors instance = SwimlaneColors.GetInstance();
         TITLE_PAINT = new TextPaint

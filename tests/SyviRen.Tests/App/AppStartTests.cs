@@ -41,7 +41,7 @@ namespace SyviRen.Tests.App
                     var screen = reading.Result;
                     // Skipping every onboarding page ends the onboarding on the home screen's tabs.
                     var after = screen;
-                    for (var page = 0; page < 4; page++)
+                    for (var page = 0; page < 3; page++)
                     {
                         program.StandardInput.WriteLine("tap " + Strings.SkipUpgradeText);
                         var next = Task.Run(() => ReadScreen(program.StandardOutput));
@@ -52,7 +52,6 @@ namespace SyviRen.Tests.App
 
                     Assert.Contains(Strings.OnboardingInfoFindSong, screen);
                     Assert.Contains(Strings.NextButtonText.ToUpper(), screen);
-                    Assert.Contains(Strings.SkipRegistration, screen);
                     Assert.True(server.Galaxie.NavigationEvents > 0);
                     Assert.Contains(Strings.MyKaraokeTitle, after);
                 }

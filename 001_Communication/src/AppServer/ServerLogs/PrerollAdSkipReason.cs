@@ -5,7 +5,7 @@ namespace Communication.AppServer.ServerLogs
     /// </summary>
     public enum PrerollAdSkipReason
     {
-        InHoneymoon,
+        Honeymoon,
         NoAdsFound,
         Airplay,
         LoadingFailed,

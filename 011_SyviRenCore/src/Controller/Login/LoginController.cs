@@ -47,10 +47,10 @@ namespace SyviRen.Core.Controller.Login
       get
       {
         if (LoginViewMode == LoginViewMode.CreateAccount)
-          return AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
+          return AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO
             ? Strings.LoginCreateAccount
             : Strings.LoginCreateAccount.ToUpper();
-        return AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor
+        return AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO
           ? Strings.AccountLogin
           : Strings.AccountLogin.ToUpper();
       }
@@ -92,7 +92,7 @@ namespace SyviRen.Core.Controller.Login
       keyboardBehavior.Controller = this;
       keyboardBehavior.OnKeyboardVisibilityChanged += OnKeyboardVisibilityChanged;
       keyboardBehavior.HeightAjustingElement = ViewHolder.AdjustElement;
-      keyboardBehavior.AdjustMode = KeyboardAdjustMode.AdjustResize;
+      keyboardBehavior.AdjustMode = KeyboardAdjustMode.AdjustNothing;
       AddBehaviour(keyboardBehavior);
     }
 
@@ -179,7 +179,7 @@ namespace SyviRen.Core.Controller.Login
 
     private void OnLogOnButtonTextChanged(string text)
     {
-      var isCyrodor = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+      var isCyrodor = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
       ViewHolder.SetFacebookButtonText(isCyrodor ? text : text.ToUpper());
     }
 

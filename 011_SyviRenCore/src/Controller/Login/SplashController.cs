@@ -55,7 +55,7 @@ namespace SyviRen.Core.Controller.Login
     {
       base.SetupView();
 
-      var brand = AppType.Brand == AppBrand.Cyrodor;
+      var brand = AppType.Brand == AppBrand.SELLEZO;
       var reconnectButton = ViewHolder.ReconnectButton;
       reconnectButton.Text = brand ? Strings.ReconnectButtonLabel : Strings.ReconnectButtonLabel.ToUpper();
       reconnectButton.SetClickAction(Model.CommandConnect);

@@ -46,8 +46,8 @@ namespace SyviRen.Core.Values.ColorGetters
                     // pairs match the yellow, pink and purple notes above in that order.
                     ColorList = new List<Color>
                     {
-                        Color.FromHex("FFA43A"),
                         Color.FromHex("F04F81"),
+                        Color.FromHex("FFA43A"),
                     },
                     Orientation = GradientOrientation.TopLeftBottomRight
                 },
@@ -55,8 +55,8 @@ namespace SyviRen.Core.Values.ColorGetters
                 {
                     ColorList = new List<Color>
                     {
-                        Color.FromHex("F4507E"),
                         Color.FromHex("7038E7"),
+                        Color.FromHex("F4507E"),
                     },
                     Orientation = GradientOrientation.TopLeftBottomRight
                 },
@@ -64,8 +64,8 @@ namespace SyviRen.Core.Values.ColorGetters
                 {
                     ColorList = new List<Color>
                     {
-                        Color.FromHex("B945AC"),
                         Color.FromHex("4A13BD"),
+                        Color.FromHex("B945AC"),
                     },
                     Orientation = GradientOrientation.TopLeftBottomRight
                 },
@@ -97,8 +97,8 @@ namespace SyviRen.Core.Values.ColorGetters
                     // differ here only in SubtitleText.
                     ColorList = new List<Color>
                     {
-                        Color.FromHex("FFA43A"),
                         Color.FromHex("F04F81"),
+                        Color.FromHex("FFA43A"),
                     },
                     Orientation = GradientOrientation.TopLeftBottomRight
                 },
@@ -106,8 +106,8 @@ namespace SyviRen.Core.Values.ColorGetters
                 {
                     ColorList = new List<Color>
                     {
-                        Color.FromHex("F4507E"),
                         Color.FromHex("7038E7"),
+                        Color.FromHex("F4507E"),
                     },
                     Orientation = GradientOrientation.TopLeftBottomRight
                 },
@@ -115,8 +115,8 @@ namespace SyviRen.Core.Values.ColorGetters
                 {
                     ColorList = new List<Color>
                     {
-                        Color.FromHex("B945AC"),
                         Color.FromHex("4A13BD"),
+                        Color.FromHex("B945AC"),
                     },
                     Orientation = GradientOrientation.TopLeftBottomRight
                 },

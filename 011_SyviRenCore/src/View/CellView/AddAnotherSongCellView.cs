@@ -58,7 +58,7 @@ namespace SyviRen.Core.View.CellView
         {
             // The title font depends on the brand, 18 point black for Woi and 16 point bold
             // otherwise.
-            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
+            bool isWoi = AppType.Brand == AppBrand.SELLEZO;
             IAddSongCellColors colors = AddSongCellColors.GetInstance();
 
             CellView.BackgroundColor = colors.Background;

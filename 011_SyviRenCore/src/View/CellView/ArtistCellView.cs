@@ -29,7 +29,7 @@ namespace SyviRen.Core.View.CellView
 
         protected override void CreateCellComponents()
         {
-            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
+            bool isWoi = AppType.Brand == AppBrand.SELLEZO;
             IArtistCellColors colors = ArtistCellColors.GetInstance();
 
             Cell = CellView;

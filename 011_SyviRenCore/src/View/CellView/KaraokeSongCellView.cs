@@ -167,7 +167,7 @@ namespace SyviRen.Core.View.CellView
 
         protected override void CreateCellComponents()
         {
-            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
+            bool isWoi = AppType.Brand == AppBrand.SELLEZO;
             IKaraokeSongCellColors colors = KaraokeSongCellColors.GetInstance();
 
             // Clipping hides the feedback toast while it sits outside the cell bounds during the
@@ -256,7 +256,7 @@ namespace SyviRen.Core.View.CellView
             {
                 VerticalLayoutGravity = LayoutGravity.Center,
                 Image = Image.FromResource(
-                    (AppType.Brand == AppBrand.SELLEZO) ? Images.OptionsIconSk : Images.OptionsIcon),
+                    (AppType.Brand == AppBrand.Cyrodor) ? Images.OptionsIconSk : Images.OptionsIcon),
                 ContentMode = ContentMode.Center,
                 PaddingLeft = (int)(Dimensions.CELL_ACCESSORY_PADDING * 0.15),
             };
@@ -330,7 +330,7 @@ namespace SyviRen.Core.View.CellView
 
         private void ApplyConstraints()
         {
-            bool isWoi = AppType.Brand == AppBrand.Cyrodor;
+            bool isWoi = AppType.Brand == AppBrand.SELLEZO;
 
 			var constraintSet = new SCConstraintSet ();
 
@@ -392,7 +392,7 @@ namespace SyviRen.Core.View.CellView
             {
                 songIconType = iconType;
 
-                bool isWoi = AppType.Brand == AppBrand.Cyrodor;
+                bool isWoi = AppType.Brand == AppBrand.SELLEZO;
 
                 switch (songIconType)
                 {

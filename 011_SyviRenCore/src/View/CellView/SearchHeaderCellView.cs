@@ -30,7 +30,7 @@ namespace SyviRen.Core.View.CellView
         {
             // The brand decides the link text only; colours come from the shared cell colour
             // getter.
-            bool isGalaxieBrand = AppType.Brand == AppBrand.Cyrodor;
+            bool isGalaxieBrand = AppType.Brand == AppBrand.SELLEZO;
             ISearchHeaderCellColors colors = SearchHeaderCellColors.GetInstance();
 
             Cell = CellView;

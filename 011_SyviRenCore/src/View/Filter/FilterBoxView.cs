@@ -167,7 +167,7 @@ namespace SyviRen.Core.View.Filter
                 MarginTop = 10,
                 AdjustFontSizeToWidth = true,
                 LineBreak = LineBreak.End,
-                TextAlignment = TextAlignment.Center,
+                TextAlignment = TextAlignment.Left,
                 Font = Fonts.LIGHT.WithSize(15),
                 TextColor = fontColor.FilterTitle,
                 Visibility = Visibility.Visible

@@ -153,7 +153,7 @@ namespace SyviRen.Core.View.Login
 
             View.BackgroundColor = colors.Background;
 
-            var isSystemBrand = AppType.Brand == AppBrand.Cyrodor;
+            var isSystemBrand = AppType.Brand == AppBrand.SELLEZO;
 
             var VSElement = new VerticalScrollElement
             {
@@ -455,7 +455,7 @@ namespace SyviRen.Core.View.Login
 
         private void AdjustViewToViewMode()
         {
-            var isSystemBrand = AppType.Brand == AppBrand.Cyrodor;
+            var isSystemBrand = AppType.Brand == AppBrand.SELLEZO;
             var colors = LoginColors.GetInstance();
             var isIOS = DeviceUtils.Platform == Platform.IOS;
 

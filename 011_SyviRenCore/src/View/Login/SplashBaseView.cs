@@ -36,7 +36,7 @@ namespace SyviRen.Core.View.Login
 			var splashColors = SplashColors.GetInstance();
 			// Branding decides both the logo image and its width: full width for this brand, 80%
 			// for the other.
-			bool isCyrodor = AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor;
+			bool isCyrodor = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
 
 			View.BackgroundColor = splashColors.Background;
 
