@@ -70,7 +70,7 @@ namespace SyviRen.Core.Controller
             collectionDelegate.ShowSongMenu = ShowSongMenu;
             collectionDelegate.NavigateToPaginatedSongList = NavigateToSongList;
             collectionDelegate.OnSectionNavigate = NavigateToSongList;
-            collectionDelegate.IsSubscribed = () => account.SubscriptionPlan != SubscriptionPlan.None;
+            collectionDelegate.IsSubscribed = () => account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial;
 
             ViewHolder.CollectionElement.CollectionDelegate = collectionDelegate;
         }

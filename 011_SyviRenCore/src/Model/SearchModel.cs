@@ -90,7 +90,7 @@ namespace SyviRen.Core.Model
 
             account.PropertyChanged += OnAccountPropertyChanged;
 
-            isSubscribed = account.SubscriptionPlan != SubscriptionPlan.Basic;
+            isSubscribed = account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial;
             SearchState = SearchResultState.Initial;
             Status = LoadingStatus.Done;
         }
@@ -338,7 +338,7 @@ namespace SyviRen.Core.Model
             if (propertyChangedEventArgs.PropertyName == "SubscriptionPlan" ||
                 propertyChangedEventArgs.PropertyName == "SubscriptionType")
             {
-                isSubscribed = (account.SubscriptionPlan != SubscriptionPlan.Basic);
+                isSubscribed = (account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial);
                 UpdateSongTypeIcon();
             }
         }

@@ -76,7 +76,7 @@ namespace SyviRen.Core.Navigation.Flow
 
         private bool HaveSubscription()
         {
-            return account.SubscriptionPlan != SubscriptionPlan.Basic;
+            return account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial;
         }
 
         /// <summary>

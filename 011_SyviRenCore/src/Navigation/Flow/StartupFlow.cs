@@ -95,9 +95,9 @@ namespace SyviRen.Core.Navigation.Flow
 
             // Stored as a user property so later logged events carry the plan as "free" or "paid".
             logEvents.SetUserProperties("subscription_status",
-                account.SubscriptionPlan == SubscriptionPlan.Basic
-                    ? "free"
-                    : "paid");
+                (account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial)
+                    ? "paid"
+                    : "free");
             // The server sets how many songs the queue may hold; until it answers the queue is
             // not limited.
             remoteQuery.GetSongQueueLimit().OnThen += limit => songQueue.MaxSongs = limit.Value > 0 ? limit.Value : int.MaxValue;
