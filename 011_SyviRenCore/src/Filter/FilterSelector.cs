@@ -241,7 +241,7 @@ namespace SyviRen.Core.Filter
         private FilterSelectorView view;
 
         /// <summary>
-        /// Sort orders offered per list type, in display order. Hits sorts by artist under an
+        /// Sort orders offered per list type, in display order. Artist lists sort by artist under an
         /// alphabetical label. Every list type used with Sort needs an entry here.
         /// </summary>
         private static readonly Dictionary<ListType, List<SortCriteriaData>> SORT_CRITERIA_DICTIONARY =
@@ -259,7 +259,7 @@ namespace SyviRen.Core.Filter
                     }
                 },
                 {
-                    ListType.Song,
+                    ListType.Artist,
                     new List<SortCriteriaData>
                     {
                         new SortCriteriaData(SortCriteria.Popularity, Strings.FilterMostPopular),
@@ -267,7 +267,7 @@ namespace SyviRen.Core.Filter
                     }
                 },
                 {
-                    ListType.Song,
+                    ListType.ArtistSong,
                     new List<SortCriteriaData>
                     {
                         new SortCriteriaData(SortCriteria.DateAdded, Strings.FilterDateAdded),
