@@ -67,6 +67,8 @@ namespace GalaxieServer
         public DateTime Added { get; set; }
         /// <summary>"Showcase" songs play in full for everyone, "InSubscription" ones only for a subscriber.</summary>
         public string Access { get; set; }
+        /// <summary>A line of the song's lyrics, searched by a lyrics search.</summary>
+        public string Lyrics { get; set; }
     }
 
     public sealed class PartyMixData

@@ -461,10 +461,10 @@ namespace GalaxieServer
                 }
                 else if (assetType == GSearchAssetType.Enum.KaraokeSong)
                 {
-                    // The catalogue holds no lyrics, so a lyrics search finds nothing.
                     var songs = data.Songs.Where(s =>
                             (r.search_field.Contains(GSearchField.Enum.Title) || r.search_field.Contains(GSearchField.Enum.Name)) && Matches(s.Title)
-                            || r.search_field.Contains(GSearchField.Enum.Artists) && Matches(ArtistName(s)))
+                            || r.search_field.Contains(GSearchField.Enum.Artists) && Matches(ArtistName(s))
+                            || r.search_field.Contains(GSearchField.Enum.Lyrics) && Matches(s.Lyrics))
                         .OrderByDescending(s => s.Popularity);
                     var list = Sort(songs, r.param?.sort_criteria == GSortCriteria.Enum.NaturalOrder ? null : r.param).ToList();
                     items = () => list.Select(s => Item(ToProto(s, session.Account))).ToList();
