@@ -132,15 +132,19 @@ namespace SyviRen.Core.Controller
 
         /// <summary>
         /// The background shows before any search, the list once results came, the empty texts
-        /// when a search found nothing or failed.
+        /// when a search found nothing or failed. The empty state and the loader stand inside the
+        /// list container, so only its result list is hidden.
         /// </summary>
         private void OnSearchStateChanged()
         {
             SearchResultState state = Model.SearchState;
+            bool noResults = state == SearchResultState.NoResults;
             ViewHolder.BackgroundImage.Visibility = state == SearchResultState.Initial ? Visibility.Visible : Visibility.Gone;
-            ViewHolder.ListContainer.Visibility = state == SearchResultState.ShowList ? Visibility.Visible : Visibility.Gone;
-            ViewHolder.EmptyListContainer.Visibility =
-                state == SearchResultState.NoResults || state == SearchResultState.Error ? Visibility.Visible : Visibility.Gone;
+            ViewHolder.ListContainer.ResultList.Visibility = state == SearchResultState.ShowList ? Visibility.Visible : Visibility.Gone;
+            ViewHolder.EmptyListContainer.Visibility = state == SearchResultState.Initial || noResults || state == SearchResultState.Error
+                ? Visibility.Visible : Visibility.Gone;
+            ViewHolder.EmptyListBoldText.Text = noResults ? Resources.Strings.NoDataLabelDefault : string.Empty;
+            ViewHolder.EmptyListText.Text = noResults ? Resources.Strings.FilterNoResults : string.Empty;
         }
 
         private void ShowSongMenu(KaraokeSong karaokeSong, IAnchor anchor)
