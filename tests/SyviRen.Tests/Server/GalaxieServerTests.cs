@@ -9,6 +9,8 @@ using Communication.ErrorLogger.ErrorLogs;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
+using Cyrodor.UI.Android.API.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.Network;
 using Cyrodor.UI.Core.API.Service;
@@ -102,6 +104,20 @@ namespace SyviRen.Tests.Server
 
             Assert.Equal(new[] { "Thunder Road Home" }, Titles(liked));
             Assert.Empty(unliked.Items);
+        }
+
+        [Fact]
+        public async Task KaraokeGetPartyMixesByIds_GivesTheMixWithItsSongsAndItsColours()
+        {
+            // The app's Android side turns the colours it reads into its own.
+            container.Register<IColorTransform, ColorTransform>(Scope.Singleton);
+            await LogOn();
+
+            var mix = (await Await(Queries.KaraokeGetPartyMixesByIds(new[] { "pm1" }, null, null))).KaraokePartyMixes.Single();
+
+            Assert.Equal("Road Trip Singalong", mix.Name);
+            Assert.Equal(5, mix.SongList.Count);
+            Assert.Equal(2, mix.Gradient.ColorList.Count);
         }
 
         private static string[] Titles(PaginatedList list) => list.Items.Select(i => ((KaraokeSong)i.Data).Name).ToArray();
