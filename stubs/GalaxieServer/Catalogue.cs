@@ -28,6 +28,8 @@ namespace GalaxieServer
         public string Environment { get; set; }
         public List<ProductData> Products { get; set; } = new List<ProductData>();
         public List<AccountData> Accounts { get; set; } = new List<AccountData>();
+        /// <summary>The features each plan grants (Guest, BasicFree...), by name, with their settings.</summary>
+        public Dictionary<string, Dictionary<string, Dictionary<string, string>>> PlanFeatures { get; set; } = new Dictionary<string, Dictionary<string, Dictionary<string, string>>>();
         public JsonObject ApplicationConfig { get; set; } = new JsonObject();
         public JsonObject LatestVersion { get; set; } = new JsonObject();
 

@@ -26,13 +26,13 @@ namespace GalaxieServer
         {
             this.data = data;
             foreach (var account in data.Accounts)
-                accounts["email:" + account.Email] = new Account { Email = account.Email, Password = account.Password, LoginType = GLoginType.Enum.UserNamePassword };
+                accounts["email:" + account.Email] = new Account { Email = account.Email, Password = account.Password, LoginType = GLoginType.Enum.UserNamePassword, AgreementsApproved = true, MailingListSelected = true };
 
             Map<LoginRequest>("Login", (r, _) => new LoginResponse { session = Login(r) });
             Map<LoginRefreshRequest>("LoginRefresh", (r, _) => new LoginRefreshResponse { session = Refresh(r) });
             Map<LogSessionEndRequest>("LogSessionEnd", (r, _) => { sessions.Remove(r.session_token ?? ""); return null; });
-            Map<ApproveAgreementsRequest>("ApproveAgreements", (r, _) => new ApproveAgreementsResponse { session = ToProto(Auth(r.session_token)) });
-            Map<SendMarketingCommunicationPreferencesRequest>("SendMarketingCommunicationPreferences", (r, _) => new SendMarketingCommunicationPreferencesResponse { session = ToProto(Auth(r.session_token)) });
+            Map<ApproveAgreementsRequest>("ApproveAgreements", (r, _) => { var s = Auth(r.session_token); s.Account.AgreementsApproved = true; return new ApproveAgreementsResponse { session = ToProto(s) }; });
+            Map<SendMarketingCommunicationPreferencesRequest>("SendMarketingCommunicationPreferences", (r, _) => { var s = Auth(r.session_token); s.Account.MailingListSelected = true; return new SendMarketingCommunicationPreferencesResponse { session = ToProto(s) }; });
             Map<GuestUpgradeToUserPassRequest>("GuestUpgradeToUserPass", (r, _) => new GuestUpgradeToUserPassResponse { session = UpgradeToUserPass(r) });
             Map<GuestUpgradeToFacebookRequest>("GuestUpgradeToFacebook", (r, _) => new GuestUpgradeToFacebookResponse { session = Upgrade(r.session_token, "facebook:", r.access_token, GLoginType.Enum.Facebook), account_action = "Upgraded" });
             Map<GuestUpgradeToAppleRequest>("GuestUpgradeToApple", (r, _) => new GuestUpgradeToAppleResponse { session = Upgrade(r.session_token, "apple:", r.access_token, GLoginType.Enum.Apple), account_action = "Upgraded" });
@@ -236,7 +236,8 @@ namespace GalaxieServer
             session.Expiry = DateTime.UtcNow + duration;
             var account = session.Account;
             var guest = account.LoginType == GLoginType.Enum.GuestMode && account.Email == null;
-            return new GSession
+            var plan = guest ? GSubscriptionPlan.Enum.Guest : GSubscriptionPlan.Enum.BasicFree;
+            var proto = new GSession
             {
                 token = session.Token,
                 duration_ms = (long)duration.TotalMilliseconds,
@@ -251,12 +252,26 @@ namespace GalaxieServer
                     // No store receipt is ever validated here, so every account stays on a free plan.
                     subscription = new GSubscription
                     {
-                        plan = guest ? GSubscriptionPlan.Enum.Guest : GSubscriptionPlan.Enum.BasicFree,
+                        plan = plan,
                         type = guest ? GSubscriptionType.Enum.Guest : GSubscriptionType.Enum.None,
                         infinite = true
                     }
                 }
             };
+            // The plan's features, with their settings, from the data file.
+            if (data.PlanFeatures.TryGetValue(plan.ToString(), out var features))
+                foreach (var feature in features)
+                {
+                    var granted = new GFeature { name = feature.Key };
+                    granted.map_entry.AddRange(feature.Value.Select(e => new GMapEntry { key = e.Key, value = e.Value }));
+                    proto.features.Add(granted);
+                }
+            // A new account has agreed to nothing yet: the app asks until it approves each.
+            if (!guest && !account.AgreementsApproved)
+                proto.flag.Add(GSessionFlag.Enum.AgreementsApprovalRequired);
+            if (!guest && !account.MailingListSelected)
+                proto.flag.Add(GSessionFlag.Enum.MailingListSelectionRequired);
+            return proto;
         }
 
         // ---- catalogue
@@ -723,6 +738,8 @@ namespace GalaxieServer
             public string Email { get; set; }
             public string Password { get; set; }
             public GLoginType.Enum LoginType { get; set; }
+            public bool AgreementsApproved { get; set; }
+            public bool MailingListSelected { get; set; }
             public List<Like> Likes { get; } = new List<Like>();
             public List<PlayEvent> History { get; } = new List<PlayEvent>();
             public List<string> Purchased { get; } = new List<string>();

@@ -104,6 +104,24 @@ namespace SyviRen.Tests.Server
             Assert.Empty(unliked.Items);
         }
 
+        [Fact]
+        public async Task ANewAccountHasTheFreePlansAdsAndIsAskedForTheAgreementsUntilItApprovesThem()
+        {
+            var login = container.GetService<ILogin>();
+            var guest = await Await(login.LogOnGuestMode("guest-1"));
+            var created = await Await(login.GuestUpgradeToUserPass("new@example.com", "secret"));
+            var approved = await Await(login.ApproveAgreements());
+            var chosen = await Await(login.SendMarketingPreferences(new[] { new MailingListInfo { MailingList = MailingListType.GalaxieNewsletter } }));
+
+            Assert.Contains(Feature.AdsBanner, guest.Account.Features);
+            Assert.Contains(Feature.AdsPreroll, created.Account.Features);
+            Assert.DoesNotContain(Feature.MyHistory, created.Account.Features);
+            Assert.Equal(SessionProperties.None, guest.SessionProperties);
+            Assert.Equal(SessionProperties.AgreementsApprovalRequired | SessionProperties.MailingListSelectionRequired, created.SessionProperties);
+            Assert.Equal(SessionProperties.MailingListSelectionRequired, approved.SessionProperties);
+            Assert.Equal(SessionProperties.None, chosen.SessionProperties);
+        }
+
         private static string[] Titles(PaginatedList list) => list.Items.Select(i => ((KaraokeSong)i.Data).Name).ToArray();
     }
 }
