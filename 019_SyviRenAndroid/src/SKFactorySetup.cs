@@ -5,6 +5,7 @@ using Android.App;
 using SyviRen.Android.Component;
 using SyviRen.Android.Facebook;
 using SyviRen.Android.Ads;
+using SyviRen.Android.Firebase;
 using SyviRen.Android.MarketingCloud;
 
 using Communication.Galaxie;
@@ -15,6 +16,7 @@ using Cyrodor.UI.Android.API.Component.Factory;
 using Cyrodor.UI.Core.API.Factory;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Ads;
+using SyviRen.Core.API.Firebase;
 using SyviRen.Core;
 using SyviRen.Core.Component;
 using SyviRen.Core.Setup;
@@ -51,6 +53,7 @@ namespace SyviRen.Android
 			container.Register<IImaManager, ImaManagerAndroid>(Scope.Singleton);
 			container.Register<ILocalNetworkAvailability, LocalNetworkAvailability>(Scope.Singleton);
 			container.Register<IAdsConsentManager, AdsConsentManagerAndroid>(Scope.Singleton);
+			container.Register<IFirebaseLogEventLogger, FirebaseLogEventLoggerAndroid>(Scope.Singleton);
 
 			// UI Component implementors
 			ComponentImplementorFactory.Instance.AddComponent(typeof(SectionSongElement), info => new SectionSongAndroid(container.GetService<AndroidApplicationContext>()));

@@ -61,11 +61,12 @@ namespace SyviRen.Core.Setup
             container.Register<MarketingCloudManager>(Scope.Singleton);
             container.Register<AppConfig>(Scope.Singleton);
             // Built by a factory, not by type, so that the single LogEvents instance gets its time
-            // provider and has the registered event logger attached once, when it is first
-            // resolved.
+            // provider and has the registered event loggers attached once, when it is first
+            // resolved. The platform setup registers the Firebase logger.
             container.Register<ILogEvents>(() => {
                 var logEvents = new LogEvents(container.GetService<Cyrodor.UI.Core.API.Utils.Time.ISystemTimeProvider>());
                 logEvents.AddLogger(container.GetService<ILogEventLogger>());
+                logEvents.AddLogger(container.GetService<SyviRen.Core.API.Firebase.IFirebaseLogEventLogger>());
                 return logEvents;
             }, Scope.Singleton);
             container.Register<IRemoteQuery, RemoteQuery>(Scope.Singleton);
