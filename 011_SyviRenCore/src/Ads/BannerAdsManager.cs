@@ -186,9 +186,9 @@ namespace SyviRen.Core.Ads
 				{
 					bannerAd.Initialize((int)bannerSize.Width, (int)bannerSize.Height, bannerTag);
 					bannerAd.OnBannerAdEvent += OnBannerAdEvent;
-					ChangeAdVisibility();
-
 					isInitialized = true;
+
+					ChangeAdVisibility();
 				}
 			});
 		}

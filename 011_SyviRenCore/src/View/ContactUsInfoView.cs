@@ -142,7 +142,7 @@ namespace SyviRen.Core.View
             // address is then styled as a link, so the address must appear verbatim in the
             // formatted text for the style to apply. InvariantCulture keeps the formatting the
             // same whatever the device locale is.
-            FooterView.MakeAttributedText(string.Format(CultureInfo.InvariantCulture, Strings.ContactUsFooterText, Strings.ContactUsPrivacyEmail), new string[] { Strings.ContactUsPrivacyEmail }, Values.TextStyle.LinkStyleText);
+            FooterView.AttributedText = FooterView.MakeAttributedText(string.Format(CultureInfo.InvariantCulture, Strings.ContactUsFooterText, Strings.ContactUsPrivacyEmail), new string[] { Strings.ContactUsPrivacyEmail }, Values.TextStyle.LinkStyleText);
 
             //Phone without bottom space
             scrollContainer.AddChild(new UIElement() { Height = 0 });

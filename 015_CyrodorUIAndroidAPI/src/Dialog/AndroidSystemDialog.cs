@@ -30,7 +30,7 @@ namespace Cyrodor.UI.Android.API.Dialog
 
         public void SetContentView(IDisposable nativeView)
         {
-            SetContentView((View) nativeView);
+            base.SetContentView((View) nativeView);
         }
 
         public void Close()

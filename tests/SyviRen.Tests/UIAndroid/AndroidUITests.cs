@@ -15,6 +15,26 @@ using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
+using Cyrodor.UI.Android.API.Monitor;
+using Cyrodor.UI.Android.API.Service;
+using Cyrodor.UI.Core.API.Dialog;
+using Cyrodor.UI.Core.API.Rating;
+using Cyrodor.UI.Core.Resources;
+using Android.Gms.Ads.AdManager;
+using Communication.Galaxie;
+using MobileAPI.Model;
+using SyviRen.Android.Ads;
+using SyviRen.Core;
+using SyviRen.Core.Accounts;
+using SyviRen.Core.Ads;
+using SyviRen.Core.Component;
+using SyviRen.Core.Features;
+using SyviRen.Core.Resources;
+using SyviRen.Core.Settings;
+using SyviRen.Core.Setup;
+using SyviRen.Core.View;
+using SyviRen.Tests.Core;
+using SyviRen.Tests.UICore;
 using Xunit;
 
 namespace SyviRen.Tests.UIAndroid
@@ -35,6 +55,8 @@ namespace SyviRen.Tests.UIAndroid
             var application = new TestApplication();
             container.Register(() => new AndroidApplicationContext(application), Scope.Singleton);
             FactorySetup.Setup(container);
+            // The banner implementor, as the app's own setup adds it.
+            container.Register<IBannerAdPropertyImp, BannerAdAndroid>();
             return container;
         });
 
@@ -122,6 +144,91 @@ namespace SyviRen.Tests.UIAndroid
             Assert.Equal("Ada", preferences.GetString("name", null));
             Assert.Equal(new DateTime(2020, 5, 4, 3, 2, 1), preferences.GetDate("since", DateTime.MinValue));
             Assert.Equal(7, preferences.GetInt("name", 7));
+        }
+
+        [Fact]
+        public void TheRatingPromptShowsItsDialogOnTheFifthLaunch()
+        {
+            var container = Container.Value;
+            container.GetService<IActivityMonitor>().CurrentActivity = new global::Android.App.Activity();
+            var clock = new SetClock();
+            var preferences = new MemoryPreferences();
+            var uiThread = container.GetService<IUIThreadQueue>();
+            var service = new AppRatingService(container.GetService<IAppRatingImplementer>(), clock, uiThread, preferences, container.GetService<IDialogPresenter>());
+            // As the app sets it up, with the prompt shown at once instead of after a few seconds.
+            service.Initialize(new AppRatingSettings { PromptForFeedback = false, AppLaunchDisplayDelay = TimeSpan.Zero });
+            var manager = new AppRatingManager(new AppSettings(uiThread, preferences, new ProductionBuild()), (IFavoriteManager) Fake.Create(typeof(IFavoriteManager)),
+                (IAccount) Fake.Create(typeof(IAccount)), service, (IAppBackgroundManager) Fake.Create(typeof(IAppBackgroundManager)));
+
+            manager.AppLaunched();
+            clock.Time = clock.Time.AddDays(3);
+            for (var launch = 2; launch <= 4; launch++)
+            {
+                manager.AppLaunched();
+            }
+            Looper.PumpMain();
+            Assert.Empty(global::Android.App.Dialog.Showing);
+
+            manager.AppLaunched();
+            Looper.PumpMain();
+
+            var dialog = Assert.Single(global::Android.App.Dialog.Showing);
+            var texts = Texts(dialog.ContentView);
+            dialog.Dismiss();
+            Assert.Equal(new[] { CyrodorStrings.AppReviewPrompt, CyrodorStrings.Yes, CyrodorStrings.Later, CyrodorStrings.DontAsk }, texts);
+        }
+
+        [Fact]
+        public void ABannerIsRequestedOnceTheConsentStepEndsAndHiddenOnNoFill()
+        {
+            var container = Container.Value;
+            container.GetService<IActivityMonitor>().CurrentActivity = new global::Android.App.Activity();
+            var uiThread = container.GetService<IUIThreadQueue>();
+            var config = new AppConfig();
+            config.SetApplicationConfig(new ApplicationConfig { AdsConfig = new AdsConfig { TagBanner = "banner-tag", BannerAdsDurationInSec = 30 } });
+            var element = new BannerAdElement();
+            using (var manager = new BannerAdsManager(uiThread, config, (IAdsCustomParam) Fake.Create(typeof(IAdsCustomParam)),
+                new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), new BannerFeature(),
+                (IAppBackgroundManager) Fake.Create(typeof(IAppBackgroundManager)), new AdsConsentManagerAndroid(container.GetService<IActivityService>())))
+            {
+                manager.SetBannerAd(element, new Cyrodor.UI.Core.API.Structure.Size(320, 50));
+                manager.IsAdVisibleInApp = true;
+                while (Looper.PumpMain() > 0)
+                {
+                }
+
+                // The ads stand-in answers no fill: the banner was asked for, then paused and hidden.
+                var banner = Assert.IsType<AdManagerAdView>(((ViewGroup) element.NativeElement).GetChildAt(0));
+                Assert.Equal("banner-tag", banner.AdUnitId);
+                Assert.True(banner.IsPaused);
+                Assert.Equal(ViewStates.Gone, banner.Visibility);
+            }
+        }
+
+        [Fact]
+        public void ContactUsShowsThePrivacyFooter()
+        {
+            using (var view = new ContactUsInfoView())
+            {
+                Assert.Contains(string.Format(Strings.ContactUsFooterText, Strings.ContactUsPrivacyEmail), Texts((View) view.CreateView().NativeElement));
+            }
+        }
+
+        private sealed class BannerFeature : IFeatureService
+        {
+            public event Action FeaturesChanged = () => { };
+
+            public void ForceFeatures(List<ForceFeature> features) { }
+
+            public bool HasFeature(Feature feature) => feature == Feature.AdsBanner;
+        }
+
+        private static List<string> Texts(View view)
+        {
+            var texts = new List<string>();
+            if (view is TextView text) texts.Add(text.Text);
+            for (var i = 0; view is ViewGroup group && i < group.ChildCount; i++) texts.AddRange(Texts(group.GetChildAt(i)));
+            return texts;
         }
 
         private static void Tap(View root, float x, float y)
