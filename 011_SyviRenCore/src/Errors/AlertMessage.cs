@@ -74,7 +74,7 @@ namespace SyviRen.Core.Errors
                 case ErrorType.NoPlaylistAvailableError:
                 case ErrorType.NoFriendError:
                 case ErrorType.CannotFetchPlaylist:
-                case ErrorType.BadParameters:
+                case ErrorType.BadParameter:
                 case ErrorType.PlaylistLengthExceeded:
                 case ErrorType.PlaylistDuplicateEntry:
                 case ErrorType.OutOfChances:
@@ -113,6 +113,103 @@ namespace SyviRen.Core.Errors
                 case ErrorType.ContestDataNotCompleted:
                 case ErrorType.PreviewModeCommandNotAllowed:
                 case ErrorType.FreePromotion:
+                case ErrorType.AccessDenied:
+                case ErrorType.AccountUnlinked:
+                case ErrorType.AlreadyRedeemedPairingCode:
+                case ErrorType.AppStoreReceiptSubscriptionExpired:
+                case ErrorType.CallNotAllowed:
+                case ErrorType.CannotPlayAudioWifiOnly:
+                case ErrorType.CannotStartTrial:
+                case ErrorType.CannotValidateWithOperator:
+                case ErrorType.ConcertMediafileAbsent:
+                case ErrorType.ConcertNotLicensed:
+                case ErrorType.CurrentProfileIdWasDeleted:
+                case ErrorType.CurrentProfileIdWasReset:
+                case ErrorType.DeviceNotFound:
+                case ErrorType.DynamoDbLowThroughput:
+                case ErrorType.ExpiredPairingCode:
+                case ErrorType.ExpiredSecuredToken:
+                case ErrorType.FacebookCommunication:
+                case ErrorType.HasBeenUsedInPreviousSubscription:
+                case ErrorType.HttpTimeout:
+                case ErrorType.IncompatibleSubscriptionPlan:
+                case ErrorType.InvalidChannelId:
+                case ErrorType.InvalidCredentials:
+                case ErrorType.InvalidEmail:
+                case ErrorType.InvalidMediaToken:
+                case ErrorType.InvalidOauthAccessToken:
+                case ErrorType.InvalidOperatorToken:
+                case ErrorType.InvalidPairingCode:
+                case ErrorType.InvalidPassword:
+                case ErrorType.InvalidReceipt:
+                case ErrorType.InvalidSecuredToken:
+                case ErrorType.InvalidSessionToken:
+                case ErrorType.InvalidOrderState:
+                case ErrorType.InvalidSerialNumber:
+                case ErrorType.LegacyUserAlreadyMerged:
+                case ErrorType.LegacyUserNotFound:
+                case ErrorType.Maintenance:
+                case ErrorType.MaxGracePeriodUsed:
+                case ErrorType.MaxNumberProfileReached:
+                case ErrorType.MediaNotFound:
+                case ErrorType.NoSubscriptionPlan:
+                case ErrorType.NotEnoughContentToPlayChannel:
+                case ErrorType.NotOfferedByOperator:
+                case ErrorType.NoTuneSession:
+                case ErrorType.NoValidSession:
+                case ErrorType.OrderPromoMismatch:
+                case ErrorType.PayPalError:
+                case ErrorType.PlaylistNameTooLong:
+                case ErrorType.PremiumOnlyFeature:
+                case ErrorType.ProfileIdNotFound:
+                case ErrorType.ProfileNameTooLong:
+                case ErrorType.ProfileAlreadyLinkedToSameIdentityType:
+                case ErrorType.ProfileAlreadyPermanent:
+                case ErrorType.ProfileNotLinkedToIdentity:
+                case ErrorType.PromoCodeAlreadyUsed:
+                case ErrorType.PromoCodeExpired:
+                case ErrorType.PromoCodeInvalid:
+                case ErrorType.PromoCodeMarkedAsInvalid:
+                case ErrorType.PromoCodeMaxUserReached:
+                case ErrorType.PromoCodeUnused:
+                case ErrorType.PromoCodeWrongContext:
+                case ErrorType.ReachedFavoritesLimit:
+                case ErrorType.ReachedSkipLimit:
+                case ErrorType.ReachedUserPlaylistLimit:
+                case ErrorType.ReachedUserPlaylistEntriesLimit:
+                case ErrorType.ReceiptExpired:
+                case ErrorType.ReceiptIncomplete:
+                case ErrorType.RoviMetadataAccessDenied:
+                case ErrorType.SecuredTokenEncryption:
+                case ErrorType.SellezoModelNotFound:
+                case ErrorType.SongPositionNotFound:
+                case ErrorType.TooManyFailedAttempts:
+                case ErrorType.TooManyOpenSessions:
+                case ErrorType.TrackLineupEmpty:
+                case ErrorType.TrialPeriodExpired:
+                case ErrorType.TrialUnlinked:
+                case ErrorType.UnableToSendEmail:
+                case ErrorType.UnableToShare:
+                case ErrorType.UnimplementedFunctionality:
+                case ErrorType.UnknownError:
+                case ErrorType.Unspecified:
+                case ErrorType.UnsupportedLogOnMode:
+                case ErrorType.UnsupportedProduct:
+                case ErrorType.UserDeactivated:
+                case ErrorType.UserNameAlreadyExists:
+                case ErrorType.UserNotLoggedOn:
+                case ErrorType.VideoMediafileAbsent:
+                case ErrorType.VideoNotLicensed:
+                case ErrorType.VideoPlaylistEmpty:
+                case ErrorType.VideoPlaylistModified:
+                case ErrorType.WatermarkMismatch:
+                case ErrorType.WatermarkNotAvailable:
+                case ErrorType.WatermarkNotSupportedUseAlternateMethod:
+                case ErrorType.LikeStatusFailOnProfileWasDeleted:
+                case ErrorType.InvalidTime:
+                case ErrorType.MaintenanceMessage:
+                case ErrorType.TuneError:
+                case ErrorType.WasCanceled:
                     /* no popups, etc */
                     break;
 
@@ -154,8 +251,8 @@ namespace SyviRen.Core.Errors
                 case ErrorType.DuplicatedName:
                 case ErrorType.InvalidCharacters:
                     break;
-                case ErrorType.PasswordTooShort:
-                case ErrorType.PasswordTooLong:
+                case ErrorType.PasswordLengthTooSmall:
+                case ErrorType.PasswordLengthTooLong:
                 case ErrorType.ObsceneText:
                 case ErrorType.WrongPassword:
                     break;
@@ -175,7 +272,7 @@ namespace SyviRen.Core.Errors
                 case ErrorType.MobileNoPayment:
                 case ErrorType.MobileOfflineCard:
                     break;
-                case ErrorType.InvalidClientVersion:
+                case ErrorType.OutdatedClientVersion:
                     // Outdated clients get an action button that runs commandManager.GoToStore,
                     // followed by OK.
                     styledDialogBuilder = new StyledDialogBuilder()
@@ -216,7 +313,7 @@ namespace SyviRen.Core.Errors
                 case ErrorType.InvalidPhotoIndex:
                 case ErrorType.AssetNotFound:
                     break;
-                case ErrorType.UserAlreadyExist:
+                case ErrorType.UserAlreadyExists:
                 case ErrorType.MobileForceLogoutVideoPlayFailed:
                     // MobileForceLogoutVideoPlayFailed shows the same user-already-exists text.
                     styledDialogBuilder = new StyledDialogBuilder().SetTitle(Strings.Error).SetMessage(Strings.UserAlreadyExistMessage).AddButton(okButton);
