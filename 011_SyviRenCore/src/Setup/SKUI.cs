@@ -1,28 +1,14 @@
-using Communication.Galaxie;
-using SyviRen.Core.Errors;
 using Cyrodor.UI.Core.API.Rating;
 using Cyrodor.UI.Core.API.Service;
-using Cyrodor.UI.Core.API.Threading;
 
 namespace SyviRen.Core.Setup
 {
     /// <summary>
-    /// The app's UI root, initialized once the container is set up: errors that the
-    /// communication layer reports outside any screen's request are shown to the user.
+    /// The app's UI root, initialized once the container is set up.
     /// </summary>
     public class SKUI
     {
-        private readonly IAlertMessage alertMessage;
-        private readonly IErrorNotifier errorNotifier;
-        private readonly IUIThreadQueue uiThread;
         private bool initialized;
-
-        public SKUI(IErrorNotifier errorNotifier, IAlertMessage alertMessage, IUIThreadQueue uiThread)
-        {
-            this.errorNotifier = errorNotifier;
-            this.alertMessage = alertMessage;
-            this.uiThread = uiThread;
-        }
 
         public IContainer Container { get; private set; }
 
@@ -40,8 +26,6 @@ namespace SyviRen.Core.Setup
             var ratingSettings = container.GetService<AppRatingSettings>();
             ratingSettings.PromptForFeedback = false;
             container.GetService<IAppRatingService>().Initialize(ratingSettings);
-            // Errors may come from any thread; dialogs are shown on the UI thread.
-            errorNotifier.OnError += error => uiThread.Post(() => alertMessage.Display(error));
         }
     }
 }
