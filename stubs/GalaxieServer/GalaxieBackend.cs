@@ -30,7 +30,8 @@ namespace GalaxieServer
 
             Map<LoginRequest>("Login", (r, _) => new LoginResponse { session = Login(r) });
             Map<LoginRefreshRequest>("LoginRefresh", (r, _) => new LoginRefreshResponse { session = Refresh(r) });
-            Map<LogSessionEndRequest>("LogSessionEnd", (r, _) => { sessions.Remove(r.session_token ?? ""); return null; });
+            // A log of an app session's end: the token stays valid, the app refreshes it right after.
+            Map<LogSessionEndRequest>("LogSessionEnd", (r, _) => null);
             Map<ApproveAgreementsRequest>("ApproveAgreements", (r, _) => new ApproveAgreementsResponse { session = ToProto(Auth(r.session_token)) });
             Map<SendMarketingCommunicationPreferencesRequest>("SendMarketingCommunicationPreferences", (r, _) => new SendMarketingCommunicationPreferencesResponse { session = ToProto(Auth(r.session_token)) });
             Map<GuestUpgradeToUserPassRequest>("GuestUpgradeToUserPass", (r, _) => new GuestUpgradeToUserPassResponse { session = UpgradeToUserPass(r) });
