@@ -30,7 +30,8 @@ namespace GalaxieServer
 
             Map<LoginRequest>("Login", (r, _) => new LoginResponse { session = Login(r) });
             Map<LoginRefreshRequest>("LoginRefresh", (r, _) => new LoginRefreshResponse { session = Refresh(r) });
-            Map<LogSessionEndRequest>("LogSessionEnd", (r, _) => { sessions.Remove(r.session_token ?? ""); return null; });
+            // A log of an app session's end: the token stays valid, the app refreshes it right after.
+            Map<LogSessionEndRequest>("LogSessionEnd", (r, _) => null);
             Map<ApproveAgreementsRequest>("ApproveAgreements", (r, _) => { var s = Auth(r.session_token); s.Account.AgreementsApproved = true; return new ApproveAgreementsResponse { session = ToProto(s) }; });
             Map<SendMarketingCommunicationPreferencesRequest>("SendMarketingCommunicationPreferences", (r, _) => { var s = Auth(r.session_token); s.Account.MailingListSelected = true; return new SendMarketingCommunicationPreferencesResponse { session = ToProto(s) }; });
             Map<GuestUpgradeToUserPassRequest>("GuestUpgradeToUserPass", (r, _) => new GuestUpgradeToUserPassResponse { session = UpgradeToUserPass(r) });
