@@ -130,52 +130,37 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>The visible texts of the activity's view tree, then of the windows and dialogs over it, in order.</summary>
-        public IList<string> ScreenTexts()
-        {
-            var texts = new List<string>();
-            foreach (var root in Windows())
-            {
-                Collect(root, texts);
-            }
-            lock (Dialog.Showing)
-            {
-                foreach (var dialog in Dialog.Showing)
-                {
-                    Collect(dialog.ContentView, texts);
-                }
-            }
-            return texts;
-        }
+        /// <summary>
+        /// The visible texts of the activity's view tree, then of the windows and dialogs over it, in
+        /// order; a view that takes taps and shows no text is shown by its content description, else
+        /// by a label made up for it ("[image N]").
+        /// </summary>
+        public IList<string> ScreenTexts() => Read().ConvertAll(shown => shown.Text);
 
-        /// <summary>Clicks the first visible view showing the text, or the nearest clickable view holding it.</summary>
+        /// <summary>
+        /// Touches what shows the text (a clickable one first, the top-most first), as a finger would:
+        /// the view, else the nearest view holding it that takes the touch, gets a press and a lift.
+        /// A text field tapped gets the focus; a tap elsewhere takes it away.
+        /// </summary>
         public bool Tap(string text)
         {
-            var view = Find(text);
-            if (view == null)
+            var matches = Read().FindAll(shown => string.Equals(shown.Text, text, StringComparison.OrdinalIgnoreCase));
+            matches.Reverse();
+            var match = matches.Find(shown => TakesTouches(shown.View)) ?? matches.Find(shown => true);
+            if (match == null)
             {
                 return false;
             }
-            if (view is EditText editText)
-            {
-                typingTarget = editText;
-                editText.RequestFocus();
-            }
-            for (var target = view; target != null; target = target.Parent as View)
-            {
-                if (target.HasOnClickListeners || target.Clickable)
-                {
-                    target.PerformClick();
-                    return true;
-                }
-            }
-            return view is EditText;
+            typingTarget?.ClearFocus();
+            typingTarget = match.View as EditText;
+            typingTarget?.RequestFocus();
+            return Touch(match.View, match.X, match.Y) || typingTarget != null;
         }
 
-        /// <summary>Types into the field last tapped, else into the first visible text field.</summary>
+        /// <summary>Types into the field last tapped while it is on the screen, else into the first visible text field.</summary>
         public bool Type(string text)
         {
-            var field = typingTarget != null && typingTarget.IsShown ? typingTarget : FindEditText(Activity.ContentView);
+            var field = typingTarget != null && OnScreen(typingTarget) ? typingTarget : FindEditText(Activity.ContentView);
             if (field == null)
             {
                 return false;
@@ -241,81 +226,82 @@ namespace AndroidHost
             }
         }
 
-        private static void Collect(View view, List<string> texts)
+        private List<Shown> Read()
+        {
+            var shown = new List<Shown>();
+            foreach (var root in Windows())
+            {
+                Collect(root, shown);
+            }
+            lock (Dialog.Showing)
+            {
+                foreach (var dialog in Dialog.Showing)
+                {
+                    Collect(dialog.ContentView, shown);
+                }
+            }
+            return shown;
+        }
+
+        private static void Collect(View view, List<Shown> shown)
         {
             if (view == null || view.Visibility != ViewStates.Visible)
             {
                 return;
             }
+            var before = shown.Count;
             if (view is TextView textView)
             {
                 var text = string.IsNullOrEmpty(textView.Text) && view is EditText ? textView.Hint : textView.Text;
                 if (!string.IsNullOrWhiteSpace(text))
                 {
-                    texts.Add(text.Trim());
+                    shown.Add(new Shown(text.Trim(), view, view.Width / 2f, view.Height / 2f));
                 }
             }
             if (view is ViewGroup group)
             {
                 for (var i = 0; i < group.ChildCount; i++)
                 {
-                    Collect(group.GetChildAt(i), texts);
+                    Collect(group.GetChildAt(i), shown);
                 }
+            }
+            if (shown.Count == before && (view.Clickable || view.HasOnTouchListeners))
+            {
+                var images = shown.FindAll(s => s.Text.StartsWith("[image ", StringComparison.Ordinal)).Count;
+                shown.Add(new Shown(view.ContentDescription ?? $"[image {images + 1}]", view, view.Width / 2f, view.Height / 2f));
             }
         }
 
-        private View Find(string text)
+        /// <summary>Whether the view takes touches: it is clickable or has a touch listener.</summary>
+        private static bool TakesTouches(View view) => view.Clickable || view.LongClickable || view.HasOnTouchListeners;
+
+        /// <summary>
+        /// A press and a lift at (x, y) of the view, else of the nearest view holding it that takes
+        /// the press. The views beside it are not touched: the stand-in's layouts do not place
+        /// every view where a device would.
+        /// </summary>
+        private static bool Touch(View view, float x, float y)
         {
+            for (; view != null; view = view.Parent as View)
+            {
+                if (view.DispatchOwnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, 0)))
+                {
+                    view.DispatchOwnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, x, y, 0));
+                    return true;
+                }
+                x += view.Left - view.ScrollX;
+                y += view.Top - view.ScrollY;
+            }
+            return false;
+        }
+
+        private bool OnScreen(View view)
+        {
+            var root = view.RootView;
             lock (Dialog.Showing)
             {
-                for (var i = Dialog.Showing.Count - 1; i >= 0; i--)
-                {
-                    var inDialog = Find(Dialog.Showing[i].ContentView, text);
-                    if (inDialog != null)
-                    {
-                        return inDialog;
-                    }
-                }
+                return view.IsShown && (new List<View>(Windows()).Contains(root) || Dialog.Showing.Exists(dialog => dialog.ContentView == root));
             }
-            var windows = new List<View>(Windows());
-            for (var i = windows.Count - 1; i >= 0; i--)
-            {
-                var found = Find(windows[i], text);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        private static View Find(View view, string text)
-        {
-            if (view == null || view.Visibility != ViewStates.Visible)
-            {
-                return null;
-            }
-            if (view is TextView textView)
-            {
-                var shown = string.IsNullOrEmpty(textView.Text) && view is EditText ? textView.Hint : textView.Text;
-                if (string.Equals(shown?.Trim(), text, StringComparison.OrdinalIgnoreCase))
-                {
-                    return view;
-                }
-            }
-            if (view is ViewGroup group)
-            {
-                // The last child is drawn on top, so it is looked at first.
-                for (var i = group.ChildCount - 1; i >= 0; i--)
-                {
-                    var found = Find(group.GetChildAt(i), text);
-                    if (found != null)
-                    {
-                        return found;
-                    }
-                }
-            }
-            return null;
         }
 
         private static EditText FindEditText(View view)
@@ -340,6 +326,26 @@ namespace AndroidHost
                 }
             }
             return null;
+        }
+
+        /// <summary>What the screen shows: a text, the view showing it and the point of the view that a tap touches.</summary>
+        private sealed class Shown
+        {
+            public Shown(string text, View view, float x, float y)
+            {
+                Text = text;
+                View = view;
+                X = x;
+                Y = y;
+            }
+
+            public string Text { get; }
+
+            public View View { get; }
+
+            public float X { get; }
+
+            public float Y { get; }
         }
 
         /// <summary>The window service: the screen's display and the windows added over the activity.</summary>

@@ -177,9 +177,9 @@ namespace Android.Widget
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) { Focusable = true; FocusableInTouchMode = true; }
-        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { Focusable = true; FocusableInTouchMode = true; }
-        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; FocusableInTouchMode = true; }
+        public EditText(Context context) : base(context) { Clickable = true; Focusable = true; FocusableInTouchMode = true; }
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; Focusable = true; FocusableInTouchMode = true; }
+        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Clickable = true; Focusable = true; FocusableInTouchMode = true; }
         protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public int SelectionStart { get; private set; }
