@@ -31,6 +31,9 @@ namespace AndroidHost
 
         private EditText typingTarget;
 
+        /// <summary>The texts each view drew on its canvas in the last frame, where it drew them.</summary>
+        private Dictionary<View, List<(string Text, float X, float Y)>> drawn = new Dictionary<View, List<(string Text, float X, float Y)>>();
+
         private Host(SKApplication application, MainActivity activity)
         {
             Application = application;
@@ -116,23 +119,25 @@ namespace AndroidHost
 
         /// <summary>
         /// What the display does each frame: the activity's window and the windows added over it
-        /// are measured to the screen, laid out and drawn.
+        /// are measured to the screen, laid out and drawn, each view on a canvas of its own.
         /// </summary>
         public void DrawFrame()
         {
+            var frame = new Dictionary<View, List<(string Text, float X, float Y)>>();
             foreach (var root in Windows())
             {
                 var metrics = global::Android.Content.Res.Resources.System.DisplayMetrics;
                 root.Measure(View.MeasureSpec.MakeMeasureSpec(metrics.WidthPixels, MeasureSpecMode.Exactly),
                     View.MeasureSpec.MakeMeasureSpec(metrics.HeightPixels, MeasureSpecMode.Exactly));
                 root.Layout(0, 0, metrics.WidthPixels, metrics.HeightPixels);
-                Draw(root, new global::Android.Graphics.Canvas());
+                Draw(root, frame);
             }
+            drawn = frame;
         }
 
         /// <summary>
-        /// The visible texts of the activity's view tree, then of the windows and dialogs over it, in
-        /// order; a view that takes taps and shows no text is shown by its content description, else
+        /// The visible texts of the activity's view tree (those its views drew on their canvas too),
+        /// then of the windows and dialogs over it, in order; a view that takes taps and shows no text is shown by its content description, else
         /// by a label made up for it ("[image N]").
         /// </summary>
         public IList<string> ScreenTexts() => Read().ConvertAll(shown => shown.Text);
@@ -210,24 +215,28 @@ namespace AndroidHost
             return windows;
         }
 
-        private static void Draw(View view, global::Android.Graphics.Canvas canvas)
+        private static void Draw(View view, Dictionary<View, List<(string Text, float X, float Y)>> frame)
         {
             if (view.Visibility != ViewStates.Visible)
             {
                 return;
             }
+            var canvas = new global::Android.Graphics.Canvas();
             view.Draw(canvas);
+            frame[view] = canvas.Drawn;
             if (view is ViewGroup group)
             {
                 for (var i = 0; i < group.ChildCount; i++)
                 {
-                    Draw(group.GetChildAt(i), canvas);
+                    Draw(group.GetChildAt(i), frame);
                 }
             }
         }
 
+        /// <summary>What the screen shows now: a frame is drawn first.</summary>
         private List<Shown> Read()
         {
+            DrawFrame();
             var shown = new List<Shown>();
             foreach (var root in Windows())
             {
@@ -243,7 +252,7 @@ namespace AndroidHost
             return shown;
         }
 
-        private static void Collect(View view, List<Shown> shown)
+        private void Collect(View view, List<Shown> shown)
         {
             if (view == null || view.Visibility != ViewStates.Visible)
             {
@@ -256,6 +265,13 @@ namespace AndroidHost
                 if (!string.IsNullOrWhiteSpace(text))
                 {
                     shown.Add(new Shown(text.Trim(), view, view.Width / 2f, view.Height / 2f));
+                }
+            }
+            if (drawn.TryGetValue(view, out var texts))
+            {
+                foreach (var text in texts.FindAll(t => !string.IsNullOrWhiteSpace(t.Text)))
+                {
+                    shown.Add(new Shown(text.Text.Trim(), view, text.X, text.Y));
                 }
             }
             if (view is ViewGroup group)

@@ -176,7 +176,8 @@ namespace Android.Text
         public int GetLineStart(int line) => lineStarts[line];
         /// <summary>The offset after the line, its trailing spaces and line break included.</summary>
         public int GetLineEnd(int line) => line + 1 < lineStarts.Count ? lineStarts[line + 1] : (Text?.ToString() ?? "").Length;
-        public virtual void Draw(Canvas canvas) { }
+        /// <summary>The text is drawn as one run on the first line's baseline: there are no glyphs to place here.</summary>
+        public virtual void Draw(Canvas canvas) => canvas.DrawText(Text?.ToString() ?? "", 0, Paint?.TextSize ?? 12f, Paint);
 
         /// <summary>Greedy breaking at spaces and new lines, each character half the text size wide.</summary>
         void BreakLines()
