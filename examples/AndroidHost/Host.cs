@@ -46,9 +46,10 @@ namespace AndroidHost
 
         /// <summary>
         /// Starts the app on the calling thread, which becomes its main thread, against the backend
-        /// at serverUrl (e.g. "http://127.0.0.1:5139/").
+        /// at serverUrl (e.g. "http://127.0.0.1:5139/"); a link given opens the app, as a link
+        /// tapped elsewhere does.
         /// </summary>
-        public static Host Start(string serverUrl)
+        public static Host Start(string serverUrl, string link = null)
         {
             Looper.PrepareMainLooper();
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext());
@@ -75,6 +76,10 @@ namespace AndroidHost
             ((MobileAPI.Client.Configuration)MobileAPI.Client.GlobalConfiguration.Instance).BasePath = serverUrl.TrimEnd('/');
 
             var activity = new MainActivity();
+            if (link != null)
+            {
+                activity.Intent = LinkIntent(link);
+            }
             activity.PerformCreate(null);
             activity.PerformStart();
             activity.PerformResume();
@@ -175,6 +180,11 @@ namespace AndroidHost
         }
 
         public void Back() => Activity.OnBackPressed();
+
+        /// <summary>A link opened while the app runs: its view intent goes to the running activity.</summary>
+        public void Link(string url) => Activity.PerformNewIntent(LinkIntent(url));
+
+        private static Intent LinkIntent(string url) => new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(url));
 
         /// <summary>The backend's address: the one running on the port, else a backend started here on it.</summary>
         public static string EnsureServer(int port, out IDisposable startedServer)

@@ -7,8 +7,9 @@ namespace AndroidHost
 {
     /// <summary>
     /// The app's start: runs the backend stand-in unless one answers on the port (argument or
-    /// GALAXIE_SERVER_PORT, else a free port), starts the app and shows its screen as text. Reads
-    /// "tap TEXT", "type TEXT", "back", "screen" and "quit" from standard input; the main looper
+    /// GALAXIE_SERVER_PORT, else a free port), starts the app (with the link given after the port,
+    /// if any) and shows its screen as text. Reads "tap TEXT", "type TEXT", "back", "link URL",
+    /// "screen" and "quit" from standard input; the main looper
     /// keeps running while it waits for them. The screen goes to standard output, the app's own
     /// log to standard error.
     /// </summary>
@@ -20,9 +21,9 @@ namespace AndroidHost
         {
             var portText = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GALAXIE_SERVER_PORT");
             var port = 0;
-            if (!string.IsNullOrEmpty(portText) && !int.TryParse(portText, out port))
+            if (!string.IsNullOrEmpty(portText) && !int.TryParse(portText, out port) || args.Length > 2)
             {
-                Console.Error.WriteLine("Usage: AndroidHost [port]");
+                Console.Error.WriteLine("Usage: AndroidHost [port [link]]");
                 return 2;
             }
             Screen = Console.Out;
@@ -38,7 +39,7 @@ namespace AndroidHost
                 lines.CompleteAdding();
             }) { IsBackground = true }.Start();
 
-            var host = Host.Start(serverUrl);
+            var host = Host.Start(serverUrl, args.Length > 1 ? args[1] : null);
             host.SettleUntilShown();
             Print(host);
             while (!lines.IsCompleted)
@@ -63,6 +64,9 @@ namespace AndroidHost
                     case "back":
                         host.Back();
                         break;
+                    case "link":
+                        host.Link(argument);
+                        break;
                     case "screen":
                         break;
                     case "quit":
@@ -71,7 +75,7 @@ namespace AndroidHost
                     case "":
                         continue;
                     default:
-                        Screen.WriteLine("commands: tap TEXT, type TEXT, back, screen, quit");
+                        Screen.WriteLine("commands: tap TEXT, type TEXT, back, link URL, screen, quit");
                         continue;
                 }
                 host.Settle();
