@@ -31,6 +31,9 @@ namespace AndroidHost
 
         private EditText typingTarget;
 
+        /// <summary>The texts each view drew on its canvas in the last frame, where it drew them.</summary>
+        private Dictionary<View, List<(string Text, float X, float Y)>> drawn = new Dictionary<View, List<(string Text, float X, float Y)>>();
+
         private Host(SKApplication application, MainActivity activity)
         {
             Application = application;
@@ -43,9 +46,10 @@ namespace AndroidHost
 
         /// <summary>
         /// Starts the app on the calling thread, which becomes its main thread, against the backend
-        /// at serverUrl (e.g. "http://127.0.0.1:5139/").
+        /// at serverUrl (e.g. "http://127.0.0.1:5139/"); a link given opens the app, as a link
+        /// tapped elsewhere does.
         /// </summary>
-        public static Host Start(string serverUrl)
+        public static Host Start(string serverUrl, string link = null)
         {
             Looper.PrepareMainLooper();
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext());
@@ -72,6 +76,10 @@ namespace AndroidHost
             ((MobileAPI.Client.Configuration)MobileAPI.Client.GlobalConfiguration.Instance).BasePath = serverUrl.TrimEnd('/');
 
             var activity = new MainActivity();
+            if (link != null)
+            {
+                activity.Intent = LinkIntent(link);
+            }
             activity.PerformCreate(null);
             activity.PerformStart();
             activity.PerformResume();
@@ -116,66 +124,53 @@ namespace AndroidHost
 
         /// <summary>
         /// What the display does each frame: the activity's window and the windows added over it
-        /// are measured to the screen, laid out and drawn.
+        /// are measured to the screen, laid out and drawn, each view on a canvas of its own.
         /// </summary>
         public void DrawFrame()
         {
+            var frame = new Dictionary<View, List<(string Text, float X, float Y)>>();
             foreach (var root in Windows())
             {
                 var metrics = global::Android.Content.Res.Resources.System.DisplayMetrics;
                 root.Measure(View.MeasureSpec.MakeMeasureSpec(metrics.WidthPixels, MeasureSpecMode.Exactly),
                     View.MeasureSpec.MakeMeasureSpec(metrics.HeightPixels, MeasureSpecMode.Exactly));
                 root.Layout(0, 0, metrics.WidthPixels, metrics.HeightPixels);
-                Draw(root, new global::Android.Graphics.Canvas());
+                Draw(root, frame);
             }
+            drawn = frame;
         }
 
-        /// <summary>The visible texts of the activity's view tree, then of the windows and dialogs over it, in order.</summary>
-        public IList<string> ScreenTexts()
-        {
-            var texts = new List<string>();
-            foreach (var root in Windows())
-            {
-                Collect(root, texts);
-            }
-            lock (Dialog.Showing)
-            {
-                foreach (var dialog in Dialog.Showing)
-                {
-                    Collect(dialog.ContentView, texts);
-                }
-            }
-            return texts;
-        }
+        /// <summary>
+        /// The visible texts of the activity's view tree (those its views drew on their canvas too),
+        /// then of the windows and dialogs over it, in order; a view that takes taps and shows no text is shown by its content description, else
+        /// by a label made up for it ("[image N]").
+        /// </summary>
+        public IList<string> ScreenTexts() => Read().ConvertAll(shown => shown.Text);
 
-        /// <summary>Clicks the first visible view showing the text, or the nearest clickable view holding it.</summary>
+        /// <summary>
+        /// Touches what shows the text (a clickable one first, the top-most first), as a finger would:
+        /// the view, else the nearest view holding it that takes the touch, gets a press and a lift.
+        /// A text field tapped gets the focus; a tap elsewhere takes it away.
+        /// </summary>
         public bool Tap(string text)
         {
-            var view = Find(text);
-            if (view == null)
+            var matches = Read().FindAll(shown => string.Equals(shown.Text, text, StringComparison.OrdinalIgnoreCase));
+            matches.Reverse();
+            var match = matches.Find(shown => TakesTouches(shown.View)) ?? matches.Find(shown => true);
+            if (match == null)
             {
                 return false;
             }
-            if (view is EditText editText)
-            {
-                typingTarget = editText;
-                editText.RequestFocus();
-            }
-            for (var target = view; target != null; target = target.Parent as View)
-            {
-                if (target.HasOnClickListeners || target.Clickable)
-                {
-                    target.PerformClick();
-                    return true;
-                }
-            }
-            return view is EditText;
+            typingTarget?.ClearFocus();
+            typingTarget = match.View as EditText;
+            typingTarget?.RequestFocus();
+            return Touch(match.View, match.X, match.Y) || typingTarget != null;
         }
 
-        /// <summary>Types into the field last tapped, else into the first visible text field.</summary>
+        /// <summary>Types into the field last tapped while it is on the screen, else into the first visible text field.</summary>
         public bool Type(string text)
         {
-            var field = typingTarget != null && typingTarget.IsShown ? typingTarget : FindEditText(Activity.ContentView);
+            var field = typingTarget != null && OnScreen(typingTarget) ? typingTarget : FindEditText(Activity.ContentView);
             if (field == null)
             {
                 return false;
@@ -185,6 +180,11 @@ namespace AndroidHost
         }
 
         public void Back() => Activity.OnBackPressed();
+
+        /// <summary>A link opened while the app runs: its view intent goes to the running activity.</summary>
+        public void Link(string url) => Activity.PerformNewIntent(LinkIntent(url));
+
+        private static Intent LinkIntent(string url) => new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(url));
 
         /// <summary>The backend's address: the one running on the port, else a backend started here on it.</summary>
         public static string EnsureServer(int port, out IDisposable startedServer)
@@ -225,97 +225,109 @@ namespace AndroidHost
             return windows;
         }
 
-        private static void Draw(View view, global::Android.Graphics.Canvas canvas)
+        private static void Draw(View view, Dictionary<View, List<(string Text, float X, float Y)>> frame)
         {
             if (view.Visibility != ViewStates.Visible)
             {
                 return;
             }
+            var canvas = new global::Android.Graphics.Canvas();
             view.Draw(canvas);
+            frame[view] = canvas.Drawn;
             if (view is ViewGroup group)
             {
                 for (var i = 0; i < group.ChildCount; i++)
                 {
-                    Draw(group.GetChildAt(i), canvas);
+                    Draw(group.GetChildAt(i), frame);
                 }
             }
         }
 
-        private static void Collect(View view, List<string> texts)
+        /// <summary>What the screen shows now: a frame is drawn first.</summary>
+        private List<Shown> Read()
+        {
+            DrawFrame();
+            var shown = new List<Shown>();
+            foreach (var root in Windows())
+            {
+                Collect(root, shown);
+            }
+            lock (Dialog.Showing)
+            {
+                foreach (var dialog in Dialog.Showing)
+                {
+                    Collect(dialog.ContentView, shown);
+                }
+            }
+            return shown;
+        }
+
+        private void Collect(View view, List<Shown> shown)
         {
             if (view == null || view.Visibility != ViewStates.Visible)
             {
                 return;
             }
+            var before = shown.Count;
             if (view is TextView textView)
             {
                 var text = string.IsNullOrEmpty(textView.Text) && view is EditText ? textView.Hint : textView.Text;
                 if (!string.IsNullOrWhiteSpace(text))
                 {
-                    texts.Add(text.Trim());
+                    shown.Add(new Shown(text.Trim(), view, view.Width / 2f, view.Height / 2f));
+                }
+            }
+            if (drawn.TryGetValue(view, out var texts))
+            {
+                foreach (var text in texts.FindAll(t => !string.IsNullOrWhiteSpace(t.Text)))
+                {
+                    shown.Add(new Shown(text.Text.Trim(), view, text.X, text.Y));
                 }
             }
             if (view is ViewGroup group)
             {
                 for (var i = 0; i < group.ChildCount; i++)
                 {
-                    Collect(group.GetChildAt(i), texts);
+                    Collect(group.GetChildAt(i), shown);
                 }
+            }
+            if (shown.Count == before && (view.Clickable || view.HasOnTouchListeners))
+            {
+                var images = shown.FindAll(s => s.Text.StartsWith("[image ", StringComparison.Ordinal)).Count;
+                shown.Add(new Shown(view.ContentDescription ?? $"[image {images + 1}]", view, view.Width / 2f, view.Height / 2f));
             }
         }
 
-        private View Find(string text)
+        /// <summary>Whether the view takes touches: it is clickable or has a touch listener.</summary>
+        private static bool TakesTouches(View view) => view.Clickable || view.LongClickable || view.HasOnTouchListeners;
+
+        /// <summary>
+        /// A press and a lift at (x, y) of the view, else of the nearest view holding it that takes
+        /// the press. The views beside it are not touched: the stand-in's layouts do not place
+        /// every view where a device would.
+        /// </summary>
+        private static bool Touch(View view, float x, float y)
         {
+            for (; view != null; view = view.Parent as View)
+            {
+                if (view.DispatchOwnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, 0)))
+                {
+                    view.DispatchOwnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, x, y, 0));
+                    return true;
+                }
+                x += view.Left - view.ScrollX;
+                y += view.Top - view.ScrollY;
+            }
+            return false;
+        }
+
+        private bool OnScreen(View view)
+        {
+            var root = view.RootView;
             lock (Dialog.Showing)
             {
-                for (var i = Dialog.Showing.Count - 1; i >= 0; i--)
-                {
-                    var inDialog = Find(Dialog.Showing[i].ContentView, text);
-                    if (inDialog != null)
-                    {
-                        return inDialog;
-                    }
-                }
+                return view.IsShown && (new List<View>(Windows()).Contains(root) || Dialog.Showing.Exists(dialog => dialog.ContentView == root));
             }
-            var windows = new List<View>(Windows());
-            for (var i = windows.Count - 1; i >= 0; i--)
-            {
-                var found = Find(windows[i], text);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        private static View Find(View view, string text)
-        {
-            if (view == null || view.Visibility != ViewStates.Visible)
-            {
-                return null;
-            }
-            if (view is TextView textView)
-            {
-                var shown = string.IsNullOrEmpty(textView.Text) && view is EditText ? textView.Hint : textView.Text;
-                if (string.Equals(shown?.Trim(), text, StringComparison.OrdinalIgnoreCase))
-                {
-                    return view;
-                }
-            }
-            if (view is ViewGroup group)
-            {
-                // The last child is drawn on top, so it is looked at first.
-                for (var i = group.ChildCount - 1; i >= 0; i--)
-                {
-                    var found = Find(group.GetChildAt(i), text);
-                    if (found != null)
-                    {
-                        return found;
-                    }
-                }
-            }
-            return null;
         }
 
         private static EditText FindEditText(View view)
@@ -340,6 +352,26 @@ namespace AndroidHost
                 }
             }
             return null;
+        }
+
+        /// <summary>What the screen shows: a text, the view showing it and the point of the view that a tap touches.</summary>
+        private sealed class Shown
+        {
+            public Shown(string text, View view, float x, float y)
+            {
+                Text = text;
+                View = view;
+                X = x;
+                Y = y;
+            }
+
+            public string Text { get; }
+
+            public View View { get; }
+
+            public float X { get; }
+
+            public float Y { get; }
         }
 
         /// <summary>The window service: the screen's display and the windows added over the activity.</summary>
