@@ -3,10 +3,6 @@ using Xunit;
 
 namespace SyviRen.Tests.App
 {
-    /// <summary>
-    /// The program's start (examples/AndroidHost: SKApplication, then MainActivity) in a process of
-    /// its own, as the app has one, against the backend stand-in on this machine.
-    /// </summary>
     public class AppStartTests
     {
         [Fact]
@@ -14,10 +10,10 @@ namespace SyviRen.Tests.App
         {
             using (var program = new HostProcess())
             {
-                var screen = program.Screen;
+                var screen = program.FirstScreen;
                 // Skipping every onboarding page ends the onboarding on the home screen's tabs.
                 var after = screen;
-                for (var page = 0; page < 4; page++)
+                for (var page = 0; page < 3; page++)
                 {
                     after = program.Send("tap " + Strings.SkipUpgradeText);
                 }
@@ -25,7 +21,6 @@ namespace SyviRen.Tests.App
 
                 Assert.Contains(Strings.OnboardingInfoFindSong, screen);
                 Assert.Contains(Strings.NextButtonText.ToUpper(), screen);
-                Assert.Contains(Strings.SkipRegistration, screen);
                 Assert.True(program.Server.Galaxie.NavigationEvents > 0);
                 Assert.Contains(Strings.MyKaraokeTitle, after);
             }

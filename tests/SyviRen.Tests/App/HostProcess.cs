@@ -10,10 +10,10 @@ namespace SyviRen.Tests.App
 {
     /// <summary>
     /// The program's start (examples/AndroidHost: SKApplication, then MainActivity) in a process of
-    /// its own, as the app has one, against the backend stand-in on this machine, driven by the
-    /// host's commands.
+    /// its own, as the app has one, against the backend stand-in on this machine: host commands in,
+    /// the screens it prints out.
     /// </summary>
-    public sealed class HostProcess : IDisposable
+    public class HostProcess : IDisposable
     {
         private readonly Process program;
 
@@ -30,37 +30,31 @@ namespace SyviRen.Tests.App
                 UseShellExecute = false
             };
             program = Process.Start(start);
-            program.ErrorDataReceived += (sender, line) =>
-            {
-                lock (Log) Log.Add(line.Data);
-            };
+            // The app's own log is not looked at.
             program.BeginErrorReadLine();
-            Screen = ReadScreen(120000);
+            FirstScreen = NextScreen(120000);
         }
 
         public GalaxieServer.Server Server { get; }
 
-        /// <summary>The app's own log (standard error), line by line.</summary>
-        public List<string> Log { get; } = new List<string>();
-
-        /// <summary>The screen the host printed last.</summary>
-        public List<string> Screen { get; private set; }
+        public List<string> FirstScreen { get; }
 
         public List<string> Send(string command)
         {
             program.StandardInput.WriteLine(command);
-            return Screen = ReadScreen(60000);
+            return NextScreen(60000);
         }
 
-        /// <summary>Asks for the screen again until it shows the text (work answered later, e.g. a search), for some seconds.</summary>
+        /// <summary>Asks for the screen again until it shows the text (a reply from the backend comes later).</summary>
         public List<string> WaitFor(string text)
         {
-            for (var i = 0; i < 20 && !Screen.Contains(text); i++)
+            var screen = Send("screen");
+            for (var i = 0; i < 20 && !screen.Contains(text); i++)
             {
                 Thread.Sleep(500);
-                Send("screen");
+                screen = Send("screen");
             }
-            return Screen;
+            return screen;
         }
 
         public bool Quit()
@@ -71,7 +65,7 @@ namespace SyviRen.Tests.App
 
         public void Dispose()
         {
-            if (!program.HasExited)
+            if (!program.HasExited && !Quit())
             {
                 program.Kill();
             }
@@ -79,22 +73,28 @@ namespace SyviRen.Tests.App
             Server.Dispose();
         }
 
-        private List<string> ReadScreen(int timeoutMs)
+        private List<string> NextScreen(int timeoutMs)
         {
-            var reading = Task.Run(() =>
+            var reading = Task.Run(() => ReadScreen(program.StandardOutput));
+            if (!reading.Wait(timeoutMs))
             {
-                var screen = new List<string>();
-                string line;
-                while ((line = program.StandardOutput.ReadLine()) != null && line != "---- screen")
-                {
-                }
-                while ((line = program.StandardOutput.ReadLine()) != null && line != "----")
-                {
-                    screen.Add(line);
-                }
-                return screen;
-            });
-            return reading.Wait(timeoutMs) ? reading.Result : new List<string>();
+                program.Kill();
+            }
+            return reading.Result;
+        }
+
+        private static List<string> ReadScreen(StreamReader output)
+        {
+            var screen = new List<string>();
+            string line;
+            while ((line = output.ReadLine()) != null && line != "---- screen")
+            {
+            }
+            while ((line = output.ReadLine()) != null && line != "----")
+            {
+                screen.Add(line);
+            }
+            return screen;
         }
     }
 }
