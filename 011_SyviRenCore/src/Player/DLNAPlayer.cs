@@ -88,9 +88,14 @@ namespace SyviRen.Core.Player
                 await devicePlayer.Seek((int)(startPosition.Value / 1000));
             }
 
+            // A renderer starts what it loads, so a song loaded paused is paused there.
             if (playWhenReady)
             {
                 await devicePlayer.Play();
+            }
+            else
+            {
+                await devicePlayer.Pause();
             }
         }
 
