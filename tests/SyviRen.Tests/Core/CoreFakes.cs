@@ -1,7 +1,24 @@
 using System;
 using System.Collections.Generic;
+using Cyrodor.Audio.Core.Route;
+using Cyrodor.Audio.Core.Session;
+using Cyrodor.Chromecast.Context;
+using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Utils;
 using Cyrodor.UI.Core.API.Utils.Time;
+using Communication.Galaxie;
+using SyviRen.Core;
+using SyviRen.Core.Accounts;
+using SyviRen.Core.Ads;
+using SyviRen.Core.Cast;
+using SyviRen.Core.Component;
+using SyviRen.Core.Errors;
+using SyviRen.Core.Features;
+using SyviRen.Core.Logging.Play;
+using SyviRen.Core.Model;
+using SyviRen.Core.Player;
+using SyviRen.Core.Settings;
+using SyviRen.Tests.UICore;
 
 namespace SyviRen.Tests.Core
 {
@@ -30,5 +47,21 @@ namespace SyviRen.Tests.Core
         public DateTime Time { get; set; } = new DateTime(2026, 1, 1, 10, 0, 0);
         public DateTime Now() => Time;
         public DateTime UtcNow() => Time.ToUniversalTime();
+    }
+
+    public static class Players
+    {
+        private static T F<T>() => (T)Fake.Create(typeof(T));
+
+        /// <summary>The player model over fakes (FakeProvider installed), with the queue and cast managers given.</summary>
+        public static PlayerModel Model(ISongQueue queue, IDLNAPlayerManager dlnaPlayerManager, ICastDeviceManager castDeviceManager)
+        {
+            var uiThread = F<IUIThreadQueue>();
+            return new PlayerModel(uiThread, F<IAccount>(), F<IAlertMessage>(), F<IAppBackgroundManager>(), F<IAppRatingManager>(),
+                new PlayerOnAudioFocusChangedBehavior(F<IAudioFocusManager>()), F<IAudioFocusManager>(), F<ISingManager>(),
+                F<IFavoriteManager>(), F<ILogPlaySystem>(), F<IRemoteQuery>(), new PlayerOnRouteChangedBehavior(F<IRouteChangeDetector>()),
+                queue, new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), F<IChromecastContext>(), F<IAdsManager>(),
+                F<IFeatureService>(), F<ILimitedFeaturePopup>(), F<IDeviceId>(), dlnaPlayerManager, castDeviceManager);
+        }
     }
 }

@@ -6,24 +6,11 @@ using System.Threading;
 using Com.Connectsdk.Device;
 using Com.Connectsdk.Discovery;
 using Com.Connectsdk.Service;
-using Communication.Galaxie;
 using Communication.Galaxie.Model;
-using Cyrodor.Audio.Core.Route;
-using Cyrodor.Audio.Core.Session;
 using Cyrodor.Chromecast.Context;
-using Cyrodor.UI.Core.API.Threading;
-using Cyrodor.UI.Core.API.Utils;
-using SyviRen.Core;
-using SyviRen.Core.Accounts;
-using SyviRen.Core.Ads;
 using SyviRen.Core.Cast;
-using SyviRen.Core.Component;
-using SyviRen.Core.Errors;
-using SyviRen.Core.Features;
-using SyviRen.Core.Logging.Play;
 using SyviRen.Core.Model;
 using SyviRen.Core.Player;
-using SyviRen.Core.Settings;
 using SyviRen.Tests.Core;
 using SyviRen.Tests.UICore;
 using VeldaVo.Discovery;
@@ -48,12 +35,7 @@ namespace SyviRen.Tests.Player
             var dlnaPlayerManager = new DLNAPlayerManager();
             var castDeviceManager = new CastDeviceManager(F<IChromecastManager>(), dlnaPlayerManager, new ReconnectionManager(new MemoryPreferences()));
             var songQueue = new SongQueue();
-            var uiThread = F<IUIThreadQueue>();
-            var model = new PlayerModel(uiThread, F<IAccount>(), F<IAlertMessage>(), F<IAppBackgroundManager>(), F<IAppRatingManager>(),
-                new PlayerOnAudioFocusChangedBehavior(F<IAudioFocusManager>()), F<IAudioFocusManager>(), F<ISingManager>(), F<IFavoriteManager>(),
-                F<ILogPlaySystem>(), F<IRemoteQuery>(), new PlayerOnRouteChangedBehavior(F<IRouteChangeDetector>()), songQueue,
-                new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), F<IChromecastContext>(), F<IAdsManager>(),
-                F<IFeatureService>(), F<ILimitedFeaturePopup>(), F<IDeviceId>(), dlnaPlayerManager, castDeviceManager);
+            var model = Players.Model(songQueue, dlnaPlayerManager, castDeviceManager);
             model.OnCreate();
             model.CurrentSong = new KaraokeSong { ID = "k01", Name = "Summer on Paper" };
             model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = "http://127.0.0.1/media/k01" };
@@ -70,7 +52,7 @@ namespace SyviRen.Tests.Player
                     Thread.Sleep(20);
                 }
                 var buttons = new PlayerButtonManager(model, songQueue);
-                buttons.OnPause();
+                buttons.OnPlay();
                 model.CurrentPlayer.SeekTo(30000);
 
                 castDeviceManager.Disconnect();
@@ -82,7 +64,8 @@ namespace SyviRen.Tests.Player
             }
 
             Assert.Equal(CastingType.None, model.CastingType);
-            Assert.Equal(new[] { "load http://127.0.0.1/media/k01", "pause", "seek 30000" },
+            // The song was paused on the phone, so it is paused on the renderer until Play.
+            Assert.Equal(new[] { "load http://127.0.0.1/media/k01", "pause", "play", "seek 30000" },
                 log.ToString().Split('\n').Where(line => line.StartsWith("I/dlna-renderer: ")).Select(line => line.Substring(17).Trim()));
         }
     }

@@ -32,16 +32,10 @@ namespace SyviRen.Tests.Player
             }
         }
 
-        /// <summary>Skips the onboarding, searches "summer" and sings the first song now.</summary>
+        /// <summary>Searches "summer" and sings the first song found now.</summary>
         private static HostProcess StartSinging()
         {
-            var program = new HostProcess();
-            for (var page = 0; page < 4; page++)
-            {
-                program.Send("tap " + Strings.SkipUpgradeText);
-            }
-            program.Send("tap " + Strings.SearchTitle);
-            program.Send("tap " + Strings.SearchHint);
+            var program = new SearchTab();
             program.Send("type summer");
             program.WaitFor(FirstSong);
             program.Send("tap " + FirstSong);
