@@ -31,6 +31,8 @@ namespace AndroidHost
 
         private EditText typingTarget;
 
+        private SyviRen.Android.Firebase.CyrodorFirebaseMessagingService messagingService;
+
         /// <summary>The texts each view drew on its canvas in the last frame, where it drew them.</summary>
         private Dictionary<View, List<(string Text, float X, float Y)>> drawn = new Dictionary<View, List<(string Text, float X, float Y)>>();
 
@@ -142,7 +144,8 @@ namespace AndroidHost
 
         /// <summary>
         /// The visible texts of the activity's view tree (those its views drew on their canvas too),
-        /// then of the windows and dialogs over it, in order; a view that takes taps and shows no text is shown by its content description, else
+        /// then of the windows and dialogs over it, in order, then the titles and texts of the
+        /// notifications posted; a view that takes taps and shows no text is shown by its content description, else
         /// by a label made up for it ("[image N]").
         /// </summary>
         public IList<string> ScreenTexts() => Read().ConvertAll(shown => shown.Text);
@@ -156,15 +159,21 @@ namespace AndroidHost
         {
             var matches = Read().FindAll(shown => string.Equals(shown.Text, text, StringComparison.OrdinalIgnoreCase));
             matches.Reverse();
-            var match = matches.Find(shown => TakesTouches(shown.View)) ?? matches.Find(shown => true);
+            var match = matches.Find(shown => shown.View == null || TakesTouches(shown.View)) ?? matches.Find(shown => true);
             if (match == null)
             {
                 return false;
             }
+            if (match.Posted != null)
+            {
+                Open(match.Posted);
+                return true;
+            }
             typingTarget?.ClearFocus();
             typingTarget = match.View as EditText;
             typingTarget?.RequestFocus();
-            return Touch(match.View, match.X, match.Y) || typingTarget != null;
+            Touch(match.View, match.X, match.Y);
+            return true;
         }
 
         /// <summary>Types into the field last tapped while it is on the screen, else into the first visible text field.</summary>
@@ -180,6 +189,31 @@ namespace AndroidHost
         }
 
         public void Back() => Activity.OnBackPressed();
+
+        /// <summary>
+        /// A push message ("title | body | key=value;..."), as Firebase hands it to the app's
+        /// messaging service, which is created (OnCreate) at the first message.
+        /// </summary>
+        public void Push(string message)
+        {
+            var parts = message.Split('|');
+            var data = new Dictionary<string, string>();
+            foreach (var pair in (parts.Length > 2 ? parts[2] : "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var equals = pair.IndexOf('=');
+                if (equals > 0)
+                {
+                    data[pair.Substring(0, equals).Trim()] = pair.Substring(equals + 1).Trim();
+                }
+            }
+            if (messagingService == null)
+            {
+                messagingService = new SyviRen.Android.Firebase.CyrodorFirebaseMessagingService();
+                messagingService.OnCreate();
+            }
+            var notification = new Firebase.Messaging.RemoteMessage.Notification(parts[0].Trim(), parts.Length > 1 ? parts[1].Trim() : null);
+            messagingService.OnMessageReceived(new Firebase.Messaging.RemoteMessage(data, notification));
+        }
 
         /// <summary>A link opened while the app runs: its view intent goes to the running activity.</summary>
         public void Link(string url) => Activity.PerformNewIntent(LinkIntent(url));
@@ -259,7 +293,38 @@ namespace AndroidHost
                     Collect(dialog.ContentView, shown);
                 }
             }
+            var notifications = NotificationManager.FromContext(Activity);
+            lock (notifications.Shown)
+            {
+                foreach (var posted in notifications.Shown.Values)
+                {
+                    foreach (var text in new[] { posted.Title, posted.Text })
+                    {
+                        if (!string.IsNullOrWhiteSpace(text))
+                        {
+                            shown.Add(new Shown(text.Trim(), null, 0, 0) { Posted = posted });
+                        }
+                    }
+                }
+            }
             return shown;
+        }
+
+        /// <summary>A notification tapped: its intent goes to the running activity, and an auto-cancel one goes away.</summary>
+        private void Open(Notification posted)
+        {
+            var notifications = NotificationManager.FromContext(Activity);
+            lock (notifications.Shown)
+            {
+                foreach (var id in new List<int>(notifications.Shown.Keys))
+                {
+                    if (notifications.Shown[id] == posted && posted.AutoCancel)
+                    {
+                        notifications.Shown.Remove(id);
+                    }
+                }
+            }
+            Activity.PerformNewIntent(posted.ContentIntent.Intent);
         }
 
         private void Collect(View view, List<Shown> shown)
@@ -306,19 +371,18 @@ namespace AndroidHost
         /// the press. The views beside it are not touched: the stand-in's layouts do not place
         /// every view where a device would.
         /// </summary>
-        private static bool Touch(View view, float x, float y)
+        private static void Touch(View view, float x, float y)
         {
             for (; view != null; view = view.Parent as View)
             {
                 if (view.DispatchOwnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, 0)))
                 {
                     view.DispatchOwnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, x, y, 0));
-                    return true;
+                    return;
                 }
                 x += view.Left - view.ScrollX;
                 y += view.Top - view.ScrollY;
             }
-            return false;
         }
 
         private bool OnScreen(View view)
@@ -354,7 +418,7 @@ namespace AndroidHost
             return null;
         }
 
-        /// <summary>What the screen shows: a text, the view showing it and the point of the view that a tap touches.</summary>
+        /// <summary>What the screen shows: a text, the view showing it and the point of the view that a tap touches (or the notification showing it).</summary>
         private sealed class Shown
         {
             public Shown(string text, View view, float x, float y)
@@ -372,6 +436,9 @@ namespace AndroidHost
             public float X { get; }
 
             public float Y { get; }
+
+            /// <summary>The notification that shows the text, for a text of the notifications posted.</summary>
+            public Notification Posted { get; set; }
         }
 
         /// <summary>The window service: the screen's display and the windows added over the activity.</summary>

@@ -9,7 +9,7 @@ namespace AndroidHost
     /// The app's start: runs the backend stand-in unless one answers on the port (argument or
     /// GALAXIE_SERVER_PORT, else a free port), starts the app (with the link given after the port,
     /// if any) and shows its screen as text. Reads "tap TEXT", "type TEXT", "back", "link URL",
-    /// "screen" and "quit" from standard input; the main looper
+    /// "push TITLE | BODY | KEY=VALUE;...", "screen" and "quit" from standard input; the main looper
     /// keeps running while it waits for them. The screen goes to standard output, the app's own
     /// log to standard error.
     /// </summary>
@@ -67,6 +67,9 @@ namespace AndroidHost
                     case "link":
                         host.Link(argument);
                         break;
+                    case "push":
+                        host.Push(argument);
+                        break;
                     case "screen":
                         break;
                     case "quit":
@@ -75,7 +78,7 @@ namespace AndroidHost
                     case "":
                         continue;
                     default:
-                        Screen.WriteLine("commands: tap TEXT, type TEXT, back, link URL, screen, quit");
+                        Screen.WriteLine("commands: tap TEXT, type TEXT, back, link URL, push TITLE | BODY | KEY=VALUE;..., screen, quit");
                         continue;
                 }
                 host.Settle();

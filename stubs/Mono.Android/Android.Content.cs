@@ -37,7 +37,7 @@ namespace Android.Content
         public virtual AssetManager Assets { get; } = new AssetManager();
 
         /// <summary>Services that a host registers by name (GetSystemService answers them).</summary>
-        public static readonly Dictionary<string, Java.Lang.Object> SystemServices = new Dictionary<string, Java.Lang.Object> { [AudioService] = new Android.Media.AudioManager(), [InputMethodService] = new Android.Views.InputMethods.InputMethodManager() };
+        public static readonly Dictionary<string, Java.Lang.Object> SystemServices = new Dictionary<string, Java.Lang.Object> { [AudioService] = new Android.Media.AudioManager(), [InputMethodService] = new Android.Views.InputMethods.InputMethodManager(), [NotificationService] = Android.App.NotificationManager.FromContext(null) };
 
         public virtual Java.Lang.Object GetSystemService(string name) =>
             SystemServices.TryGetValue(name, out var service) ? service : null;
