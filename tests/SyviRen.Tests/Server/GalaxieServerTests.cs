@@ -9,6 +9,8 @@ using Communication.ErrorLogger.ErrorLogs;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
+using Cyrodor.UI.Android.API.Graphic;
+using Cyrodor.UI.Core.API.Graphic;
 using Cyrodor.UI.Core.API.Logging;
 using Cyrodor.UI.Core.API.Network;
 using Cyrodor.UI.Core.API.Service;
@@ -102,6 +104,38 @@ namespace SyviRen.Tests.Server
 
             Assert.Equal(new[] { "Thunder Road Home" }, Titles(liked));
             Assert.Empty(unliked.Items);
+        }
+
+        [Fact]
+        public async Task KaraokeGetPartyMixesByIds_GivesTheMixWithItsSongsAndItsColours()
+        {
+            // The app's Android side turns the colours it reads into its own.
+            container.Register<IColorTransform, ColorTransform>(Scope.Singleton);
+            await LogOn();
+
+            var mix = (await Await(Queries.KaraokeGetPartyMixesByIds(new[] { "pm1" }, null, null))).KaraokePartyMixes.Single();
+
+            Assert.Equal("Road Trip Singalong", mix.Name);
+            Assert.Equal(5, mix.SongList.Count);
+            Assert.Equal(2, mix.Gradient.ColorList.Count);
+        }
+
+        [Fact]
+        public async Task ANewAccountHasTheFreePlansAdsAndIsAskedForTheAgreementsUntilItApprovesThem()
+        {
+            var login = container.GetService<ILogin>();
+            var guest = await Await(login.LogOnGuestMode("guest-1"));
+            var created = await Await(login.GuestUpgradeToUserPass("new@example.com", "secret"));
+            var approved = await Await(login.ApproveAgreements());
+            var chosen = await Await(login.SendMarketingPreferences(new[] { new MailingListInfo { MailingList = MailingListType.GalaxieNewsletter } }));
+
+            Assert.Contains(Feature.AdsBanner, guest.Account.Features);
+            Assert.Contains(Feature.AdsPreroll, created.Account.Features);
+            Assert.DoesNotContain(Feature.MyHistory, created.Account.Features);
+            Assert.Equal(SessionProperties.None, guest.SessionProperties);
+            Assert.Equal(SessionProperties.AgreementsApprovalRequired | SessionProperties.MailingListSelectionRequired, created.SessionProperties);
+            Assert.Equal(SessionProperties.MailingListSelectionRequired, approved.SessionProperties);
+            Assert.Equal(SessionProperties.None, chosen.SessionProperties);
         }
 
         private static string[] Titles(PaginatedList list) => list.Items.Select(i => ((KaraokeSong)i.Data).Name).ToArray();
