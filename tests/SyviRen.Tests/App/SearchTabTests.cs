@@ -52,11 +52,12 @@ namespace SyviRen.Tests.App
             var sortChoices = program.Send("tap " + Strings.FilterSortingOrder);
             var sorted = program.Send("tap " + Strings.FilterSongTitle);
 
-            Assert.Equal("THUNDER ROAD HOME", songs[0]);
+            // Each row starts with its cover, a tappable image.
+            Assert.Equal("THUNDER ROAD HOME", songs[1]);
             // One artist's songs are not sorted by artist.
             Assert.Contains(Strings.FilterReleaseYear, sortChoices);
             Assert.DoesNotContain(Strings.FilterArtistName, sortChoices);
-            Assert.Equal("ORCHARD FIRE", sorted[0]);
+            Assert.Equal("ORCHARD FIRE", sorted[1]);
         }
 
         [Fact]
