@@ -76,6 +76,10 @@ namespace AndroidHost
             // environment the API base names, so its configuration gets the same backend.
             application.Container.GetService<Communication.AppServer.IAppServerFactory>();
             ((MobileAPI.Client.Configuration)MobileAPI.Client.GlobalConfiguration.Instance).BasePath = serverUrl.TrimEnd('/');
+            // The error logger posts to a fixed address; its own Init points it at the backend too.
+            var product = application.Container.GetService<Communication.Galaxie.Request.Parameters.IServerConfig>().Product;
+            ((Communication.ErrorLogger.PhoenixLogger)application.Container.GetService<Communication.ErrorLogger.IPhoenixLogger>())
+                .Init(serverUrl + "logs/" + product + "/error", System.Collections.Immutable.ImmutableDictionary<string, string>.Empty, 30);
 
             var activity = new MainActivity();
             if (link != null)

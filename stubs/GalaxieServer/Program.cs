@@ -99,7 +99,9 @@ namespace GalaxieServer
                 }
                 else if (request.HttpMethod == "POST" && path.StartsWith("/logs/") && name == "error")
                 {
-                    Interlocked.Add(ref errorLogs, ReadJson(request) is JsonArray logs ? logs.Count : 1);
+                    var count = ReadJson(request) is JsonArray logs ? logs.Count : 1;
+                    Interlocked.Add(ref errorLogs, count);
+                    Console.Error.WriteLine($"error logs received: {count} at {path}");
                     Write(response, 200, "application/json", Array.Empty<byte>());
                 }
                 else if (request.HttpMethod == "POST" && Galaxie.Handles(name))
