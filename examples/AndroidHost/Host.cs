@@ -149,8 +149,8 @@ namespace AndroidHost
         /// <summary>
         /// The visible texts of the activity's view tree (those its views drew on their canvas too),
         /// then of the windows and dialogs over it, in order, then the titles and texts of the
-        /// notifications posted; a view that takes taps and shows no text is shown by its content description, else
-        /// by a label made up for it ("[image N]").
+        /// notifications posted; a view that takes taps and shows no text is shown by its content
+        /// description, else by a label made up for it ("[image N]").
         /// </summary>
         public IList<string> ScreenTexts() => Read().ConvertAll(shown => shown.Text);
 
@@ -173,7 +173,10 @@ namespace AndroidHost
                 Open(match.Posted);
                 return true;
             }
-            typingTarget?.ClearFocus();
+            if (typingTarget != match.View)
+            {
+                typingTarget?.ClearFocus();
+            }
             typingTarget = match.View as EditText;
             typingTarget?.RequestFocus();
             Touch(match.View, match.X, match.Y);
@@ -422,7 +425,10 @@ namespace AndroidHost
             return null;
         }
 
-        /// <summary>What the screen shows: a text, the view showing it and the point of the view that a tap touches (or the notification showing it).</summary>
+        /// <summary>
+        /// What the screen shows: a text, the view showing it and the point of the view that a tap
+        /// touches (or the notification showing it).
+        /// </summary>
         private sealed class Shown
         {
             public Shown(string text, View view, float x, float y)
