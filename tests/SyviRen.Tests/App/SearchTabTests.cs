@@ -52,11 +52,12 @@ namespace SyviRen.Tests.App
             var sortChoices = program.Send("tap " + Strings.FilterSortingOrder);
             var sorted = program.Send("tap " + Strings.FilterSongTitle);
 
-            Assert.Equal("THUNDER ROAD HOME", songs[0]);
+            // The first line that is not an image's label is the first song.
+            Assert.Equal("THUNDER ROAD HOME", songs.Find(line => !line.StartsWith("[")));
             // One artist's songs are not sorted by artist.
             Assert.Contains(Strings.FilterReleaseYear, sortChoices);
             Assert.DoesNotContain(Strings.FilterArtistName, sortChoices);
-            Assert.Equal("ORCHARD FIRE", sorted[0]);
+            Assert.Equal("ORCHARD FIRE", sorted.Find(line => !line.StartsWith("[")));
         }
 
         [Fact]
