@@ -97,7 +97,7 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// Runs the main looper until nothing has run for quietMs, or maxMs have passed.
+        /// Runs the main looper until nothing but timers has run for quietMs, or maxMs have passed.
         /// </summary>
         public void Settle(int quietMs = 1500, int maxMs = 20000)
         {
@@ -105,7 +105,9 @@ namespace AndroidHost
             var quiet = Stopwatch.StartNew();
             while (quiet.ElapsedMilliseconds < quietMs && total.ElapsedMilliseconds < maxMs)
             {
-                if (Looper.PumpMain() > 0)
+                // A timer's work (posted with a delay, e.g. a player's time refresh) runs but does
+                // not keep the screen from settling.
+                if (Looper.PumpMain(countDelayed: false) > 0)
                 {
                     DrawFrame();
                     quiet.Restart();

@@ -16,6 +16,7 @@ namespace Android.OS
             public long Seq;
             public IRunnable Runnable;
             public Handler Target;
+            public bool Delayed;
         }
 
         [ThreadStatic] static Looper current;
@@ -58,13 +59,16 @@ namespace Android.OS
             current = new Looper { Thread = System.Threading.Thread.CurrentThread };
         }
 
-        /// <summary>Runs the work due on the main looper now, in order; with includeDelayed, delayed work too.</summary>
-        public static int PumpMain(bool includeDelayed = false) => MainLooper.RunPending(includeDelayed);
+        /// <summary>
+        /// Runs the work due on the main looper now, in order; with includeDelayed, delayed work too.
+        /// Returns how many ran; without countDelayed, work posted with a delay (a timer) is not counted.
+        /// </summary>
+        public static int PumpMain(bool includeDelayed = false, bool countDelayed = true) => MainLooper.RunPending(includeDelayed, countDelayed);
 
         public bool IsCurrentThread => System.Threading.Thread.CurrentThread == Thread;
 
         /// <summary>Runs the queued work that is due (or all of it with includeDelayed); returns how many ran.</summary>
-        public int RunPending(bool includeDelayed = false)
+        public int RunPending(bool includeDelayed = false, bool countDelayed = true)
         {
             var count = 0;
             while (true)
@@ -77,7 +81,7 @@ namespace Android.OS
                     queue.Remove(next);
                 }
                 next.Runnable.Run();
-                count++;
+                if (countDelayed || !next.Delayed) count++;
             }
         }
 
@@ -121,7 +125,7 @@ namespace Android.OS
             lock (queue)
             {
                 if (quitting) return false;
-                queue.Add(new Message { When = Now + System.Math.Max(0, delayMillis), Seq = seq++, Runnable = runnable, Target = target });
+                queue.Add(new Message { When = Now + System.Math.Max(0, delayMillis), Seq = seq++, Runnable = runnable, Target = target, Delayed = delayMillis > 0 });
                 Monitor.PulseAll(queue);
                 return true;
             }
