@@ -804,7 +804,7 @@ namespace SyviRen.Core.Model
 				{
 					if (cell is KaraokeSongCellModel songCellModel)
 					{
-						songCellModel.IconType = SongIconTypeHelper.GetIconType(account.SubscriptionPlan != SubscriptionPlan.Basic, songCellModel.KaraokeSong.AssetAccess);
+						songCellModel.IconType = SongIconTypeHelper.GetIconType(account.SubscriptionPlan == SubscriptionPlan.Premium || account.SubscriptionPlan == SubscriptionPlan.PremiumTrial, songCellModel.KaraokeSong.AssetAccess);
 					}
 				}
 			}
