@@ -91,6 +91,8 @@ namespace SyviRen.Core.Ads
 			{
 				bannerAd.OnBannerAdEvent -= OnBannerAdEvent;
 				bannerAd = null;
+				// The next element (a new tab screen's) is initialized again before it loads an ad.
+				isInitialized = false;
 			}
 		}
 

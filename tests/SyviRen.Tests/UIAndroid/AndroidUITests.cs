@@ -179,7 +179,7 @@ namespace SyviRen.Tests.UIAndroid
         }
 
         [Fact]
-        public void ABannerIsRequestedOnceTheConsentStepEndsAndHiddenOnNoFill()
+        public void ABannerIsRequestedOnceTheConsentStepEndsHiddenOnNoFillAndRequestedForANewTabScreen()
         {
             var container = Container.Value;
             container.GetService<IActivityMonitor>().CurrentActivity = new global::Android.App.Activity();
@@ -202,6 +202,18 @@ namespace SyviRen.Tests.UIAndroid
                 Assert.Equal("banner-tag", banner.AdUnitId);
                 Assert.True(banner.IsPaused);
                 Assert.Equal(ViewStates.Gone, banner.Visibility);
+
+                // A new tab screen (after a log-in) hands its own element over and gets its banner too.
+                var next = new BannerAdElement();
+                manager.IsAdVisibleInApp = false;
+                manager.Reset();
+                manager.SetBannerAd(next, new Cyrodor.UI.Core.API.Structure.Size(320, 50));
+                manager.IsAdVisibleInApp = true;
+                while (Looper.PumpMain() > 0)
+                {
+                }
+
+                Assert.True(Assert.IsType<AdManagerAdView>(((ViewGroup) next.NativeElement).GetChildAt(0)).IsPaused);
             }
         }
 
