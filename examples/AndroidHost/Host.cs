@@ -168,7 +168,7 @@ namespace AndroidHost
         {
             var matches = Read().FindAll(shown => string.Equals(shown.Text, text, StringComparison.OrdinalIgnoreCase));
             matches.Reverse();
-            var match = matches.Find(shown => shown.View == null || TakesTouches(shown.View)) ?? matches.Find(shown => true);
+            var match = matches.Find(shown => shown.View == null || TakesTouches(shown.View)) ?? (matches.Count > 0 ? matches[0] : null);
             if (match == null)
             {
                 return false;
@@ -434,26 +434,10 @@ namespace AndroidHost
         /// What the screen shows: a text, the view showing it and the point of the view that a tap
         /// touches (or the notification showing it).
         /// </summary>
-        private sealed class Shown
+        private sealed record Shown(string Text, View View, float X, float Y)
         {
-            public Shown(string text, View view, float x, float y)
-            {
-                Text = text;
-                View = view;
-                X = x;
-                Y = y;
-            }
-
-            public string Text { get; }
-
-            public View View { get; }
-
-            public float X { get; }
-
-            public float Y { get; }
-
             /// <summary>The notification that shows the text, for a text of the notifications posted.</summary>
-            public Notification Posted { get; set; }
+            public Notification Posted { get; init; }
         }
 
         /// <summary>The window service: the screen's display and the windows added over the activity.</summary>
