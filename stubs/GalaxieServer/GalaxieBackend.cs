@@ -35,8 +35,8 @@ namespace GalaxieServer
             Map<ApproveAgreementsRequest>("ApproveAgreements", (r, _) => { var s = Auth(r.session_token); s.Account.AgreementsApproved = true; return new ApproveAgreementsResponse { session = ToProto(s) }; });
             Map<SendMarketingCommunicationPreferencesRequest>("SendMarketingCommunicationPreferences", (r, _) => { var s = Auth(r.session_token); s.Account.MailingListSelected = true; return new SendMarketingCommunicationPreferencesResponse { session = ToProto(s) }; });
             Map<GuestUpgradeToUserPassRequest>("GuestUpgradeToUserPass", (r, _) => new GuestUpgradeToUserPassResponse { session = UpgradeToUserPass(r) });
-            Map<GuestUpgradeToFacebookRequest>("GuestUpgradeToFacebook", (r, _) => new GuestUpgradeToFacebookResponse { session = Upgrade(r.session_token, "facebook:", r.access_token, GLoginType.Enum.Facebook), account_action = "Upgraded" });
-            Map<GuestUpgradeToAppleRequest>("GuestUpgradeToApple", (r, _) => new GuestUpgradeToAppleResponse { session = Upgrade(r.session_token, "apple:", r.access_token, GLoginType.Enum.Apple), account_action = "Upgraded" });
+            Map<GuestUpgradeToFacebookRequest>("GuestUpgradeToFacebook", (r, _) => new GuestUpgradeToFacebookResponse { session = Upgrade(r.session_token, "facebook:", r.access_token, GLoginType.Enum.Facebook), account_action = "UPGRADE" });
+            Map<GuestUpgradeToAppleRequest>("GuestUpgradeToApple", (r, _) => new GuestUpgradeToAppleResponse { session = Upgrade(r.session_token, "apple:", r.access_token, GLoginType.Enum.Apple), account_action = "UPGRADE" });
             Map<UserForgotPasswordRequest>("UserForgotPassword", (r, _) => Known("email:" + r.username) ? new UserForgotPasswordResponse() : throw Fail(GError.Type.Enum.INVALID_EMAIL, "No account for this e-mail"));
             Map<CreateStoreSubscriptionRequest>("CreateStoreSubscription", (r, _) => { Auth(r.session_token); throw Fail(GError.Type.Enum.INVALID_RECEIPT, "The store receipt cannot be validated"); });
 
@@ -173,7 +173,7 @@ namespace GalaxieServer
         {
             var account = Guest(r.session_token);
             SetEmail(account, r.user_name, r.password);
-            account.LoginType = GLoginType.Enum.UserNamePassword;
+            Upgraded(account, GLoginType.Enum.UserNamePassword);
             return ToProto(Auth(r.session_token));
         }
 
@@ -184,8 +184,16 @@ namespace GalaxieServer
             if (Known(identity))
                 throw Fail(GError.Type.Enum.USER_ALREADY_EXISTS, "This identity already has an account");
             accounts[identity] = account;
-            account.LoginType = loginType;
+            Upgraded(account, loginType);
             return ToProto(Auth(token));
+        }
+
+        // An upgraded guest no longer answers to its guest identity: the next guest log-on with that id gets a new guest.
+        private void Upgraded(Account account, GLoginType.Enum loginType)
+        {
+            foreach (var identity in accounts.Where(a => a.Value == account && (a.Key.StartsWith("guest:") || a.Key.StartsWith("device:"))).Select(a => a.Key).ToList())
+                accounts.Remove(identity);
+            account.LoginType = loginType;
         }
 
         private Account Guest(string token)
