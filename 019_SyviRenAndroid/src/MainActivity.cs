@@ -23,6 +23,7 @@ using Cyrodor.UI.Core.API.UIElement;
 using SyviRen.Core;
 using SyviRen.Core.Ads;
 using SyviRen.Core.Controller;
+using SyviRen.Core.Constants;
 using SyviRen.Core.DeepLink;
 using Cyrodor.UI.Core.API;
 using SyviRen.Core.Navigation;
@@ -204,6 +205,17 @@ namespace SyviRen.Android
             return null;
         }
 
+        // A tapped party-mix push opens its mix as the app's party-mix link does, so at start it waits
+        // for the app to be ready as a link does. The other commands name no screen of their own.
+        private string GetNotificationPartyMixLink(Intent intent)
+        {
+            if (intent?.Extras != null && intent.Extras.GetString(NotificationCommand.ActionKey) == NotificationCommand.CommandGoToPartyMix)
+            {
+                return "https://app.example/app/party_mix/" + intent.Extras.GetString(NotificationCommand.PartyMixKey);
+            }
+            return null;
+        }
+
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -212,7 +224,7 @@ namespace SyviRen.Android
 
             // The deep link is analyzed before the UI is built. The deep linker only records the
             // action here, and it is acted on after setup.
-            var marketingCLoudDirectLink = GetMarketingCloudOpenDirectLink(this.Intent);
+            var marketingCLoudDirectLink = GetMarketingCloudOpenDirectLink(this.Intent) ?? GetNotificationPartyMixLink(this.Intent);
 
             if(marketingCLoudDirectLink != null)
             {
@@ -338,7 +350,7 @@ namespace SyviRen.Android
         protected override void OnNewIntent(Intent intent)
         {
             base.OnNewIntent(intent);
-            var marketingCLoudDirectLink = GetMarketingCloudOpenDirectLink(intent);
+            var marketingCLoudDirectLink = GetMarketingCloudOpenDirectLink(intent) ?? GetNotificationPartyMixLink(intent);
 
             if (marketingCLoudDirectLink != null)
             {

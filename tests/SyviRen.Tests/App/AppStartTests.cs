@@ -87,6 +87,15 @@ namespace SyviRen.Tests.App
         }
 
         [Fact]
+        public void APartyMixPushTappedOpensThatMix()
+        {
+            using var program = new HomeTab();
+            program.Send("push Party time | A new mix | karaoke.action=toPartyMix;karaoke.PartyMixId=pm3");
+
+            Assert.Contains("PARTY STARTERS", program.Send("tap Party time"));
+        }
+
+        [Fact]
         public void AnErrorTheBackendAnswersReachesItsErrorLog()
         {
             using var program = new HomeTab();
