@@ -70,6 +70,9 @@ namespace AndroidHost
             // One DLNA renderer is on the network: a stand-in TV that logs the commands it gets.
             Com.Connectsdk.Discovery.DiscoveryManager.Instance.AddDevice(new Com.Connectsdk.Device.ConnectableDevice(
                 "uuid:living-room-tv", "Living room singcast", new Com.Connectsdk.Service.StandInRenderer()));
+            // One Cast receiver is on the network too: a stand-in TV (stubs/GoogleCast) whose player logs the commands it gets.
+            AndroidX.MediaRouter.Media.MediaRouter.GetInstance(application).AddRoute(new AndroidX.MediaRouter.Media.MediaRouter.RouteInfo(
+                "cast:den-tv", "Den TV", global::Android.Gms.Cast.CastMediaControlIntent.CategoryForRemotePlayback()));
             // A production build reads no server address from the preferences, so the same two
             // settings are also set on the loaded AppSettings, as the app's developer settings do.
             var settings = application.Container.GetService<AppSettings>();

@@ -1,9 +1,12 @@
-// Stand-in for Google Cast (Android.Gms.Cast.Framework): the Cast device is not here, so no device is
-// ever found and no session starts.
+// Stand-in for Google Cast (Android.Gms.Cast.Framework): there is no Cast device here, only the Cast routes a host
+// or a test hands to the MediaRouter. A session starts on such a route; its media client is the receiver's player
+// (Android.Gms.Cast.Framework.Media.cs).
+using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Gms.Common.Apis;
 using AndroidX.MediaRouter.App;
+using AndroidX.MediaRouter.Media;
 
 namespace Android.Gms.Cast.Framework
 {
@@ -33,7 +36,11 @@ namespace Android.Gms.Cast.Framework
 
         public SessionManager SessionManager { get; } = new SessionManager();
 
-        public int CastState => CastStates.NoDevicesAvailable;
+        /// <summary>Connected with a session, Connecting while one starts, else whether a Cast route is there.</summary>
+        public int CastState => SessionManager.CurrentCastSession != null ? CastStates.Connected
+            : SessionManager.IsStarting ? CastStates.Connecting
+            : SessionManager.FindRoute(null) != null ? CastStates.NotConnected
+            : CastStates.NoDevicesAvailable;
     }
 
     public interface ISessionManagerListener : Android.Runtime.IJavaObject
@@ -49,31 +56,95 @@ namespace Android.Gms.Cast.Framework
         void OnSessionSuspended(Java.Lang.Object session, int reason);
     }
 
+    /// <summary>
+    /// Starts a session on the Cast route whose id the start intent carries and tells its listeners
+    /// of the session's start and end.
+    /// </summary>
     public class SessionManager : Java.Lang.Object
     {
-        /// <summary>
-        /// Always null: with no device there is never a session.
-        /// </summary>
-        public CastSession CurrentCastSession => null;
+        /// <summary>The extra in which the app's cast context puts the route to start a session on.</summary>
+        private const string RouteIdKey = "CAST_INTENT_TO_CAST_ROUTE_ID_KEY";
+        private readonly List<ISessionManagerListener> listeners = new List<ISessionManagerListener>();
 
-        public void AddSessionManagerListener(ISessionManagerListener listener) { }
+        public CastSession CurrentCastSession { get; private set; }
 
-        public void RemoveSessionManagerListener(ISessionManagerListener listener) { }
+        internal bool IsStarting { get; private set; }
 
-        public void StartSession(Intent intent) { }
+        public void AddSessionManagerListener(ISessionManagerListener listener)
+        {
+            if (!listeners.Contains(listener)) listeners.Add(listener);
+        }
 
-        public void EndCurrentSession(bool stopCasting) { }
+        public void RemoveSessionManagerListener(ISessionManagerListener listener) => listeners.Remove(listener);
+
+        public void StartSession(Intent intent)
+        {
+            var route = FindRoute(intent.GetStringExtra(RouteIdKey) ?? "");
+            var session = new CastSession();
+            if (route == null)
+            {
+                Tell(listener => listener.OnSessionStartFailed(session, PendingResult.Failed));
+                return;
+            }
+            IsStarting = true;
+            Tell(listener => listener.OnSessionStarting(session));
+            IsStarting = false;
+            CurrentCastSession = session;
+            Tell(listener => listener.OnSessionStarted(session, session.SessionId));
+        }
+
+        /// <summary>Ends the session; stopCasting stops the receiver's media too.</summary>
+        public void EndCurrentSession(bool stopCasting)
+        {
+            var session = CurrentCastSession;
+            if (session == null) return;
+            Tell(listener => listener.OnSessionEnding(session));
+            if (stopCasting) session.RemoteMediaClient.Stop();
+            CurrentCastSession = null;
+            Tell(listener => listener.OnSessionEnded(session, 0));
+        }
+
+        /// <summary>The Cast route with the id, or any Cast route for a null id.</summary>
+        internal static MediaRouter.RouteInfo FindRoute(string routeId)
+        {
+            foreach (var route in MediaRouter.GetInstance(null).Routes)
+            {
+                if ((routeId == null || route.Id == routeId) && route.SupportsControlCategory(CastMediaControlIntent.CategoryForRemotePlayback()))
+                {
+                    return route;
+                }
+            }
+            return null;
+        }
+
+        private void Tell(Action<ISessionManagerListener> call)
+        {
+            foreach (var listener in listeners.ToArray()) call(listener);
+        }
     }
 
+    /// <summary>A session with the receiver: its media client and the message channels the app opens.</summary>
     public class CastSession : Java.Lang.Object
     {
-        public Media.RemoteMediaClient RemoteMediaClient { get; }
+        private readonly Dictionary<string, CastClass.IMessageReceivedCallback> channels = new Dictionary<string, CastClass.IMessageReceivedCallback>();
 
-        public void SetMessageReceivedCallbacks(string @namespace, CastClass.IMessageReceivedCallback callbacks) { }
+        internal CastSession() { }
 
-        public void RemoveMessageReceivedCallbacks(string @namespace) { }
+        internal string SessionId { get; } = Guid.NewGuid().ToString("N");
 
-        public PendingResult SendMessage(string @namespace, string message) => null;
+        public Media.RemoteMediaClient RemoteMediaClient { get; } = new Media.RemoteMediaClient();
+
+        public void SetMessageReceivedCallbacks(string @namespace, CastClass.IMessageReceivedCallback callbacks) => channels[@namespace] = callbacks;
+
+        public void RemoveMessageReceivedCallbacks(string @namespace) => channels.Remove(@namespace);
+
+        /// <summary>A message on a channel the app opened reaches the receiver, which logs it.</summary>
+        public PendingResult SendMessage(string @namespace, string message)
+        {
+            if (!channels.ContainsKey(@namespace)) return new PendingResult(PendingResult.Failed);
+            Android.Util.Log.Info(Media.RemoteMediaClient.Tag, "message " + @namespace + " " + message);
+            return new PendingResult(PendingResult.Success);
+        }
     }
 
     public class SessionProvider : Java.Lang.Object
@@ -104,41 +175,5 @@ namespace Android.Gms.Cast.Framework
     public static class CastButtonFactory
     {
         public static void SetUpMediaRouteButton(Context context, MediaRouteButton mediaRouteButton) { }
-    }
-}
-
-namespace Android.Gms.Cast.Framework.Media
-{
-    public class RemoteMediaClient : Java.Lang.Object
-    {
-        public long ApproximateStreamPosition => 0;
-        public long StreamDuration => 0;
-        public MediaStatus MediaStatus => null;
-
-        public PendingResult Load(MediaInfo mediaInfo, MediaLoadOptions options) => null;
-        public PendingResult Play() => null;
-        public PendingResult Pause() => null;
-        public PendingResult Stop() => null;
-        public PendingResult Seek(MediaSeekOptions options) => null;
-
-        public void RegisterCallback(Callback callback) { }
-        public void UnregisterCallback(Callback callback) { }
-        public bool AddProgressListener(IProgressListener listener, long periodInMs) => false;
-        public void RemoveProgressListener(IProgressListener listener) { }
-
-        public abstract class Callback : Java.Lang.Object
-        {
-            public virtual void OnStatusUpdated() { }
-            public virtual void OnMetadataUpdated() { }
-            public virtual void OnQueueStatusUpdated() { }
-            public virtual void OnPreloadStatusUpdated() { }
-            public virtual void OnSendingRemoteMediaRequest() { }
-            public virtual void OnAdBreakStatusUpdated() { }
-        }
-
-        public interface IProgressListener : Android.Runtime.IJavaObject
-        {
-            void OnProgressUpdated(long progressMs, long durationMs);
-        }
     }
 }

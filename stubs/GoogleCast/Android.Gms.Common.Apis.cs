@@ -1,4 +1,4 @@
-// Stand-in for Google Play services (Android.Gms.Common.Apis): the Cast device and its services are not here.
+// Stand-in for Google Play services (Android.Gms.Common.Apis): the result of a request to the Cast device.
 using System;
 
 namespace Android.Gms.Common.Apis
@@ -11,11 +11,23 @@ namespace Android.Gms.Common.Apis
     }
 
     /// <summary>
-    /// The result of a request to the device; Status is raised once the device has answered.
+    /// The result of a request to the device. The stand-in device answers at once, so a handler
+    /// added to Status is called with the answer right away.
     /// </summary>
     public class PendingResult : Java.Lang.Object
     {
-        public event EventHandler<StatusEventArgs> Status;
+        /// <summary>The status codes the app reads as success and as a failure.</summary>
+        internal const int Success = 0, Failed = 2100;
+
+        private readonly Statuses result;
+
+        internal PendingResult(int statusCode) { result = new Statuses(statusCode); }
+
+        public event EventHandler<StatusEventArgs> Status
+        {
+            add => value?.Invoke(this, new StatusEventArgs(result));
+            remove { }
+        }
 
         public class StatusEventArgs : EventArgs
         {

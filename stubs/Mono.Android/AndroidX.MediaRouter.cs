@@ -1,4 +1,5 @@
-// Stand-in for AndroidX MediaRouter (AndroidX.MediaRouter) and DrawableCompat: there is no Android SDK and no network route here.
+// Stand-in for AndroidX MediaRouter (AndroidX.MediaRouter) and DrawableCompat: there is no Android SDK and no network
+// to scan here; the routes are those a host or a test hands over.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -30,7 +31,9 @@ namespace AndroidX.MediaRouter.Media
     }
 
     /// <summary>
-    /// No route is ever found: there is no network device here.
+    /// The routes to the devices on the network. There is no network scan here: a host or a test
+    /// hands each device over as a route (<see cref="AddRoute"/>, <see cref="RemoveRoute"/>), and
+    /// the callbacks whose selector matches it are told; an active scan reports the routes already there.
     /// </summary>
     public sealed class MediaRouter : Java.Lang.Object
     {
@@ -38,18 +41,72 @@ namespace AndroidX.MediaRouter.Media
 
         private static readonly MediaRouter instance = new MediaRouter();
 
+        private readonly List<(MediaRouteSelector Selector, Callback Callback)> callbacks = new List<(MediaRouteSelector, Callback)>();
+
         public static MediaRouter GetInstance(Context context) => instance;
 
         public IList<RouteInfo> Routes { get; } = new List<RouteInfo>();
 
-        public void AddCallback(MediaRouteSelector selector, Callback callback, int flags) { }
+        public void AddCallback(MediaRouteSelector selector, Callback callback, int flags)
+        {
+            RemoveCallback(callback);
+            callbacks.Add((selector, callback));
+            if ((flags & CallbackFlagPerformActiveScan) != 0)
+            {
+                foreach (var route in new List<RouteInfo>(Routes))
+                {
+                    if (route.MatchesSelector(selector)) callback.OnRouteAdded(this, route);
+                }
+            }
+        }
 
-        public void RemoveCallback(Callback callback) { }
+        public void RemoveCallback(Callback callback) => callbacks.RemoveAll(entry => entry.Callback == callback);
+
+        /// <summary>A device comes onto the network.</summary>
+        public void AddRoute(RouteInfo route)
+        {
+            Routes.Add(route);
+            Tell(route, callback => callback.OnRouteAdded(this, route));
+        }
+
+        /// <summary>A device leaves the network.</summary>
+        public void RemoveRoute(RouteInfo route)
+        {
+            if (Routes.Remove(route)) Tell(route, callback => callback.OnRouteRemoved(this, route));
+        }
+
+        private void Tell(RouteInfo route, Action<Callback> call)
+        {
+            foreach (var entry in callbacks.ToArray())
+            {
+                if (route.MatchesSelector(entry.Selector)) call(entry.Callback);
+            }
+        }
 
         public class RouteInfo : Java.Lang.Object
         {
-            public string Id { get; set; }
-            public string Name { get; set; }
+            private readonly List<string> controlCategories;
+
+            public RouteInfo(string id, string name, params string[] controlCategories)
+            {
+                Id = id;
+                Name = name;
+                this.controlCategories = new List<string>(controlCategories);
+            }
+
+            public string Id { get; }
+            public string Name { get; }
+
+            public bool SupportsControlCategory(string category) => controlCategories.Contains(category);
+
+            public bool MatchesSelector(MediaRouteSelector selector)
+            {
+                foreach (var category in selector.ControlCategories)
+                {
+                    if (SupportsControlCategory(category)) return true;
+                }
+                return false;
+            }
         }
 
         public abstract class Callback : Java.Lang.Object

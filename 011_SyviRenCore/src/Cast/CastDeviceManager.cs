@@ -114,7 +114,7 @@ namespace SyviRen.Core.Cast {
 
             // Switching from an active DLNA playback to Chromecast does not connect right away.
             // The Id is parked and retried from OnCastingEnded once a session ends.
-            if(CastState != CastState.NoDevicesAvailable && lastPlaybackType == PlaybackType.DLNA && device.PlaybackType == PlaybackType.Chromecast) {
+            if(SelectedDevice != null && lastPlaybackType == PlaybackType.DLNA && device.PlaybackType == PlaybackType.Chromecast) {
                 deviceIdWaitingForEnded = id;
                 return;
             }

@@ -53,14 +53,15 @@ namespace SyviRen.Tests.Core
     {
         private static T F<T>() => (T)Fake.Create(typeof(T));
 
-        /// <summary>The player model over fakes (FakeProvider installed), with the queue and cast managers given.</summary>
-        public static PlayerModel Model(ISongQueue queue, IDLNAPlayerManager dlnaPlayerManager, ICastDeviceManager castDeviceManager)
+        /// <summary>The player model over fakes (FakeProvider installed), with the queue, cast managers and cast context given.</summary>
+        public static PlayerModel Model(ISongQueue queue, IDLNAPlayerManager dlnaPlayerManager, ICastDeviceManager castDeviceManager,
+            IChromecastContext chromecastContext = null)
         {
             var uiThread = F<IUIThreadQueue>();
             return new PlayerModel(uiThread, F<IAccount>(), F<IAlertMessage>(), F<IAppBackgroundManager>(), F<IAppRatingManager>(),
                 new PlayerOnAudioFocusChangedBehavior(F<IAudioFocusManager>()), F<IAudioFocusManager>(), F<ISingManager>(),
                 F<IFavoriteManager>(), F<ILogPlaySystem>(), F<IRemoteQuery>(), new PlayerOnRouteChangedBehavior(F<IRouteChangeDetector>()),
-                queue, new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), F<IChromecastContext>(), F<IAdsManager>(),
+                queue, new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), chromecastContext ?? F<IChromecastContext>(), F<IAdsManager>(),
                 F<IFeatureService>(), F<ILimitedFeaturePopup>(), F<IDeviceId>(), dlnaPlayerManager, castDeviceManager);
         }
     }

@@ -5,12 +5,19 @@ using System.Linq;
 using System.Threading;
 using Com.Connectsdk.Device;
 using Com.Connectsdk.Discovery;
+using Android.Gms.Cast;
+using Android.OS;
+using AndroidX.MediaRouter.Media;
 using Com.Connectsdk.Service;
+using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using Cyrodor.Chromecast.Context;
+using Cyrodor.UI.Android.API;
+using Cyrodor.UI.Android.API.Service;
 using SyviRen.Core.Cast;
 using SyviRen.Core.Model;
 using SyviRen.Core.Player;
+using SyviRen.Core.Setup;
 using SyviRen.Tests.Core;
 using SyviRen.Tests.UICore;
 using VeldaVo.Discovery;
@@ -20,7 +27,8 @@ namespace SyviRen.Tests.Player
 {
     /// <summary>
     /// Casting as the app joins it: the cast device manager's DLNA discovery and connection over the
-    /// ConnectSDK stand-in with one renderer on the network, and the player model that follows it.
+    /// ConnectSDK stand-in with one renderer on the network, its Cast routes and sessions over the
+    /// Google Cast stand-in with one receiver, and the player model that follows it.
     /// </summary>
     public class CastTests
     {
@@ -67,6 +75,53 @@ namespace SyviRen.Tests.Player
             // The song was paused on the phone, so it is paused on the renderer until Play.
             Assert.Equal(new[] { "load http://127.0.0.1/media/k01", "pause", "play", "seek 30000" },
                 log.ToString().Split('\n').Where(line => line.StartsWith("I/dlna-renderer: ")).Select(line => line.Substring(17).Trim()));
+        }
+
+        [Fact]
+        public void PickingTheCastReceiverPlaysTheSongThereOnItsClockAndDisconnectingBringsItBack()
+        {
+            FakeProvider.Install();
+            DiscoveryService.InitDiscovery(null);
+            var route = new MediaRouter.RouteInfo("cast:tv", "Den TV", CastMediaControlIntent.CategoryForRemotePlayback());
+            MediaRouter.GetInstance(null).AddRoute(route);
+            var chromecastContext = new ChromecastContext(new AndroidApplicationContext(null));
+            new ChromecastAppIdInitializer(new ProductionBuild(), chromecastContext).InitChromecast();
+            var dlnaPlayerManager = new DLNAPlayerManager();
+            var castDeviceManager = new CastDeviceManager(new ChromecastManager(F<IActivityService>(), chromecastContext),
+                dlnaPlayerManager, new ReconnectionManager(new MemoryPreferences()));
+            var model = Players.Model(new SongQueue(), dlnaPlayerManager, castDeviceManager, chromecastContext);
+            model.OnCreate();
+            model.CurrentSong = new KaraokeSong { ID = "k01", Name = "Summer on Paper" };
+            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = "http://127.0.0.1/media/k01" };
+            var log = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                castDeviceManager.StartDiscovery();
+                Assert.Equal("Den TV", Assert.Single(castDeviceManager.Devices).Name);
+                castDeviceManager.Connect("cast:tv");
+                Assert.Equal(CastingType.Chromecast, model.CastingType);
+                model.CurrentPlayer.SeekTo(30000);
+                model.CurrentPlayer.Play();
+                Thread.Sleep(400);
+                Looper.PumpMain();
+                Assert.Equal(PlayerState.Playing, model.CurrentPlayer.State);
+                Assert.InRange(model.CurrentPlayer.CurrentTime, 30200, 32000);
+
+                castDeviceManager.Disconnect();
+                Assert.Equal(CastState.NotConnected, chromecastContext.CastState);
+            }
+            finally
+            {
+                Console.SetOut(console);
+                MediaRouter.GetInstance(null).RemoveRoute(route);
+            }
+
+            Assert.Same(model.VideoPlayer, model.CurrentPlayer);
+            // The song was paused on the phone, so it is loaded paused on the receiver until Play.
+            Assert.Equal(new[] { "load http://127.0.0.1/media/k01 at 0 ms, paused", "seek 30000", "play", "stop" },
+                log.ToString().Split('\n').Where(line => line.StartsWith("I/cast-receiver: ")).Select(line => line.Substring(17).Trim()));
         }
     }
 }
