@@ -33,6 +33,9 @@ namespace AndroidHost
 
         private SyviRen.Android.Firebase.CyrodorFirebaseMessagingService messagingService;
 
+        /// <summary>How many of the intents the activity started have been told already.</summary>
+        private int openedTold;
+
         /// <summary>The texts each view drew on its canvas in the last frame, where it drew them.</summary>
         private Dictionary<View, List<(string Text, float X, float Y)>> drawn = new Dictionary<View, List<(string Text, float X, float Y)>>();
 
@@ -158,6 +161,25 @@ namespace AndroidHost
         /// description, else by a label made up for it ("[image N]").
         /// </summary>
         public IList<string> ScreenTexts() => Read().ConvertAll(shown => shown.Text);
+
+        /// <summary>
+        /// The intents the activity started since the last call (there is no other app to open
+        /// them), each as "opened ACTION DATA" and, for e-mail, the addresses; a chooser's is the
+        /// intent it offers to open.
+        /// </summary>
+        public IList<string> Opened()
+        {
+            var opened = new List<string>();
+            for (; openedTold < Activity.StartedIntents.Count; openedTold++)
+            {
+                var intent = Activity.StartedIntents[openedTold];
+                intent = intent.Chooser ?? intent;
+                var addresses = intent.GetStringArrayExtra(Intent.ExtraEmail);
+                var parts = new[] { "opened", intent.Action, intent.Data?.ToString(), addresses == null ? null : string.Join(", ", addresses) };
+                opened.Add(string.Join(" ", Array.FindAll(parts, part => !string.IsNullOrEmpty(part))));
+            }
+            return opened;
+        }
 
         /// <summary>
         /// Touches what shows the text (a clickable one first, the top-most first), as a finger would:

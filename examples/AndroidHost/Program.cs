@@ -90,6 +90,10 @@ namespace AndroidHost
 
         private static void Print(Host host)
         {
+            foreach (var opened in host.Opened())
+            {
+                Screen.WriteLine(opened);
+            }
             Screen.WriteLine("---- screen");
             foreach (var text in host.ScreenTexts())
             {

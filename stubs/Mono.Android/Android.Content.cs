@@ -201,6 +201,7 @@ namespace Android.Content
         public Intent PutExtra(string name, bool value) { Extras.Put(name, value); return this; }
         public Intent PutExtras(Android.OS.Bundle extras) { foreach (var pair in extras.Values) Extras.Put(pair.Key, pair.Value); return this; }
         public string GetStringExtra(string name) => Extras.GetString(name);
+        public string[] GetStringArrayExtra(string name) => Extras.Values.TryGetValue(name, out var value) ? value as string[] : null;
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetData(Android.Net.Uri uri) { Data = uri; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
