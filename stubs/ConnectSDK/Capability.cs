@@ -30,6 +30,27 @@ namespace Com.Connectsdk.Service.Capability
         public MediaControlPlayStateStatusClass() : base(Name, "Unknown", "Idle", "Playing", "Paused", "Buffering", "Finished") { }
     }
 
+    /// <summary>The Java class MediaControl.MediaData a device answers with: its fields position, duration (Long, ms) and mediaInfo.</summary>
+    [Java.Interop.JavaClassStandIn(Name)]
+    sealed class MediaControlMediaDataClass : Java.Interop.JavaClassStandIn
+    {
+        const string Name = "com/connectsdk/service/capability/MediaControl$MediaData";
+
+        public MediaControlMediaDataClass() : base(Name) { }
+
+        public override object NewInstance(string signature, object[] args) =>
+            new Fields { ["position"] = new Java.Lang.Long((long)args[0]), ["duration"] = new Java.Lang.Long((long)args[1]), ["mediaInfo"] = args[2] };
+
+        sealed class Fields : System.Collections.Generic.Dictionary<string, object>, Java.Interop.IJavaObjectStandIn
+        {
+            public string JniTypeName => Name;
+            public object Invoke(string member, object[] args) => throw new Java.Lang.UnsupportedOperationException(Name + "." + member + " has no stand-in");
+            public object GetField(string member) => this[NameOf(member)];
+            public void SetField(string member, object value) => this[NameOf(member)] = value;
+            public bool IsInstanceOf(string jniTypeName) => jniTypeName == Name;
+        }
+    }
+
     public sealed class CapabilityMethodsCapabilityPriorityLevel : Java.Lang.Object { }
 
     public interface ICapabilityMethods : IJavaObject { }

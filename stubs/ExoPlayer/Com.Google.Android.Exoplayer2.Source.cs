@@ -1,7 +1,12 @@
 // Stand-in for ExoPlayer (Com.Google.Android.Exoplayer2.Source): no media decoding here. A progressive
-// source knows no duration (nothing is read); a concatenating source offers one window per child.
+// source reads the length of what its address serves (MediaMetadataRetriever, off the player's thread); a
+// concatenating source offers one window per child.
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Threading.Tasks;
+using Android.Media;
+using Android.OS;
 using Android.Runtime;
 using Com.Google.Android.Exoplayer2.Extractor;
 using Com.Google.Android.Exoplayer2.Upstream;
@@ -17,6 +22,7 @@ namespace Com.Google.Android.Exoplayer2.Source
     {
         void PrepareSource(IMediaSourceMediaSourceCaller caller, ITransferListener mediaTransferListener);
         void ReleaseSource(IMediaSourceMediaSourceCaller caller);
+        void MaybeThrowSourceInfoRefreshError();
     }
 
     public interface IMediaSourceEventListener : IJavaObject { }
@@ -78,19 +84,62 @@ namespace Com.Google.Android.Exoplayer2.Source
         public global::Android.Net.Uri Uri { get; }
     }
 
+    /// <summary>
+    /// One window as long as the media its address serves. The read runs on another thread; its timeline is
+    /// handed to the caller on the preparing thread's looper, and a failed read is thrown when the player asks.
+    /// </summary>
     public class ProgressiveMediaSource : Java.Lang.Object, IMediaSource
     {
-        public void PrepareSource(IMediaSourceMediaSourceCaller caller, ITransferListener mediaTransferListener) =>
-            caller.OnSourceInfoRefreshed(this, new SinglePeriodTimeline(C.TimeUnset, false, false, false));
+        readonly global::Android.Net.Uri uri;
+        IMediaSourceMediaSourceCaller caller;
+        Java.Lang.Exception error;
 
-        public void ReleaseSource(IMediaSourceMediaSourceCaller caller) { }
+        ProgressiveMediaSource(global::Android.Net.Uri uri) { this.uri = uri; }
+
+        public void PrepareSource(IMediaSourceMediaSourceCaller caller, ITransferListener mediaTransferListener)
+        {
+            this.caller = caller;
+            var handler = new Handler();
+            Task.Run(() =>
+            {
+                var retriever = new MediaMetadataRetriever();
+                try
+                {
+                    retriever.SetDataSource(uri?.ToString(), null);
+                    var timeline = new SinglePeriodTimeline(long.Parse(retriever.ExtractMetadata(MetadataKey.Duration)) * 1000, true, false, false);
+                    handler.Post(() => { if (this.caller == caller) caller.OnSourceInfoRefreshed(this, timeline); });
+                }
+                catch (Java.Lang.RuntimeException e)
+                {
+                    var dataSpec = new DataSpec(uri);
+                    error = (e.InnerException as WebException)?.Response is HttpWebResponse response
+                        ? new HttpDataSourceInvalidResponseCodeException((int)response.StatusCode, response.StatusDescription, dataSpec)
+                        : new HttpDataSourceHttpDataSourceException(e.Message, dataSpec);
+                }
+                finally
+                {
+                    retriever.Release();
+                }
+            });
+        }
+
+        public void ReleaseSource(IMediaSourceMediaSourceCaller caller)
+        {
+            this.caller = null;
+            error = null;
+        }
+
+        public void MaybeThrowSourceInfoRefreshError()
+        {
+            if (error != null) throw error;
+        }
 
         public class Factory : Java.Lang.Object
         {
             public Factory(IDataSourceFactory dataSourceFactory) { }
             public Factory(IDataSourceFactory dataSourceFactory, IExtractorsFactory extractorsFactory) { }
 
-            public ProgressiveMediaSource CreateMediaSource(global::Android.Net.Uri uri) => new ProgressiveMediaSource();
+            public ProgressiveMediaSource CreateMediaSource(global::Android.Net.Uri uri) => new ProgressiveMediaSource(uri);
         }
     }
 
@@ -137,6 +186,11 @@ namespace Com.Google.Android.Exoplayer2.Source
             this.caller = null;
             foreach (var child in children) child.ReleaseSource(this);
             timelines.Clear();
+        }
+
+        public void MaybeThrowSourceInfoRefreshError()
+        {
+            foreach (var child in children) child.MaybeThrowSourceInfoRefreshError();
         }
 
         void IMediaSourceMediaSourceCaller.OnSourceInfoRefreshed(IMediaSource source, Timeline timeline)

@@ -1,9 +1,11 @@
 // Stand-in for ExoPlayer (Com.Google.Android.Exoplayer2): no media decoding here. The player keeps its state
-// (prepared source, play-when-ready, position, volume, repeat mode, listeners) and tells its listeners of each change.
+// (prepared source, play-when-ready, position, volume, repeat mode, listeners) and tells its listeners of each change;
+// its clock runs through the windows of its source's timeline and it ends at the last one's end.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Android.Content;
+using Android.OS;
 using Android.Runtime;
 using Com.Google.Android.Exoplayer2.Source;
 using Com.Google.Android.Exoplayer2.Trackselection;
@@ -90,7 +92,9 @@ namespace Com.Google.Android.Exoplayer2
 
     /// <summary>
     /// Plays the windows of its source in order. Position runs with the clock while playing in the ready
-    /// state; a source failure is reported through Fail, as loading it would report it.
+    /// state; at a window's end it goes on to the next (or the same one, repeating one), after the last it
+    /// ends. Its work runs on the looper it was built on: while preparing it asks the source for a failed
+    /// load every 10 ms and reports it through Fail.
     /// </summary>
     public class SimpleExoPlayer : Java.Lang.Object, IMediaSourceMediaSourceCaller
     {
@@ -98,12 +102,15 @@ namespace Com.Google.Android.Exoplayer2
 
         readonly List<IPlayerEventListener> listeners = new List<IPlayerEventListener>();
         readonly Stopwatch clock = new Stopwatch();
+        readonly Handler handler = new Handler();
         IMediaSource source;
         Timeline timeline;
         bool playWhenReady;
         int state = Player.StateIdle;
         int repeatMode = Player.RepeatModeOff;
         long positionMs;
+        int window;
+        int endToken;
 
         public float Volume { get; set; } = 1f;
 
@@ -132,7 +139,15 @@ namespace Com.Google.Android.Exoplayer2
             }
         }
 
-        public long CurrentPosition => positionMs + (clock.IsRunning ? clock.ElapsedMilliseconds : 0);
+        /// <summary>Never past the window's end.</summary>
+        public long CurrentPosition
+        {
+            get
+            {
+                var position = positionMs + (clock.IsRunning ? clock.ElapsedMilliseconds : 0);
+                return Duration == C.TimeUnset ? position : Math.Min(position, Duration);
+            }
+        }
 
         /// <summary>Nothing is downloaded: the buffer ends where playback is.</summary>
         public long BufferedPosition => CurrentPosition;
@@ -141,7 +156,7 @@ namespace Com.Google.Android.Exoplayer2
         {
             get
             {
-                var durationUs = timeline != null && timeline.WindowCount > 0 ? timeline.WindowDurationUs(0) : C.TimeUnset;
+                var durationUs = timeline != null && timeline.WindowCount > window ? timeline.WindowDurationUs(window) : C.TimeUnset;
                 return durationUs == C.TimeUnset ? C.TimeUnset : durationUs / 1000;
             }
         }
@@ -167,19 +182,22 @@ namespace Com.Google.Android.Exoplayer2
             source?.ReleaseSource(this);
             UpdatePosition(() =>
             {
-                if (resetPosition) positionMs = 0;
+                if (resetPosition) positionMs = window = 0;
                 source = mediaSource;
                 timeline = null;
                 state = Player.StateBuffering;
             });
             Notify(l => l.OnPlayerStateChanged(playWhenReady, state));
             mediaSource.PrepareSource(this, null);
+            CheckSource(mediaSource);
         }
 
         public void SeekTo(long positionMs)
         {
             UpdatePosition(() => this.positionMs = Math.Max(0, positionMs));
             Notify(l => l.OnPositionDiscontinuity(Player.DiscontinuityReasonSeek));
+            // Seeking back into an ended window plays it again.
+            if (state == Player.StateEnded && CurrentPosition < Duration) SetState(Player.StateReady);
             Notify(l => l.OnSeekProcessed());
         }
 
@@ -196,18 +214,24 @@ namespace Com.Google.Android.Exoplayer2
             lock (listeners) listeners.Clear();
         }
 
-        /// <summary>Ends playback with an error, as a failed load does: listeners get the error, then Idle.</summary>
+        /// <summary>
+        /// Ends playback with an error, as a failed load does: the player is Idle at once (a timeline change
+        /// the listeners cause no longer moves it), and listeners get the error, then the Idle state.
+        /// </summary>
         public void Fail(ExoPlaybackException error)
         {
+            var wasPlaying = IsPlaying;
+            UpdatePosition(() => state = Player.StateIdle);
             Notify(l => l.OnPlayerError(error));
-            SetState(Player.StateIdle);
+            Notify(l => l.OnPlayerStateChanged(playWhenReady, Player.StateIdle));
+            if (wasPlaying) Notify(l => l.OnIsPlayingChanged(false));
         }
 
         void IMediaSourceMediaSourceCaller.OnSourceInfoRefreshed(IMediaSource mediaSource, Timeline refreshed)
         {
             if (mediaSource != source) return;
             var reason = timeline == null ? Player.TimelineChangeReasonPrepared : Player.TimelineChangeReasonDynamic;
-            timeline = refreshed;
+            UpdatePosition(() => timeline = refreshed);
             Notify(l => l.OnTimelineChanged(refreshed, reason));
             // Nothing to play (no window, or one of zero length) ends at once.
             if (state == Player.StateBuffering) SetState(refreshed.WindowCount > 0 && Duration != 0 ? Player.StateReady : Player.StateEnded);
@@ -222,13 +246,49 @@ namespace Com.Google.Android.Exoplayer2
             if (wasPlaying != IsPlaying) Notify(l => l.OnIsPlayingChanged(IsPlaying));
         }
 
-        /// <summary>Folds the running clock into the position, applies the change, restarts the clock if playing.</summary>
+        /// <summary>
+        /// Folds the running clock into the position, applies the change, restarts the clock if playing and
+        /// sets the window's end due when the clock reaches it (at once for a position at the end).
+        /// </summary>
         void UpdatePosition(Action change)
         {
             positionMs = CurrentPosition;
             clock.Reset();
             change();
             if (IsPlaying) clock.Start();
+            var token = ++endToken;
+            if (state == Player.StateReady && Duration != C.TimeUnset && (IsPlaying || CurrentPosition >= Duration))
+                handler.PostDelayed(() => { if (token == endToken) WindowEnded(); }, Duration - CurrentPosition);
+        }
+
+        void WindowEnded()
+        {
+            if (repeatMode != Player.RepeatModeOne && window + 1 >= timeline.WindowCount)
+            {
+                SetState(Player.StateEnded);
+                return;
+            }
+            UpdatePosition(() =>
+            {
+                if (repeatMode != Player.RepeatModeOne) window++;
+                positionMs = 0;
+            });
+            Notify(l => l.OnPositionDiscontinuity(Player.DiscontinuityReasonAutoTransition));
+        }
+
+        /// <summary>While the source prepares, a load that failed is the player's error.</summary>
+        void CheckSource(IMediaSource prepared)
+        {
+            if (prepared != source || timeline != null) return;
+            try
+            {
+                prepared.MaybeThrowSourceInfoRefreshError();
+                handler.PostDelayed(() => CheckSource(prepared), 10);
+            }
+            catch (Java.Lang.Exception e)
+            {
+                Fail(ExoPlaybackException.CreateForSource(e));
+            }
         }
 
         void Notify(Action<IPlayerEventListener> callback)

@@ -649,6 +649,38 @@ namespace GalaxieServer
             }, param);
         }
 
+        /// <summary>
+        /// The media behind a play link ("song/mix[/sample]"): a silent 8 kHz 8-bit mono PCM WAV as long as the
+        /// link's duration_sec, whose header states its length; null for an unknown song.
+        /// </summary>
+        public byte[] Media(string link)
+        {
+            var parts = link.Split('/');
+            var song = data.Songs.FirstOrDefault(s => s.Id == parts[0]);
+            if (song == null) return null;
+            const int rate = 8000;
+            var seconds = parts.Length > 2 && parts[2] == "sample" ? Math.Min(SampleSeconds, song.DurationSec) : song.DurationSec;
+            var wav = new MemoryStream();
+            using (var writer = new BinaryWriter(wav))
+            {
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("RIFF"));
+                writer.Write(36 + seconds * rate);
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("WAVEfmt "));
+                // PCM, one channel, the sample rate, the byte rate, the block size, bits per sample.
+                writer.Write(16);
+                writer.Write((short)1);
+                writer.Write((short)1);
+                writer.Write(rate);
+                writer.Write(rate);
+                writer.Write((short)1);
+                writer.Write((short)8);
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("data"));
+                writer.Write(seconds * rate);
+                writer.Write(Enumerable.Repeat((byte)0x80, seconds * rate).ToArray());
+            }
+            return wav.ToArray();
+        }
+
         private IExtensible Play(KaraokePlayRequest r, string baseUrl)
         {
             var account = Auth(r.session_token).Account;

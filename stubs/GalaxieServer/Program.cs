@@ -14,7 +14,7 @@ namespace GalaxieServer
     /// <summary>
     /// Galaxie requests are POSTed to "{ApiBase}{Name}" and routed by their last path segment; the
     /// MobileAPI is at /api/ApplicationConfig, /version and /api/BatchLogDataLake; error logs are
-    /// POSTed to /logs/{product}/error.
+    /// POSTed to /logs/{product}/error; the play links' media are got from /media/{song}/{mix}[/sample].
     /// </summary>
     public sealed class Server : IDisposable
     {
@@ -111,6 +111,10 @@ namespace GalaxieServer
                     if (isError)
                         response.Headers["Protobuf-Class"] = "ErrorResponse";
                     Write(response, 200, "application/x-protobuf", body);
+                }
+                else if (request.HttpMethod == "GET" && path.StartsWith("/media/") && Galaxie.Media(path.Substring("/media/".Length)) is byte[] media)
+                {
+                    Write(response, 200, "audio/wav", media);
                 }
                 else
                 {

@@ -220,6 +220,7 @@ namespace Java.Lang
     {
         public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
+        public RuntimeException(string message, System.Exception cause) : base(message, cause) { }
     }
 
     public class NullPointerException : RuntimeException
