@@ -30,6 +30,10 @@ namespace SyviRen.Tests.Player
         public void PickingAFoundRendererMovesTheSongThereAndThePlayerButtonsReachIt()
         {
             FakeProvider.Install();
+            // The renderer reads the media's length from the backend that serves the play link.
+            using var server = new GalaxieServer.Server(GalaxieServer.Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json")));
+            server.Start();
+            var link = server.Url + "media/k01/Amix";
             DiscoveryService.InitDiscovery(null);
             DiscoveryManager.Instance.AddDevice(new ConnectableDevice("uuid:tv", "Living room singcast", new StandInRenderer()));
             var dlnaPlayerManager = new DLNAPlayerManager();
@@ -38,7 +42,7 @@ namespace SyviRen.Tests.Player
             var model = Players.Model(songQueue, dlnaPlayerManager, castDeviceManager);
             model.OnCreate();
             model.CurrentSong = new KaraokeSong { ID = "k01", Name = "Summer on Paper" };
-            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = "http://127.0.0.1/media/k01" };
+            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = link };
             var log = new StringWriter();
             var console = Console.Out;
             Console.SetOut(log);
@@ -65,7 +69,7 @@ namespace SyviRen.Tests.Player
 
             Assert.Equal(CastingType.None, model.CastingType);
             // The song was paused on the phone, so it is paused on the renderer until Play.
-            Assert.Equal(new[] { "load http://127.0.0.1/media/k01", "pause", "play", "seek 30000" },
+            Assert.Equal(new[] { "load " + link, "pause", "play", "seek 30000" },
                 log.ToString().Split('\n').Where(line => line.StartsWith("I/dlna-renderer: ")).Select(line => line.Substring(17).Trim()));
         }
     }

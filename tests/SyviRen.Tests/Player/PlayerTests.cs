@@ -13,6 +13,7 @@ namespace SyviRen.Tests.Player
     {
         private const string FirstSong = "SUMMER ON PAPER";
         private const string SecondSong = "ELECTRIC SUMMER";
+        private const string ThirdSong = "SUMMER SOUL REVUE";
 
         [Fact]
         public void SongsAddedToThePlayingQueueShowInItNextGoesToTheSecondAndClearingEmptiesIt()
@@ -59,20 +60,40 @@ namespace SyviRen.Tests.Player
             }
         }
 
-        /// <summary>Searches "summer" and sings the first song found now; the player shows with its controls.</summary>
-        private static HostProcess StartSinging(out List<string> playing)
+        [Fact]
+        public void AtTheEndOfAGuestsSampleTheQueueGoesOnToTheNextSongByItself()
+        {
+            using (var program = StartSinging(out var playing, SecondSong))
+            {
+                program.Send("tap " + Strings.SearchTitle);
+                program.Send("tap " + ThirdSong);
+                program.Send("tap " + Strings.SingNext);
+                var queue = program.Send("tap " + Strings.PlayerTitle);
+                // The sample is 30 s long; nothing is tapped until it has ended.
+                for (var wait = System.Diagnostics.Stopwatch.StartNew(); !queue.Contains(Strings.NowPlaying.ToUpper() + " 2/2") && wait.ElapsedMilliseconds < 60000;)
+                {
+                    queue = program.Send("screen");
+                }
+
+                Assert.Equal("0:30", Control(playing, -1));
+                Assert.Contains(Strings.NowPlaying.ToUpper() + " 2/2", queue);
+            }
+        }
+
+        /// <summary>Searches "summer" and sings a song found (the first, unless named) now; the player shows with its controls.</summary>
+        private static HostProcess StartSinging(out List<string> playing, string song = FirstSong)
         {
             var program = new SearchTab();
             program.Send("type summer");
-            program.WaitFor(FirstSong);
-            program.Send("tap " + FirstSong);
+            program.WaitFor(song);
+            program.Send("tap " + song);
             playing = program.Send("tap " + Strings.SingNow);
             return program;
         }
 
         /// <summary>
         /// A control's label counted back from the time shown (current time, "/", total time):
-        /// 1 the current time, 2 Favorite, 4 Lead vocal, 5 Cast, 6 Next, else Play or Pause.
+        /// 1 the current time, 2 Favorite, 4 Lead vocal, 5 Cast, 6 Next, else Play or Pause; -1 the total time.
         /// </summary>
         private static string Control(List<string> screen, int back) => screen[screen.IndexOf("/") - back];
     }
