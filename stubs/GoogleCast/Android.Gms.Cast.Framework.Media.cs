@@ -1,11 +1,13 @@
 // Stand-in for a Google Cast receiver's media player (a device; there is none here), as a session's
-// RemoteMediaClient reaches it. It plays nothing: it writes each command it gets to the log, keeps the media status
-// those commands give, with the position on a clock, and tells the registered callbacks and progress listeners on the
-// main looper. Each request is answered at once with success.
+// RemoteMediaClient reaches it. It plays nothing: it writes each command it gets to the log, reads the loaded media's
+// length from its address, keeps the media status those commands give, with the position on a clock that ends the
+// media at that length, and tells the registered callbacks and progress listeners on the main looper. Each request
+// is answered at once: with success, or a failure for a load of media it cannot read.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Android.Gms.Common.Apis;
+using Android.Media;
 using Android.OS;
 
 namespace Android.Gms.Cast.Framework.Media
@@ -14,9 +16,6 @@ namespace Android.Gms.Cast.Framework.Media
     {
         internal const string Tag = "cast-receiver";
 
-        /// <summary>A media whose length is not known has no end and a duration of 0.</summary>
-        private const long UnknownDuration = 0;
-
         private readonly Handler handler = new Handler(Looper.MainLooper);
         private readonly List<Callback> callbacks = new List<Callback>();
         private readonly Dictionary<IProgressListener, object> progressListeners = new Dictionary<IProgressListener, object>();
@@ -24,16 +23,14 @@ namespace Android.Gms.Cast.Framework.Media
         private readonly Stopwatch clock = new Stopwatch();
         private readonly Java.Lang.IRunnable end;
         private long clockStart;
-        private long duration = UnknownDuration;
+        private long duration;
 
         internal RemoteMediaClient()
         {
             end = new Java.Lang.Runnable(() => Change(MediaStatus.PlayerStateIdle, duration, MediaStatus.IdleReasonFinished));
         }
 
-        public long ApproximateStreamPosition => MediaStatus == null ? 0
-            : duration == UnknownDuration ? clockStart + clock.ElapsedMilliseconds
-            : Math.Min(duration, clockStart + clock.ElapsedMilliseconds);
+        public long ApproximateStreamPosition => MediaStatus == null ? 0 : Math.Min(duration, clockStart + clock.ElapsedMilliseconds);
 
         public long StreamDuration => MediaStatus == null ? 0 : duration;
 
@@ -43,7 +40,13 @@ namespace Android.Gms.Cast.Framework.Media
         {
             Android.Util.Log.Info(Tag, "load " + mediaInfo.ContentId + " at " + options.PlayPosition + " ms, " + (options.Autoplay ? "play" : "paused"));
             MediaStatus = new MediaStatus { MediaInfo = mediaInfo };
-            duration = MediaDuration(mediaInfo.ContentId);
+            var length = MediaDuration(mediaInfo.ContentId);
+            duration = length ?? 0;
+            if (length == null)
+            {
+                Change(MediaStatus.PlayerStateIdle, 0, MediaStatus.IdleReasonError);
+                return new PendingResult(PendingResult.Failed);
+            }
             return Change(options.Autoplay ? MediaStatus.PlayerStatePlaying : MediaStatus.PlayerStatePaused, options.PlayPosition);
         }
 
@@ -79,8 +82,24 @@ namespace Android.Gms.Cast.Framework.Media
 
         public void RemoveProgressListener(IProgressListener listener) => progressListeners.Remove(listener);
 
-        /// <summary>How long the media at the address plays, in ms.</summary>
-        private static long MediaDuration(string url) => UnknownDuration;
+        /// <summary>How long the media at the address plays, in ms; null for media the receiver cannot read.</summary>
+        private static long? MediaDuration(string url)
+        {
+            var retriever = new MediaMetadataRetriever();
+            try
+            {
+                retriever.SetDataSource(url, null);
+                return long.Parse(retriever.ExtractMetadata(MetadataKey.Duration));
+            }
+            catch (Java.Lang.RuntimeException)
+            {
+                return null;
+            }
+            finally
+            {
+                retriever.Release();
+            }
+        }
 
         private PendingResult Command(string command, int playerState, long position, int idleReason = MediaStatus.IdleReasonNone)
         {
@@ -88,18 +107,18 @@ namespace Android.Gms.Cast.Framework.Media
             return MediaStatus == null ? new PendingResult(PendingResult.Success) : Change(playerState, position, idleReason);
         }
 
-        /// <summary>The media goes on from the position in the state; playing media of a known length ends at its end.</summary>
+        /// <summary>The media goes on from the position in the state; playing media ends at its end.</summary>
         private PendingResult Change(int playerState, long position, int idleReason = MediaStatus.IdleReasonNone)
         {
             MediaStatus.PlayerState = playerState;
             MediaStatus.IdleReason = idleReason;
-            clockStart = duration == UnknownDuration ? position : Math.Min(duration, position);
+            clockStart = Math.Min(duration, position);
             clock.Reset();
             handler.RemoveCallbacks(end);
             if (playerState == MediaStatus.PlayerStatePlaying)
             {
                 clock.Start();
-                if (duration != UnknownDuration) handler.PostDelayed(end, duration - clockStart);
+                handler.PostDelayed(end, duration - clockStart);
             }
             foreach (var callback in callbacks.ToArray()) callback.OnStatusUpdated();
             return new PendingResult(PendingResult.Success);

@@ -85,6 +85,10 @@ namespace SyviRen.Tests.Player
         public void PickingTheCastReceiverPlaysTheSongThereOnItsClockAndDisconnectingBringsItBack()
         {
             FakeProvider.Install();
+            // The receiver reads the media's length from the backend that serves the play link.
+            using var server = new GalaxieServer.Server(GalaxieServer.Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json")));
+            server.Start();
+            var link = server.Url + "media/k01/Amix";
             DiscoveryService.InitDiscovery(null);
             var route = new MediaRouter.RouteInfo("cast:tv", "Den TV", CastMediaControlIntent.CategoryForRemotePlayback());
             MediaRouter.GetInstance(null).AddRoute(route);
@@ -96,7 +100,7 @@ namespace SyviRen.Tests.Player
             var model = Players.Model(new SongQueue(), dlnaPlayerManager, castDeviceManager, chromecastContext);
             model.OnCreate();
             model.CurrentSong = new KaraokeSong { ID = "k01", Name = "Summer on Paper" };
-            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = "http://127.0.0.1/media/k01" };
+            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = link };
             var log = new StringWriter();
             var console = Console.Out;
             Console.SetOut(log);
@@ -124,7 +128,7 @@ namespace SyviRen.Tests.Player
 
             Assert.Same(model.VideoPlayer, model.CurrentPlayer);
             // The song was paused on the phone, so it is loaded paused on the receiver until Play.
-            Assert.Equal(new[] { "load http://127.0.0.1/media/k01 at 0 ms, paused", "seek 30000", "play", "stop" },
+            Assert.Equal(new[] { "load " + link + " at 0 ms, paused", "seek 30000", "play", "stop" },
                 log.ToString().Split('\n').Where(line => line.StartsWith("I/cast-receiver: ")).Select(line => line.Substring(17).Trim()));
         }
     }
