@@ -74,14 +74,23 @@ namespace SyviRen.Core.Player
             }
 
             State = PlayerState.Loading;
-            await devicePlayer.Load(new VeldaVo.Control.MediaInfo
+            try
             {
-                Url = karaokePlayInfo.PlayLink,
-                Title = karaokeSong?.Name ?? string.Empty,
-                MimeType = VIDEO_MIME_TYPE,
-                MediaId = karaokePlayInfo.SongId ?? string.Empty,
-                SenderId = deviceId.GetId()
-            });
+                await devicePlayer.Load(new VeldaVo.Control.MediaInfo
+                {
+                    Url = karaokePlayInfo.PlayLink,
+                    Title = karaokeSong?.Name ?? string.Empty,
+                    MimeType = VIDEO_MIME_TYPE,
+                    MediaId = karaokePlayInfo.SongId ?? string.Empty,
+                    SenderId = deviceId.GetId()
+                });
+            }
+            catch (VeldaVo.Error.DLNAException)
+            {
+                // Media the device cannot load is the song's error, as on the other players.
+                uiThread.Post(() => State = PlayerState.Error);
+                return;
+            }
 
             if (startPosition.HasValue && startPosition.Value > 0)
             {

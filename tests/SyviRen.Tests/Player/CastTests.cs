@@ -82,6 +82,49 @@ namespace SyviRen.Tests.Player
         }
 
         [Fact]
+        public void ASongTheRendererCannotLoadIsThePlayersErrorAndPlayLoadsItAgain()
+        {
+            FakeProvider.Install();
+            using var server = new GalaxieServer.Server(GalaxieServer.Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json")));
+            server.Start();
+            // The backend serves no media for a song it does not know.
+            var link = server.Url + "media/k99/Amix";
+            DiscoveryService.InitDiscovery(null);
+            DiscoveryManager.Instance.AddDevice(new ConnectableDevice("uuid:tv2", "Living room singcast", new StandInRenderer()));
+            var dlnaPlayerManager = new DLNAPlayerManager();
+            var castDeviceManager = new CastDeviceManager(F<IChromecastManager>(), dlnaPlayerManager, new ReconnectionManager(new MemoryPreferences()));
+            var songQueue = new SongQueue();
+            var model = Players.Model(songQueue, dlnaPlayerManager, castDeviceManager);
+            model.OnCreate();
+            model.CurrentSong = new KaraokeSong { ID = "k99", Name = "Not Served" };
+            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k99", PlayLink = link };
+            var log = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                castDeviceManager.StartDiscovery();
+                castDeviceManager.Connect("uuid:tv2");
+                // The player's own posts to the UI thread run here.
+                for (var wait = Stopwatch.StartNew(); model.DLNAPlayer.State != PlayerState.Error && wait.ElapsedMilliseconds < 5000; Thread.Sleep(20))
+                {
+                    foreach (var posted in Fake.Posted.ToArray().Where(action => action?.Target == model.DLNAPlayer)) posted();
+                }
+                Assert.Same(model.DLNAPlayer, model.CurrentPlayer);
+                Assert.Equal(PlayerState.Error, model.CurrentPlayer.State);
+                new PlayerButtonManager(model, songQueue).OnPlay();
+                castDeviceManager.Disconnect();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            Assert.Equal(new[] { "load " + link, "load " + link },
+                log.ToString().Split('\n').Where(line => line.StartsWith("I/dlna-renderer: ")).Select(line => line.Substring(17).Trim()));
+        }
+
+        [Fact]
         public void PickingTheCastReceiverPlaysTheSongThereOnItsClockAndDisconnectingBringsItBack()
         {
             FakeProvider.Install();
