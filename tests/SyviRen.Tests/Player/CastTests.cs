@@ -34,23 +34,34 @@ namespace SyviRen.Tests.Player
     {
         private static T F<T>() => (T) Fake.Create(typeof(T));
 
+        /// <summary>
+        /// A renderer on the network and the player model on the cast device manager, with the song whose play
+        /// link the backend (which the renderer reads the media's length from) serves or not.
+        /// </summary>
+        private static PlayerModel RendererAndModel(GalaxieServer.Server server, string deviceId, string songId, out CastDeviceManager castDeviceManager, out SongQueue songQueue)
+        {
+            FakeProvider.Install();
+            server.Start();
+            DiscoveryService.InitDiscovery(null);
+            DiscoveryManager.Instance.AddDevice(new ConnectableDevice(deviceId, "Living room singcast", new StandInRenderer()));
+            var dlnaPlayerManager = new DLNAPlayerManager();
+            castDeviceManager = new CastDeviceManager(F<IChromecastManager>(), dlnaPlayerManager, new ReconnectionManager(new MemoryPreferences()));
+            songQueue = new SongQueue();
+            var model = Players.Model(songQueue, dlnaPlayerManager, castDeviceManager);
+            model.OnCreate();
+            model.CurrentSong = new KaraokeSong { ID = songId, Name = songId };
+            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = songId, PlayLink = server.Url + "media/" + songId + "/Amix" };
+            return model;
+        }
+
+        private static GalaxieServer.Server Backend() => new GalaxieServer.Server(GalaxieServer.Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json")));
+
         [Fact]
         public void PickingAFoundRendererMovesTheSongThereAndThePlayerButtonsReachIt()
         {
-            FakeProvider.Install();
-            // The renderer reads the media's length from the backend that serves the play link.
-            using var server = new GalaxieServer.Server(GalaxieServer.Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json")));
-            server.Start();
-            var link = server.Url + "media/k01/Amix";
-            DiscoveryService.InitDiscovery(null);
-            DiscoveryManager.Instance.AddDevice(new ConnectableDevice("uuid:tv", "Living room singcast", new StandInRenderer()));
-            var dlnaPlayerManager = new DLNAPlayerManager();
-            var castDeviceManager = new CastDeviceManager(F<IChromecastManager>(), dlnaPlayerManager, new ReconnectionManager(new MemoryPreferences()));
-            var songQueue = new SongQueue();
-            var model = Players.Model(songQueue, dlnaPlayerManager, castDeviceManager);
-            model.OnCreate();
-            model.CurrentSong = new KaraokeSong { ID = "k01", Name = "Summer on Paper" };
-            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = link };
+            using var server = Backend();
+            var model = RendererAndModel(server, "uuid:tv", "k01", out var castDeviceManager, out var songQueue);
+            var link = model.CurrentPlayInfo.PlayLink;
             var log = new StringWriter();
             var console = Console.Out;
             Console.SetOut(log);
@@ -84,20 +95,10 @@ namespace SyviRen.Tests.Player
         [Fact]
         public void ASongTheRendererCannotLoadIsThePlayersErrorAndPlayLoadsItAgain()
         {
-            FakeProvider.Install();
-            using var server = new GalaxieServer.Server(GalaxieServer.Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json")));
-            server.Start();
+            using var server = Backend();
             // The backend serves no media for a song it does not know.
-            var link = server.Url + "media/k99/Amix";
-            DiscoveryService.InitDiscovery(null);
-            DiscoveryManager.Instance.AddDevice(new ConnectableDevice("uuid:tv2", "Living room singcast", new StandInRenderer()));
-            var dlnaPlayerManager = new DLNAPlayerManager();
-            var castDeviceManager = new CastDeviceManager(F<IChromecastManager>(), dlnaPlayerManager, new ReconnectionManager(new MemoryPreferences()));
-            var songQueue = new SongQueue();
-            var model = Players.Model(songQueue, dlnaPlayerManager, castDeviceManager);
-            model.OnCreate();
-            model.CurrentSong = new KaraokeSong { ID = "k99", Name = "Not Served" };
-            model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k99", PlayLink = link };
+            var model = RendererAndModel(server, "uuid:tv2", "k99", out var castDeviceManager, out var songQueue);
+            var link = model.CurrentPlayInfo.PlayLink;
             var log = new StringWriter();
             var console = Console.Out;
             Console.SetOut(log);
@@ -129,7 +130,7 @@ namespace SyviRen.Tests.Player
         {
             FakeProvider.Install();
             // The receiver reads the media's length from the backend that serves the play link.
-            using var server = new GalaxieServer.Server(GalaxieServer.Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json")));
+            using var server = Backend();
             server.Start();
             var link = server.Url + "media/k01/Amix";
             DiscoveryService.InitDiscovery(null);
