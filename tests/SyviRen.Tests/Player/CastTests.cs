@@ -56,16 +56,30 @@ namespace SyviRen.Tests.Player
 
         private static GalaxieServer.Server Backend() => new GalaxieServer.Server(GalaxieServer.Catalogue.Load(Path.Combine(AppContext.BaseDirectory, "catalogue.json")));
 
+        /// <summary>Runs the casting steps and gives the lines the device logged under its tag, the tag left out.</summary>
+        private static string[] Logged(string tag, Action steps)
+        {
+            var log = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return log.ToString().Split('\n').Where(line => line.StartsWith(tag)).Select(line => line.Substring(tag.Length).Trim()).ToArray();
+        }
+
         [Fact]
         public void PickingAFoundRendererMovesTheSongThereAndThePlayerButtonsReachIt()
         {
             using var server = Backend();
             var model = RendererAndModel(server, "uuid:tv", "k01", out var castDeviceManager, out var songQueue);
             var link = model.CurrentPlayInfo.PlayLink;
-            var log = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(log);
-            try
+            var logged = Logged("I/dlna-renderer: ", () =>
             {
                 castDeviceManager.StartDiscovery();
                 Assert.Equal(CastState.DevicesAvailable, castDeviceManager.CastState);
@@ -80,16 +94,11 @@ namespace SyviRen.Tests.Player
 
                 castDeviceManager.Disconnect();
                 Assert.Same(model.VideoPlayer, model.CurrentPlayer);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
 
             Assert.Equal(CastingType.None, model.CastingType);
             // The song was paused on the phone, so it is paused on the renderer until Play.
-            Assert.Equal(new[] { "load " + link, "pause", "play", "seek 30000" },
-                log.ToString().Split('\n').Where(line => line.StartsWith("I/dlna-renderer: ")).Select(line => line.Substring(17).Trim()));
+            Assert.Equal(new[] { "load " + link, "pause", "play", "seek 30000" }, logged);
         }
 
         [Fact]
@@ -99,10 +108,7 @@ namespace SyviRen.Tests.Player
             // The backend serves no media for a song it does not know.
             var model = RendererAndModel(server, "uuid:tv2", "k99", out var castDeviceManager, out var songQueue);
             var link = model.CurrentPlayInfo.PlayLink;
-            var log = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(log);
-            try
+            var logged = Logged("I/dlna-renderer: ", () =>
             {
                 castDeviceManager.StartDiscovery();
                 castDeviceManager.Connect("uuid:tv2");
@@ -115,14 +121,9 @@ namespace SyviRen.Tests.Player
                 Assert.Equal(PlayerState.Error, model.CurrentPlayer.State);
                 new PlayerButtonManager(model, songQueue).OnPlay();
                 castDeviceManager.Disconnect();
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
 
-            Assert.Equal(new[] { "load " + link, "load " + link },
-                log.ToString().Split('\n').Where(line => line.StartsWith("I/dlna-renderer: ")).Select(line => line.Substring(17).Trim()));
+            Assert.Equal(new[] { "load " + link, "load " + link }, logged);
         }
 
         [Fact]
@@ -145,35 +146,34 @@ namespace SyviRen.Tests.Player
             model.OnCreate();
             model.CurrentSong = new KaraokeSong { ID = "k01", Name = "Summer on Paper" };
             model.CurrentPlayInfo = new KaraokePlayInfo { SongId = "k01", PlayLink = link };
-            var log = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(log);
+            string[] logged;
             try
             {
-                castDeviceManager.StartDiscovery();
-                Assert.Equal("Den TV", Assert.Single(castDeviceManager.Devices).Name);
-                castDeviceManager.Connect("cast:tv");
-                Assert.Equal(CastingType.Chromecast, model.CastingType);
-                model.CurrentPlayer.SeekTo(30000);
-                model.CurrentPlayer.Play();
-                Thread.Sleep(400);
-                Looper.PumpMain();
-                Assert.Equal(PlayerState.Playing, model.CurrentPlayer.State);
-                Assert.InRange(model.CurrentPlayer.CurrentTime, 30200, 32000);
+                logged = Logged("I/cast-receiver: ", () =>
+                {
+                    castDeviceManager.StartDiscovery();
+                    Assert.Equal("Den TV", Assert.Single(castDeviceManager.Devices).Name);
+                    castDeviceManager.Connect("cast:tv");
+                    Assert.Equal(CastingType.Chromecast, model.CastingType);
+                    model.CurrentPlayer.SeekTo(30000);
+                    model.CurrentPlayer.Play();
+                    Thread.Sleep(400);
+                    Looper.PumpMain();
+                    Assert.Equal(PlayerState.Playing, model.CurrentPlayer.State);
+                    Assert.InRange(model.CurrentPlayer.CurrentTime, 30200, 32000);
 
-                castDeviceManager.Disconnect();
-                Assert.Equal(CastState.NotConnected, chromecastContext.CastState);
+                    castDeviceManager.Disconnect();
+                    Assert.Equal(CastState.NotConnected, chromecastContext.CastState);
+                });
             }
             finally
             {
-                Console.SetOut(console);
                 MediaRouter.GetInstance(null).RemoveRoute(route);
             }
 
             Assert.Same(model.VideoPlayer, model.CurrentPlayer);
             // The song was paused on the phone, so it is loaded paused on the receiver until Play.
-            Assert.Equal(new[] { "load " + link + " at 0 ms, paused", "seek 30000", "play", "stop" },
-                log.ToString().Split('\n').Where(line => line.StartsWith("I/cast-receiver: ")).Select(line => line.Substring(17).Trim()));
+            Assert.Equal(new[] { "load " + link + " at 0 ms, paused", "seek 30000", "play", "stop" }, logged);
         }
     }
 }
