@@ -33,7 +33,7 @@ namespace Communication.Galaxie.Model.Parser
             };
 
             if (proto.rovi_metadata_availableSpecified)
-                session.IsMetadataAvailable = proto.rovi_metadata_availableSpecified;
+                session.IsMetadataAvailable = proto.rovi_metadata_available;
 
             // flags
             foreach (var flag in proto.flag)
