@@ -506,6 +506,10 @@ namespace Communication.Galaxie {
             }
 
             if (!hasSend) {
+                if (fromLogOff) {
+                    requestManager.LogOffSession();
+                }
+
                 promise.Fulfill(null);
             }
 

@@ -897,6 +897,11 @@ namespace SyviRen.Communication.Implementation
             }
             if (!request)
             {
+                if (fromLogOff)
+                {
+                    this.requestManager.LogOffSession();
+                }
+
                 promise.Fulfill(null);
             }
             return promise;
