@@ -62,6 +62,7 @@ namespace VeldaVo
                 // callbacks already see IsConnected as false.
                 connectedDevice = null;
                 PlatformDisconnect(device);
+                connectTCS?.TrySetCanceled();
                 OnDeviceDisconnected(device);
             }
         }
@@ -98,6 +99,8 @@ namespace VeldaVo
             {
                 // Callbacks for devices other than the connected one are ignored, so a late
                 // failure from an abandoned device cannot fault the current task.
+                connectedDevice = null;
+                device.RemoveListener(this);
                 connectTCS?.TrySetException(Error.DLNAException.FromServiceCommandError(error));
             }
         }
