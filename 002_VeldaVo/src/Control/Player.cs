@@ -469,9 +469,11 @@ namespace VeldaVo.Control
         long lastDuration;
         void OnPlayStatusReceived(MediaControlPlayStateStatus status)
         {
-            // Polling continues only while Playing; other states wait for Play or Load to restart
-            // it.
-            if (status != MediaControlPlayStateStatus.Playing)
+            // Polling continues while Playing, Buffering or Finished; other states wait for Play or
+            // Load to restart it.
+            if (status != MediaControlPlayStateStatus.Playing
+                && status != MediaControlPlayStateStatus.Buffering
+                && status != MediaControlPlayStateStatus.Finished)
             {
                 StopTimer();
             }

@@ -31,13 +31,14 @@ namespace SyviRen.Tests.Dlna
             public void OnDiscoveryFailed(DiscoveryService service, DLNAError error) { }
         }
 
-        /// <summary>A device's media control that reports its media as paused.</summary>
-        private sealed class PausedMediaControl : DeviceService, IMediaControl
+        /// <summary>A device's media control that reports the given play states in turn, then the last one on.</summary>
+        private sealed class ReportingMediaControl : DeviceService, IMediaControl
         {
-            public PausedMediaControl() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer) { }
+            private readonly Queue<MediaControlPlayStateStatus> states;
+            public ReportingMediaControl(params MediaControlPlayStateStatus[] states) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer) => this.states = new Queue<MediaControlPlayStateStatus>(states);
             public IMediaControl MediaControl => this;
             public CapabilityMethodsCapabilityPriorityLevel MediaControlCapabilityLevel => null;
-            public void GetPlayState(IMediaControlPlayStateListener listener) => listener.OnSuccess(MediaControlPlayStateStatus.Paused);
+            public void GetPlayState(IMediaControlPlayStateListener listener) => listener.OnSuccess(states.Count > 1 ? states.Dequeue() : states.Peek());
             public void GetMediaData(IMediaControlMediaDataListener listener) { }
             public void FastForward(IResponseListener listener) { }
             public void Next(IResponseListener listener) { }
@@ -98,7 +99,7 @@ namespace SyviRen.Tests.Dlna
             var (service, list) = StartDiscovery();
             using (service)
             {
-                DiscoveryManager.Instance.AddDevice(new ConnectableDevice("uuid:3", "Kitchen", new PausedMediaControl()));
+                DiscoveryManager.Instance.AddDevice(new ConnectableDevice("uuid:3", "Kitchen", new ReportingMediaControl(MediaControlPlayStateStatus.Paused)));
                 var player = await new ConnectionManager().Connect(Assert.Single(list.Devices));
                 var state = new TaskCompletionSource<PlayerState>();
                 player.OnPlayerStateChanged += s => state.TrySetResult(s);
@@ -106,6 +107,23 @@ namespace SyviRen.Tests.Dlna
                 Assert.Same(state.Task, await Task.WhenAny(state.Task, Task.Delay(5000)));
                 Assert.Equal(PlayerState.Paused, await state.Task);
                 Assert.False(player.IsPlaying);
+                player.Close(false);
+            }
+        }
+
+        [Fact]
+        public async Task ThePlayerFollowsADeviceFromBufferingToPlaying()
+        {
+            var (service, list) = StartDiscovery();
+            using (service)
+            {
+                DiscoveryManager.Instance.AddDevice(new ConnectableDevice("uuid:4", "Hall",
+                    new ReportingMediaControl(MediaControlPlayStateStatus.Buffering, MediaControlPlayStateStatus.Playing)));
+                var player = await new ConnectionManager().Connect(Assert.Single(list.Devices));
+                var playing = new TaskCompletionSource<bool>();
+                player.OnPlayerStateChanged += s => { if (s == PlayerState.Playing) playing.TrySetResult(true); };
+
+                Assert.Same(playing.Task, await Task.WhenAny(playing.Task, Task.Delay(5000)));
                 player.Close(false);
             }
         }
