@@ -82,7 +82,7 @@ namespace VeldaVo.Discovery
             // on another thread waits until dispatch ends.
             lock (discoveryListeners)
             {
-                foreach (var listener in discoveryListeners)
+                foreach (var listener in discoveryListeners.ToArray())
                 {
                     listener.OnDeviceAdded(this, device);
                 }
@@ -93,7 +93,7 @@ namespace VeldaVo.Discovery
         {
             lock (discoveryListeners)
             {
-                foreach (var listener in discoveryListeners)
+                foreach (var listener in discoveryListeners.ToArray())
                 {
                     listener.OnDeviceRemoved(this, device);
                 }
@@ -104,7 +104,7 @@ namespace VeldaVo.Discovery
         {
             lock (discoveryListeners)
             {
-                foreach (var listener in discoveryListeners)
+                foreach (var listener in discoveryListeners.ToArray())
                 {
                     listener.OnDeviceUpdated(this, device);
                 }
@@ -115,7 +115,7 @@ namespace VeldaVo.Discovery
         {
             lock (discoveryListeners)
             {
-                foreach (var listener in discoveryListeners)
+                foreach (var listener in discoveryListeners.ToArray())
                 {
                     listener.OnDiscoveryFailed(this, error);
                 }
