@@ -7,7 +7,7 @@ namespace SyviRen.Communication.Implementation.Parser
   /// </summary>
   internal class Account
   {
-    public virtual Karaoke.Communication.API.Model.Account Parse(com.cyrodor.galaxie.api.proto.GAccount proto)
+    public virtual API.Model.Account Parse(com.cyrodor.galaxie.api.proto.GAccount proto)
     {
       API.Model.Account account = new API.Model.Account()
       {

@@ -7,7 +7,7 @@ namespace SyviRen.Communication.Implementation.Parser
   /// </summary>
   internal class Artist
   {
-    public virtual Karaoke.Communication.API.Model.Artist Parse(
+    public virtual API.Model.Artist Parse(
       com.cyrodor.galaxie.api.proto.GArtist proto)
     {
       API.Model.Artist artist = new API.Model.Artist()

@@ -5,7 +5,7 @@ namespace SyviRen.Communication.Implementation.Parser
     /// <summary>
     /// Copies the key and text unchanged.
     /// </summary>
-    public virtual Karaoke.Communication.API.Model.ContactUsCategory Parse(com.cyrodor.galaxie.api.proto.GContactUsCategory proto) => new API.Model.ContactUsCategory()
+    public virtual API.Model.ContactUsCategory Parse(com.cyrodor.galaxie.api.proto.GContactUsCategory proto) => new API.Model.ContactUsCategory()
     {
       Key = proto.key,
       Text = proto.text
