@@ -51,7 +51,7 @@ namespace MobileAPI.Api
                 EventType = dataLakeLog.EventName,
                 ConnectionType = GetConnectionType(),
                 Document = dataLakeLog.Data,
-                EventTime = DateTime.UtcNow.ToString(DATE_FORMAT, System.Globalization.CultureInfo.InvariantCulture),
+                EventTime = DateTimeOffset.UtcNow.ToString(DATE_FORMAT, System.Globalization.CultureInfo.InvariantCulture),
                 SessionInfo = GetSessionInfo(),
                 UtcOffset = DateTime.Now.ToString("zzz", System.Globalization.CultureInfo.InvariantCulture)
             };

@@ -204,7 +204,7 @@ namespace Communication.AppServer
                         {
                             // The invariant culture keeps the timestamp in the same format
                             // whatever the device locale is.
-                            var timestamp = DateTime.UtcNow.ToString(DATE_FORMAT, CultureInfo.InvariantCulture);
+                            var timestamp = DateTimeOffset.UtcNow.ToString(DATE_FORMAT, CultureInfo.InvariantCulture);
                             var batch = new BatchLogData(appServerHeaders.HeaderInfo, timestamp, dataList);
                             var task = batchLogDataLakeApi.ApiBatchLogDataLakePostWithHttpInfoAsync(batch);
                             // This call's result is discarded, so it does not change how the

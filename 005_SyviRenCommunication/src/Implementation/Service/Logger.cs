@@ -124,7 +124,7 @@ namespace SyviRen.Communication.Implementation.Service
                 SessionInfo = getSession.SessionInfo,
                 Gaid = gaid,
                 Idfa = idfa,
-                EventTime = DateTime.UtcNow.ToString(
+                EventTime = DateTimeOffset.UtcNow.ToString(
                     DATE_FORMAT,
                     System.Globalization.CultureInfo.InvariantCulture),
                 EventType = dataLakeLog.EventName,
@@ -261,7 +261,7 @@ namespace SyviRen.Communication.Implementation.Service
                 BatchLogData json = new BatchLogData
                 {
                     HeaderInfo = kmaHeaders,
-                    ClientSendTime = DateTime.UtcNow.ToString(
+                    ClientSendTime = DateTimeOffset.UtcNow.ToString(
                         DATE_FORMAT,
                         System.Globalization.CultureInfo.InvariantCulture),
                     Events = logs,
@@ -637,6 +637,11 @@ namespace SyviRen.Communication.Implementation.Service
             catch (System.Threading.Tasks.TaskCanceledException e)
             {
                 Logs.Error("PhoenixLogger TaskCanceledException SendLog failed " + e.Message, "sk_communication");
+                return false;
+            }
+            catch (System.Net.Http.HttpRequestException e)
+            {
+                Logs.Error("PhoenixLogger HttpRequestException SendLog failed " + e.Message, "sk_communication");
                 return false;
             }
             catch (Exception e)
