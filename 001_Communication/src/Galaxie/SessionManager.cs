@@ -319,6 +319,7 @@ namespace Communication.Galaxie {
         /// </summary>
         protected virtual void Dispose(bool disposing) {
             if (disposing) {
+                CancelTimer();
                 currentSessionRefreshedHandler = _ => { };
                 sessionLogOffHandler = () => { };
             }

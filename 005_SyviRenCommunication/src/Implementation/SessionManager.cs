@@ -709,6 +709,7 @@ namespace SyviRen.Communication.Implementation
         {
             if (disposing)
             {
+                this.CancelTimer();
                 this.currentSessionRefreshedHandler = (d) => { };
                 this.sessionLogOffHandler = () => { };
             }
