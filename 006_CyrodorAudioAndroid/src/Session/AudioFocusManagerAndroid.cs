@@ -130,8 +130,8 @@ namespace Cyrodor.Audio.Android.Session
                 }
                 if (registered == false)
                 {
-                    // Set before the request is made, so a denied request still counts as
-                    // registered and a later ReleaseFocus will abandon it.
+                    // Set before the request is made and then replaced by its outcome, so only a
+                    // granted request counts as registered and a later ReleaseFocus will abandon it.
                     registered = true;
                     if (Build.VERSION.SdkInt > BuildVersionCodes.O)
                     {
@@ -142,11 +142,11 @@ namespace Cyrodor.Audio.Android.Session
                             audioFocusRequest = MakeAudioFocusRequestClass();
                         }
 
-                        return MyAudioManager.RequestAudioFocus(audioFocusRequest) == AudioFocusRequest.Granted;
+                        return registered = MyAudioManager.RequestAudioFocus(audioFocusRequest) == AudioFocusRequest.Granted;
                     }
                     else
                     {
-                        return MyAudioManager.RequestAudioFocus(listener, Stream.Music, AudioFocus.Gain) == AudioFocusRequest.Granted;
+                        return registered = MyAudioManager.RequestAudioFocus(listener, Stream.Music, AudioFocus.Gain) == AudioFocusRequest.Granted;
                     }
                 }
                 else
