@@ -507,7 +507,10 @@ namespace Cyrodor.Chromecast.Context
             if (disposing)
             {
                 // Only the session and message events are reset; MediaProgressUpdated and
-                // MediaStatusUpdated keep their subscribers, and no cast listener is unregistered.
+                // MediaStatusUpdated keep their subscribers, but the cast listeners are unregistered.
+                RemoteMediaClient?.RemoveProgressListener(remoteMediaClientProgressListener);
+                RemoteMediaClient?.UnregisterCallback(remoteMediaClientCallback);
+                castContext?.SessionManager?.RemoveSessionManagerListener(sessionManagerListener);
                 MessageReceived = delegate { };
                 SessionEnded = delegate { };
                 SessionEnding = delegate { };
