@@ -4,10 +4,10 @@ using System.Globalization;
 
 namespace Cyrodor.Chromecast.Core.API.Model {
     /// <inheritdoc cref="ITvShowMediaData" />
-    public class TvShowMediaData: BaseMediaData {
+    public class TvShowMediaData: BaseMediaData, ITvShowMediaData {
         /// <summary>
-        /// This class does not list ITvShowMediaData, so it can be used only through IMediaData
-        /// even though its members match that interface.
+        /// This class lists ITvShowMediaData, so it can be used through that interface
+        /// as well as through IMediaData.
         /// </summary>
         public override MediaType MediaType => MediaType.TvShow;
 
