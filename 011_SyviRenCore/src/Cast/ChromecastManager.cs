@@ -57,7 +57,9 @@ namespace SyviRen.Core.Cast {
             List<CastDeviceItem> castDevices = new();
             if(mMediaRouter != null) {
                 foreach(MediaRouter.RouteInfo route in mMediaRouter.Routes) {
-                    castDevices.Add(ConvertToCastDeviceItem(route));
+                    if(route.MatchesSelector(MediaRouteSelector)) {
+                        castDevices.Add(ConvertToCastDeviceItem(route));
+                    }
                 }
             }
             return castDevices;
