@@ -35,9 +35,9 @@ namespace SyviRen.Core.Controller
 
 		public override bool OnBackPressed()
 		{
-			// While a payment is in progress, back is not handled here and the base behaviour is
+			// While a payment is in progress, back is consumed here and the base behaviour is
 			// skipped.
-			if (Model.IsPaymentInProgress) return false;
+			if (Model.IsPaymentInProgress) return true;
 
 			return base.OnBackPressed();
 		}
