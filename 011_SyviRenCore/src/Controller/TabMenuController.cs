@@ -364,8 +364,18 @@ namespace SyviRen.Core.Controller
             {
                 overlay.FadeMenuOut();
                 Model?.LogOff();
+                if (currentNavigationController == playerNavigationController)
+                {
+                    NavigateToHomeTab();
+                }
+
                 playerController?.Pause();
                 playerController?.Dispose();
+                playerController = null;
+                playerNavigationController.OnNavigate -= OnNavigate;
+                playerNavigationController.Dispose();
+                playerNavigationController = ServiceLocator.GetService<NavigationController>();
+                SetupNavigationController(playerNavigationController);
                 songQueue.Clear();
             });
 
