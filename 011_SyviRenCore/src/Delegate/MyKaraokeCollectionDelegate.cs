@@ -22,9 +22,9 @@ namespace SyviRen.Core.Delegate
         private readonly ICollectionElementViewPool sectionViewPool;
 
         /// <summary>
-        /// Only 20 positions are tracked here; a page with more sections throws when indexed here.
+        /// Starts with 20 positions and grows when a page has more sections.
         /// </summary>
-        private readonly ISectionView[] viewList = new ISectionView[MAX_SECTION];
+        private ISectionView[] viewList = new ISectionView[MAX_SECTION];
 
         private const int MAX_SECTION = 20;
 
@@ -150,6 +150,10 @@ namespace SyviRen.Core.Delegate
 
             var typedView = (ISectionView)view;
             typedView.Position = position;
+            if (position >= viewList.Length)
+            {
+                Array.Resize(ref viewList, Math.Max(position + 1, viewList.Length * 2));
+            }
             viewList[position] = typedView;
 
             switch (sectionType)

@@ -1,5 +1,11 @@
 using System;
 using System.Linq;
+using Communication.Galaxie.Model;
+using Cyrodor.UI.Core.API.Factory;
+using Cyrodor.UI.Core.API.Utils;
+using SyviRen.Core;
+using SyviRen.Core.Delegate;
+using SyviRen.Core.View.HomeCollectionViews;
 using Cyrodor.UI.Core.API.UIElement;
 using Cyrodor.UI.Core.API.UIElement.Container;
 using Xunit;
@@ -53,6 +59,19 @@ namespace SyviRen.Tests.UICore
             Fake.Posted.Single()();
             tapB();
             Assert.Equal(2, clicks);
+        }
+
+        [Fact]
+        public void AMyKaraokePageWithMoreThanTwentySectionsShowsTheLastOne()
+        {
+            DeviceUtils.InitIsTablet(false);
+            var page = new PageCollection { SectionList = Enumerable.Range(0, 21).Select(i => new Section { SectionType = SectionType.Link, Label = "Mixes " + i }).ToList() };
+            var sections = new MyKaraokeCollectionDelegate((IFavoriteManager) Fake.Create(typeof(IFavoriteManager)), (IViewPoolFactory) Fake.Create(typeof(IViewPoolFactory))) { PageCollection = page };
+            var view = (CategoryView) sections.GetView((int) SectionType.Link);
+
+            sections.UpdateView(view, (int) SectionType.Link, 20);
+
+            Assert.Equal("MIXES 20", view.CategoryTitle.Title);
         }
     }
 }
