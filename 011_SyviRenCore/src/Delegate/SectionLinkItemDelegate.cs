@@ -50,13 +50,18 @@ namespace SyviRen.Core.Delegate
             var element = (SectionImageElement)view;
             var itemData = Section.SectionItems[position].LinkItem;
 
-            // Items without link data keep whatever image and action the reused view last had.
+            // Items without link data clear the image and action the reused view last had.
             if (itemData != null)
             {
                 element.ImageUrl = itemData.UrlImage;
                 // The lambda captures this item, so recycled views do not fire for an earlier
                 // position.
                 element.ImageAction = () => OnClick(itemData);
+            }
+            else
+            {
+                element.ImageUrl = null;
+                element.ImageAction = null;
             }
         }
 
