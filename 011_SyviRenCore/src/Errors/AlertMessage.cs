@@ -364,7 +364,7 @@ namespace SyviRen.Core.Errors
             if (DisplayAllAlertMessage)
             {
                 int truncateIndex = error.Message.IndexOf("at ", StringComparison.OrdinalIgnoreCase);
-                string message = error.Message.Substring(0, (truncateIndex == -1 ? 0 : Math.Min(200, error.Message.Length)));
+                string message = error.Message.Substring(0, Math.Min(200, truncateIndex == -1 ? error.Message.Length : truncateIndex));
                 styledDialogBuilder = new StyledDialogBuilder().SetTitle(Strings.Error).SetMessage(message).AddButton(okButton);
                 dialogPresenter.Show(styledDialogBuilder.Build());
             }
