@@ -137,7 +137,18 @@ namespace SyviRen.Core.Model
         {
             if (TryToExecuteCommand())
             {
-                var action = deepLinkManager.HandleUrl(link.UrlLink);
+                DeepLinkAction action;
+                try
+                {
+                    action = deepLinkManager.HandleUrl(link.UrlLink);
+                }
+                catch
+                {
+                    Cyrodor.UI.Core.API.Logging.Logs.Error($"Link \"{link.Label}\" has an invalid Uri link \"{link.UrlLink}\"", "sk_ui");
+                    EnableCommand = true;
+                    return;
+                }
+
                 action.PageTitle = link.Label;
                 action.Execute();
                 EnableCommand = true;
@@ -157,9 +168,25 @@ namespace SyviRen.Core.Model
         {
             if (TryToExecuteCommand())
             {
-                var action = deepLinkManager.HandleUrl(section.UrlLink);
+                DeepLinkAction action;
+                try
+                {
+                    action = deepLinkManager.HandleUrl(section.UrlLink);
+                }
+                catch
+                {
+                    Cyrodor.UI.Core.API.Logging.Logs.Error($"Section \"{section.Label}\" has an invalid Uri link \"{section.UrlLink}\"", "sk_ui");
+                    EnableCommand = true;
+                    return;
+                }
+
                 action.PageTitle = section.Label;
                 action.Execute();
+
+                if (action.ActionType == DeepLinkActionType.Unknown)
+                {
+                    EnableCommand = true;
+                }
             }
         }
 
@@ -219,12 +246,13 @@ namespace SyviRen.Core.Model
 
             UIThread.Post(() =>
             {
-                pageStructurePromise = remoteQuery.GetPageStructure("KARAOKE_HOMEPAGE");
-                pageStructurePromise.OnThen += OnGetPageStructureDone;
-                pageStructurePromise.OnOtherwise += OnGetHomeSectionError;
+                var promise = remoteQuery.GetPageStructure("KARAOKE_HOMEPAGE");
+                pageStructurePromise = promise;
+                promise.OnThen += OnGetPageStructureDone;
+                promise.OnOtherwise += OnGetHomeSectionError;
                 // After the first successful load, refreshes run without showing the loading
                 // state.
-                if (!pageStructurePromise.IsResolved() && !haveInitialPageStructure)
+                if (!promise.IsResolved() && !haveInitialPageStructure)
                 {
                     Status = LoadingStatus.Loading;
                 }

@@ -3,14 +3,18 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
 using Communication.Galaxie;
+using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.DeepLink;
+using SyviRen.Core.MarketingCloud;
+using SyviRen.Core.Model;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Navigation.Flow;
 using SyviRen.Core.Player;
 using SyviRen.Tests.UICore;
+using Cyrodor.UI.Core.API.Dialog;
 using Cyrodor.UI.Core.API.Threading;
 using Cyrodor.UI.Core.API.Utils;
 using Xunit;
@@ -48,6 +52,18 @@ namespace SyviRen.Tests.Core
             Assert.IsType<DeepLinkUnknown>(Manager().HandleUrl("https://sing.example/en"));
             // A known keyword without its id is not opened at all.
             Assert.Null(Manager().HandleUrl("https://sing.example/en/artist"));
+        }
+
+        [Fact]
+        public void AHomeLinkWithABrokenOrOutsideAddressLeavesTheHomeTappable()
+        {
+            var model = new HomeModel(F<IUIThreadQueue>(), F<IAccount>(), F<IRemoteQuery>(), F<IDialogPresenter>(), Manager(),
+                F<IDeepLinker>(), F<IAppRatingManager>(), F<IMarketingCloudUtils>());
+
+            model.OnLinkNavigation(new LinkItem { Label = "Broken", UrlLink = "not a link" });
+            model.OnSectionNavigation(new Section { Label = "Elsewhere", UrlLink = "https://sing.example/en/nothing/here" });
+
+            Assert.True(model.EnableCommand);
         }
 
         [Theory]
