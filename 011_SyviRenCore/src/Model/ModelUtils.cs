@@ -81,9 +81,9 @@ namespace SyviRen.Core.Model
 						// without ':' throws IndexOutOfRange, which is not caught.
 						int start = Convert.ToInt32(splited[0]);
 						int end = Convert.ToInt32(splited[1]);
-						// Each pair cuts from the result of the previous one, so with several
-						// pairs the later offsets apply to an already shortened string.
-						toReturn = toReturn.Substring(start, end - start);
+						// Each pair cuts from the original name, so its offsets always apply
+						// to the full string.
+						toReturn = name.Substring(start, end - start);
 					}
 					catch (ArgumentOutOfRangeException ex)
 					{
