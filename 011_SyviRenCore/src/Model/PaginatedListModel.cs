@@ -49,6 +49,7 @@ namespace SyviRen.Core.Model
             }
         }
         private Promise<PaginatedListCore, Error> promise = null;
+        private Promise<PaginatedListCore, Error> nextPagePromise = null;
         public Action GetNextPage => new Action(GetNextPageAction);
         public bool HasNextPage
         {
@@ -99,6 +100,8 @@ namespace SyviRen.Core.Model
             }
             // Cancels the previous request so a late response cannot overwrite the new one.
             promise?.Cancel();
+            nextPagePromise?.Cancel();
+            busy = false;
 
             promise = CreateRequestPromise();
             if (promise != null)
@@ -188,6 +191,7 @@ namespace SyviRen.Core.Model
                     // Errors of this request are not routed to OnPromiseError, so the current list
                     // stays on failure.
                     var promise = this.RemoteQuery.GetNextPage(PaginatedList);
+                    nextPagePromise = promise;
                     promise.OnThen += OnPromiseSuccess;
                     promise.OnAlways += () => busy = false;
                 }
