@@ -663,7 +663,6 @@ namespace SyviRen.Core.Model
 				}
 			}
 
-			SongQueueListIndexOfCurrentSong = indexOfSongListCurrentSong;
 			SongQueueListSongsCount = songQueueList.Count;
 			// The rating manager is given the song count only, which excludes the add-song cell.
 			appRatingManager.QueueHandler(SongQueueListSongsCount);
@@ -683,6 +682,8 @@ namespace SyviRen.Core.Model
 
 			// Views get an immutable copy, so songQueueList can be rebuilt in place next time.
 			ItemList = songQueueList.ToImmutableList();
+			UpdateCellsModel(-1, indexOfSongListCurrentSong);
+			SongQueueListIndexOfCurrentSong = indexOfSongListCurrentSong;
 
 			settings.StoreSongQueueSongIdList(songQueue.Songs.ToList());
 			UpdateSongTypeIcon();
