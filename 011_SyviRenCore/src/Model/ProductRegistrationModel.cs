@@ -86,12 +86,12 @@ namespace SyviRen.Core.Model
             var url_language = serverConfig.Language;
             var url_platform = serverConfig.Platform.ToString().ToUpper();
             
-            // Values are inserted as they are, without escaping, so an email or token holding '&'
+            // The email is escaped; other values are inserted as they are, so a token holding '&'
             // or '=' would change the query. With environment "stage", the host becomes
             // karaoke-registration-fe-stage.cyrodor.com.
             var finalUrl =
                 $"{url_base}-{environment}.cyrodor.com/?" +
-                $"email={email}&gx_session={token}&" +
+                $"email={Uri.EscapeDataString(email)}&gx_session={token}&" +
                 $"skip_path={intermediate_destination}&success_path={intermediate_destination}&"+
                 $"langcode={url_language}&platform={url_platform}";
 
