@@ -42,6 +42,7 @@ namespace SyviRen.Core.Navigation.Flow
         {
             if (CompletionSource.TrySetResult(flowResult))
             {
+                FlowResult = flowResult;
                 OnFinish?.Invoke(this, flowResult);
             }
         }
@@ -105,8 +106,11 @@ namespace SyviRen.Core.Navigation.Flow
                 {
                     Logs.Critical("Flow (" + GetType().Name + ") Transition (" + transition.GetType().Name + ") failed " + e.Message, "sk_ui");
                     // Faulting the task first makes awaiting callers see the exception.
-                    CompletionSource.TrySetException(e);
-                    SetFlowResult(FlowResult.None);
+                    if (CompletionSource.TrySetException(e))
+                    {
+                        FlowResult = FlowResult.None;
+                        OnFinish?.Invoke(this, FlowResult.None);
+                    }
                     return;
                 }
             }
