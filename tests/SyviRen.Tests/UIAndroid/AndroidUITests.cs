@@ -33,6 +33,7 @@ using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Setup;
 using SyviRen.Core.View;
+using SyviRen.Core.View.HomeCollectionViews;
 using SyviRen.Tests.Core;
 using SyviRen.Tests.UICore;
 using Xunit;
@@ -224,6 +225,21 @@ namespace SyviRen.Tests.UIAndroid
             {
                 Assert.Contains(string.Format(Strings.ContactUsFooterText, Strings.ContactUsPrivacyEmail), Texts((View) view.CreateView().NativeElement));
             }
+        }
+
+        [Fact]
+        public void AHeroBannerRefreshedWithFewerPagesSelectsItsLastDot()
+        {
+            var banner = new HeroBannerView();
+            banner.CreateView();
+            banner.PopulatePagerIndicator(3);
+            // The user swipes to the third page, then the section comes back with two.
+            ((CollectionElement) banner.HeroBannerPager).OnSnap(2);
+
+            banner.PopulatePagerIndicator(2);
+
+            Assert.Equal(2, banner.PagerIndicator.ChildCount);
+            Assert.Equal(1, banner.IndicatorIndex);
         }
 
         private sealed class BannerFeature : IFeatureService

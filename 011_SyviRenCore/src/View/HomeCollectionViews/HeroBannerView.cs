@@ -80,8 +80,12 @@ namespace SyviRen.Core.View.HomeCollectionViews
             }
 
             PagerIndicator.RemoveAllChild();
-            // With a new count, IndicatorIndex is kept; it must still be below pageCount or
-            // GetChild fails.
+            // With a new count, IndicatorIndex is kept while it is still below pageCount;
+            // otherwise it moves to the last page.
+            if (IndicatorIndex >= pageCount)
+            {
+                IndicatorIndex = pageCount > 0 ? pageCount - 1 : 0;
+            }
             PagerIndicator.Reset();
 
             for (var i = 0; i < pageCount; i++)
