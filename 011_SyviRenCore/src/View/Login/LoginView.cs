@@ -95,7 +95,11 @@ namespace SyviRen.Core.View.Login
                     appleButton.Visibility = Visibility.Invisible;
                 }
 
-                forgotPasswordButton.Visibility = Visibility.Invisible;
+                if (viewMode == LoginViewMode.Login)
+                {
+                    forgotPasswordButton.Visibility = Visibility.Invisible;
+                }
+
                 switchViewModeButton.Visibility = Visibility.Invisible;
             }
             else
