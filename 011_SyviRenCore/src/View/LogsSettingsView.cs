@@ -53,7 +53,7 @@ namespace SyviRen.Core.View
 			var constraintSet = new SCConstraintSet ();
 			// All three elements are added above, because Clone only captures existing children.
 			constraintSet.Clone(this.View);
-			// the ListElement should have the same height as the parent layout
+			// the ListElement height is set by its top and bottom constraints
 			constraintSet.ConstrainHeight(ListView, -1);
 			//ListView constraints
 			constraintSet.Connect(ListView, ConstraintSide.Top, null, ConstraintSide.Top, 0);
