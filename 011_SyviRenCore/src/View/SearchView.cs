@@ -166,7 +166,7 @@ namespace SyviRen.Core.View
 			// Height comes from the top and bottom connections below, not from content.
 			constraints.ConstrainHeight(ListContainer, SCConstraintSet.MATCH_CONSTRAINT);
 			// Pins the search row to the top of the view.
-			constraints.Connect(container, ConstraintSide.Bottom, null, ConstraintSide.Top);
+			constraints.Connect(container, ConstraintSide.Top, null, ConstraintSide.Top);
 			constraints.Connect(ListContainer, ConstraintSide.Top, container, ConstraintSide.Bottom);
 			constraints.Connect(ListContainer, ConstraintSide.Bottom, null, ConstraintSide.Bottom);
 			constraints.ApplyTo(View);
