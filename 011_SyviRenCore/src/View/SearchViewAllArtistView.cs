@@ -82,7 +82,7 @@ namespace SyviRen.Core.View
 			// past the screen.
 			constraints.ConstrainHeight(ArtistListElement, SCConstraintSet.MATCH_CONSTRAINT);
 
-			constraints.Connect(header, ConstraintSide.Bottom, null, ConstraintSide.Top);
+			constraints.Connect(header, ConstraintSide.Top, null, ConstraintSide.Top);
 			constraints.Connect(ArtistListElement, ConstraintSide.Top, header, ConstraintSide.Bottom);
 			constraints.Connect(ArtistListElement, ConstraintSide.Bottom, null, ConstraintSide.Bottom);
 			constraints.ApplyTo(View);
