@@ -57,7 +57,8 @@ namespace SyviRen.Core.View
 			BannerAdElement = new BannerAdElement
 			{
 				Height = (int)BannerAdSize.Height,
-				WidthMode = SizeMode.Wrap
+				WidthMode = SizeMode.Wrap,
+				Visibility = BannerAdVisibility ? Visibility.Visible : Visibility.Gone
 			};
 
 			View.AddChild(BannerAdElement);
@@ -122,6 +123,12 @@ namespace SyviRen.Core.View
 		/// </summary>
 		protected override void SetBannerAdVisibility(bool visible)
 		{
+			// Before the layout exists, CreateLayout applies the current visibility itself.
+			if (BannerAdElement == null)
+			{
+				return;
+			}
+
 			BannerAdElement.Visibility = visible ? Visibility.Visible : Visibility.Gone;
 
 			var constraintSet = new SCConstraintSet();

@@ -196,6 +196,12 @@ namespace SyviRen.Core.View
         /// </summary>
         protected override void SetBannerAdVisibility(bool visible)
         {
+            // Before the layout exists, CreateLayout applies the current visibility itself.
+            if (BannerAdElement == null)
+            {
+                return;
+            }
+
             // Reserve 90 + 8 = 98 px when shown: the banner height plus the spacing.
             ViewContainer.MarginBottom = visible ? (90 + BANNER_AD_SPACING) : 0;
 

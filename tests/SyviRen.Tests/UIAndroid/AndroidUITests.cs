@@ -242,6 +242,23 @@ namespace SyviRen.Tests.UIAndroid
             Assert.Equal(1, banner.IndicatorIndex);
         }
 
+        [Fact]
+        public void ATabMenuToldToHideItsBannerBeforeItIsBuiltBuildsItHidden()
+        {
+            var container = Container.Value;
+            using (var view = new TabMenuPhoneView(container.GetService<ILayerService>(), container.GetService<IUIThreadQueue>()))
+            {
+                // The banner feature goes away before the tab menu is first shown.
+                view.BannerAdVisibility = false;
+                while (Looper.PumpMain() > 0)
+                {
+                }
+
+                view.CreateView();
+                Assert.Equal(Visibility.Gone, view.BannerAdElement.Visibility);
+            }
+        }
+
         private sealed class BannerFeature : IFeatureService
         {
             public event Action FeaturesChanged = () => { };
