@@ -37,10 +37,10 @@ namespace SyviRen.UI.Core.API.Controller
             get
             {
                 // UMIX keeps the label's casing and other brands show it upper-cased. Section is
-                // null-guarded, but Label is dereferenced by ToUpper on the non-UMIX path.
+                // null-guarded, and so is Label before ToUpper on the non-UMIX path.
                 return AppType.Brand == AppBrand.UMIX 
                        ? Section?.Label?? "" 
-                       : Section?.Label.ToUpper() ?? "";
+                       : Section?.Label?.ToUpper() ?? "";
             }
         }
 
