@@ -84,6 +84,11 @@ namespace SyviRen.Core.Model
 
 			if (filterChanged)
 			{
+				if (filterToApply.FilterType != FilterTypes.Sort)
+				{
+					LoadHeaderInfo();
+				}
+
 				Load();
 			}
 		}

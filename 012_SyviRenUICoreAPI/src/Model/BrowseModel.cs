@@ -61,7 +61,11 @@ namespace SyviRen.UI.Core.API.Model
 			}
 
 			if (isNewFilter)
+			{
+				if (filterToApply.FilterType != FilterTypes.Sort)
+					LoadHeaderInfo();
 				Load();
+			}
 		}
 
 		public override void OnCreate()

@@ -76,6 +76,17 @@ namespace SyviRen.Tests.App
         }
 
         [Fact]
+        public void AnEraChosenOnAGenresSongsNamesTheListByBoth()
+        {
+            using var program = new HomeTab();
+            program.Send("link https://app.example/app/genres/pop");
+            program.WaitFor("Pop");
+            program.Send("tap " + Strings.FilterEra);
+
+            Assert.Contains("Pop 2010s", program.Send("tap 2010s"));
+        }
+
+        [Fact]
         public void APushMessageIsShownAsANotificationThatATapTakesAway()
         {
             using var program = new HomeTab();
