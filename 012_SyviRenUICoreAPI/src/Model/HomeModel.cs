@@ -140,6 +140,11 @@ namespace SyviRen.UI.Core.API.Model
             deepLinkAction.PageTitle = section.Label;
             // The command is never re-enabled here after a successful navigation.
             deepLinkAction.Execute();
+
+            if (deepLinkAction.ActionType == DeepLinkActionType.Unknown)
+            {
+                EnableCommand = true;
+            }
         }
 
         public override void Resume()
