@@ -598,6 +598,7 @@ namespace SyviRen.UI.Core.API.Model
 			}
 
 			ItemList = songQueueList.ToImmutableList();
+			UpdateCellsModel(-1, SongQueueListIndexOfCurrentSong);
 			settings.StoreSongQueueSongIdList(songQueue.Songs.ToList());
 			UpdateSongTypeIcon();
 		}
