@@ -44,6 +44,7 @@ namespace SyviRen.UI.Core.API.Navigation.Flow
             // Dispose after completion, do nothing.
             if (CompletionSource.TrySetResult(flowResult))
             {
+                FlowResult = flowResult;
                 OnFinish?.Invoke(this, flowResult);
             }
         }
