@@ -27,7 +27,7 @@ namespace SyviRen.UI.Core.API.Navigation.Flow
             Transitions = new List<ITransition>
             {
                 new TransitionToFlow<LoginFlow>(CheckIfGuest),
-                new TransitionToController<ProductRegistrationController>()
+                new TransitionToController<ProductRegistrationController>(() => true)
             };
         }
 

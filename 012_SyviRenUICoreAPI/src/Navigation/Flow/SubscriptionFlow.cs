@@ -24,7 +24,7 @@ namespace SyviRen.UI.Core.API.Navigation.Flow
 
             Transitions = new List<ITransition>
             {
-                new TransitionToController<SubscriptionController>()
+                new TransitionToController<SubscriptionController>(() => true)
                 {
                     // The subscription screen is removed once it finishes, and the account
                     // suggestion always follows it, but only for guests.
