@@ -206,15 +206,31 @@ namespace SyviRen.UI.Core.Implementation.Ads
         initTask = this.initTask;
       }
 
-      TagManagerData tagData = await initTask;
+      TagManagerData tagData;
+      try
+      {
+        tagData = await initTask;
+      }
+      catch
+      {
+        lock (this.lockObject)
+        {
+          if (this.initTask == initTask)
+          {
+            this.initTask = null;
+          }
+        }
+
+        throw;
+      }
 
       lock (this.lockObject)
       {
         if (this.tagData == null)
         {
           this.tagData = tagData;
-          // A failed fetch throws at the await, so the task is kept and callers awaiting it again
-          // get the same fault.
+          // A failed fetch throws at the await and clears the task, so a later call fetches
+          // again.
           this.initTask = null;
         }
       }
