@@ -187,7 +187,7 @@ namespace SyviRen.UI.Core.Implementation
                 case ErrorType.IN_APP_BILLING_SERVICE_UNAVAILABLE:
                     builder = new SystemDialogBuilder()
                         .SetTitle(Resources.Strings.Error)
-                        .SetMessage(Resources.Strings.EmailFormatInvalid)
+                        .SetMessage(error.Message)
                         .AddButton(okButton);
                     break;
 
