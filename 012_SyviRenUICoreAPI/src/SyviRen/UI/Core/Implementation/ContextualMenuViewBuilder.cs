@@ -109,7 +109,7 @@ namespace SyviRen.UI.Core.Implementation
                 PaddingTop = ELEMENT_VERTICAL_SPACING,
                 PaddingBottom = ELEMENT_VERTICAL_SPACING,
                 Font = BOLD.WithSize(SONG_QUEUE_LIST_STATE_FONT_SIZE),
-                TextAlignment = (Style.Interface.TextAlignment)MENU_ELEMENT_LEFT_MARGIN,
+                TextAlignment = Style.Interface.TextAlignment.Center,
                 TextColor = colors.SongQueueStateDefaultText,
                 BackgroundColor = colors.SongQueueBackground
             };
