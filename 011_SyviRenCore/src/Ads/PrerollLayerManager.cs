@@ -19,6 +19,7 @@ namespace SyviRen.Core.Ads
 		private readonly ILayerService layerService;
 		private readonly IUIThreadQueue uiThread;
 		private IUIElementContainer adContainer;
+		private bool backdropAdded;
 
 		public PrerollLayerManager(ILayerService layerService, IUIThreadQueue uiThread)
 		{
@@ -31,24 +32,29 @@ namespace SyviRen.Core.Ads
 			get
 			{
 				// The layer content is created on the UI thread the first time the container is
-				// requested. The three children are added in this order.
+				// requested. The three children are added in this order; after a Reset only the
+				// container is added again.
 				if (adContainer == null)
 				{
 					uiThread.Call(() =>
 					{
 						var layer = layerService.GetLayer(PrerollLayer);
-						layer.AddChild(new UIElement
+						if (!backdropAdded)
 						{
-							HeightMode = SizeMode.MatchParent,
-							WidthMode = SizeMode.MatchParent,
-							BackgroundColor = Colors.BlackAlpha60
-						});
+							layer.AddChild(new UIElement
+							{
+								HeightMode = SizeMode.MatchParent,
+								WidthMode = SizeMode.MatchParent,
+								BackgroundColor = Colors.BlackAlpha60
+							});
 
-						layer.AddChild(new LoaderElement
-						{
-							VerticalLayoutGravity = LayoutGravity.Center,
-							HorizontalLayoutGravity = LayoutGravity.Center
-						});
+							layer.AddChild(new LoaderElement
+							{
+								VerticalLayoutGravity = LayoutGravity.Center,
+								HorizontalLayoutGravity = LayoutGravity.Center
+							});
+							backdropAdded = true;
+						}
 
 						adContainer = new UIElementAbsoluteContainer
 						{
@@ -74,8 +80,8 @@ namespace SyviRen.Core.Ads
 		}
 
 		/// <summary>
-		/// Only the ad container is disposed here. The next access to AdContainer adds a fresh set
-		/// of children to the layer.
+		/// Only the ad container is disposed here. The next access to AdContainer adds a fresh
+		/// container to the layer.
 		/// </summary>
 		public void Reset()
 		{

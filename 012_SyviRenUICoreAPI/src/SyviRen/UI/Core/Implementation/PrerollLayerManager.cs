@@ -14,6 +14,7 @@ namespace SyviRen.UI.Core.Implementation
 
         private readonly IUIThreadQueue uiThread;
         private IUIElementContainer adContainer;
+        private bool backdropAdded;
 
         public PrerollLayerManager(ILayerService layerService, IUIThreadQueue uiThread)
         {
@@ -35,21 +36,25 @@ namespace SyviRen.UI.Core.Implementation
                     {
                         IUIForegroundWindow statusUiWindow = this.layerService.GetLayer("preroll_layer");
 
-                        // The backdrop fills the whole layer and dims what lies beneath it.
-                        var overlay = new UIElement
+                        if (!this.backdropAdded)
                         {
-                            HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.FILL_PARENT,
-                            WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.FILL_PARENT,
-                            BackgroundColor = Colors.BlackAlpha60
-                        };
-                        statusUiWindow.AddChild(overlay);
+                            // The backdrop fills the whole layer and dims what lies beneath it.
+                            var overlay = new UIElement
+                            {
+                                HeightMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.FILL_PARENT,
+                                WidthMode = Cyrodor.UI.Core.API.Property.Interface.SizeMode.FILL_PARENT,
+                                BackgroundColor = Colors.BlackAlpha60
+                            };
+                            statusUiWindow.AddChild(overlay);
 
-                        var loader = new LoaderElement
-                        {
-                            VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER,
-                            HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER
-                        };
-                        statusUiWindow.AddChild(loader);
+                            var loader = new LoaderElement
+                            {
+                                VerticalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER,
+                                HorizontalLayoutGravity = Cyrodor.UI.Core.API.Property.Interface.LayoutGravity.CENTER
+                            };
+                            statusUiWindow.AddChild(loader);
+                            this.backdropAdded = true;
+                        }
 
                         this.adContainer = new UIElementAbsoluteContainer()
                         {
