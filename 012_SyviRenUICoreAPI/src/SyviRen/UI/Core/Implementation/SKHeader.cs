@@ -439,10 +439,6 @@ namespace SyviRen.UI.Core.Implementation
             }
             else
             {
-                // The logo was already added above, so this second add relies on AddChild
-                // tolerating a duplicate child.
-                this.karaokeLogoContainer.AddChild(logoElement);
-
                 var karaokeLogoSet = new SCConstraintSet();
                 karaokeLogoSet.Clone(this.karaokeLogoContainer);
 
