@@ -98,9 +98,9 @@ namespace SyviRen.Core.View.Filter
         
         public void UpdateFilterLabel(FilterData filterToApply)
         {
-            // TryGetValue succeeds for any of the four types, even one that was not used. For such
-            // a type the stored value is null, and dereferencing it would throw.
-            if (filterDictionary.TryGetValue(filterToApply.FilterType, out FilterBoxData filterToUpdate))
+            // TryGetValue succeeds for any of the four types, even one that was not used; such a
+            // type holds null and is skipped.
+            if (filterDictionary.TryGetValue(filterToApply.FilterType, out FilterBoxData filterToUpdate) && filterToUpdate != null)
             {
                 filterToUpdate.CurrentFilter.Text = filterToApply.Name;
             }

@@ -259,7 +259,7 @@ namespace SyviRen.UI.Core.API.View.Filter
         public void UpdateFilterLabel(FilterData filterToApply)
         {
             // Labels whose type has no row are ignored, but the summary is still rebuilt.
-            if (filterDictionary.TryGetValue(filterToApply.FilterType, out FilterBoxData filterBoxData))
+            if (filterDictionary.TryGetValue(filterToApply.FilterType, out FilterBoxData filterBoxData) && filterBoxData != null)
             {
                 filterBoxData.CurrentFilter.Text = filterToApply.Name;
             }
