@@ -139,9 +139,9 @@ namespace SyviRen.UI.Core.API.View.Login
             else
             {
                 // With the keyboard hidden, the submit button goes back under the padding element
-                // that follows it in the chain. That link does not match the one made in
-                // CreateViewContent, where the button's top is tied to submitBeforePaddingElement.
-                set.Connect(submitButton, ConstraintSide.Top, submitAfterPaddingElement, ConstraintSide.Bottom);
+                // that precedes it in the chain. This matches the link made in CreateViewContent,
+                // where the button's top is tied to submitBeforePaddingElement.
+                set.Connect(submitButton, ConstraintSide.Top, submitBeforePaddingElement, ConstraintSide.Bottom);
             }
             set.ApplyTo(container);
         }
