@@ -34,12 +34,14 @@ public class OnboardingCollectionDelegate : ICollectionDelegate
     {
         foreach (var element in onboardingElements)
         {
-            element.OnCommand -= OnCommand;
+            element.OnCommand -= RaiseCommand;
         }
 
         OnCommand = command => { };
         onboardingElements.Clear();
     }
+
+    private void RaiseCommand(OnboardingCommand command) => OnCommand(command);
 
     /// <summary>
     /// The page type doubles as the stable id, so a type listed twice gives both positions the same
@@ -110,9 +112,9 @@ public class OnboardingCollectionDelegate : ICollectionDelegate
             HeightMode = SizeMode.MatchParent,
             GradientInfo = gradientInfo
         };
-        // This adds OnCommand's handlers as they are right now. Anything subscribed to this object
-        // later does not reach elements already built.
-        element.OnCommand += OnCommand;
+        // This forwards to the handlers OnCommand holds when a command is raised, so handlers
+        // subscribed later also reach elements already built.
+        element.OnCommand += RaiseCommand;
         // Kept so Dispose can detach the element.
         onboardingElements.Add(element);
         return element;

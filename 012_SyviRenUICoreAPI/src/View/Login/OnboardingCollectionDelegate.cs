@@ -31,15 +31,16 @@ namespace SyviRen.UI.Core.API.View.Login
 			//Detaches the OnCommand delegates from the onboardingElements
 			foreach (OnboardingElement item in onboardingElements)
 			{
-				// This must run before OnCommand is replaced below. Removal needs the same
-				// delegate instance that was added in GetView.
-				item.OnCommand -= OnCommand;
+				// Removal needs the same handler that was added in GetView.
+				item.OnCommand -= RaiseCommand;
 			}
 
 			//Removes all delegates
 			OnCommand = _ => { };
 			onboardingElements.Clear();
 		}
+
+		private void RaiseCommand(OnboardingCommand command) => OnCommand(command);
 
 		/// <summary>
 		/// The id is the page type itself, so Data holding the same type twice yields duplicate
@@ -103,9 +104,9 @@ namespace SyviRen.UI.Core.API.View.Login
 				HeightMode = SizeMode.Fill,
 				GradientInfo = backgroundColor,
 			};
-			// This adds the handler OnCommand holds right now. Handlers subscribed to this
-			// delegate later never reach pages that were already created.
-			newElement.OnCommand += OnCommand;
+			// This forwards to whatever handlers OnCommand holds when a command is raised, so
+			// handlers subscribed later also reach pages that were already created.
+			newElement.OnCommand += RaiseCommand;
 			// Kept so Dispose can detach the handlers. The list grows with every created page
 			// until Dispose clears it.
 			onboardingElements.Add(newElement);
