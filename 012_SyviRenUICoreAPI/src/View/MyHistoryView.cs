@@ -50,8 +50,8 @@ namespace SyviRen.UI.Core.API.View
                 Text = Strings.Clear
             };
 
-            ClearHistoryButton.SetTextColorForState(songListColors.MyHistoryClearButtonTextNormal, ControlElementState.NORMAL);
-            ClearHistoryButton.SetTextColorForState(songListColors.MyHistoryClearButtonTextPressed, ControlElementState.PRESSED);
+            ClearHistoryButton.SetTextColorForState(songListColors.MyHistoryClearButtonTextNormal, ControlElementState.Normal);
+            ClearHistoryButton.SetTextColorForState(songListColors.MyHistoryClearButtonTextPressed, ControlElementState.Pressed);
 
             FooterContainer.AddChild(ClearHistoryButton);
         }
