@@ -70,6 +70,10 @@ namespace Cyrodor.UI.Android.API {
             if (disposing) {
                 // Drops all subscribers by restoring the no-op handler.
                 onAutoRotateToggle = (a, b) => { };
+
+                if (autoRotateContentObserver != null) {
+                    UnregisterListener();
+                }
             }
         }
 
