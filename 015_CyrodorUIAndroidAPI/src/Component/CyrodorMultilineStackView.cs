@@ -17,8 +17,8 @@ namespace Cyrodor.UI.Android.API.Component
         #region Properties
 
 		/// <summary>
-		/// Height of the tallest child on the last measured line. OnLayout uses it as the step for
-		/// every line, so lines of different heights are all spaced by the last line's height.
+		/// Height of the tallest child on the last measured line. OnMeasure uses it to add up the
+		/// height of each line.
 		/// </summary>
 		int mHeight = 0;
 
@@ -57,6 +57,7 @@ namespace Cyrodor.UI.Android.API.Component
             var width = r - l - PaddingRight - PaddingLeft;
             int x = 0;
             int y = PaddingTop;
+            int lineHeight = 0;
             
             int NumberLines = 1;
             for (var i = 0; i < ChildCount; i++)
@@ -79,10 +80,12 @@ namespace Cyrodor.UI.Android.API.Component
                             return;
                         
                         x = 0;
-                        y += mHeight + GetPixels(LineSpacing);
+                        y += lineHeight + GetPixels(LineSpacing);
+                        lineHeight = 0;
                     }
                     
                     child.Layout(x + PaddingLeft, y, x + PaddingLeft + childw, y + childh);
+                    lineHeight = Math.Max(lineHeight, childh);
                     
                     // Spacing is added after every child, including the last on a line, so the
                     // next test counts one trailing gap. For example a width of 100 with children
@@ -96,7 +99,7 @@ namespace Cyrodor.UI.Android.API.Component
         {
             var maxWidth = MeasureSpec.GetSize(widthMeasureSpec);
             var width = maxWidth - PaddingLeft - PaddingRight;
-            var height = MeasureSpec.GetSize(heightMeasureSpec);
+            var height = Math.Max(0, MeasureSpec.GetSize(heightMeasureSpec) - PaddingTop - PaddingBottom);
             var count = ChildCount;
             
             int lineWidth = 0;
@@ -177,7 +180,7 @@ namespace Cyrodor.UI.Android.API.Component
             
             //If the main hull has a height of zero it only needs to be 
             // concerned about padding.
-            height += height > 0 ? PaddingTop + PaddingBottom : 0;
+            height += height > 0 || hMode == MeasureSpecMode.Exactly ? PaddingTop + PaddingBottom : 0;
             SetMeasuredDimension(maxWidth, height);
         }
 

@@ -92,6 +92,21 @@ namespace SyviRen.Tests.UIAndroid
         }
 
         [Fact]
+        public void AMultilineStackStepsEachLineByItsOwnTallestChild()
+        {
+            var stack = new MultilineStackElement();
+            stack.AddChild(new UIElementAbsoluteContainer { Width = 40, Height = 30 });
+            stack.AddChild(new UIElementAbsoluteContainer { Width = 40, Height = 10 });
+            stack.AddChild(new UIElementAbsoluteContainer { Width = 40, Height = 10 });
+            var root = (ViewGroup) stack.NativeElement;
+            root.Measure(View.MeasureSpec.MakeMeasureSpec(100, MeasureSpecMode.Exactly), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
+            root.Layout(0, 0, 100, root.MeasuredHeight);
+
+            // Each child takes a line of its own: the second line starts below the first, tall one.
+            Assert.Equal(new[] { 0, 60, 80 }, new[] { root.GetChildAt(0).Top, root.GetChildAt(1).Top, root.GetChildAt(2).Top });
+        }
+
+        [Fact]
         public void ATapOnAButtonReachesItsClickActionAndAHiddenButtonTakesNone()
         {
             var clicks = 0;
