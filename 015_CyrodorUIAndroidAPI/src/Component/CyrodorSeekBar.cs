@@ -242,10 +242,10 @@ namespace Cyrodor.UI.Android.API.Component
 
             if (IsTouching || ShowScrubber)
             {
-                // The centre moves over the width less one thumb so the circle stays inside the
-                // track at 0 and at full. For example a width of 200, size 7 and progress 0.5 give
-                // 193 × 0.5 + 3, which is 99.5.
-                var scrubberX = (progressRect.Right - progressRect.Left - ScrubberSize) * baseProgress + thumbPos;
+                // The centre moves from the left padding over the width less one thumb so the circle
+                // stays inside the track at 0 and at full. For example a width of 200, no padding,
+                // size 7 and progress 0.5 give 193 × 0.5 + 3, which is 99.5.
+                var scrubberX = progressRect.Left + (progressRect.Right - progressRect.Left - ScrubberSize) * baseProgress + thumbPos;
                 canvas.DrawCircle(scrubberX,
                     progressRect.Top + progressRect.Height() / 2,
                     thumbPos,
