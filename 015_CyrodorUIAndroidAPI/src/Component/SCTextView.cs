@@ -189,7 +189,7 @@ namespace Cyrodor.UI.Android.API.Component
 
             // With no room for text, or a zero text size, the custom layout is skipped and the
             // TextView measures itself.
-            if (textHeight <= 0 || textWidth <= 0 || textView.TextSize <= 0F)
+            if ((textHeight <= 0 && heightMode != MeasureSpecMode.Unspecified) || textWidth <= 0 || textView.TextSize <= 0F)
             {
                 return null;
             }
@@ -238,8 +238,8 @@ namespace Cyrodor.UI.Android.API.Component
         {
             get
             {
-                // A MaxLines of 0 is treated as no line limit.
-                return textView.MaxLines == 0 ? int.MaxValue : textView.MaxLines;
+                // A MaxLines of 0 or less is treated as no line limit.
+                return textView.MaxLines <= 0 ? int.MaxValue : textView.MaxLines;
             }
         }
 
