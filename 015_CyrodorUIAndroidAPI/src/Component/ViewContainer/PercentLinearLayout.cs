@@ -203,9 +203,8 @@ namespace Cyrodor.UI.Android.API.Component.ViewContainer
         [Java.Interop.Export("generateDefaultLayoutParams")]
         protected FrameLayout.LayoutParams GenerateDefaultLayoutParams()
         {
-            // Unlike PercentScrollView, the default params here come from a null attribute set and
-            // not from explicit wrap_content sizes.
-            return new PercentFrameLayout.LayoutParams(Context, null);
+            // As in PercentScrollView, the default params here use explicit wrap_content sizes.
+            return new PercentFrameLayout.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
         }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
