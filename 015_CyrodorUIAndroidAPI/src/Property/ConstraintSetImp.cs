@@ -48,6 +48,8 @@ namespace Cyrodor.UI.Android.API.Property
                 constraintSet.Clear(element.GetID(), 1);
                 constraintSet.Clear(element.GetID(), 2);
             }
+            constraintSet.Clear(element.GetID(), ConstraintSet.Start);
+            constraintSet.Clear(element.GetID(), ConstraintSet.End);
 
             // Bias 0.5 with zero margins puts the element midway between the target's left and
             // right edges.
