@@ -101,6 +101,7 @@ namespace Cyrodor.UI.Android.API {
 
         protected override void Dispose(bool disposing) {
             if (disposing) {
+                ActivateMotionSensor(false);
                 // Drops all subscribers by restoring the no-op handler.
                 onMotionSensorRotation = (a, b) => { };
             }
