@@ -360,6 +360,7 @@ namespace Cyrodor.UI.Core.API.Animation.Implementation
                 // Copies keep the originals untouched, but delegates and element references are
                 // shared.
                 var nextPresetAnimation = (IPresetAnimation)presetAnimations[i].GetShallowCopy();
+                nextPresetAnimation.StartDelay = 0;
                 duration += nextPresetAnimation.Duration;
                 Action<bool> currentOnAnimationEndAction = lastCreatedChainedAnim.OnAnimationEndAction;
                 lastCreatedChainedAnim.OnAnimationEndAction = (bool wasCanceled) =>
