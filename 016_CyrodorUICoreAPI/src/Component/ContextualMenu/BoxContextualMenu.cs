@@ -355,8 +355,10 @@ namespace Cyrodor.UI.Core.API.Component.ContextualMenu
 				ContextualMenuContainer.UseAbsolutePositioning = false;
 				Indicator.Visibility = Visibility.Invisible;
 
-				// An immediate hide leaves the fade layer visible and marks the menu as animated,
+				// An immediate hide removes the fade layer at once and marks the menu as animated,
 				// so the next show skips the slide and fade.
+				internalContainer.Visibility = Visibility.Gone;
+				mainContainer.Visibility = Visibility.Gone;
 				alreadyAnimated = true;
 
 				InvokeOnMenuHidden();
