@@ -36,8 +36,7 @@ namespace Cyrodor.UI.Core.API.Graphic
 
         /// <summary>
         /// Both the family and the type must be registered first, otherwise
-        /// ArgumentOutOfRangeException is thrown. FontType is not set here, so it stays at its
-        /// default value.
+        /// ArgumentOutOfRangeException is thrown. FontType is set to the requested type.
         /// </summary>
         public static Font MakeFont(string fontFamily, FontType fontType, int fontSize)
         {
@@ -56,6 +55,7 @@ namespace Cyrodor.UI.Core.API.Graphic
             return new Font
             {
                 FontFamily = fontFile[fontType],
+                FontType = fontType,
                 FontSize = fontSize,
                 IsSystemFont = false
             };
