@@ -269,6 +269,12 @@ namespace Cyrodor.UI.Core.API.List
                 // Called every time the loader cell is requested, so GetNextPage must tolerate
                 // repeated calls.
                 GetNextPage?.Invoke();
+                if (loadingCellController == null)
+                {
+                    loadingCellController = new LoadingCellController();
+                    loadingCellController.Create(LoadingCellController.Height, null, null);
+                }
+
                 return loadingCellController.CellView;
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Immutable;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -9,6 +10,8 @@ using Cyrodor.UI.Android.API.Component.Factory;
 using Cyrodor.UI.Android.API.Factory;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.Factory;
+using Cyrodor.UI.Core.API.List;
+using Cyrodor.UI.Core.API.List.Model;
 using Cyrodor.UI.Core.API.Property.Interface;
 using Cyrodor.UI.Core.API.Service;
 using Cyrodor.UI.Core.API.Threading;
@@ -272,6 +275,22 @@ namespace SyviRen.Tests.UIAndroid
                 view.CreateView();
                 Assert.Equal(Visibility.Gone, view.BannerAdElement.Visibility);
             }
+        }
+
+        [Fact]
+        public void AListWithANextPageShowsTheLoaderCellWithoutPagingBeingSet()
+        {
+            var pagesAsked = 0;
+            var adapter = new ListAdapter(model => null, model => 10f)
+            {
+                ItemList = ImmutableList.Create((ICellModel) Fake.Create(typeof(ICellModel))),
+                HasNextPage = true,
+                GetNextPage = () => pagesAsked++
+            };
+
+            Assert.Equal(2, adapter.GetItemCount());
+            Assert.NotNull(adapter.GetCellView(null, 1));
+            Assert.Equal(1, pagesAsked);
         }
 
         private sealed class BannerFeature : IFeatureService
