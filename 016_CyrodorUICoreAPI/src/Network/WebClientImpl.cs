@@ -145,8 +145,16 @@ namespace Cyrodor.UI.Core.API.Network
             catch (TaskCanceledException ex)
             {
                 Logs.Critical("PostMessage TaskCanceledException: " + ex.Message, "cyrodor_network");
-                // A timeout discards every cached client, so the next request builds new ones.
-                DestroyHttpClients();
+                // A timeout drops this client from the cache, so the next request builds a new one;
+                // it is not disposed here, as other requests may still be using it.
+                lock (HTTP_CLIENTS)
+                {
+                    IHttpClient cached;
+                    if (HTTP_CLIENTS.TryGetValue(Timeout, out cached) && ReferenceEquals(cached, httpClient))
+                    {
+                        HTTP_CLIENTS.Remove(Timeout);
+                    }
+                }
                 promise.Fail(ex.Message);
             }
             catch (Exception ex)
