@@ -128,9 +128,8 @@ namespace Cyrodor.UI.Core.API.Retry
                     IsActive = true;
                     // With defaults the delays run 100, 200, 400 … 25600, then stay at 30000 ms.
                     int retryDelay = Math.Min(MaxRetryDelay, currentRetryDelay);
-                    // Keeps doubling after the cap is reached, so a long run of retries can
-                    // overflow int into a negative value.
-                    currentRetryDelay *= 2; //each retry is twice as long
+                    // Doubling stops at the cap, so a long run of retries stays within int.
+                    currentRetryDelay = (int)Math.Min((long)currentRetryDelay * 2, MaxRetryDelay); //each retry is twice as long
                     uiThread.PostDelayed(OnTimerDone, retryDelay);
                 }
             }
