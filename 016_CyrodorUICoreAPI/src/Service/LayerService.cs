@@ -98,6 +98,10 @@ namespace Cyrodor.UI.Core.API.Service
             MainLayerLayout?.Header?.Dispose();
             MainLayerLayout?.ViewContainer.Dispose();
             MainLayerLayout = null;
+            if (MainLayer != null)
+            {
+                MainWindow.RemoveLayer(MainLayer);
+            }
             MainLayer?.Dispose();
             MainLayer = null;
         }
