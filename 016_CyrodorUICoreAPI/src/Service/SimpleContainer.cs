@@ -138,15 +138,15 @@ namespace Cyrodor.UI.Core.API.Service
 
             Registration registration = lifestyle.CreateRegistration<TImplementation>(wrappedContainer);
             ConfigureRegistration(registration);
-            // context.ImplementationType is the type into which the service is being injected, not
-            // the registered implementation.
-            wrappedContainer.RegisterConditional<TService>(registration, context => predicate(context.ImplementationType));
+            // context.Consumer.ImplementationType is the type into which the service is being injected,
+            // not the registered implementation.
+            wrappedContainer.RegisterConditional<TService>(registration, context => context.HasConsumer && predicate(context.Consumer.ImplementationType));
 
             if (testContainer != null)
             {
                 Registration testRegistration = lifestyle.CreateRegistration<TImplementation>(testContainer);
                 ConfigureRegistration(testRegistration);
-                testContainer.RegisterConditional<TService>(testRegistration, context => predicate(context.ImplementationType));
+                testContainer.RegisterConditional<TService>(testRegistration, context => context.HasConsumer && predicate(context.Consumer.ImplementationType));
             }
         }
         /// <summary>
