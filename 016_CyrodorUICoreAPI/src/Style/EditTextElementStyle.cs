@@ -70,6 +70,10 @@ namespace Cyrodor.UI.Core.API.Style
 
             editTextStyleImplementor.AllCaps = AllCaps;
             editTextStyleImplementor.AllowOnlyAlphanumericCharacters = AllowOnlyAlphanumericCharacters;
+            editTextStyleImplementor.Lines = Lines;
+            editTextStyleImplementor.LineBreak = LineBreak;
+            editTextStyleImplementor.AdjustFontSizeToWidth = AdjustFontSizeToWidth;
+            editTextStyleImplementor.MinimumScalingFactor = MinimumScalingFactor;
         }
     }
 }
