@@ -157,6 +157,8 @@ namespace Cyrodor.UI.Core.API.UIElement
                     // Resource images skip the configured task, so transforms and fade-in apply
                     // only to images loaded from a URL.
                     ImageImp.Into(imageElement, this.resourcePath);
+                    this.tcs.TrySetResult(ResolvedState.Success);
+                    this.onLoadFinishedAction?.Invoke(true);
                 }
             }
             else
