@@ -283,6 +283,11 @@ namespace Cyrodor.UI.Core.API.Utils
 		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			string propName = e.PropertyName;
+			if(propName == null)
+			{
+				this.UpdateValueAndChainBinding();
+				return;
+			}
 
 			// exactly match
 			BindingData data;
