@@ -103,8 +103,8 @@ public class BannerAdAndroid : IBannerAdPropertyImp, IBannerAdProperty, IPropert
         // Starts hidden, and ShowAd makes it visible.
         adView.Visibility = ViewStates.Gone;
         bannerAdAndroid.adView = adView;
-        // With manual impressions on, the SDK does not record the impression by itself.
-        adView.SetManualImpressionsEnabled(true);
+        // With manual impressions off, the SDK records the impression by itself.
+        adView.SetManualImpressionsEnabled(false);
         adView.SetAdSizes(new AdSize(width, height));
         NativeView!.AddView(adView);
     }
