@@ -60,9 +60,11 @@ namespace SyviRen.Android.Component
                     // The name is looked up as a drawable in this app package; an unknown name
                     // gives id 0.
                     var resourceId = context.Resources.GetIdentifier(imageResource, "drawable", context.PackageName);
-                    imageResourceDrawable = Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop
-                        ? resources.GetDrawable(resourceId, null)
-                        : resources.GetDrawable(resourceId);
+                    imageResourceDrawable = resourceId == 0
+                        ? null
+                        : Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop
+                            ? resources.GetDrawable(resourceId, null)
+                            : resources.GetDrawable(resourceId);
                 }
             }
         }

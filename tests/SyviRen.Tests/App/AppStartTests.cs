@@ -58,6 +58,14 @@ namespace SyviRen.Tests.App
         }
 
         [Fact]
+        public void MyKaraokeShowsItsTilesWhoseImagesTheAppDoesNotHave()
+        {
+            using var program = new HomeTab();
+
+            Assert.Contains(Strings.SubscribeSwimlaneTile.ToUpper(), program.Send("tap " + Strings.MyKaraokeTitle));
+        }
+
+        [Fact]
         public void CreateAccountOnTheCreateAccountScreenCreatesTheAccount()
         {
             using var program = new HomeTab();
