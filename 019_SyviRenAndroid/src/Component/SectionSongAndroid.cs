@@ -113,6 +113,7 @@ namespace SyviRen.Android.Component
                     {
                         currentTypeIcon = null;
                     }
+                    RequestLayout();
                 }
             }
         }
@@ -337,9 +338,9 @@ namespace SyviRen.Android.Component
                         subTextLayout.GetLineEnd(_textIsMultiline ? 0 : 1)),
                     maxTextWidth);
 
-                // On tablets the first line is kept and the trimmed line follows; on phones only
-                // the single trimmed line remains.
-                var text = DeviceUtils.IsTablet ? subText.Substring(0, subTextLayout.GetLineEnd(0)) + trimmedSubText : trimmedSubText;
+                // When the title has one line the first line is kept and the trimmed line follows;
+                // otherwise only the single trimmed line remains.
+                var text = !_textIsMultiline ? subText.Substring(0, subTextLayout.GetLineEnd(0)) + trimmedSubText : trimmedSubText;
                 subTextLayout.Dispose();
                 subTextLayout = new StaticLayout(text, SUB_TEXT_PAINT, maxTextWidth, TextLayout.Alignment.AlignNormal, 1, 0,
                     false);
