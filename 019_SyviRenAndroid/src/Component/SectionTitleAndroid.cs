@@ -139,7 +139,7 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
             int num3 = -base.PaddingRight - (ARROW_ICON.Bounds.Right - ARROW_ICON.Bounds.Left);
             // Translations add up, so this undoes the title offset (-num) before applying the
             // label's own vertical offset.
-            canvas.Translate((float)(-base.PaddingLeft - num3) - SPACING_MORE_ARROW, (0f - num) + num2);
+            canvas.Translate((float)(base.PaddingRight + num3) - SPACING_MORE_ARROW, (0f - num) + num2);
             // The label layout spans the full width with AlignOpposite, so its text ends at the
             // right edge of the layout box.
             layoutViewMore!.Draw(canvas);
