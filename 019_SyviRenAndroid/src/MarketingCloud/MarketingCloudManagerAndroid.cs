@@ -61,9 +61,10 @@ namespace SyviRen.Android.MarketingCloud
         public static Task<bool> SetContactKey(string key)
         {
             _contactKey = key;
-            _contactKeyTcs = new TaskCompletionSource<bool>();
+            var tcs = new TaskCompletionSource<bool>();
+            _contactKeyTcs = tcs;
             SFMCSdk.RequestSdk(listener: new SdkReadyListenerForContactKey());
-            return _contactKeyTcs.Task;
+            return tcs.Task;
         }
 
         class InitListenerFunction : Object, IFunction1
