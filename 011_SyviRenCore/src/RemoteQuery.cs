@@ -93,7 +93,7 @@ namespace SyviRen.Core
         /// </summary>
         public Promise<PaginatedListCore, Error> GetNextPage(PaginatedListCore model)
         {
-            var paginatedList = (PaginatedList)model.CommunicationModel;
+            var paginatedList = model.CommunicationModel;
             return Map(queries.ChangePage(ChangePageAction.Next, new[] { paginatedList }),
                 collection => PaginatedListCoreParser.Parse(collection.Lists.First()));
         }

@@ -140,7 +140,7 @@ namespace Cyrodor.Video.Android
 
         public void SeekTo(long miliseconds)
         {
-            SimpleExoPlayer.SeekTo((long)miliseconds);
+            SimpleExoPlayer.SeekTo(miliseconds);
             // Ready is reported right after the seek is requested, before the player has finished
             // it.
             StateChangeDelegate?.OnAssetReady();

@@ -40,7 +40,7 @@ namespace Communication.AppServer
                 var sslException = ErrorHelper.GetSSLException(response.Exception);
                 if (sslException != null)
                     return
-                        new ApiException((int)HttpStatusCustomCode.SSLCertificateError,
+                        new ApiException(HttpStatusCustomCode.SSLCertificateError,
                             $"Error calling {methodName}: {response.ErrorText}", response.ErrorText)
                         {
                             CorrelationId = response.CorrelationId

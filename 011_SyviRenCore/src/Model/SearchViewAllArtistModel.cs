@@ -56,7 +56,7 @@ namespace SyviRen.Core.Model
 
             var result = new ArtistCellModel
             {
-                ItemType = (int)ItemType.Artist,
+                ItemType = ItemType.Artist,
                 Artist = fetchedArtist
             };
             

@@ -12,22 +12,22 @@ namespace SyviRen.Core.Navigation {
 		/// Completes with the step's outcome; TransitionToController awaits it to decide whether to
 		/// move forward or go back.
 		/// </summary>
-		public Task<bool> ExecutionTask => ((FlowModel)Model).ExecutionTask;
+		public Task<bool> ExecutionTask => Model.ExecutionTask;
 
 		public void ResetExecution() {
-			((FlowModel)Model).ResetExecution();
+			Model.ResetExecution();
 			OnReset();
 		}
 
 		public override bool OnBackPressed() {
-			((FlowModel)Model).CancelFlow();
+			Model.CancelFlow();
 			return true;
 		}
 
 		protected override void OnPauseTransitionCompleted() {
 			base.OnPauseTransitionCompleted();
 			// When the flow is finish
-			if (RemoveFromNavigationOnFinish && ((FlowModel)Model).FinishSuccesfully) {
+			if (RemoveFromNavigationOnFinish && Model.FinishSuccesfully) {
 				OnTransitionRemoveController();
 				Dispose();
 			}
