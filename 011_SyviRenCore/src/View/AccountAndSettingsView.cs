@@ -433,14 +433,14 @@ public class AccountAndSettingsView : LoadView, IAccountAndSettingsView
     {
         var isSonyBrand = AppType.Brand == AppBrand.SELLEZO;
         var colors = AccountAndSettingsColors.GetInstance();
-        ((IAttributedTextProperty)textElement).AttributedText =
+        textElement.AttributedText =
             textElement.MakeAttributedText(label + value, new[] { value },
                 new TextAttributes
                 {
                     Font = (isSonyBrand ? Fonts.SEMIBOLD : Fonts.NORMAL).WithSize(ACCOUNT_INFOS_FONT_SIZE),
                     TextColor = colors.AccountInfoRightText
                 });
-        ((ITextFormat)textElement).LineBreak = LineBreak.End;
-        ((ITextFormat)textElement).Lines = 2;
+        textElement.LineBreak = LineBreak.End;
+        textElement.Lines = 2;
     }
 }

@@ -144,7 +144,7 @@ namespace SyviRen.Core.View
         {
             // Starting the hide only while visible keeps a second Hide from restarting the fade on
             // an overlay that is already fading or gone.
-            if (((IVisibilityProperty)MainContainer).Visibility == Visibility.Visible)
+            if (MainContainer.Visibility == Visibility.Visible)
             {
                 // Visibility becomes Invisible only when this animation ends, so during the 350 ms
                 // fade the controls are still visible and still receive input.
@@ -157,15 +157,15 @@ namespace SyviRen.Core.View
             // Opacity is reset to 0 before the fade in, so the overlay never flashes fully opaque
             // for a frame. A Show during a running hide does nothing here, because the container
             // is still Visible; the hide then finishes and makes it Invisible.
-            if (((IVisibilityProperty)MainContainer).Visibility != Visibility.Visible)
+            if (MainContainer.Visibility != Visibility.Visible)
             {
-                ((IVisibilityProperty)MainContainer).Visibility = Visibility.Visible;
-                ((IVisibilityProperty)MainContainer).Opacity = 0;
+                MainContainer.Visibility = Visibility.Visible;
+                MainContainer.Opacity = 0;
 
                 // The scrubber is turned back on because the hide end action switched it off.
                 showAnimation?.Start();
 
-                ((ISeekBarProperty)Seek).ShowScrubber = true;
+                Seek.ShowScrubber = true;
             }
         }
 
@@ -180,9 +180,9 @@ namespace SyviRen.Core.View
         // mode is enabled. True yes, false if not.
         public void UpdateLayout(bool fullscreen)
         {
-            ((IMarginProperty)timeContainer).MarginBottom = fullscreen ? SEEK_BAR_ELEMENT_HEIGHT + SMALLER_PADDING : BIGGER_PADDING;
-            ((IMarginProperty)fullscreenButtonContainer).MarginBottom = fullscreen ? 0 : 5;
-            ((IMarginProperty)SongTypeIcon).MarginBottom = fullscreen ? SEEK_BAR_ELEMENT_HEIGHT + BIGGER_PADDING : BIGGER_PADDING;
+            timeContainer.MarginBottom = fullscreen ? SEEK_BAR_ELEMENT_HEIGHT + SMALLER_PADDING : BIGGER_PADDING;
+            fullscreenButtonContainer.MarginBottom = fullscreen ? 0 : 5;
+            SongTypeIcon.MarginBottom = fullscreen ? SEEK_BAR_ELEMENT_HEIGHT + BIGGER_PADDING : BIGGER_PADDING;
         }
 
         /// <summary>
@@ -382,8 +382,8 @@ namespace SyviRen.Core.View
                 ToAlpha = 0.0f,
                 OnAnimationEndAction = (bool wasCanceled) =>
                 {
-                    ((IVisibilityProperty)MainContainer).Visibility = Visibility.Invisible;
-                    ((ISeekBarProperty)Seek).ShowScrubber = false;
+                    MainContainer.Visibility = Visibility.Invisible;
+                    Seek.ShowScrubber = false;
                 },
             };
 
@@ -533,7 +533,7 @@ namespace SyviRen.Core.View
                 VerticalLayoutGravity = LayoutGravity.Center,
             };
 
-            ((IContainerProperty)topRightMenu).AddChild(Cast);
+            topRightMenu.AddChild(Cast);
 
             LeadVocal = new ImageButtonElement
             {
@@ -547,7 +547,7 @@ namespace SyviRen.Core.View
                 Visibility = Visibility.Visible,
             };
 
-            ((IContainerProperty)topRightMenu).AddChild(LeadVocal);
+            topRightMenu.AddChild(LeadVocal);
 
             Options = new ImageButtonElement
             {
@@ -562,7 +562,7 @@ namespace SyviRen.Core.View
                 Visibility = Visibility.Visible,
             };
 
-            ((IContainerProperty)topRightMenu).AddChild(Options);
+            topRightMenu.AddChild(Options);
         }
     }
 }

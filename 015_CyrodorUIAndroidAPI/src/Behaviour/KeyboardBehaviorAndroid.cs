@@ -41,11 +41,11 @@ namespace Cyrodor.UI.Android.API.Behaviour {
 
 			// The container and every responder must expose an Android View as NativeElement, or
 			// the casts throw.
-			view = ( View ) ( ( INativeProperty ) container ).NativeElement;
+			view = ( View ) container.NativeElement;
 
 			View[] array = new View[responders.Length];
 			for ( int i = 0; i < array.Length; i++ ) {
-				array[i] = ( View ) ( ( INativeProperty ) responders[i] ).NativeElement;
+				array[i] = ( View ) responders[i].NativeElement;
 			}
 
 			fields = array;

@@ -20,7 +20,7 @@ namespace Cyrodor.UI.Android.API.Component
 
         public void Into(IImageElement imageElement, string resourceName)
         {
-            var nativeView = (CyrodorAsyncImageView) ((INativeProperty) imageElement).NativeElement;
+            var nativeView = (CyrodorAsyncImageView) imageElement.NativeElement;
             // Looks the name up among the app's drawable resources; GetIdentifier returns 0 when
             // none exists.
             var resID = nativeView.Context.Resources.GetIdentifier(resourceName, "drawable",
@@ -35,13 +35,13 @@ namespace Cyrodor.UI.Android.API.Component
 
         public void IntoAsync(IImageElement imageElement, TaskParameter currentTask)
         {
-            var nativeView = (CyrodorAsyncImageView) ((INativeProperty) imageElement).NativeElement;
+            var nativeView = (CyrodorAsyncImageView) imageElement.NativeElement;
             nativeView.LoadImage(currentTask);
         }
 
         public void RemoveFrom(IImageElement imageElement)
         {
-            var nativeView = (CyrodorAsyncImageView) ((INativeProperty) imageElement).NativeElement;
+            var nativeView = (CyrodorAsyncImageView) imageElement.NativeElement;
             // The running load is cancelled first so it cannot finish and set its image after the
             // clear.
             nativeView.CancelImageLoadTask();
@@ -52,7 +52,7 @@ namespace Cyrodor.UI.Android.API.Component
 
         public void RemovePrevious(IImageElement imageElement)
         {
-            var nativeView = (CyrodorAsyncImageView) ((INativeProperty) imageElement).NativeElement;
+            var nativeView = (CyrodorAsyncImageView) imageElement.NativeElement;
             nativeView.SetImageBitmap(null);
             nativeView.SetImageDrawable(null);
         }

@@ -175,7 +175,7 @@ namespace Cyrodor.UI.Android.API.List
 		{
 			if ( disposing == true )
 			{
-				( (IDisposable)this.baseListAdapter ).Dispose();
+				this.baseListAdapter.Dispose();
 				this.baseListAdapter = null;
 			}
 

@@ -23,7 +23,7 @@ namespace Cyrodor.UI.Android.API.Style
         private int lines;
         private int lineBreakPosition = -1;
 
-        protected TextView NativeTextView => (TextView) ((INativeProperty) Element).NativeElement;
+        protected TextView NativeTextView => (TextView) Element.NativeElement;
 
         public override bool AdjustFontSizeToWidth { get; set; }
 

@@ -76,11 +76,11 @@ namespace Cyrodor.UI.Android.API.Component.ViewContainer
             base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
         }
 
-        private AView LeftView => (AView) ((INativeProperty) LeftContainer).NativeElement;
+        private AView LeftView => (AView) LeftContainer.NativeElement;
         /// <summary>
         /// The right native element must be a ViewGroup because the setter adds a child to it;
         /// either cast throws otherwise.
         /// </summary>
-        private ViewGroup RightView => (ViewGroup) ((INativeProperty) RightContainer).NativeElement;
+        private ViewGroup RightView => (ViewGroup) RightContainer.NativeElement;
     }
 }

@@ -45,14 +45,14 @@ namespace Cyrodor.UI.Android.API.Property.Container
 
         public void AddLayer(IUIForegroundWindow layer)
         {
-            var view = (View) ((INativeProperty) layer).NativeElement;
+            var view = (View) layer.NativeElement;
             (view.Parent as ViewGroup)?.RemoveView(view);
             root.AddView(view, new FrameLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
         }
 
         public void RemoveLayer(IUIForegroundWindow layer)
         {
-            root.RemoveView((View) ((INativeProperty) layer).NativeElement);
+            root.RemoveView((View) layer.NativeElement);
         }
 
         public void Dispose()

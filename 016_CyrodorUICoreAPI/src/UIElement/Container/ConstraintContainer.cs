@@ -59,12 +59,12 @@ namespace Cyrodor.UI.Core.API.UIElement.Container
 
         public void AddChild(IGuidelineElement guideline)
         {
-            ((IConstraintContainerProperty) constraintContainerPropertyImp).AddChild(guideline);
+            constraintContainerPropertyImp.AddChild(guideline);
         }
 
         public void AddChild(IBarrierElement barrier)
         {
-            ((IConstraintContainerProperty) constraintContainerPropertyImp).AddChild(barrier);
+            constraintContainerPropertyImp.AddChild(barrier);
         }
     }
 }
