@@ -86,26 +86,26 @@ public class AppsFlyerConversionListener : Java.Lang.Object, AppsFlyerConversion
         // send fails. After a failure, the stored preference stays false, so the next launch
         // retries.
         installDataSent = true;
-        installDataDictionary.TryGetValue("media_source", out var value);
-        installDataDictionary.TryGetValue("is_first_launch", out var value2);
-        installDataDictionary.TryGetValue("af_dp", out var value3);
-        installDataDictionary.TryGetValue("af_status", out var value4);
-        installDataDictionary.TryGetValue("campaign", out var value5);
-        installDataDictionary.TryGetValue("click_time", out var value6);
-        installDataDictionary.TryGetValue("install_time", out var value7);
-        installDataDictionary.TryGetValue("is_retargeting", out var value8);
-        installDataDictionary.TryGetValue("is_fb", out var value9);
-        installDataDictionary.TryGetValue("ad_id", out var value10);
-        installDataDictionary.TryGetValue("af_c_id", out var value11);
+        installDataDictionary.TryGetValue("media_source", out var mediaSource);
+        installDataDictionary.TryGetValue("is_first_launch", out var isFirstLaunch);
+        installDataDictionary.TryGetValue("af_dp", out var deepLink);
+        installDataDictionary.TryGetValue("af_status", out var status);
+        installDataDictionary.TryGetValue("campaign", out var campaign);
+        installDataDictionary.TryGetValue("click_time", out var clickTime);
+        installDataDictionary.TryGetValue("install_time", out var installTime);
+        installDataDictionary.TryGetValue("is_retargeting", out var isRetargeting);
+        installDataDictionary.TryGetValue("is_fb", out var isFacebook);
+        installDataDictionary.TryGetValue("ad_id", out var adId);
+        installDataDictionary.TryGetValue("af_c_id", out var campaignId);
         // Falls back to "campaign_id" when "af_c_id" is absent or null.
-        if (value11 == null)
+        if (campaignId == null)
         {
-            installDataDictionary.TryGetValue("campaign_id", out value11);
+            installDataDictionary.TryGetValue("campaign_id", out campaignId);
         }
-        installDataDictionary.TryGetValue("af_adset", out var value12);
-        installDataDictionary.TryGetValue("af_adset_id", out var value13);
-        installDataDictionary.TryGetValue("af_keywords", out var value14);
-        installDataDictionary.TryGetValue("utm_cyrodor_id", out var value15);
+        installDataDictionary.TryGetValue("af_adset", out var adSet);
+        installDataDictionary.TryGetValue("af_adset_id", out var adSetId);
+        installDataDictionary.TryGetValue("af_keywords", out var keywords);
+        installDataDictionary.TryGetValue("utm_cyrodor_id", out var cyrodorId);
         // The full payload is also sent as a JSON string map, so keys without their own field are
         // kept.
         Dictionary<string, string?> dictionary = new Dictionary<string, string?>(installDataDictionary.Count);
@@ -115,7 +115,7 @@ public class AppsFlyerConversionListener : Java.Lang.Object, AppsFlyerConversion
             dictionary.Add(key, installDataDictionary[key]?.ToString());
         }
         string objectJson = JsonConvert.SerializeObject(dictionary);
-        LogAppsFlyerAttribution log = new LogAppsFlyerAttribution(value15?.ToString(), value3?.ToString(), value4?.ToString(), value5?.ToString(), value6?.ToString(), value7?.ToString(), value2?.ToString(), value8?.ToString(), value?.ToString(), value9?.ToString(), value10?.ToString(), value11?.ToString(), value12?.ToString(), value13?.ToString(), value14?.ToString(), objectJson);
+        LogAppsFlyerAttribution log = new LogAppsFlyerAttribution(cyrodorId?.ToString(), deepLink?.ToString(), status?.ToString(), campaign?.ToString(), clickTime?.ToString(), installTime?.ToString(), isFirstLaunch?.ToString(), isRetargeting?.ToString(), mediaSource?.ToString(), isFacebook?.ToString(), adId?.ToString(), campaignId?.ToString(), adSet?.ToString(), adSetId?.ToString(), keywords?.ToString(), objectJson);
         batchLogger.QueueLog(log, delegate (System.Exception? exception)
         {
             // The sent flag is stored only after the queue reports success.
@@ -130,21 +130,21 @@ public class AppsFlyerConversionListener : Java.Lang.Object, AppsFlyerConversion
 
     private void LogRetargetingData(IDictionary<string, string> attributionDataDictionary)
     {
-        attributionDataDictionary.TryGetValue("utm_cyrodor_id", out var value);
-        attributionDataDictionary.TryGetValue("af_dp", out var value2);
-        attributionDataDictionary.TryGetValue("af_web_dp", out var value3);
-        attributionDataDictionary.TryGetValue("campaign", out var value4);
-        attributionDataDictionary.TryGetValue("media_source", out var value5);
-        attributionDataDictionary.TryGetValue("is_retargeting", out var value6);
-        attributionDataDictionary.TryGetValue("af_adset", out var value7);
-        attributionDataDictionary.TryGetValue("af_adset_id", out var value8);
+        attributionDataDictionary.TryGetValue("utm_cyrodor_id", out var cyrodorId);
+        attributionDataDictionary.TryGetValue("af_dp", out var deepLink);
+        attributionDataDictionary.TryGetValue("af_web_dp", out var webDeepLink);
+        attributionDataDictionary.TryGetValue("campaign", out var campaign);
+        attributionDataDictionary.TryGetValue("media_source", out var mediaSource);
+        attributionDataDictionary.TryGetValue("is_retargeting", out var isRetargeting);
+        attributionDataDictionary.TryGetValue("af_adset", out var adSet);
+        attributionDataDictionary.TryGetValue("af_adset_id", out var adSetId);
         Dictionary<string, string?> dictionary = new Dictionary<string, string?>(attributionDataDictionary.Count);
         foreach (string key in attributionDataDictionary.Keys)
         {
             dictionary.Add(key, attributionDataDictionary[key]);
         }
         string objectJson = JsonConvert.SerializeObject(dictionary);
-        LogAppsFlyerRetargeting log = new LogAppsFlyerRetargeting(value, value2, value3, value4, value5, value6, value7, value8, objectJson);
+        LogAppsFlyerRetargeting log = new LogAppsFlyerRetargeting(cyrodorId, deepLink, webDeepLink, campaign, mediaSource, isRetargeting, adSet, adSetId, objectJson);
         // Retargeting data has no once-only guard and no completion callback, so it is sent on
         // every app open that carries attribution.
         batchLogger.QueueLog(log, null);
