@@ -28,8 +28,8 @@ namespace SyviRen.Core.Component
 			{
 				// Each set reloads the icon from resources, even when the value is unchanged.
 				selected = value;
-				ITabMenuColors instance = TabMenuColors.GetInstance();
-				Title.TextColor = selected ? instance.ItemTitleSelectedText : instance.ItemTitleUnselectedText;
+				ITabMenuColors colors = TabMenuColors.GetInstance();
+				Title.TextColor = selected ? colors.ItemTitleSelectedText : colors.ItemTitleUnselectedText;
 				Icon.Image = Image.FromResource(selected ? selectedIcon : unselectedIcon);
 			}
 		}
@@ -51,8 +51,8 @@ namespace SyviRen.Core.Component
 		/// </summary>
 		public void CreateView(string title, string icon, string iconPressed)
 		{
-			bool flag = AppType.Brand == AppBrand.SELLEZO;
-			ITabMenuColors instance = TabMenuColors.GetInstance();
+			bool isSellezo = AppType.Brand == AppBrand.SELLEZO;
+			ITabMenuColors colors = TabMenuColors.GetInstance();
 			unselectedIcon = icon;
 			selectedIcon = iconPressed;
 			// Tablets show only the icon; the title is built but never added and stays fully
@@ -71,8 +71,8 @@ namespace SyviRen.Core.Component
 				Title = new TextElement()
 				{
 					Text = title,
-					TextColor = instance.ItemTitleUnselectedText,
-					Font = (flag ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
+					TextColor = colors.ItemTitleUnselectedText,
+					Font = (isSellezo ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
 					WidthMode = SizeMode.Wrap,
 					Lines = 1,
 					TextAlignment = Cyrodor.UI.Core.API.Style.Interface.TextAlignment.Left,
@@ -90,9 +90,9 @@ namespace SyviRen.Core.Component
 			Title = new TextElement()
 			{
 				Text = title,
-				TextColor = instance.ItemTitleUnselectedText,
+				TextColor = colors.ItemTitleUnselectedText,
 				HorizontalLayoutGravity = LayoutGravity.Center,
-				Font = (flag ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
+				Font = (isSellezo ? Fonts.NORMAL : Fonts.SEMIBOLD).WithSize(FontDimensions.TAB_MENU_ITEM_FONT),
 				WidthMode = SizeMode.MatchParent
 			};
 			// On phones the icon and title stack vertically and the stack is centred in the item.
