@@ -11,13 +11,13 @@ namespace Communication.Galaxie.Request.Parser
 	{
 		protected override DataModel Parse(GetCommunicationPreferenceCenterUrlResponse response)
 		{
-			UserPreferenceCenterData reponse2 = new UserPreferenceCenterData();
+			UserPreferenceCenterData preferenceCenterData = new UserPreferenceCenterData();
 			// Without the flag Url keeps its default, so callers must handle an unset value.
 			if (response.communication_preference_center_urlSpecified)
 			{
-				reponse2.Url = response.communication_preference_center_url;
+				preferenceCenterData.Url = response.communication_preference_center_url;
 			}
-			return reponse2;
+			return preferenceCenterData;
 		}
 	}
 }
