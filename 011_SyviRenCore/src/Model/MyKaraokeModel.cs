@@ -146,7 +146,7 @@ namespace SyviRen.Core.Model
 					pageCollection.SectionList.Add(purchasedSongsSection);
 				}
 
-				string image = isSELLEZO ? Images.MyKaraokeCategoryHistory : Images.MyKaraokeCategoryHistorySk;
+				string historyImage = isSELLEZO ? Images.MyKaraokeCategoryHistory : Images.MyKaraokeCategoryHistorySk;
 				// Check if the user have the Metadata Feature
 				if (FeatureService.Service.HasFeature(Feature.MyHistory))
 				{
@@ -157,15 +157,15 @@ namespace SyviRen.Core.Model
 					}
 					else
 					{
-						CustomListItem customListItem1 = new CustomListItem { Type = SKItemType.EmptyItem, HomeImage = image, Name = string.Empty };
+						CustomListItem customListItem = new CustomListItem { Type = SKItemType.EmptyItem, HomeImage = historyImage, Name = string.Empty };
 						// An empty history gets one blank block tile so the section still shows.
-						historySection.SectionItems.Add(customListItem1);
+						historySection.SectionItems.Add(customListItem);
 						pageCollection.SectionList.Add(historySection);
 					}
 				}
 				else
 				{
-					CustomListItem customListItem = CreateSubscribeItemList(image);
+					CustomListItem customListItem = CreateSubscribeItemList(historyImage);
 					// Without the feature the real entries are replaced by a single subscribe
 					// tile.
 					historySection.SectionItems.Clear();
@@ -173,7 +173,7 @@ namespace SyviRen.Core.Model
 					pageCollection.SectionList.Add(historySection);
 				}
 
-				string image2 = isSELLEZO ? Images.MyKaraokeCategoryFavoriteSong : Images.MyKaraokeCategoryFavoriteSongSk;
+				string favoriteImage = isSELLEZO ? Images.MyKaraokeCategoryFavoriteSong : Images.MyKaraokeCategoryFavoriteSongSk;
 				// Check if the user have the Favorite Feature
 				if (FeatureService.Service.HasFeature(Feature.MyPreferences))
 				{
@@ -184,14 +184,14 @@ namespace SyviRen.Core.Model
 					}
 					else
 					{
-						CustomListItem customListItem = new CustomListItem {Type = SKItemType.EmptyItem, HomeImage = image2, Name = string.Empty};
+						CustomListItem customListItem = new CustomListItem {Type = SKItemType.EmptyItem, HomeImage = favoriteImage, Name = string.Empty};
 						favoriteSection.SectionItems.Add(customListItem);
 						pageCollection.SectionList.Add(favoriteSection);
 					}
 				}
 				else
 				{
-					CustomListItem customListItem = CreateSubscribeItemList(image2);
+					CustomListItem customListItem = CreateSubscribeItemList(favoriteImage);
 					favoriteSection.SectionItems.Clear();
 					favoriteSection.SectionItems.Add(customListItem);
 					pageCollection.SectionList.Add(favoriteSection);
