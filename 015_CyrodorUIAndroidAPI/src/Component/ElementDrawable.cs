@@ -55,8 +55,8 @@ namespace Cyrodor.UI.Android.API.Component
                 backgroundColor = value;
                 foreach (var keyAndDrawable in drawableDictionnary)
                 {
-                    var guery = keyAndDrawable.Value;
-                    guery.SetColor((int) backgroundColor.ToNative());
+                    var drawable = keyAndDrawable.Value;
+                    drawable.SetColor((int) backgroundColor.ToNative());
                 }
             }
         }
@@ -70,11 +70,11 @@ namespace Cyrodor.UI.Android.API.Component
                 borderColor = value;
                 foreach (var keyAndDrawable in drawableDictionnary)
                 {
-                    var guery = keyAndDrawable.Value;
+                    var drawable = keyAndDrawable.Value;
                     // Stroke width is stored in dp and converted to whole pixels here, for example
                     // 1.6 px rounds to 2. The width is reapplied because SetStroke takes width and
                     // colour together.
-                    guery.SetStroke((int) System.Math.Round(AndroidUtils.ConvertDpToPixels(borderWidth)), borderColor.ToNative());
+                    drawable.SetStroke((int) System.Math.Round(AndroidUtils.ConvertDpToPixels(borderWidth)), borderColor.ToNative());
                 }
             }
         }
@@ -87,10 +87,10 @@ namespace Cyrodor.UI.Android.API.Component
                 borderWidth = value;
                 foreach (var keyAndDrawable in drawableDictionnary)
                 {
-                    var guery = keyAndDrawable.Value;
+                    var drawable = keyAndDrawable.Value;
                     // Same call as in BorderColor, so changing the width keeps the current colour
                     // and the reverse.
-                    guery.SetStroke((int) System.Math.Round(AndroidUtils.ConvertDpToPixels(borderWidth)), borderColor.ToNative());
+                    drawable.SetStroke((int) System.Math.Round(AndroidUtils.ConvertDpToPixels(borderWidth)), borderColor.ToNative());
                 }
             }
         }
@@ -142,22 +142,22 @@ namespace Cyrodor.UI.Android.API.Component
                 {
                     foreach (var keyAndDrawable in drawableDictionnary)
                     {
-                        var guery = keyAndDrawable.Value;
+                        var drawable = keyAndDrawable.Value;
 
                         //Set Orientation
                         switch (gradientInfo.Orientation)
                         {
                             case GradientOrientation.TopBottom:
-                                guery.SetOrientation(GradientDrawable.Orientation.TopBottom);
+                                drawable.SetOrientation(GradientDrawable.Orientation.TopBottom);
                                 break;
                             case GradientOrientation.LeftRight:
-                                guery.SetOrientation(GradientDrawable.Orientation.LeftRight);
+                                drawable.SetOrientation(GradientDrawable.Orientation.LeftRight);
                                 break;
                             case GradientOrientation.TopLeftBottomRight:
-                                guery.SetOrientation(GradientDrawable.Orientation.TlBr);
+                                drawable.SetOrientation(GradientDrawable.Orientation.TlBr);
                                 break;
                             case GradientOrientation.BottomLeftTopRight:
-                                guery.SetOrientation(GradientDrawable.Orientation.BlTr);
+                                drawable.SetOrientation(GradientDrawable.Orientation.BlTr);
                                 break;
                         }
 
@@ -169,7 +169,7 @@ namespace Cyrodor.UI.Android.API.Component
                             colors[i] = (int) color.ToNative();
                         }
 
-                        guery.SetColors(colors);
+                        drawable.SetColors(colors);
                     }
                 }
             }
@@ -207,8 +207,8 @@ namespace Cyrodor.UI.Android.API.Component
 
             foreach (var keyAndDrawable in drawableDictionnary)
             {
-                var guery = keyAndDrawable.Value;
-                guery.SetCornerRadii(radii);
+                var drawable = keyAndDrawable.Value;
+                drawable.SetCornerRadii(radii);
             }
         }
 
