@@ -162,28 +162,28 @@ namespace SyviRen.Core.Delegate
 
                 case SKItemType.CustomItem:
                 case SKItemType.EmptyItem:
-                    var songView3 = (SectionSongElement)view;
+                    var customItemView = (SectionSongElement)view;
 
                     if (Section.SectionItems[position] is CustomListItem customListItem)
                     {
                         // With no home image, a recycled view keeps the previous image.
                         if (customListItem.HomeImage != null)
                         {
-                            songView3.ImageResource = customListItem.HomeImage;
+                            customItemView.ImageResource = customListItem.HomeImage;
                         }
 
-                        songView3.Name = customListItem.Name.ToUpper();
+                        customItemView.Name = customListItem.Name.ToUpper();
 
                         if (customListItem.Type == SKItemType.EmptyItem)
                         {
                             // The last custom tile opens the full list for the section;
                             // NavigateToSongList must be set, since it is invoked without a null
                             // check.
-                            songView3.ImageAction = songView3.NameAction = () => NavigateToSongList.Invoke(Section);
+                            customItemView.ImageAction = customItemView.NameAction = () => NavigateToSongList.Invoke(Section);
                         }
                         else
                         {
-                            songView3.ImageAction = songView3.NameAction = customListItem.ClickAction;
+                            customItemView.ImageAction = customItemView.NameAction = customListItem.ClickAction;
                         }
                     }
 
