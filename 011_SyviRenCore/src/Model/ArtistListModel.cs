@@ -35,7 +35,7 @@ namespace SyviRen.Core.Model {
 			// Response items must be Artist; any other type makes this cast throw.
 			var artist = ( Artist )responseItem;
 			var cell = new ArtistCellModel {
-				ItemType = 4,
+				ItemType = ItemType.Artist,
 				Artist = artist
 			};
 
