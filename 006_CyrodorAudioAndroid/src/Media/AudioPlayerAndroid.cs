@@ -414,8 +414,7 @@ namespace Cyrodor.Audio.Android.Media
             var maxAudioVol = this.audioManager.GetStreamMaxVolume(Stream.Music);
             // The float cast avoids integer division. For example, 7 of 15 gives about 0.467, and
             // the result runs from 0 to 1.
-            var gainStep = (float)currentVolume / maxAudioVol;
-            return gainStep;
+            return (float)currentVolume / maxAudioVol;
         }
 
         void OnBufferingStateChanged(bool buffering) => this.IsBuffering = buffering;

@@ -73,8 +73,7 @@ namespace SyviRen.Core.Model
             return responsePaginatedList.Select(pli =>
             {
                 // Every item's Data must be an Artist. Any other type throws InvalidCastException.
-                var responseArtist = (Artist)pli.Data;
-                return responseArtist;
+                return (Artist)pli.Data;
             }).ToList();
         }
         

@@ -314,8 +314,7 @@ namespace SyviRen.Core.Player
                 // value.
                 if (!IsUserInteractingSeek)
                 {
-                    var val = (int)Player.BufferedTime;
-                    playerControls.Seek.BufferPosition = val;
+                    playerControls.Seek.BufferPosition = (int)Player.BufferedTime;
                 }
             }
         }

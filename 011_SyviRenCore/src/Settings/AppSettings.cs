@@ -235,8 +235,7 @@ namespace SyviRen.Core.Settings
 
         public virtual string ReadAppRatingInfos()
         {
-            var jsonObj =  userPreference.GetString(APP_RATING_INFOS, "");
-            return jsonObj;
+            return userPreference.GetString(APP_RATING_INFOS, "");
         }
 
         public virtual void StoreAppRatingInfos(string ratingInfos)

@@ -16,8 +16,7 @@ namespace Cyrodor.UI.Android.API.Extension
         {
             var nativeData = color.NativeData;
             // Requires NativeData to hold an Android colour; any other type makes this cast throw.
-            var argbColor = (global::Android.Graphics.Color)nativeData;
-            return argbColor;
+            return (global::Android.Graphics.Color)nativeData;
         }
     }
 }

@@ -451,8 +451,7 @@ namespace Cyrodor.UI.Android.API.Property
 
                 nativeView.LayoutParameters = new RecyclerView.LayoutParams(width, height);
 
-                RecyclerView.ViewHolder viewHolder = new BaseViewHolderType(nativeView, element);
-                return viewHolder;
+                return new BaseViewHolderType(nativeView, element);
             }
 
             protected override void Dispose(bool disposing)

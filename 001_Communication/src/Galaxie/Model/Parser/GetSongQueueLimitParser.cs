@@ -11,8 +11,7 @@ namespace Communication.Galaxie.Model.Parser
     {
         protected override DataModel Parse(KaraokeGetSongQueueLimitResponse response)
         {
-            var serverResponse = new SongQueueLimit { Value = response.value };
-            return serverResponse;
+            return new SongQueueLimit { Value = response.value };
         }
     }
 }

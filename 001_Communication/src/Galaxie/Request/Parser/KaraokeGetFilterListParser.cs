@@ -13,8 +13,7 @@ namespace Communication.Galaxie.Request.Parser
 		protected override DataModel Parse(KaraokeGetFilterListValuesResponse response)
 		{
 			KaraokeFilterListParser parser = new KaraokeFilterListParser();
-			KaraokeFilterList karaokeFilterList = parser.Parse(response);
-			return karaokeFilterList;
+			return parser.Parse(response);
 		}
 	}
 }

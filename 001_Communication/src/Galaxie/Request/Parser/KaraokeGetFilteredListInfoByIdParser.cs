@@ -15,8 +15,7 @@ namespace Communication.Galaxie.Request.Parser
 		{
 			GKaraokeFilteredListInfo filterListInfo = response.filtered_list_info;
 			KaraokeFilteredListInfoParser parser = new KaraokeFilteredListInfoParser();
-			KaraokeFilteredListInfo filteredListInfo = parser.Parse(filterListInfo);
-			return filteredListInfo;
+			return parser.Parse(filterListInfo);
 		}
 	}
 }

@@ -11,8 +11,7 @@ namespace Communication.Galaxie.Request.Parser
 	{
 		protected override DataModel Parse(KaraokeLogStreamingPlayResponse response)
 		{
-			DataModel model = new DataModel();
-			return model;
+			return new DataModel();
 		}
 	}
 }

@@ -19,8 +19,7 @@ namespace Communication.Galaxie.Request.Parser
 			// Every response is logged in full before conversion, so sensitive fields reach the
 			// log.
 			Logs.Info(ProtobufUtilImpl.ToStringFormat(proto), "sk_communication");
-			DataModel model = Parse(proto);
-			return model;
+			return Parse(proto);
 		}
 	}
 }
