@@ -331,20 +331,20 @@ namespace SyviRen.Core.Player
 
         private void OnCurrentTimeChanged(long? old, long? newTime)
         {
-            var val = newTime ?? 0L;
+            var time = newTime ?? 0L;
             if (playerControls != null)
             {
                 playerButtonManager.OnCurrentTimeChanged(old, newTime);
                 if (playerControls.CurrentTime != null)
                 {
-                    playerControls.CurrentTime.Text = FormatTime(val);
+                    playerControls.CurrentTime.Text = FormatTime(time);
                 }
 
                 // While the user drags, playback updates do not move the bar, so the thumb does
                 // not jump under the finger.
                 if (!IsUserInteractingSeek && playerControls.Seek != null)
                 {
-                    playerControls.Seek.Value = (int)val;
+                    playerControls.Seek.Value = (int)time;
                 }
             }
         }
