@@ -43,10 +43,10 @@ namespace Cyrodor.UI.Android.API.Utils
                 // propagating.
                 returnValue = prefs.GetBoolean(key, defaultValue);
             }
-            catch (Java.Lang.ClassCastException bex)
+            catch (Java.Lang.ClassCastException cce)
             {
                 returnValue = defaultValue;
-                Logs.Critical("An exception has been thrown when calling GetBoolean : " + bex, "AndroidUserPreferences.GetBool");
+                Logs.Critical("An exception has been thrown when calling GetBoolean : " + cce, "AndroidUserPreferences.GetBool");
             }
             return returnValue;
         }
@@ -85,10 +85,10 @@ namespace Cyrodor.UI.Android.API.Utils
                 // instead of throwing.
                 returnValue = prefs.GetInt(key, defaultValue);
             }
-            catch (Java.Lang.ClassCastException bex)
+            catch (Java.Lang.ClassCastException cce)
             {
                 returnValue = defaultValue;
-                Logs.Critical("An exception has been thrown when calling GetInt : " + bex, "AndroidUserPreferences.GetInt");
+                Logs.Critical("An exception has been thrown when calling GetInt : " + cce, "AndroidUserPreferences.GetInt");
             }
             return returnValue;
         }
@@ -102,10 +102,10 @@ namespace Cyrodor.UI.Android.API.Utils
                 // A missing key returns defaultValue as passed, which may be null.
                 returnValue = prefs.GetString(key, defaultValue);
             }
-            catch (Java.Lang.ClassCastException bex)
+            catch (Java.Lang.ClassCastException cce)
             {
                 returnValue = defaultValue;
-                Logs.Critical("An exception has been thrown when calling GetString : " + bex, "AndroidUserPreferences.GetString");
+                Logs.Critical("An exception has been thrown when calling GetString : " + cce, "AndroidUserPreferences.GetString");
             }
             return returnValue;
         }
