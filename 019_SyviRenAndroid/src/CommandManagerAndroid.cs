@@ -89,7 +89,7 @@ namespace SyviRen.Android
                 // Unlike the privacy mail, this uses StartActivityForResult. The result comes back
                 // through MainActivity.OnActivityResult with request code 1015. The
                 // emailSentCallback parameter is not used here.
-                this.activityMonitor.CurrentActivity?.StartActivityForResult(Intent.CreateChooser(email, Strings.ContactSupportEmailActionText), 1015);
+                this.activityMonitor.CurrentActivity?.StartActivityForResult(Intent.CreateChooser(email, Strings.ContactSupportEmailActionText), (int)IntentRequestCode.SendEmailRequest);
             }
             catch (ActivityNotFoundException)
             {
