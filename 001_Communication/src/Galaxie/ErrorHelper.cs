@@ -22,7 +22,7 @@ namespace Communication.Galaxie
             };
             var error = new Model.Error()
             {
-                ErrorType = (exception.ErrorCode == 495) ? ErrorType.SSLError : ErrorType.HttpRequestFailed,
+                ErrorType = (exception.ErrorCode == HttpStatusCustomCode.SSLCertificateError) ? ErrorType.SSLError : ErrorType.HttpRequestFailed,
                 Message = logErrorInfo.GetErrorDetailString(),
                 LogErrorInfo = logErrorInfo
             };
