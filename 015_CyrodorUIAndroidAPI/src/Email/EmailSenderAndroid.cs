@@ -1,5 +1,6 @@
 using Android.Content;
 using Cyrodor.UI.Android.API.Monitor;
+using Cyrodor.UI.Core.API;
 using Cyrodor.UI.Core.API.Dialog;
 using Cyrodor.UI.Core.API.Email;
 using Cyrodor.UI.Core.Resources;
@@ -44,7 +45,7 @@ namespace Cyrodor.UI.Android.API.Email
 				// With no current activity nothing starts and no dialog shows; if no app can take
 				// the chooser intent, a message dialog is shown instead.
 				this.activityMonitor.CurrentActivity?.StartActivityForResult(Intent.CreateChooser(intent,
-					CyrodorStrings.SendEmailActionTitle), 1015);
+					CyrodorStrings.SendEmailActionTitle), (int)Constants.IntentRequestCode.SendEmail);
 			}
 			catch (ActivityNotFoundException)
 			{
