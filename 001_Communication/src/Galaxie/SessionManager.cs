@@ -870,7 +870,7 @@ namespace Communication.Galaxie {
                 Exclusivity exclusivity = request.Exclusivity;
                 SequentialType sequence = request.SequentialType;
                 exclusivePromises.TryGetValue(exclusivity, out promise);
-                Pair derp = sequentialPromises[sequence];
+                Pair sequencePair = sequentialPromises[sequence];
 
                 // A resolved shared promise is dropped, so a later request with the same
                 // exclusivity is sent again rather than getting the old result.
@@ -884,11 +884,11 @@ namespace Communication.Galaxie {
                     // The request is sent only once the previous request in its sequence finishes.
                     // For SequentialType.NotSequential the tail is the fixed fulfilled head, so the request
                     // is sent right away.
-                    derp.Tail.OnThen += (DataModel model) => ChainRequest(request, promise);
+                    sequencePair.Tail.OnThen += (DataModel model) => ChainRequest(request, promise);
                     // When the previous request fails, this one is still sent only if its sequence
                     // allows it. Otherwise it fails with the same error, so one failure fails
                     // every request queued behind it.
-                    derp.Tail.OnOtherwise += (Error error) => {
+                    sequencePair.Tail.OnOtherwise += (Error error) => {
                         if (BaseRequest.CanContinueOnSequenceFail(sequence)) {
                             ChainRequest(request, promise);
                         } else {
@@ -903,7 +903,7 @@ namespace Communication.Galaxie {
                     if (sequence != SequentialType.NotSequential) {
                         // This request becomes the new tail, so the next request of this sequence
                         // waits for it.
-                        derp.Tail = promise;
+                        sequencePair.Tail = promise;
 
                         // If the failing promise is still the last one queued, the sequence is
                         // reset to a fulfilled head, so later requests are not failed by this one.
