@@ -125,7 +125,7 @@ namespace SyviRen.Core.Model
 		/// <summary>
 		/// Without a player, the result is CastingType value 0.
 		/// </summary>
-		public CastingType CastingType => (CastingType) (CurrentPlayer?.CastingType ?? 0);
+		public CastingType CastingType => CurrentPlayer?.CastingType ?? 0;
 
 		public IPlayer CurrentPlayer
 		{
@@ -654,7 +654,7 @@ namespace SyviRen.Core.Model
 					KaraokeSong = song,
 					IsCurrentSong = ReferenceEquals(song, songQueue.CurrentSong),
 					WasPlayed = false,
-					ItemType = (int) ItemType.Song
+					ItemType = ItemType.Song
 				};
 				songQueueList.Add(cell);
 				if (cell.IsCurrentSong)
@@ -676,7 +676,7 @@ namespace SyviRen.Core.Model
 				{
 					SongQueueCount = songQueue.Songs.Count,
 					MaxSongQueueSongs = songQueue.MaxSongs,
-					ItemType = (int) ItemType.AddSong
+					ItemType = ItemType.AddSong
 				});
 			}
 
