@@ -154,14 +154,14 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
 
     protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
     {
-        int size = MeasureSpec.GetSize(widthMeasureSpec);
-        int size2 = MeasureSpec.GetSize(heightMeasureSpec);
-        SetMeasuredDimension(size, size2);
+        int measuredWidth = MeasureSpec.GetSize(widthMeasureSpec);
+        int measuredHeight = MeasureSpec.GetSize(heightMeasureSpec);
+        SetMeasuredDimension(measuredWidth, measuredHeight);
         // The content width excludes padding, and both layouts wrap at this width.
-        int val = base.MeasuredWidth - base.PaddingLeft - base.PaddingRight;
-        bool flag = width != val;
-        width = val;
-        if (flag || invalidateTitle)
+        int contentWidth = base.MeasuredWidth - base.PaddingLeft - base.PaddingRight;
+        bool widthChanged = width != contentWidth;
+        width = contentWidth;
+        if (widthChanged || invalidateTitle)
         {
             invalidateTitle = false;
             // Rebuilt when the width changes or the title changed, and only then, because building
@@ -171,7 +171,7 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
         }
         // When ViewMore is null, layoutViewMore stays unset. Draw then dereferences it if
         // ShowViewMore is true.
-        if (!(flag || invalidateMore) || viewMore == null)
+        if (!(widthChanged || invalidateMore) || viewMore == null)
         {
             return;
         }
