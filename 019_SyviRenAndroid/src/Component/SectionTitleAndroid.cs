@@ -185,26 +185,26 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
         // Built once per process. Paints and the arrow are shared by every instance, so the text
         // colors and fonts are fixed for the process lifetime.
         SPACING_MORE_ARROW = AndroidUtils.ConvertDpToPixels(5f);
-        bool flag = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
-        Font font = (flag ? Fonts.BLACK : Fonts.ITALIC_BLACK).WithSize(FontDimensions.CATEGORY_FONT);
-        ISwimlaneColors instance = SwimlaneColors.GetInstance();
+        bool isSellezo = AppType.Brand == Communication.Galaxie.AppBrand.SELLEZO;
+        Font titleFont = (isSellezo ? Fonts.BLACK : Fonts.ITALIC_BLACK).WithSize(FontDimensions.CATEGORY_FONT);
+        ISwimlaneColors colors = SwimlaneColors.GetInstance();
         TITLE_PAINT = new TextPaint
         {
-            Color = instance.TitleText.ToNative(),
+            Color = colors.TitleText.ToNative(),
             AntiAlias = true,
-            TextSize = (float)font.FontSize * Resources.System.DisplayMetrics!.Density,
+            TextSize = (float)titleFont.FontSize * Resources.System.DisplayMetrics!.Density,
             Density = Resources.System.DisplayMetrics!.Density
         };
-        TITLE_PAINT.SetTypeface(font.ToNative());
-        Font font2 = (flag ? Fonts.SEMIBOLD : Fonts.ITALIC_SEMIBOLD).WithSize(FontDimensions.VIEW_ALL_FONT);
+        TITLE_PAINT.SetTypeface(titleFont.ToNative());
+        Font viewMoreFont = (isSellezo ? Fonts.SEMIBOLD : Fonts.ITALIC_SEMIBOLD).WithSize(FontDimensions.VIEW_ALL_FONT);
         VIEW_MORE_PAINT = new TextPaint
         {
-            Color = instance.ViewMoreText.ToNative(),
+            Color = colors.ViewMoreText.ToNative(),
             AntiAlias = true,
-            TextSize = (float)font2.FontSize * Resources.System.DisplayMetrics!.Density,
+            TextSize = (float)viewMoreFont.FontSize * Resources.System.DisplayMetrics!.Density,
             Density = Resources.System.DisplayMetrics!.Density
         };
-        VIEW_MORE_PAINT.SetTypeface(font2.ToNative());
+        VIEW_MORE_PAINT.SetTypeface(viewMoreFont.ToNative());
         Resources? resources = ServiceLocator.GetService<AndroidApplicationContext>().Resources;
         // The arrow drawable depends on the brand. The overload with a theme argument is used from
         // Lollipop on.
