@@ -128,25 +128,25 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
         canvas.Save();
         // Places the text two thirds of the way down the free vertical space. For example, Height
         // 60, text 30 and top padding 0 give (60 - 30 + 0) * 2 / 3 = 20.
-        float titleOffsetY = (float)(base.Height - titleHeigth + base.PaddingTop) * 2f / 3f;
+        float titleOffsetY = (base.Height - titleHeigth + base.PaddingTop) * 2f / 3f;
         canvas.Translate(base.PaddingLeft, titleOffsetY);
         layoutTitle!.Draw(canvas);
         if (ShowViewMore)
         {
-            float viewMoreOffsetY = (float)(base.Height - viewMoreHeigth + base.PaddingTop) * 2f / 3f;
+            float viewMoreOffsetY = (base.Height - viewMoreHeigth + base.PaddingTop) * 2f / 3f;
             // Negative offset made of the right padding plus the arrow width, so the label ends
             // before the arrow.
             int viewMoreOffsetX = -base.PaddingRight - (ARROW_ICON.Bounds.Right - ARROW_ICON.Bounds.Left);
             // Translations add up, so this undoes the title offset (-titleOffsetY) before applying
             // the label's own vertical offset.
-            canvas.Translate((float)(base.PaddingRight + viewMoreOffsetX) - SPACING_MORE_ARROW, (0f - titleOffsetY) + viewMoreOffsetY);
+            canvas.Translate((base.PaddingRight + viewMoreOffsetX) - SPACING_MORE_ARROW, (0f - titleOffsetY) + viewMoreOffsetY);
             // The label layout spans the full width with AlignOpposite, so its text ends at the
             // right edge of the layout box.
             layoutViewMore!.Draw(canvas);
-            float arrowOffsetY = (float)(base.Height - (ARROW_ICON.Bounds.Bottom - ARROW_ICON.Bounds.Top) + base.PaddingTop) * 2f / 3f;
+            float arrowOffsetY = (base.Height - (ARROW_ICON.Bounds.Bottom - ARROW_ICON.Bounds.Top) + base.PaddingTop) * 2f / 3f;
             // Moves past the full layout width plus the spacing, so the arrow sits just right of
             // where the label ends.
-            canvas.Translate((float)width + SPACING_MORE_ARROW, 0f - viewMoreOffsetY + arrowOffsetY);
+            canvas.Translate(width + SPACING_MORE_ARROW, 0f - viewMoreOffsetY + arrowOffsetY);
             ARROW_ICON.Draw(canvas);
         }
         canvas.Restore();
@@ -192,7 +192,7 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
         {
             Color = colors.TitleText.ToNative(),
             AntiAlias = true,
-            TextSize = (float)titleFont.FontSize * Resources.System.DisplayMetrics!.Density,
+            TextSize = titleFont.FontSize * Resources.System.DisplayMetrics!.Density,
             Density = Resources.System.DisplayMetrics!.Density
         };
         TITLE_PAINT.SetTypeface(titleFont.ToNative());
@@ -201,7 +201,7 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
         {
             Color = colors.ViewMoreText.ToNative(),
             AntiAlias = true,
-            TextSize = (float)viewMoreFont.FontSize * Resources.System.DisplayMetrics!.Density,
+            TextSize = viewMoreFont.FontSize * Resources.System.DisplayMetrics!.Density,
             Density = Resources.System.DisplayMetrics!.Density
         };
         VIEW_MORE_PAINT.SetTypeface(viewMoreFont.ToNative());
