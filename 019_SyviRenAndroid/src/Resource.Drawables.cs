@@ -2,7 +2,7 @@ namespace SyviRen.Android
 {
 	/// <summary>
 	/// Drawable ids the code reads that no generated Resource file holds, in name order from the
-	/// section title's arrow icons, whose ids SectionTitleAndroid reads as numbers.
+	/// section title's arrow icons.
 	/// </summary>
 	public partial class Resource
 	{

@@ -208,7 +208,7 @@ public class SectionTitleAndroid : View, ISectionTitleProperty
         Resources? resources = ServiceLocator.GetService<AndroidApplicationContext>().Resources;
         // The arrow drawable depends on the brand. The overload with a theme argument is used from
         // Lollipop on.
-        ARROW_ICON = ((AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor) ? ((Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) ? resources!.GetDrawable(2131230846, null) : resources!.GetDrawable(2131230846)) : ((Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) ? resources!.GetDrawable(2131230845, null) : resources!.GetDrawable(2131230845)));
+        ARROW_ICON = ((AppType.Brand == Communication.Galaxie.AppBrand.Cyrodor) ? ((Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) ? resources!.GetDrawable(Resource.Drawable.ic_arrow_section_sk, null) : resources!.GetDrawable(Resource.Drawable.ic_arrow_section_sk)) : ((Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) ? resources!.GetDrawable(Resource.Drawable.ic_arrow_section, null) : resources!.GetDrawable(Resource.Drawable.ic_arrow_section)));
         // The bounds must be set, or the drawable draws nothing. The width and height from these
         // bounds also drive the offsets in Draw.
         ARROW_ICON!.SetBounds(0, 0, ARROW_ICON.IntrinsicWidth, ARROW_ICON.IntrinsicHeight);
