@@ -49,7 +49,7 @@ namespace SyviRen.Android.Firebase
 				AddDataToIntent(intent, remoteMessage.Data);
 
 				// OneShot lets the pending intent fire only once.
-				var pendingIntent = PendingIntent.GetActivity(this, 1016 , intent, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
+				var pendingIntent = PendingIntent.GetActivity(this, (int)IntentRequestCode.Notification, intent, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
 
 				var notificationTitle = remoteMessage.GetNotification().Title;
 
