@@ -443,9 +443,7 @@ namespace SyviRen.Android.Component
         private static string ComputeLastLineText(string fullText, int lineStartIndex, int cutIndex)
         {
             var indexOfSpace = TextUtils.IndexOf(fullText, ' ', cutIndex);
-            var resultString = (indexOfSpace != -1 ? fullText.Substring(lineStartIndex, indexOfSpace - lineStartIndex) : fullText.Substring(lineStartIndex)).Trim() + Ellipsis;
-
-            return resultString;
+            return (indexOfSpace != -1 ? fullText.Substring(lineStartIndex, indexOfSpace - lineStartIndex) : fullText.Substring(lineStartIndex)).Trim() + Ellipsis;
         }
 
         /// <summary>
