@@ -213,8 +213,7 @@ namespace Cyrodor.UI.Android.API.Component
             {
                 measuredWidth = Math.Min(measuredWidth, width);
             }
-            Size sizeValue = new Size(measuredWidth, measuredHeight);
-            return sizeValue;
+            return new Size(measuredWidth, measuredHeight);
         }
 
         #region Private functions
