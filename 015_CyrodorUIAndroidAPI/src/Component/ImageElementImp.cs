@@ -15,7 +15,7 @@ namespace Cyrodor.UI.Android.API.Component
         {
             // Assumes the native element is an ImageView; any other type throws
             // InvalidCastException.
-            var nativeView = (ImageView) ((INativeProperty) imageElement).NativeElement;
+            var nativeView = (ImageView) imageElement.NativeElement;
             nativeView.SetImageBitmap(null);
             // Both are cleared so neither a bitmap nor a drawable source remains on the view.
             nativeView.SetImageDrawable(null);
@@ -23,7 +23,7 @@ namespace Cyrodor.UI.Android.API.Component
 
         public void SetContentMode(IImageElement imageElement, ContentMode contentMode)
         {
-            var nativeElement = (ImageView) ((INativeProperty) imageElement).NativeElement;
+            var nativeElement = (ImageView) imageElement.NativeElement;
             switch (contentMode)
             {
                 case ContentMode.AspectFit:
