@@ -28,9 +28,9 @@ namespace Cyrodor.UI.Android.API.Property
         /// </summary>
         public void ApplyTo(ConstraintContainer constraintContainer)
         {
-            ((ConstraintSet)constraintSet).ApplyTo(((ConstraintLayout)constraintContainer.NativeElement));
+            constraintSet.ApplyTo(((ConstraintLayout)constraintContainer.NativeElement));
 
-            ((ConstraintSet)constraintSet).Dispose();
+            constraintSet.Dispose();
             constraintSet = null;
         }
 
@@ -93,7 +93,7 @@ namespace Cyrodor.UI.Android.API.Property
 
         public void Clear(IUIElement element, ConstraintSide side)
         {
-            constraintSet.Clear(element.GetID(), (int)side.ToNative());
+            constraintSet.Clear(element.GetID(), side.ToNative());
         }
 
         /// <summary>
