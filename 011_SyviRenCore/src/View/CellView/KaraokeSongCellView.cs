@@ -93,8 +93,8 @@ namespace SyviRen.Core.View.CellView
 		#region Public instance methods
 		
         /// <summary>
-        /// The toast slides in from the left over 350 ms, stays for one second, then slides out to
-        /// the left; it is visible only while the animation runs.
+        /// The toast rolls up into place from below over 350 ms, stays for one second, then rolls
+        /// on up out of view; it is visible only while the animation runs.
         /// </summary>
         public IAnimationSet CreateToastFeedbackAnimation()
         {
@@ -113,8 +113,8 @@ namespace SyviRen.Core.View.CellView
                 Duration = PERMANENT_DURATION,
                 Interpolator = AnimationEasing.EaseInOut,
             };
-            // Offsets are fractions of the parent size, so the toast moves from one full width
-            // left (-1) to its own place (0).
+            // Offsets are fractions of the parent size, so the toast moves up from one full parent
+            // height below (1) to its own place (0).
             translateIn.TranslateFromToRelativeView(parentContainer, 0f, parentContainer, 0f,
                                                        parentContainer, 1f, parentContainer, 0f);
             animation.Add(translateIn);
