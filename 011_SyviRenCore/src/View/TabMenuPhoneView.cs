@@ -1,5 +1,6 @@
 using Communication.Galaxie;
 
+using SyviRen.Core.Ads;
 using SyviRen.Core.Component;
 using SyviRen.Core.Constants;
 using SyviRen.Core.Resources;
@@ -24,7 +25,7 @@ namespace SyviRen.Core.View
 		/// <summary>
 		/// Standard 320 by 50 banner size; only its height is used here.
 		/// </summary>
-		public override Size BannerAdSize { get; protected set; } = new Size(320, 50);
+		public override Size BannerAdSize { get; protected set; } = new Size(AdsConstants.PHONE_BANNER_AD_WIDTH, AdsConstants.PHONE_BANNER_AD_HEIGHT);
 
 		public TabMenuPhoneView(ILayerService layerService, IUIThreadQueue uiThread) : base(layerService, uiThread)
 		{
