@@ -106,15 +106,8 @@ namespace SyviRen.Core.Model
             // leave navigation to re-enable it.
             if (TryToExecuteCommand())
             {
-                DeepLinkAction action;
-                try
+                if (!TryHandleUrl(heroBanner.UrlLink, $"Hero Banner \"{heroBanner.Label}\", section id \"{heroBanner.SectionItemID}\"", out var action))
                 {
-                    action = deepLinkManager.HandleUrl(heroBanner.UrlLink);
-                }
-                catch
-                {
-                    Cyrodor.UI.Core.API.Logging.Logs.Error($"Hero Banner \"{heroBanner.Label}\", section id \"{heroBanner.SectionItemID}\" has an invalid Uri link \"{heroBanner.UrlLink}\"", "sk_ui");
-                    EnableCommand = true;
                     return;
                 }
 
@@ -137,15 +130,8 @@ namespace SyviRen.Core.Model
         {
             if (TryToExecuteCommand())
             {
-                DeepLinkAction action;
-                try
+                if (!TryHandleUrl(link.UrlLink, $"Link \"{link.Label}\"", out var action))
                 {
-                    action = deepLinkManager.HandleUrl(link.UrlLink);
-                }
-                catch
-                {
-                    Cyrodor.UI.Core.API.Logging.Logs.Error($"Link \"{link.Label}\" has an invalid Uri link \"{link.UrlLink}\"", "sk_ui");
-                    EnableCommand = true;
                     return;
                 }
 
@@ -168,15 +154,8 @@ namespace SyviRen.Core.Model
         {
             if (TryToExecuteCommand())
             {
-                DeepLinkAction action;
-                try
+                if (!TryHandleUrl(section.UrlLink, $"Section \"{section.Label}\"", out var action))
                 {
-                    action = deepLinkManager.HandleUrl(section.UrlLink);
-                }
-                catch
-                {
-                    Cyrodor.UI.Core.API.Logging.Logs.Error($"Section \"{section.Label}\" has an invalid Uri link \"{section.UrlLink}\"", "sk_ui");
-                    EnableCommand = true;
                     return;
                 }
 
@@ -187,6 +166,26 @@ namespace SyviRen.Core.Model
                 {
                     EnableCommand = true;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Gives the deep link action for a tapped address. An address that is no valid Uri is
+        /// logged under the given description, commands are enabled again and false is returned.
+        /// </summary>
+        private bool TryHandleUrl(string url, string description, out DeepLinkAction action)
+        {
+            try
+            {
+                action = deepLinkManager.HandleUrl(url);
+                return true;
+            }
+            catch
+            {
+                Cyrodor.UI.Core.API.Logging.Logs.Error($"{description} has an invalid Uri link \"{url}\"", "sk_ui");
+                EnableCommand = true;
+                action = null;
+                return false;
             }
         }
 
