@@ -93,6 +93,19 @@ namespace SyviRen.Tests.Communication
         }
 
         [Fact]
+        public async Task AnInfiniteSubscriptionReadsAsUnlimitedRemainingTime()
+        {
+            handler = (context, body) => Answer(context, new LoginResponse
+            {
+                session = new GSession { token = "token-1", duration_ms = 3600000, account = new GAccount { subscription = new GSubscription { infinite = true } } }
+            });
+
+            Session session = await Await(container.GetService<ILogin>().LogOnUser("ana", "secret"));
+
+            Assert.Equal(TimeSpan.MaxValue, session.Account.SubscriptionRemainingTime);
+        }
+
+        [Fact]
         public async Task AnErrorResponseFailsTheLogOnWithTheServersErrorType()
         {
             handler = (context, body) =>

@@ -51,8 +51,8 @@ namespace Communication.Galaxie.Model
         }
 
         /// <summary>
-        /// The parser sets this to TimeSpan.Zero for infinite subscriptions and TimeSpan.MaxValue
-        /// when no remaining time is given. Zero therefore does not always mean expired.
+        /// The parser sets this to TimeSpan.MaxValue for infinite subscriptions and TimeSpan.Zero
+        /// when no remaining time is given.
         /// </summary>
         public TimeSpan SubscriptionRemainingTime
         {

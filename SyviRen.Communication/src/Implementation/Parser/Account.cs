@@ -16,14 +16,14 @@ namespace SyviRen.Communication.Implementation.Parser
         SubscriptionPlan = Request.ProtobufUtil.ToGalaxieSubscriptionPlan(proto.subscription.plan),
         SubscriptionType = Request.ProtobufUtil.ToGalaxieSubscriptionType(proto.subscription.type)
       };
-      // An infinite subscription gives TimeSpan.Zero. A finite subscription with no remaining
-      // minutes gives TimeSpan.MaxValue. Otherwise the minutes are converted, for example 90 gives
+      // An infinite subscription gives TimeSpan.MaxValue. A finite subscription with no remaining
+      // minutes gives TimeSpan.Zero. Otherwise the minutes are converted, for example 90 gives
       // 1h30.
       if (proto.subscription.infiniteSpecified && proto.subscription.infinite)
-        account.SubscriptionRemainingTime = TimeSpan.Zero;
+        account.SubscriptionRemainingTime = TimeSpan.MaxValue;
       else
         account.SubscriptionRemainingTime = proto.subscription.remaining_minutesSpecified ?
-          TimeSpan.FromMinutes(proto.subscription.remaining_minutes) : TimeSpan.MaxValue;
+          TimeSpan.FromMinutes(proto.subscription.remaining_minutes) : TimeSpan.Zero;
       return account;
     }
   }

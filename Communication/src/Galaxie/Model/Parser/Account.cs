@@ -19,17 +19,16 @@ namespace Communication.Galaxie.Model.Parser
             result.SubscriptionPlan = ProtobufUtil.ToGalaxieSubscriptionPlan(proto.subscription.plan);
             result.SubscriptionType = ProtobufUtil.ToGalaxieSubscriptionType(proto.subscription.type);
 
-            // Infinite plans are stored as zero remaining time. Callers must check
-            // SubscriptionType or the plan before treating zero as expired.
+            // Infinite plans are stored as MaxValue remaining time.
             if ((proto.subscription.infiniteSpecified) && (proto.subscription.infinite))
             {
-                result.SubscriptionRemainingTime = TimeSpan.Zero;
+                result.SubscriptionRemainingTime = TimeSpan.MaxValue;
             }
             else
             {
-                // With no remaining time given, it is set to MaxValue. For example, 90 remaining
+                // With no remaining time given, it is set to zero. For example, 90 remaining
                 // minutes becomes 01:30:00.
-                result.SubscriptionRemainingTime = proto.subscription.remaining_minutesSpecified ? TimeSpan.FromMinutes(proto.subscription.remaining_minutes) : TimeSpan.MaxValue;
+                result.SubscriptionRemainingTime = proto.subscription.remaining_minutesSpecified ? TimeSpan.FromMinutes(proto.subscription.remaining_minutes) : TimeSpan.Zero;
             }
 
             return result;
