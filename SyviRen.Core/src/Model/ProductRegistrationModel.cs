@@ -86,12 +86,11 @@ namespace SyviRen.Core.Model
             var url_language = serverConfig.Language;
             var url_platform = serverConfig.Platform.ToString().ToUpper();
             
-            // The email is escaped; other values are inserted as they are, so a token holding '&'
-            // or '=' would change the query. With environment "stage", the host becomes
-            // karaoke-registration-fe-stage.cyrodor.com.
+            // The email and token are escaped; other values are inserted as they are. With
+            // environment "stage", the host becomes karaoke-registration-fe-stage.cyrodor.com.
             var finalUrl =
                 $"{url_base}-{environment}.cyrodor.com/?" +
-                $"email={Uri.EscapeDataString(email)}&gx_session={token}&" +
+                $"email={Uri.EscapeDataString(email)}&gx_session={Uri.EscapeDataString(token)}&" +
                 $"skip_path={intermediate_destination}&success_path={intermediate_destination}&"+
                 $"langcode={url_language}&platform={url_platform}";
 

@@ -56,10 +56,8 @@ namespace SyviRen.UI.Core.API.Model
             string language = serverConfig.Language;
             string platform = serverConfig.Platform.ToString().ToUpper();
 
-            // Values are inserted without URL encoding, so an email or session token holding '&',
-            // '+' or '=' changes the query as read by the page.
-            string url = $"https://karaoke-registration-fe-{environment}.registration.example/?email={email}" +
-                $"&gx_session={session}" +
+            string url = $"https://karaoke-registration-fe-{environment}.registration.example/?email={Uri.EscapeDataString(email)}" +
+                $"&gx_session={Uri.EscapeDataString(session)}" +
                 $"&skip_path={skip}" +
                 $"&success_path={skip}" +
                 $"&langcode={language}" +

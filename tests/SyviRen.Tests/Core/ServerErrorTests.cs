@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using System.Web;
 using Communication;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
@@ -98,6 +100,23 @@ namespace SyviRen.Tests.Core
             Assert.True(model.OnRegistrationCompleted("https://registration.example/done_login"));
 
             Assert.True(await model.ExecutionTask.WaitAsync(TimeSpan.FromSeconds(20)));
+        }
+
+        [Fact]
+        public void TheRegistrationPageGetsTheSessionTokenAsItIs()
+        {
+            container.Register(() => DispatchProxy.Create<IAccount, Answers>(), Scope.Singleton);
+            container.Register(() => DispatchProxy.Create<IAccountManager, Answers>(), Scope.Singleton);
+
+            var url = new Uri(container.GetService<ProductRegistrationModel>().MakeUrl());
+
+            Assert.Equal("a+b/c=", HttpUtility.ParseQueryString(url.Query)["gx_session"]);
+        }
+
+        /// <summary>Answers every call with a token such as the server may give.</summary>
+        public class Answers : DispatchProxy
+        {
+            protected override object Invoke(MethodInfo method, object[] args) => "a+b/c=";
         }
     }
 }
