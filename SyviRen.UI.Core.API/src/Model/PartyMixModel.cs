@@ -109,6 +109,12 @@ namespace SyviRen.UI.Core.API.Model
         {
             base.ResumeTransitionComplete();
 
+            // The base call may dispose the model, so no request is started then.
+            if (IsDisposed)
+            {
+                return;
+            }
+
             LoadData();
         }
 
