@@ -118,9 +118,8 @@ namespace SyviRen.UI.Core.Implementation.Model
                         var start = Convert.ToInt32(coordinate[0]);
                         var end = Convert.ToInt32(coordinate[1]);
                         // End is exclusive, so "abcd" with "1:3" gives "bc". Each pair slices the
-                        // previous result, so with several pairs the later slices apply to the
-                        // output of the earlier ones.
-                        result = result.Substring(start, end - start);
+                        // original name, so its offsets always apply to the full string.
+                        result = name.Substring(start, end - start);
                     }
                     catch (ArgumentOutOfRangeException e)
                     {
