@@ -192,12 +192,10 @@ namespace SyviRen.UI.Core.Implementation.Model
                 return;
             }
 
-            busy = true;
-
-            // When there is no next page, busy is set but never cleared here, so later calls
-            // return early until a new page sets it differently.
+            // With no next page, busy stays clear, so a later call after a reload still pages.
             if (HasNextPage)
             {
+                busy = true;
                 var promise = RemoteQuery.GetNextPage(PaginatedList);
                 promise.OnThen += OnPromiseSuccess;
                 // Only success is subscribed for the next page, so a failed next-page request
