@@ -27,6 +27,7 @@ namespace SyviRen.UI.Core.Implementation.Model
         private int previousListPage;
 
         private Promise<PaginatedListCore, Error> promise;
+        private Promise<PaginatedListCore, Error> nextPagePromise;
 
         protected abstract bool CellModelDataIsTheSameAsData(object data, IListItemData cellModel, bool keepIfNotSameCellModelType);
         protected abstract IListItemData CreateCellModel(object responseItem);
@@ -125,8 +126,10 @@ namespace SyviRen.UI.Core.Implementation.Model
                 return;
             }
 
-            // The previous request is cancelled before a new one replaces it.
+            // The previous requests are cancelled before a new one replaces them.
             promise?.Cancel();
+            nextPagePromise?.Cancel();
+            busy = false;
             promise = CreateRequestPromise();
 
             if (promise != null)
@@ -183,7 +186,7 @@ namespace SyviRen.UI.Core.Implementation.Model
 
         /// <summary>
         /// Only one next-page request runs at a time: busy stays set until the request completes,
-        /// succeeds or fails.
+        /// succeeds or fails, or a reload cancels it.
         /// </summary>
         private void GetNextPageAction()
         {
@@ -197,6 +200,7 @@ namespace SyviRen.UI.Core.Implementation.Model
             {
                 busy = true;
                 var promise = RemoteQuery.GetNextPage(PaginatedList);
+                nextPagePromise = promise;
                 promise.OnThen += OnPromiseSuccess;
                 // Only success is subscribed for the next page, so a failed next-page request
                 // leaves the current list and status unchanged.
