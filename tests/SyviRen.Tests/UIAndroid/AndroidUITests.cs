@@ -9,6 +9,7 @@ using Cyrodor.UI.Android.API;
 using Cyrodor.UI.Android.API.Component.Factory;
 using Cyrodor.UI.Android.API.Factory;
 using Cyrodor.UI.Android.API.Utils;
+using Cyrodor.UI.Core.API.Extension;
 using Cyrodor.UI.Core.API.Factory;
 using Cyrodor.UI.Core.API.List;
 using Cyrodor.UI.Core.API.List.Model;
@@ -128,6 +129,24 @@ namespace SyviRen.Tests.UIAndroid
             button.Visibility = Visibility.Gone;
             Tap(root, 5, 5);
             Assert.Equal(1, clicks);
+        }
+
+        [Fact]
+        public void AContextMenuWithNoArrowIsStillPlacedBesideItsAnchor()
+        {
+            var layers = new LayerService((IUIMainWindow) Fake.Create(typeof(IUIMainWindow)));
+            layers.SetMainLayout(null, new UIForegroundWindow());
+            var computer = new SyviRen.Core.Component.BoxMenu.ContextMenuComputer(Container.Value.GetService<IRotationService>(), layers)
+            {
+                Anchor = new UIElement().ToAnchor(),
+                BaseContainer = new UIElementAbsoluteContainer(),
+                ContextMenu = new UIElementAbsoluteContainer()
+            };
+
+            computer.UpdatePositionsValue();
+
+            // The menu opens to the anchor's right, as it would with its arrow.
+            Assert.Equal(SyviRen.Core.Component.BoxMenu.IndicatorOrientation.Left, computer.IndicatorOrientation);
         }
 
         [Fact]

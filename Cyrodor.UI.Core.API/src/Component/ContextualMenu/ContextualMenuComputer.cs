@@ -250,7 +250,7 @@ namespace Cyrodor.UI.Core.API.Component.ContextualMenu
             }
 
             // Applying the size on the indicator. The shape expand will be done in OS specific code
-            if (DeviceUtils.Platform == Platform.Android)
+            if (DeviceUtils.Platform == Platform.Android && Indicator != null)
             {
                 Indicator.Width = (int) Math.Ceiling(arrowRight - arrowLeft);
                 Indicator.Height = (int) Math.Ceiling(arrowBottom - arrowTop);

@@ -260,7 +260,7 @@ namespace SyviRen.Core.Component.BoxMenu
 
             // Only on this platform is the indicator given an explicit size. The size is rounded
             // up so the fractional triangle is not cut off.
-            if (DeviceUtils.Platform == Platform.Android)
+            if (DeviceUtils.Platform == Platform.Android && Indicator != null)
             {
                 Indicator.Width = (int)Math.Ceiling(this.arrowRight - this.arrowLeft);
                 Indicator.Height = (int)Math.Ceiling(this.arrowBottom - this.arrowTop);
