@@ -176,11 +176,12 @@ namespace SyviRen.Android.Ads
         public void OnAdsManagerLoaded(IAdsManagerLoadedEvent adsManagerLoadedEvent)
         {
             Logs.Debug(() => "OnAdsManagerLoaded: " + adsManagerLoadedEvent, "cyrodor_ads");
-            // A loaded manager is accepted only in response to the request made by RequestAds; a
-            // second or late load is treated as a fatal error.
+            // A loaded manager is accepted only in response to the request made by RequestAds; one
+            // that loads late, after the ad has finished (e.g. on the load timeout), is destroyed.
             if (state != ImaManagerState.Preparing)
             {
-                throw new Java.Lang.RuntimeException($"Ima wrapper should be in {ImaManagerState.Preparing.ToString()} state");
+                adsManagerLoadedEvent.AdsManager?.Destroy();
+                return;
             }
             if (adsManager != null)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
+using System.Linq;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -25,6 +26,8 @@ using Cyrodor.UI.Core.API.Dialog;
 using Cyrodor.UI.Core.API.Rating;
 using Cyrodor.UI.Core.Resources;
 using Android.Gms.Ads.AdManager;
+using Com.Google.Ads.Interactivemedia.V3.Api;
+using Communication.AppServer;
 using Communication.Galaxie;
 using MobileAPI.Model;
 using SyviRen.Android.Ads;
@@ -256,6 +259,20 @@ namespace SyviRen.Tests.UIAndroid
         }
 
         [Fact]
+        public void AnAdsManagerThatLoadsAfterThePrerollTimedOutIsDropped()
+        {
+            var played = new List<bool>();
+            var ima = NewImaManager();
+            ima.TryPlayAdAndThen("preroll-tag", played.Add);
+
+            // The load timeout ends the preroll; the ads manager only loads afterwards.
+            Fake.Posted.Last()();
+            ima.OnAdsManagerLoaded((IAdsManagerLoadedEvent) Fake.Create(typeof(IAdsManagerLoadedEvent)));
+
+            Assert.Equal(new[] { false }, played);
+        }
+
+        [Fact]
         public void ContactUsShowsThePrivacyFooter()
         {
             using (var view = new ContactUsInfoView())
@@ -319,6 +336,17 @@ namespace SyviRen.Tests.UIAndroid
             public void ForceFeatures(List<ForceFeature> features) { }
 
             public bool HasFeature(Feature feature) => feature == Feature.AdsBanner;
+        }
+
+        /// <summary>The IMA wrapper with its timeouts kept in Fake.Posted, so a test runs them itself.</summary>
+        private static ImaManagerAndroid NewImaManager()
+        {
+            var container = Container.Value;
+            var layers = new LayerService((IUIMainWindow) Fake.Create(typeof(IUIMainWindow)));
+            layers.AddLayer("preroll_layer", new UIForegroundWindow());
+            return new ImaManagerAndroid(container.GetService<AndroidApplicationContext>(), (IActivityMonitor) Fake.Create(typeof(IActivityMonitor)),
+                new PrerollLayerManager(layers, container.GetService<IUIThreadQueue>()),
+                (IUIThreadQueue) Fake.Create(typeof(IUIThreadQueue)), (IAppServerFactory) Fake.Create(typeof(IAppServerFactory)));
         }
 
         private static List<string> Texts(View view)
