@@ -106,7 +106,7 @@ namespace SyviRen.Android.Ads
             var error = adErrorEvent?.Error;
             // An error before the manager loads marks the wrapper FAILED; if play was already
             // requested, PlayAd then takes the FAILED branch, logs a skip and finishes with
-            // adPlayed false.
+            // adPlayed false. A later error while the ad is active finishes it with adPlayed false.
             if (state == ImaManagerState.Preparing)
             {
                 State = ImaManagerState.NothingToPlay;
@@ -115,6 +115,10 @@ namespace SyviRen.Android.Ads
                     adsManager?.DiscardAdBreak();
                     PlayAd();
                 }
+            }
+            else if (IsAdActive)
+            {
+                SetFinished(adPlayed: false);
             }
             Logs.Error($"IMAManagerAndroid OnAdError: {error?.ErrorCode} - {error?.Message}", "cyrodor_ads");
         }

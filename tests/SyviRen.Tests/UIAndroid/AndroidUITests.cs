@@ -273,6 +273,23 @@ namespace SyviRen.Tests.UIAndroid
         }
 
         [Fact]
+        public void AnAdErrorAfterThePrerollStartedHandsBackToTheSong()
+        {
+            var played = new List<bool>();
+            var ima = NewImaManager();
+            ima.TryPlayAdAndThen("preroll-tag", played.Add);
+            ima.OnAdsManagerLoaded((IAdsManagerLoadedEvent) Fake.Create(typeof(IAdsManagerLoadedEvent)));
+            ima.OnAdEvent(new AdStarted());
+
+            // The ads stand-in's error comes once the ad is playing.
+            while (Looper.PumpMain() > 0)
+            {
+            }
+
+            Assert.Equal(new[] { false }, played);
+        }
+
+        [Fact]
         public void ContactUsShowsThePrivacyFooter()
         {
             using (var view = new ContactUsInfoView())
@@ -336,6 +353,11 @@ namespace SyviRen.Tests.UIAndroid
             public void ForceFeatures(List<ForceFeature> features) { }
 
             public bool HasFeature(Feature feature) => feature == Feature.AdsBanner;
+        }
+
+        private sealed class AdStarted : Java.Lang.Object, IAdEvent
+        {
+            public AdEventAdEventType Type => AdEventAdEventType.Started;
         }
 
         /// <summary>The IMA wrapper with its timeouts kept in Fake.Posted, so a test runs them itself.</summary>
