@@ -1,4 +1,4 @@
-// Stand-in for the Google User Messaging Platform (ads consent): there is no consent service here; no form is required, so each request succeeds and each form closes at once with no error.
+// Stand-in for the Google User Messaging Platform (ads consent): there is no consent service here; no form is required, so each request succeeds (unless a test sets UpdateError) and each form closes at once with no error.
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -52,6 +52,9 @@ namespace Xamarin.Google.UserMesssagingPlatform
     {
         static readonly ConsentInformation information = new ConsentInformation();
 
+        /// <summary>The error a consent info update fails with (set by a test); when null, each update succeeds.</summary>
+        public static FormError UpdateError { get; set; }
+
         public static IConsentInformation GetConsentInformation(Context context) => information;
 
         /// <summary>No form is required: the listener hears, on the main looper, that it was dismissed.</summary>
@@ -74,6 +77,11 @@ namespace Xamarin.Google.UserMesssagingPlatform
             {
                 Post(() =>
                 {
+                    if (UpdateError != null)
+                    {
+                        onFailure.OnConsentInfoUpdateFailure(UpdateError);
+                        return;
+                    }
                     PrivacyOptionsRequirementStatus = ConsentInformationPrivacyOptionsRequirementStatus.NotRequired;
                     onSuccess.OnConsentInfoUpdateSuccess();
                 });

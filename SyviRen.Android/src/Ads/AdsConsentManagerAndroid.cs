@@ -11,7 +11,7 @@ namespace SyviRen.Android.Ads;
 
 /// <summary>
 /// Runs the consent flow, then calls the initialize action once a consent form is dismissed or none
-/// is needed.
+/// is needed, or the consent info update fails.
 /// </summary>
 public class AdsConsentManagerAndroid : IAdsConsentManager, IDisposable
 {
@@ -33,11 +33,19 @@ public class AdsConsentManagerAndroid : IAdsConsentManager, IDisposable
 
     private sealed class OnConsentInfoUpdateFailureListener : Java.Lang.Object, IConsentInformationOnConsentInfoUpdateFailureListener, IJavaObject, IDisposable, IJavaPeerable
     {
+        private readonly Action initialize;
+
+        public OnConsentInfoUpdateFailureListener(Action initialize)
+        {
+            this.initialize = initialize;
+        }
+
         /// <summary>
-        /// When the update fails, the initialize action is not called from here.
+        /// A failed update (e.g. no network) does not block initialization either.
         /// </summary>
         public void OnConsentInfoUpdateFailure(FormError formError)
         {
+            initialize.Invoke();
         }
     }
 
@@ -104,6 +112,6 @@ public class AdsConsentManagerAndroid : IAdsConsentManager, IDisposable
         // This is the status before the refresh; the initialize callback refreshes it.
         CanChangeConsent = consentInformation.PrivacyOptionsRequirementStatus == ConsentInformationPrivacyOptionsRequirementStatus.Required;
         ConsentRequestParameters p = new ConsentRequestParameters.Builder().Build();
-        consentInformation.RequestConsentInfoUpdate(activityService.Activity, p, new OnConsentInfoUpdateSuccessListener(activityService.Activity, initialize), new OnConsentInfoUpdateFailureListener());
+        consentInformation.RequestConsentInfoUpdate(activityService.Activity, p, new OnConsentInfoUpdateSuccessListener(activityService.Activity, initialize), new OnConsentInfoUpdateFailureListener(initialize));
     }
 }

@@ -3,6 +3,7 @@ using Android.App;
 using Android.OS;
 using Cyrodor.UI.Android.API.Service;
 using SyviRen.Android.Ads;
+using Xamarin.Google.UserMesssagingPlatform;
 using Xunit;
 
 namespace SyviRen.Tests.App
@@ -35,6 +36,29 @@ namespace SyviRen.Tests.App
             {
             }
             Assert.Equal(2, starts);
+        }
+
+        [Fact]
+        public void AdsStartWhenTheConsentUpdateFails()
+        {
+            Looper.PrepareMainLooper();
+            var consent = new AdsConsentManagerAndroid(new ActivityService());
+            var starts = 0;
+
+            // No network at the app's start: the consent information cannot be updated.
+            UserMessagingPlatform.UpdateError = new FormError(2, "No network");
+            try
+            {
+                consent.Initialize(() => starts++);
+                while (Looper.PumpMain() > 0)
+                {
+                }
+            }
+            finally
+            {
+                UserMessagingPlatform.UpdateError = null;
+            }
+            Assert.Equal(1, starts);
         }
     }
 }
