@@ -98,7 +98,7 @@ namespace SyviRen.Core.Ads
 
 		/// <summary>
 		/// Nothing is stored until the app config arrives, so until then the element is not usable
-		/// by StartAd.
+		/// by StartAd; a banner already visible in the app is initialized once it is stored.
 		/// </summary>
 		public async void SetBannerAd(IBannerAdElement bannerAdElement, Size bannerAdSize)
 		{
@@ -111,6 +111,8 @@ namespace SyviRen.Core.Ads
 			// For example, a configured 30 seconds becomes a 30000 ms rotation delay.
 			bannerDelayInMillisec = config.AdsConfig.BannerAdsDurationInSec * 1000;
 			bannerAd = bannerAdElement;
+			if (IsAdVisibleInApp)
+				ChangeAdVisibility();
 		}
 
 		protected virtual void Dispose(bool disposing)
@@ -183,8 +185,8 @@ namespace SyviRen.Core.Ads
 			adsConsentManager.Initialize(() =>
 			{
 				// Guards against initializing the element twice if the consent callback fires more
-				// than once. This relies on SetBannerAd having already set bannerAd.
-				if (!isInitialized)
+				// than once. An element still waiting for the app config is initialized by SetBannerAd.
+				if (!isInitialized && bannerAd != null)
 				{
 					bannerAd.Initialize((int)bannerSize.Width, (int)bannerSize.Height, bannerTag);
 					bannerAd.OnBannerAdEvent += OnBannerAdEvent;

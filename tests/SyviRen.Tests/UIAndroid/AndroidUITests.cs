@@ -290,6 +290,34 @@ namespace SyviRen.Tests.UIAndroid
         }
 
         [Fact]
+        public void ABannerShownBeforeTheAppConfigArrivesIsRequestedOnceItArrives()
+        {
+            var container = Container.Value;
+            container.GetService<IActivityMonitor>().CurrentActivity = new global::Android.App.Activity();
+            var uiThread = container.GetService<IUIThreadQueue>();
+            var config = new AppConfig();
+            var element = new BannerAdElement();
+            using (var manager = new BannerAdsManager(uiThread, config, (IAdsCustomParam) Fake.Create(typeof(IAdsCustomParam)),
+                new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), new BannerFeature(),
+                (IAppBackgroundManager) Fake.Create(typeof(IAppBackgroundManager)), new AdsConsentManagerAndroid(container.GetService<IActivityService>())))
+            {
+                manager.SetBannerAd(element, new Cyrodor.UI.Core.API.Structure.Size(320, 50));
+                manager.IsAdVisibleInApp = true;
+                // The consent step ends before the app config comes.
+                while (Looper.PumpMain() > 0)
+                {
+                }
+
+                config.SetApplicationConfig(new ApplicationConfig { AdsConfig = new AdsConfig { TagBanner = "banner-tag", BannerAdsDurationInSec = 30 } });
+                while (Looper.PumpMain() > 0)
+                {
+                }
+
+                Assert.Equal("banner-tag", Assert.IsType<AdManagerAdView>(((ViewGroup) element.NativeElement).GetChildAt(0)).AdUnitId);
+            }
+        }
+
+        [Fact]
         public void ContactUsShowsThePrivacyFooter()
         {
             using (var view = new ContactUsInfoView())
