@@ -40,10 +40,10 @@ namespace Cyrodor.UI.Core.API.UIElement
                 attributedTextImp.AttributedText = value;
 
                 // Restored after the new text is applied so the label keeps its layout;
-                // LineBreakPosition is written after LineBreak because its setter forces LineBreak
+                // LineBreakPosition is written before LineBreak because its setter forces LineBreak
                 // to None.
-                this.LineBreak = lineBreak;
                 this.LineBreakPosition = lineBreakPosition;
+                this.LineBreak = lineBreak;
                 this.Lines = lines;
                 this.TextAlignment = textAlignment;
             }

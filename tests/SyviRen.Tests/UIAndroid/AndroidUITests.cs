@@ -99,6 +99,16 @@ namespace SyviRen.Tests.UIAndroid
         }
 
         [Fact]
+        public void ALabelGivenStyledTextKeepsItsEllipsis()
+        {
+            var label = new TextElement { LineBreak = Cyrodor.UI.Core.API.Style.Interface.LineBreak.End };
+
+            label.AttributedText = new Cyrodor.UI.Core.API.Component.AttributedText("Sort by Most popular");
+
+            Assert.Equal(global::Android.Text.TextUtils.TruncateAt.End, ((TextView) label.NativeElement).Ellipsize);
+        }
+
+        [Fact]
         public void AMultilineStackStepsEachLineByItsOwnTallestChild()
         {
             var stack = new MultilineStackElement();
