@@ -87,7 +87,7 @@ namespace Cyrodor.UI.Core.API.Style
             }
         }
 
-        public void SetBackgroundColorForState(Color backgroundColor, ControlElementState state)
+        public virtual void SetBackgroundColorForState(Color backgroundColor, ControlElementState state)
         {
             if (backgroundColorDictionary.ContainsKey(state))
             {

@@ -8,8 +8,8 @@ using System.Collections.Generic;
 namespace Cyrodor.UI.Core.API.Style
 {
     /// <summary>
-    /// Adds its own background dictionary on top of ButtonElementStyle; this class has no setter
-    /// for it.
+    /// Adds its own background dictionary on top of ButtonElementStyle; SetBackgroundColorForState
+    /// keeps it in step with the base one.
     /// </summary>
     public class ImageTextButtonStyle : ButtonElementStyle
     {
@@ -23,18 +23,26 @@ namespace Cyrodor.UI.Core.API.Style
 
         public override void ApplyToImplementor(IUIElementStyleImplementor implementor)
         {
-            // Base first: the button style applies its colours, then this loop overwrites every
-            // state's background with this class's entries.
+            // Base first: the button style applies its colours, then this loop applies this class's
+            // entries, which hold the same colours.
             base.ApplyToImplementor(implementor);
 
             IButtonStyleImplementor buttonStyleImplementor = (IButtonStyleImplementor)implementor;
 
             foreach (ControlElementState controlElementState in Enum.GetValues(typeof(ControlElementState)))
             {
-                // Entries here are only the transparent defaults, so every state ends with a
-                // transparent background, even when a gradient is set.
-                buttonStyleImplementor.SetBackgroundColorForState(backgroundColorDictionary[controlElementState], controlElementState);
+                // Entries start transparent; as in the base, a gradient set is not overridden.
+                if (GradientInfo == null)
+                {
+                    buttonStyleImplementor.SetBackgroundColorForState(backgroundColorDictionary[controlElementState], controlElementState);
+                }
             }
+        }
+
+        public override void SetBackgroundColorForState(Color backgroundColor, ControlElementState state)
+        {
+            base.SetBackgroundColorForState(backgroundColor, state);
+            backgroundColorDictionary[state] = backgroundColor;
         }
 
         private void SetupDefaultColor()

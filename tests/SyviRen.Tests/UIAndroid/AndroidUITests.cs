@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Widget;
 using Cyrodor.UI.Android.API;
 using Cyrodor.UI.Android.API.Component.Factory;
+using Cyrodor.UI.Android.API.Extension;
 using Cyrodor.UI.Android.API.Factory;
 using Cyrodor.UI.Android.API.Utils;
 using Cyrodor.UI.Core.API.Extension;
@@ -160,6 +161,18 @@ namespace SyviRen.Tests.UIAndroid
 
             // The menu opens to the anchor's right, as it would with its arrow.
             Assert.Equal(SyviRen.Core.Component.BoxMenu.IndicatorOrientation.Left, computer.IndicatorOrientation);
+        }
+
+        [Fact]
+        public void AnImageTextButtonStyleKeepsTheBackgroundColourSetForAState()
+        {
+            var style = new Cyrodor.UI.Core.API.Style.ImageTextButtonStyle();
+            style.SetBackgroundColorForState(Cyrodor.UI.Core.API.Graphic.Color.RED, ControlElementState.Pressed);
+
+            var button = new ImageTextButtonElement(style);
+
+            var background = (Cyrodor.UI.Android.API.Component.ElementDrawable) ((View) button.NativeElement).Background;
+            Assert.Equal((int) Cyrodor.UI.Core.API.Graphic.Color.RED.ToNative(), background.GetDrawableForState(ControlElementState.Pressed).Color);
         }
 
         [Fact]
