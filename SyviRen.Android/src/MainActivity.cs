@@ -120,8 +120,7 @@ namespace SyviRen.Android
 
             // Back is ignored while the top controller is mid-transition or paused. This prevents
             // a second navigation from starting during an animation.
-            if (navigationUI.NavigationController.TopController.State == ControllerState.ResumeTransitionCompleted ||
-                navigationUI.NavigationController.TopController.State == ControllerState.Resumed)
+            if (navigationUI.NavigationController.TopController.State == ControllerState.ResumeTransitionCompleted)
             {
                 if (!navigationUI.NavigationController.NavigateBack())
                 {
