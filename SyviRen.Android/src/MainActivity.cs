@@ -391,6 +391,11 @@ namespace SyviRen.Android
 
             if (this.navigationUI.NavigationController?.TopController != null)
             {
+                // A pause with no stop (a dialog over the app) has no OnRestart to resume it.
+                if (this.navigationUI.NavigationController.TopController.State == ControllerState.Paused)
+                {
+                    this.navigationUI.NavigationController.TopController.Resume();
+                }
                 this.navigationUI.NavigationController.TopController.ResumeTransitionComplete();                
             }
 
