@@ -69,14 +69,22 @@ namespace SyviRen.Core.DeepLink
             // paramDict; the path used for routing still comes from the outer url.
             if (paramDict.TryGetValue("al_applink_data", out appLink))
             {
-                JObject json = JObject.Parse(WebUtility.UrlDecode(appLink));
-                // If target_url is missing, GetValue returns null and Value<string> throws, so the
-                // link fails here.
-                string targetUrl = json.GetValue("target_url").Value<string>();
-
-                if (!string.IsNullOrEmpty(targetUrl))
+                try
                 {
-                    paramDict = HttpUtility.ParseQueryString(new Uri(targetUrl));
+                    JObject json = JObject.Parse(WebUtility.UrlDecode(appLink));
+                    // If target_url is missing, GetValue returns null and Value<string> throws; like
+                    // malformed JSON or an invalid target url, that falls back as a failed parse does.
+                    string targetUrl = json.GetValue("target_url").Value<string>();
+
+                    if (!string.IsNullOrEmpty(targetUrl))
+                    {
+                        paramDict = HttpUtility.ParseQueryString(new Uri(targetUrl));
+                    }
+                }
+                catch (Exception)
+                {
+                    Logs.Error($"DeepLinkAction:Parse failed:{absolutePath}", "sk_ui");
+                    return deeplinkUnknown;
                 }
             }
 

@@ -79,16 +79,25 @@ namespace SyviRen.UI.Core.API.DeepLink
             string applink_data;
             if (queryParams.TryGetValue("al_applink_data", out applink_data))
             {
-                // This throws if the payload is not valid JSON or lacks "target_url". The throw
-                // happens before the try block, so it reaches the caller.
-                JObject embeddedData = JObject.Parse(WebUtility.UrlDecode(applink_data));
-                string targetUrl = embeddedData.GetValue("target_url").Value<string>();
-                if (!string.IsNullOrEmpty(targetUrl))
+                try
                 {
-                    // When the app-link payload carries a target URL, its query string fully
-                    // replaces the outer one. From here on, tracking values and action parameters
-                    // come only from the target URL. The path is still taken from the outer URL.
-                    queryParams = HttpUtility.ParseQueryString(new Uri(targetUrl));
+                    // This throws if the payload is not valid JSON, lacks "target_url" or holds an
+                    // invalid URL; the link then falls back as a failed parse does below.
+                    JObject embeddedData = JObject.Parse(WebUtility.UrlDecode(applink_data));
+                    string targetUrl = embeddedData.GetValue("target_url").Value<string>();
+                    if (!string.IsNullOrEmpty(targetUrl))
+                    {
+                        // When the app-link payload carries a target URL, its query string fully
+                        // replaces the outer one. From here on, tracking values and action
+                        // parameters come only from the target URL. The path is still taken from
+                        // the outer URL.
+                        queryParams = HttpUtility.ParseQueryString(new Uri(targetUrl));
+                    }
+                }
+                catch (Exception)
+                {
+                    Logs.Error("DeepLinkAction:Parse failed:" + path, "sk_ui");
+                    return defaultDeepLinkAction;
                 }
             }
 

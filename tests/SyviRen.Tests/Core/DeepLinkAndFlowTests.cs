@@ -55,6 +55,12 @@ namespace SyviRen.Tests.Core
         }
 
         [Fact]
+        public void ALinkWithBrokenAppLinkDataOpensOutsideLikeABrokenParse()
+        {
+            Assert.IsType<DeepLinkUnknown>(Manager().HandleUrl("https://sing.example/en/artist/42?al_applink_data=%7Bbroken"));
+        }
+
+        [Fact]
         public void AHomeLinkWithABrokenOrOutsideAddressLeavesTheHomeTappable()
         {
             var model = new HomeModel(F<IUIThreadQueue>(), F<IAccount>(), F<IRemoteQuery>(), F<IDialogPresenter>(), Manager(),
