@@ -2,17 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
+using Communication.ErrorLogger;
 using Communication.Galaxie;
 using Communication.Galaxie.Model;
 using Communication.Galaxie.Request.Parameters;
 using SyviRen.Core;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.DeepLink;
+using SyviRen.Core.Errors;
 using SyviRen.Core.MarketingCloud;
 using SyviRen.Core.Model;
+using SyviRen.Core.Model.Login;
 using SyviRen.Core.Navigation;
 using SyviRen.Core.Navigation.Flow;
 using SyviRen.Core.Player;
+using SyviRen.Core.Setup;
 using SyviRen.Tests.UICore;
 using Cyrodor.UI.Core.API.Dialog;
 using Cyrodor.UI.Core.API.Threading;
@@ -143,6 +147,19 @@ namespace SyviRen.Tests.Core
 
         private static Task<FlowResult> Run(params ITransition[] steps) =>
             new FlowNavigator(F<ICommandManager>(), F<IFlowFactory>()).StartFlow(new TestFlow(steps));
+
+        [Fact]
+        public void AnOnboardingFlowThatCannotBeCreatedLeavesTheSplashWithItsReconnectButton()
+        {
+            Recorder.Answers["Initialize"] = Task.FromResult(new InitSessionResult(InitSessionResult.ResultType.Success));
+            // The fake service locator cannot build the startup flow, so the flow factory throws.
+            var model = new SplashModel(F<IUIThreadQueue>(), F<IAlertMessage>(), F<IProductionBuild>(), F<ICommandManager>(),
+                new FlowNavigator(F<ICommandManager>(), new FlowFactory()), F<IPhoenixLogger>(), Recorder.For<ISKCoreInitializer>());
+
+            model.CommandConnect();
+
+            Assert.True(model.HasReconnectButton);
+        }
 
         [Fact]
         public async Task FlowRunsItsStepsInOrderSkippingThoseNotDue()

@@ -168,16 +168,16 @@ namespace SyviRen.Core.Model.Login
         }
 
         /// <summary>
-        /// The flow task is created outside the try, so only failures while awaiting it are caught
-        /// and turned into an error dialog.
+        /// Failures while creating, starting or awaiting the flow are caught and turned into an
+        /// error dialog.
         /// </summary>
         async void StartOnBoarding()
         {
-            var flow = flowNavigator.FlowFactory.CreateFlow<StartupFlow>();
-            var startFlowTask = flowNavigator.StartFlow(flow);
-
             try
             {
+                var flow = flowNavigator.FlowFactory.CreateFlow<StartupFlow>();
+                var startFlowTask = flowNavigator.StartFlow(flow);
+
                 var flowResult = await startFlowTask;
                 if (flowResult == FlowResult.Completed)
                 {
