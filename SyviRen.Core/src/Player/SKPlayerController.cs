@@ -118,13 +118,13 @@ namespace SyviRen.Core.Player
             // place when each source is set.
             InitializeBindings();
 
-            // At this point playerControls is still null, so the player handlers that check it do
-            // nothing. The player is set again further down, once the controls are wired. If
+            // The controls are set first, so the player handlers fill them in when the player is
+            // assigned. The player is set again further down, once the controls are wired; if
             // CurrentPlayer is the same object as VideoPlayer, that second assignment changes
             // nothing, because the setter ignores an equal value.
-            Player = playerModel.VideoPlayer;
-
             playerControls = controls;
+
+            Player = playerModel.VideoPlayer;
 
             playerControls.Next.SetClickAction(playerButtonManager.OnNext, true);
             playerControls.Previous.SetClickAction(playerButtonManager.OnPrevious, true);

@@ -30,13 +30,16 @@ using Android.Gms.Ads.AdManager;
 using Com.Google.Ads.Interactivemedia.V3.Api;
 using Communication.AppServer;
 using Communication.Galaxie;
+using Cyrodor.Video.Core;
 using MobileAPI.Model;
 using SyviRen.Android.Ads;
 using SyviRen.Core;
 using SyviRen.Core.Accounts;
 using SyviRen.Core.Ads;
+using SyviRen.Core.Cast;
 using SyviRen.Core.Component;
 using SyviRen.Core.Features;
+using SyviRen.Core.Player;
 using SyviRen.Core.Resources;
 using SyviRen.Core.Settings;
 using SyviRen.Core.Setup;
@@ -380,6 +383,27 @@ namespace SyviRen.Tests.UIAndroid
                 Assert.Equal(Visibility.Gone, view.BannerAdElement.Visibility);
             }
         }
+
+        [Fact]
+        public void ThePlayerControlsSetUpOnASongAlreadyPlayingShowItsLength()
+        {
+            // The player model's video player is built over a fake native player.
+            ServiceLocator.SetServiceProvider(new FakeProvider());
+            var model = Players.Model(new SongQueue(), F<IDLNAPlayerManager>(), F<ICastDeviceManager>());
+            ServiceLocator.SetServiceProvider(Container.Value);
+            var video = (VideoPlayerController) model.VideoPlayer.NativeVideoPlayer;
+            video.LoadVideo("http://127.0.0.1/v.mp4", true);
+            ((IVideoPlayerStateChangeDelegate) video).OnAssetDurationChange(90000);
+            ((IVideoPlayerStateChangeDelegate) video).OnAssetReady();
+            var controls = new PlayerControlView();
+
+            new SKPlayerController(F<IUIThreadQueue>(), F<ILayerService>(), new PlayerButtonManager(model, new SongQueue()),
+                F<ICastDevicesPopup>(), F<ICastDeviceManager>()).Initialize(controls, model);
+
+            Assert.Equal("1:30", controls.TotalTime.Text);
+        }
+
+        private static T F<T>() => (T) Fake.Create(typeof(T));
 
         [Fact]
         public void AListWithANextPageShowsTheLoaderCellWithoutPagingBeingSet()
