@@ -357,10 +357,21 @@ namespace SyviRen.UI.Core.API.Controller
             {
                 overlay.FadeMenuOut();
                 Model?.LogOff();
-                // Pausing before disposing stops playback. The queue is cleared so no song from
-                // the previous account survives the logoff.
+                if (currentNavigationController == playerNavigationController)
+                {
+                    NavigateToHomeTab();
+                }
+
+                // Pausing before disposing stops playback. The player stack is replaced by an
+                // empty one, so the next press on the player tab builds a new player. The queue is
+                // cleared so no song from the previous account survives the logoff.
                 playerController?.Pause();
                 playerController?.Dispose();
+                playerController = null;
+                playerNavigationController.OnNavigate -= OnNavigate;
+                playerNavigationController.Dispose();
+                playerNavigationController = ServiceLocator.GetService<NavigationController>();
+                SetupNavigationController(playerNavigationController);
                 songQueue.Clear();
             });
 
