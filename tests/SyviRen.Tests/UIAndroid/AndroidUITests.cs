@@ -248,15 +248,10 @@ namespace SyviRen.Tests.UIAndroid
         [Fact]
         public void ABannerIsRequestedOnceTheConsentStepEndsHiddenOnNoFillAndRequestedForANewTabScreen()
         {
-            var container = Container.Value;
-            container.GetService<IActivityMonitor>().CurrentActivity = new global::Android.App.Activity();
-            var uiThread = container.GetService<IUIThreadQueue>();
             var config = new AppConfig();
             config.SetApplicationConfig(new ApplicationConfig { AdsConfig = new AdsConfig { TagBanner = "banner-tag", BannerAdsDurationInSec = 30 } });
             var element = new BannerAdElement();
-            using (var manager = new BannerAdsManager(uiThread, config, (IAdsCustomParam) Fake.Create(typeof(IAdsCustomParam)),
-                new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), new BannerFeature(),
-                (IAppBackgroundManager) Fake.Create(typeof(IAppBackgroundManager)), new AdsConsentManagerAndroid(container.GetService<IActivityService>())))
+            using (var manager = NewBannerAdsManager(config))
             {
                 manager.SetBannerAd(element, new Cyrodor.UI.Core.API.Structure.Size(320, 50));
                 manager.IsAdVisibleInApp = true;
@@ -293,7 +288,7 @@ namespace SyviRen.Tests.UIAndroid
 
             // The load timeout ends the preroll; the ads manager only loads afterwards.
             Fake.Posted.Last()();
-            ima.OnAdsManagerLoaded((IAdsManagerLoadedEvent) Fake.Create(typeof(IAdsManagerLoadedEvent)));
+            ima.OnAdsManagerLoaded(F<IAdsManagerLoadedEvent>());
 
             Assert.Equal(new[] { false }, played);
         }
@@ -304,7 +299,7 @@ namespace SyviRen.Tests.UIAndroid
             var played = new List<bool>();
             var ima = NewImaManager();
             ima.TryPlayAdAndThen("preroll-tag", played.Add);
-            ima.OnAdsManagerLoaded((IAdsManagerLoadedEvent) Fake.Create(typeof(IAdsManagerLoadedEvent)));
+            ima.OnAdsManagerLoaded(F<IAdsManagerLoadedEvent>());
             ima.OnAdEvent(new AdStarted());
 
             // The ads stand-in's error comes once the ad is playing.
@@ -318,14 +313,9 @@ namespace SyviRen.Tests.UIAndroid
         [Fact]
         public void ABannerShownBeforeTheAppConfigArrivesIsRequestedOnceItArrives()
         {
-            var container = Container.Value;
-            container.GetService<IActivityMonitor>().CurrentActivity = new global::Android.App.Activity();
-            var uiThread = container.GetService<IUIThreadQueue>();
             var config = new AppConfig();
             var element = new BannerAdElement();
-            using (var manager = new BannerAdsManager(uiThread, config, (IAdsCustomParam) Fake.Create(typeof(IAdsCustomParam)),
-                new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()), new BannerFeature(),
-                (IAppBackgroundManager) Fake.Create(typeof(IAppBackgroundManager)), new AdsConsentManagerAndroid(container.GetService<IActivityService>())))
+            using (var manager = NewBannerAdsManager(config))
             {
                 manager.SetBannerAd(element, new Cyrodor.UI.Core.API.Structure.Size(320, 50));
                 manager.IsAdVisibleInApp = true;
@@ -439,11 +429,20 @@ namespace SyviRen.Tests.UIAndroid
         private static ImaManagerAndroid NewImaManager()
         {
             var container = Container.Value;
-            var layers = new LayerService((IUIMainWindow) Fake.Create(typeof(IUIMainWindow)));
+            var layers = new LayerService(F<IUIMainWindow>());
             layers.AddLayer("preroll_layer", new UIForegroundWindow());
-            return new ImaManagerAndroid(container.GetService<AndroidApplicationContext>(), (IActivityMonitor) Fake.Create(typeof(IActivityMonitor)),
-                new PrerollLayerManager(layers, container.GetService<IUIThreadQueue>()),
-                (IUIThreadQueue) Fake.Create(typeof(IUIThreadQueue)), (IAppServerFactory) Fake.Create(typeof(IAppServerFactory)));
+            return new ImaManagerAndroid(container.GetService<AndroidApplicationContext>(), F<IActivityMonitor>(),
+                new PrerollLayerManager(layers, container.GetService<IUIThreadQueue>()), F<IUIThreadQueue>(), F<IAppServerFactory>());
+        }
+
+        /// <summary>The banner manager over the Android consent step, with an activity on the screen.</summary>
+        private static BannerAdsManager NewBannerAdsManager(AppConfig config)
+        {
+            var container = Container.Value;
+            container.GetService<IActivityMonitor>().CurrentActivity = new global::Android.App.Activity();
+            var uiThread = container.GetService<IUIThreadQueue>();
+            return new BannerAdsManager(uiThread, config, F<IAdsCustomParam>(), new AppSettings(uiThread, new MemoryPreferences(), new ProductionBuild()),
+                new BannerFeature(), F<IAppBackgroundManager>(), new AdsConsentManagerAndroid(container.GetService<IActivityService>()));
         }
 
         private static List<string> Texts(View view)
