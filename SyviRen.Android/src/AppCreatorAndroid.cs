@@ -121,7 +121,7 @@ namespace SyviRen.Android
         {
             // Tablet detection reads a boolean resource, so the answer follows whichever resource
             // qualifiers the device matches.
-            return Application.Resources.GetBoolean(Resource.Boolean.isTablet);
+            return Application.Resources.GetBoolean(Resource.Boolean.is_tablet);
         }
     }
 }
