@@ -30,8 +30,8 @@ namespace SyviRen.UI.Core.API.View
         {
             var loaderContainer = new UIElementAbsoluteContainer
             {
-                HeightMode = SizeMode.MATCH_PARENT,
-                WidthMode = SizeMode.MATCH_PARENT,
+                HeightMode = SizeMode.MatchParent,
+                WidthMode = SizeMode.MatchParent,
                 EnableClick = true,
                 BackgroundColor = style.BackgroundColor,
                 Visibility = Visibility.GONE
@@ -39,8 +39,8 @@ namespace SyviRen.UI.Core.API.View
 
             var loader = new LoaderElement
             {
-                HorizontalLayoutGravity = LayoutGravity.CENTER,
-                VerticalLayoutGravity = LayoutGravity.CENTER,
+                HorizontalLayoutGravity = LayoutGravity.Center,
+                VerticalLayoutGravity = LayoutGravity.Center,
                 Color = style.LoaderColor
             };
 
