@@ -20,7 +20,7 @@ namespace SyviRen.UI.Core.Implementation.Model
     internal LoadingModel(IUIThreadQueue uiThread)
       : base(uiThread)
     {
-      this.status = LoadingStatus.NORMAL;
+      this.status = LoadingStatus.Unsetted;
     }
     #endregion // Constructors and Destructor
 
@@ -53,7 +53,7 @@ namespace SyviRen.UI.Core.Implementation.Model
 
     #region Methods
 
-    protected override void ResetEnableCommand() => this.EnableCommand = this.Status != LoadingStatus.LOADING;
+    protected override void ResetEnableCommand() => this.EnableCommand = this.Status != LoadingStatus.Loading;
     #endregion // Methods
   }
 }
