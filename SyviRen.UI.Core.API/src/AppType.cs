@@ -12,7 +12,7 @@ namespace SyviRen.UI.Core.API
         {
             get
             {
-                return _brand ?? Communication.Galaxie.AppBrand.Sellezo;
+                return _brand ?? Communication.Galaxie.AppBrand.SELLEZO;
             }
         }
 

@@ -183,7 +183,7 @@ namespace SyviRen.UI.Core.API
         /// </summary>
         public virtual void NavigateToFAQ()
         {
-            if (AppType.Brand == AppBrand.Sellezo)
+            if (AppType.Brand == AppBrand.SELLEZO)
             {
                 GoToUrl(FAQ_URL_SELLEZO);
                 return;
@@ -239,7 +239,7 @@ namespace SyviRen.UI.Core.API
         /// </summary>
         public virtual void RedirectToHelpCenter()
         {
-            if (AppType.Brand == AppBrand.Sellezo)
+            if (AppType.Brand == AppBrand.SELLEZO)
             {
                 GoToUrl(HELP_CENTER_URL_SELLEZO);
                 return;

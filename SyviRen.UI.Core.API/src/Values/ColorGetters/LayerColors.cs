@@ -21,7 +21,7 @@ namespace SyviRen.UI.Core.API.Values.ColorGetters
             {
                 // Sellezo is the only brand matched by name. Every other brand value falls through to
                 // the Sk set.
-                if (AppType.Brand == AppBrand.Sellezo)
+                if (AppType.Brand == AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }

@@ -19,7 +19,7 @@ namespace SyviRen.UI.Core.API.Values.ColorGetters
         {
             if (_instance == null)
             {
-                if (AppType.Brand == AppBrand.Sellezo)
+                if (AppType.Brand == AppBrand.SELLEZO)
                 {
                     _instance = new SellezoColors();
                 }
