@@ -34,7 +34,7 @@ namespace SyviRen.UI.Core.API.View.Filter
             {
                 return new CollectionItemLayoutParams()
                 {
-                    WidthMode = SizeMode.MATCH_PARENT,
+                    WidthMode = SizeMode.MatchParent,
                     Height = CELL_HEIGHT,
                 };
             }
@@ -43,8 +43,8 @@ namespace SyviRen.UI.Core.API.View.Filter
                 // The spinner row fills the whole list area so the loader can centre itself in it.
                 return new CollectionItemLayoutParams()
                 {
-                    WidthMode = SizeMode.MATCH_PARENT,
-                    HeightMode = SizeMode.MATCH_PARENT,
+                    WidthMode = SizeMode.MatchParent,
+                    HeightMode = SizeMode.MatchParent,
                 };
             }
         }
@@ -65,7 +65,7 @@ namespace SyviRen.UI.Core.API.View.Filter
             else
             {
                 UIElementAbsoluteContainer loader = new UIElementAbsoluteContainer();
-                loader.AddChild(new LoaderElement() { WidthMode = SizeMode.MATCH_PARENT, Height = 72, HorizontalLayoutGravity = LayoutGravity.CenterHorizontal, VerticalLayoutGravity = LayoutGravity.CenterVertical});
+                loader.AddChild(new LoaderElement() { WidthMode = SizeMode.MatchParent, Height = 72, HorizontalLayoutGravity = LayoutGravity.Center, VerticalLayoutGravity = LayoutGravity.Center});
                 
                 return loader;
             }
