@@ -31,9 +31,9 @@ namespace SyviRen.UI.Core.API.View
             // HasStableIds is set so each section keeps its identity across data updates.
             CollectionElement = new CollectionElement
             {
-                WidthMode = SizeMode.MATCH_PARENT,
-                HeightMode = SizeMode.MATCH_PARENT,
-                CollectionType = CollectionType.VERTICAL,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent,
+                CollectionType = CollectionType.ListVertical,
                 PaddingBottom = 20,
                 HasStableIds = true
             };
