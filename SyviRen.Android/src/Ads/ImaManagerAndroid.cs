@@ -359,13 +359,14 @@ namespace SyviRen.Android.Ads
         }
 
         /// <summary>
-        /// Clears per-request flags and destroys the manager; the loader and views survive for
-        /// reuse.
+        /// Clears per-request flags and the load timeout and destroys the manager; the loader and
+        /// views survive for reuse.
         /// </summary>
         private void Reset()
         {
             videoPlayer?.StopPlayback();
             videoPlayer?.SetVideoURI(null);
+            uiThread.Cancel(OnLoadTimeout);
             playRequested = false;
             started = false;
             adsManager?.RemoveAdErrorListener(this);

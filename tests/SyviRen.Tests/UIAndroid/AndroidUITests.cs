@@ -294,6 +294,24 @@ namespace SyviRen.Tests.UIAndroid
         }
 
         [Fact]
+        public void APrerollRequestedAfterAFailedOneIsNotEndedByTheFailedOnesTimeout()
+        {
+            var played = new List<bool>();
+            var ima = NewImaManager();
+            ima.TryPlayAdAndThen("preroll-tag", played.Add);
+            // The ads stand-in's error ends the first preroll.
+            while (Looper.PumpMain() > 0)
+            {
+            }
+
+            var firstTimeouts = Fake.Posted.Where(action => action?.Target == ima).ToArray();
+            ima.TryPlayAdAndThen("preroll-tag", played.Add);
+            foreach (var timeout in firstTimeouts) timeout();
+
+            Assert.Equal(new[] { false }, played);
+        }
+
+        [Fact]
         public void AnAdErrorAfterThePrerollStartedHandsBackToTheSong()
         {
             var played = new List<bool>();

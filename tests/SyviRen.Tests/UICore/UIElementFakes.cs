@@ -15,7 +15,7 @@ namespace SyviRen.Tests.UICore
 {
     /// <summary>
     /// Platform side for element tests: properties keep what is set, interface results are fakes
-    /// too, click actions and UI posts are recorded.
+    /// too, click actions and UI posts are recorded until cancelled.
     /// </summary>
     public class Fake : DispatchProxy
     {
@@ -38,6 +38,10 @@ namespace SyviRen.Tests.UICore
             else if (name == "PostDelayed" || name == "Post")
             {
                 Posted.Add((Action) args[0]);
+            }
+            else if (name == "Cancel" && method.DeclaringType == typeof(IThreadQueue))
+            {
+                Posted.RemoveAll(posted => Equals(posted, args[0]));
             }
             else if (name.StartsWith("set_"))
             {
